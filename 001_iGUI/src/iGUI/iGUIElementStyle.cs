@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace iGUI
+{
+	/// <summary>
+	/// Returns the GUIContent to display for the given caller element.
+	/// </summary>
+	public delegate GUIContent iGUICustomContent(iGUIElement caller);
+}

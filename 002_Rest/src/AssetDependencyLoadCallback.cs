@@ -1,0 +1,2 @@
+/// Asset dependency load callback.
+public delegate void AssetDependencyLoadCallback(bool success);

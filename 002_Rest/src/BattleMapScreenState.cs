@@ -1,0 +1,9 @@
+using ImperialConquestServer.Common;
+
+/// <summary>
+/// Screen state type bound to the battle map view.
+/// </summary>
+public class BattleMapScreenState : ScreenState<BattleMapScreenView> 
+{
+    
+}

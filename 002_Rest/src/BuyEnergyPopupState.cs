@@ -1,0 +1,10 @@
+using Environment;
+using Mercury.Services;
+using UnityEngine;
+
+/// <summary>
+/// Binds the energy popup view into the state flow.
+/// </summary>
+public class BuyEnergyPopupState : PopupState<BuyEnergyPopupView>
+{
+}

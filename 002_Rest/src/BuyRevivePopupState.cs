@@ -1,0 +1,10 @@
+using Environment;
+using Mercury.Services;
+using UFSA;
+
+/// <summary>
+/// Binds the revive purchase popup view into the state flow.
+/// </summary>
+public class BuyRevivePopupState : PopupState<BuyRevivePopupView>
+{
+}

@@ -1,0 +1,13 @@
+using Mercury.Services;
+using UFSA;
+
+/// <summary>
+/// Usable before login.
+/// </summary>
+public class BuyStaminaPopupState : PopupState<BuyStaminaPopupView>
+{
+	public override bool IsPreLogin()
+	{
+		return true;
+	}
+}

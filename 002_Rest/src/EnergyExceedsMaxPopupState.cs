@@ -1,0 +1,7 @@
+/// <summary>
+/// Popup state bound to EnergyExceedsMaxPopupView; the base class handles everything.
+/// </summary>
+public class EnergyExceedsMaxPopupState : PopupState<EnergyExceedsMaxPopupView> {
+
+	
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using Zenject;
+
+/// <summary>
+/// Screen state that hosts FortifyCelebrationView; all behaviour lives in the view.
+/// </summary>
+public class FortifyCelebrationState : ScreenState<FortifyCelebrationView>
+{
+
+}

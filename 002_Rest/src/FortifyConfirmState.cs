@@ -1,0 +1,10 @@
+using UnityEngine;
+using Zenject;
+
+/// <summary>
+/// Screen state that hosts FortifyConfirmView; all behaviour lives in the view.
+/// </summary>
+public class FortifyConfirmState : ScreenState<FortifyConfirmView>
+{
+
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using Protos;
+using UnityEngine;
+using strange.extensions.context.api;
+
+/// <summary>
+/// Passes map events to the collection, which builds them against map definitions and device info.
+/// </summary>
+public class GetNexusMapHelper
+{
+    [Inject]
+    private Domain _domain;
+
+	public GetNexusMapHelper()
+    {
+	}
+
+    public void UpdateDomain(IEnumerable<NexusMapEvent> events)
+    {
+        _domain.NexusMapEventCollection.Populate(events, _domain.NexusMapDefinitionCollection, _domain.DeviceInfo);
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Fetches the manifest for a given asset root and version.
+/// </summary>
+public interface IAssetManifestLoader
+{
+    void LoadManifest(string assetRoot,
+                      int assetVersion,
+                      AssetManifestLoadCallback completeCallback);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The only leaderboard is trophies.
+/// </summary>
+public enum LeaderboardType
+{
+    Trophies
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Binds MainScreenView to a state and adds no setup of its own.
+/// </summary>
+public class MainScreenState : ScreenState<MainScreenView>
+{
+	public MainScreenState()
+	{
+	}
+}

@@ -1,0 +1,143 @@
+using System.Collections.Generic;
+using Protos;
+
+/// <summary>
+/// Static layout of one map, built from either a MapStatus or a PveMap. The node data is the same
+/// in both cases.
+/// </summary>
+public class MapDefinitionDO : DomainObject, IMapDefinition
+{
+	private string _prefab;
+
+	private string _id;
+
+	private UnitDefinitionsDO _unitDefs;
+
+	private RuneDefinitionsDO _runeDefs;
+
+	private bool _isNexus;
+
+	private List<Node> _nodes = new List<Node>();
+
+	private List<IMapNodeDefinition> _nodeDefs = new List<IMapNodeDefinition>();
+
+	public MapDefinitionDO(MapStatus status, UnitDefinitionsDO unitDefs, RuneDefinitionsDO runeDefs)
+	{
+		_prefab = status.Prefab;
+		_id = status.Id;
+		_unitDefs = unitDefs;
+		_runeDefs = runeDefs;
+		_nodes = status.Node;
+		// _nodeDefs is filled once here. NodeCount reads _nodes while GetNodeAtIndex reads
+		// _nodeDefs, so both must keep the same length.
+		_nodeDefs.AddRange(CreateNodeDefinitions(_nodes));
+	}
+
+	public MapDefinitionDO(PveMap map, UnitDefinitionsDO unitDefs, RuneDefinitionsDO runeDefs)
+	{
+		_prefab = map.Prefab;
+		_id = map.Id;
+		_unitDefs = unitDefs;
+		_runeDefs = runeDefs;
+		_nodes = map.Node;
+		_nodeDefs.AddRange(CreateNodeDefinitions(_nodes));
+	}
+
+	private IEnumerable<IMapNodeDefinition> CreateNodeDefinitions(IEnumerable<Node> nodes)
+	{
+		List<IMapNodeDefinition> list = new List<IMapNodeDefinition>();
+		foreach (Node node in nodes)
+		{
+			list.Add(new MapNodeDefinition(node));
+		}
+		return list;
+	}
+
+	public string Prefab
+	{
+		get
+		{
+			return _prefab;
+		}
+	}
+
+	public string Id
+	{
+		get
+		{
+			return _id;
+		}
+	}
+
+	public int NodeCount
+	{
+		get
+		{
+			return _nodes.Count;
+		}
+	}
+
+	public IMapNodeDefinition GetNodeAtIndex(int index)
+	{
+		return _nodeDefs[index];
+	}
+
+	/// <summary>
+	/// Neither constructor sets this, so it stays false until a caller assigns it.
+	/// </summary>
+	public bool IsNexus
+	{
+		get
+		{
+			return _isNexus;
+		}
+		set
+		{
+			_isNexus = value;
+		}
+	}
+
+	public IEnumerable<IQuestMapNodeDO> CreateMapNodes(IQuestMapDO map)
+	{
+		return CreateMapNodes(map, null, null, null);
+	}
+
+	/// <summary>
+	/// Builds new node objects on every call. Each dictionary is keyed by Step, and an entry there
+	/// overrides the node's own value. A null dictionary or a missing step falls back to the node's
+	/// Wins and Losses, and PreviousWins falls back to 0.
+	/// </summary>
+	public IEnumerable<IQuestMapNodeDO> CreateMapNodes(IQuestMapDO map, Dictionary<int, int> winsMap, Dictionary<int, int> lossesMap, Dictionary<int, int> previousWinsMap)
+	{
+		List<IQuestMapNodeDO> list = new List<IQuestMapNodeDO>();
+		using (List<Node>.Enumerator enumerator = _nodes.GetEnumerator())
+		{
+			while (enumerator.MoveNext())
+			{
+				Node current = enumerator.Current;
+				MapNodeDO obj = new MapNodeDO(map)
+				{
+					IsBossNode = current.Boss,
+					BattleEnvironment = current.BattleEnvironment,
+					Step = current.Step,
+					Wins = (((object)winsMap != null && winsMap.ContainsKey(current.Step)) ? winsMap[current.Step] : current.Wins),
+					PreviousWins = (((object)previousWinsMap != null && previousWinsMap.ContainsKey(current.Step)) ? previousWinsMap[current.Step] : 0),
+					Losses = (((object)lossesMap != null && lossesMap.ContainsKey(current.Step)) ? lossesMap[current.Step] : current.Losses),
+					WinsToMaster = current.WinsToMaster,
+					IsGrindNode = current.Grind,
+					IsOnEvent = current.OnEvent,
+					EventEndTime = current.EventEndTime,
+					EnergyCost = current.EnergyCost,
+					ChargeOnRetry = current.ChargeOnRetry,
+					PotionCost = current.PotionCost
+				};
+				MapNodeDO mapNodeDO = obj;
+				// Rewards are assigned after the node is built because the reward object keeps the
+				// node. The grind version rereads the node's Wins on every query.
+				mapNodeDO.Rewards = (current.Grind ? (IQuestMapNodeRewardsDO)new MapNodeGrindRewardsDO(obj, current, _unitDefs, _runeDefs) : new MapNodeRewardsDO(obj, current, _unitDefs, _runeDefs));
+				list.Add(obj);
+			}
+		}
+		return list;
+	}
+}
