@@ -1,5 +1,4 @@
 using NimbleJect;
-using NimbleJect.Parameters;
 
 /// <summary>
 /// Asset module. Contains all bindings specific to Client/Asset.

@@ -1,5 +1,4 @@
 using System;
-using H = Constants.Habitat;
 using Protos;
 
 /// <summary>

@@ -1,8 +1,3 @@
-using Oblelia.Common.Serialization;
-using Oblelia.Example;
-using Oblelia.Prototype;
-using Oblelia.Synergy.Prototype;
-using Plugins;
 using Protos;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using ImperialConquestServer.Common;
-using UI;
 
 /// <summary>
 /// Screen context for the battle map.

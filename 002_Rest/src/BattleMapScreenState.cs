@@ -1,4 +1,3 @@
-using ImperialConquestServer.Common;
 
 /// <summary>
 /// Screen state type bound to the battle map view.

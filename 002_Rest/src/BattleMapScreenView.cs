@@ -3,8 +3,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using iGUI;
-using Loggers;
-using Loggers.Extensions;
 using Protos;
 using UnityEngine;
 

@@ -2,10 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using iGUI;
-using Protocol.V2;
 using Protos;
-using Velnelix;
-using ValteTo.PlayerSupport;
 
 public class BattleScreenView : ScreenView
 {

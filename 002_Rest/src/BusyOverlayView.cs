@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Environment;
-using Mercury.Services;
-using Mercury.Services.Common.Domain;
 using UnityEngine;
 
 /// <summary>

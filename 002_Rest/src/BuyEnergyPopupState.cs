@@ -1,5 +1,3 @@
-using Environment;
-using Mercury.Services;
 using UnityEngine;
 
 /// <summary>

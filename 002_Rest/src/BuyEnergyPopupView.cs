@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using renveno.FrameworkNetwork.FrameworkUI;
-using Mercury.Services;
 using Protos;
-using UFSA;
 using UnityEngine;
 
 /// <summary>

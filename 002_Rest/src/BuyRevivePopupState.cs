@@ -1,6 +1,3 @@
-using Environment;
-using Mercury.Services;
-using UFSA;
 
 /// <summary>
 /// Binds the revive purchase popup view into the state flow.

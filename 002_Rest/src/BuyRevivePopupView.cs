@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using renveno.FrameworkNetwork.FrameworkUI;
-using Mercury.Services;
 using UnityEngine;
-using UFSA;
 
 /// <summary>
 /// Buys a revive using the StoreItemDO passed as transition info under ITEM_TO_PURCHASE_TRANSITION.

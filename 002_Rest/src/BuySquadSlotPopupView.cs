@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Mercury.Services;
 using Protos;
-using UFSA;
 using UnityEngine;
 
 /// <summary>

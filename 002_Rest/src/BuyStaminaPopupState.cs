@@ -1,5 +1,3 @@
-using Mercury.Services;
-using UFSA;
 
 /// <summary>
 /// Usable before login.

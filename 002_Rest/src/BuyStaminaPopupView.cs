@@ -3,18 +3,11 @@ using System.Collections;
 
 using iGUI;
 
-using DataLayerCore.Domain;
 
 using UnityEngine;
 
-using DataLayer;
 
-using Zenmetor.SynergyTracking;
-using Zenmetor.Localization;
 
-using Zenmetor.Privetor.EntityConverters;
-using com.zenmetor.lotrm.logging;
-using com.zenmetor.lotrm.services;
 
 using Object = UnityEngine.Object;
 

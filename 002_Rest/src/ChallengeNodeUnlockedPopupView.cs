@@ -3,9 +3,6 @@ using System.Collections;
 
 using iGUI;
 
-using DataLayerCore.Domain;
-using DataLayer;
-using GameData;
 
 using UnityEngine;
 

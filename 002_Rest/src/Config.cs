@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Protos;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// Holds client settings with built-in defaults. Initialize can replace them from server entries

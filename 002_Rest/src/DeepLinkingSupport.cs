@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Facebook;
 using Facebook.MiniJSON;
-using Constants;
-using Prod.Realtime;
-using Prod;
 
 /// <summary>
 /// Receives commands from the hosting web page through SendMessage on this object's OnCommand,

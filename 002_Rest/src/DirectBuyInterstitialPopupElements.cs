@@ -1,5 +1,4 @@
 using System;
-using Evvania.ZapLib;
 using UnityEngine;
 
 /// <summary>

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using iGUI;
-using Zenmetor.Localization;
 
-using com.zenmetor.lotrm.logging;
-using com.zenmetor.lotrm.services;
 
-using Zenmetor.Privetor.EntityConverters;
 
 using Object = UnityEngine.Object;
 

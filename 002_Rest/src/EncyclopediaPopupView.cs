@@ -4,11 +4,7 @@ using iGUI;
 
 using UnityEngine;
 
-using DataLayerCore.Domain;
-using DataLayer;
 
-using Zenmetor.SynergyTracking;
-using Zenmetor.Localization;
 
 using Object = UnityEngine.Object;
 

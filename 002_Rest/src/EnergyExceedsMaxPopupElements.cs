@@ -1,4 +1,3 @@
-using Evvania.ZapLib;
 using UnityEngine;
 
 /// <summary>

@@ -2,9 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using iGUI;
-using Wellezo.Zdk.Services.Localization;
-using strange.extensions.injector.api;
-using Wellezo.Core.Util;
 
 /// <summary>
 /// Drives the celebration popup: starburst spin and pulse, then counts the health and power bonuses

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zenject;
 
 /// <summary>
 /// Screen state that hosts FortifyCelebrationView; all behaviour lives in the view.

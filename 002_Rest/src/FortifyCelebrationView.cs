@@ -1,6 +1,5 @@
 using System.Collections;
 using iGUI;
-using Zenject;
 
 /// <summary>
 /// Celebration screen shown after a successful fortify; it expects the parent unit and both bonuses

@@ -1,9 +1,5 @@
 using UnityEngine;
-using Wellezo.Zdk.Services.Localization;
 using iGUI;
-using Wellezo.Console;
-using Wellezo.Module.UnitCollectionConfirmationPopup.Data;
-using strange.extensions.injector.api;
 
 /// <summary>
 /// Holds the confirmation popup's labels, buttons and bonus displays, each split into rarity,

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zenject;
 
 /// <summary>
 /// Screen state that hosts FortifyConfirmView; all behaviour lives in the view.

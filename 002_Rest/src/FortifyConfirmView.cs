@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using iGUI;
 using UnityEngine;
-using Zenject;
 
 /// <summary>
 /// Confirmation screen for a fortify request: shows one slot per consumed unit plus the summed

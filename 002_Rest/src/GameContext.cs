@@ -1,6 +1,4 @@
-using Server;
 using System.Collections.Generic;
-using Transparency;
 
 //Note: Do not add a constructor to this class or delete injector caching breaks and will fail to inject leading to null reference exceptions.
 public class GameContext : ILoggable, IGameContext

@@ -1,5 +1,4 @@
 using NimbleJect;
-using NimbleJect.Parameters;
 
 /// <summary>
 /// Game module. Contains all bindings needed to inject the game.

@@ -1,4 +1,3 @@
-using Corgi.Logging;
 using UnityEngine;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using strange.extensions.context.api;
 using Protos;
-using MotionInject.Extensions;
 
 /// <summary>
 /// Converts leaderboard and proving grounds event replies into GameEventDOs and replaces the

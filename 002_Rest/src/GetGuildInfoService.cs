@@ -1,9 +1,4 @@
 using System;
-using Com.Cymetec.CymetecLogger.API;
-using Com.Cymetec.ClientService;
-using Com.Cymetec.FateCommunication;
-using Com.Cymetec.FateCommunication.Utils.ServerCommunication;
-using Com.Cymetec.MobileDataServices.Protos;
 
 /// <summary>
 /// Requests the player's guild from the server; on success the guild is stored in the domain, and

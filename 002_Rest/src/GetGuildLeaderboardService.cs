@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Com.Cymetec.CymetecLogger.API;
-using Com.Cymetec.ClientService;
-using Com.Cymetec.FateCommunication;
-using Com.Cymetec.FateCommunication.Utils.ServerCommunication;
-using Com.Cymetec.MobileDataServices.Protos;
 
 /// <summary>
 /// Builds two views from one response: the event-wide guild ranking and an XP-ranked list of this

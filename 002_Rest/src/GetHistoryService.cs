@@ -1,8 +1,4 @@
 using System;
-using Com.Cymetec.CymetecLogger.API;
-using Com.Cymetec.ClientService;
-using Com.Cymetec.FateCommunication;
-using Com.Cymetec.FateCommunication.Utils.ServerCommunication;
 
 /// <summary>
 /// Replaces the local battle history with the server's records, newest first.
@@ -13,13 +9,13 @@ public class GetHistoryService : Service
 
 	private ServiceActions actions;
 
-	private Com.Cymetec.MobileDataServices.Protos.BattleHistoryRequest originalRequest;
+	private Protos.BattleHistoryRequest originalRequest;
 
 	private BattleRpc.BattleHistoryResponseTask requestTask;
 
 	private int retryCount;
 
-	private Action<Com.Cymetec.MobileDataServices.Protos.BattleHistoryRequest, Com.Cymetec.MobileDataServices.Protos.BattleHistoryResponse, byte[]> updateDomainHook = delegate { };
+	private Action<Protos.BattleHistoryRequest, Protos.BattleHistoryResponse, byte[]> updateDomainHook = delegate { };
 
 	private ReturnsBoolDelegate useServerHook = () => true;
 
@@ -31,22 +27,22 @@ public class GetHistoryService : Service
 		this.updateDomainHook = this.UpdateDomain;
 	}
 
-	private void UpdateDomain(Com.Cymetec.MobileDataServices.Protos.BattleHistoryRequest request, Com.Cymetec.MobileDataServices.Protos.BattleHistoryResponse response, byte[] resultBytes)
+	private void UpdateDomain(Protos.BattleHistoryRequest request, Protos.BattleHistoryResponse response, byte[] resultBytes)
 	{
 		// This sorts the response list in place before copying, so the domain order never depends
 		// on the order the server sent.
-		response.Battle.Sort(new Comparison<Com.Cymetec.MobileDataServices.Protos.BattleRecord>(MostRecentUnixTimestampFirst));
+		response.Battle.Sort(new Comparison<Protos.BattleRecord>(MostRecentUnixTimestampFirst));
 		// The records are cleared rather than merged, so an empty response leaves the history
 		// empty.
 		_domain.BattleHistory.Records.Clear();
-		foreach (Com.Cymetec.MobileDataServices.Protos.BattleRecord battleRecord in response.Battle) {
+		foreach (Protos.BattleRecord battleRecord in response.Battle) {
 			var newBattleRecord = new BattleRecordDO();
 			newBattleRecord.Id = battleRecord.Id;
 			newBattleRecord.OpponentAvatar = battleRecord.TargetPlayerAvatarRef;
 			newBattleRecord.OpponentId = battleRecord.TargetPlayerId;
 			newBattleRecord.OpponentName = battleRecord.TargetPlayerFullName;
 			newBattleRecord.PlayerInitiatedBattle = battleRecord.Initiated;
-			newBattleRecord.PlayerWon = (battleRecord.Outcome == Com.Cymetec.MobileDataServices.Protos.Outcome.SUCCESS);
+			newBattleRecord.PlayerWon = (battleRecord.Outcome == Protos.Outcome.SUCCESS);
 			newBattleRecord.WonXp = battleRecord.TotalXp;
 			// This is the server's Unix time, stored as is; only the revenge time below is
 			// converted.
@@ -69,7 +65,7 @@ public class GetHistoryService : Service
 	/// Descending by UnixTime; records with equal times keep no guaranteed order, because List.Sort
 	/// is unstable.
 	/// </summary>
-	private static int MostRecentUnixTimestampFirst(Com.Cymetec.MobileDataServices.Protos.BattleRecord a, Com.Cymetec.MobileDataServices.Protos.BattleRecord b) 
+	private static int MostRecentUnixTimestampFirst(Protos.BattleRecord a, Protos.BattleRecord b) 
 	{
 		return b.UnixTime.CompareTo(a.UnixTime);
 	}
@@ -83,12 +79,12 @@ public class GetHistoryService : Service
 		this.updateDomainHook = delegate { };
 	}
 
-	public void Call(ServiceActions serviceActions, Com.Cymetec.MobileDataServices.Protos.BattleHistoryRequest request) 
+	public void Call(ServiceActions serviceActions, Protos.BattleHistoryRequest request) 
 	{
 		this.Start(serviceActions, request);
 	}
 
-	private void Start(ServiceActions serviceActions, Com.Cymetec.MobileDataServices.Protos.BattleHistoryRequest request) 
+	private void Start(ServiceActions serviceActions, Protos.BattleHistoryRequest request) 
 	{
 		this.retryCount = 0;
 		// A retry also comes through here; because requestTask is cleared only in Completed, this

@@ -1,8 +1,4 @@
 using System;
-using Com.Cymetec.CymetecLogger.API;
-using Com.Cymetec.ClientService;
-using Com.Cymetec.FateCommunication;
-using Com.Cymetec.FateCommunication.Utils.ServerCommunication;
 
 /// <summary>
 /// Grants keys through a debug server call and copies the server's resulting count into the wallet.
@@ -13,13 +9,13 @@ public class GetKeysCheatService : Service
 
 	private ServiceActions actions;
 
-	private Com.Cymetec.MobileDataServices.Protos.GetKeysCheatRequest originalRequest;
+	private Protos.GetKeysCheatRequest originalRequest;
 
 	private PlayerRpc.GetKeysCheatResponseTask requestTask;
 
 	private int retryCount;
 
-	private Action<Com.Cymetec.MobileDataServices.Protos.GetKeysCheatRequest, Com.Cymetec.MobileDataServices.Protos.GetKeysCheatResponse, byte[]> updateDomainHook = delegate { };
+	private Action<Protos.GetKeysCheatRequest, Protos.GetKeysCheatResponse, byte[]> updateDomainHook = delegate { };
 
 	private ReturnsBoolDelegate useServerHook = () => true;
 
@@ -28,7 +24,7 @@ public class GetKeysCheatService : Service
 		this.updateDomainHook = this.UpdateDomain;
 	}
 
-	private void UpdateDomain(Com.Cymetec.MobileDataServices.Protos.GetKeysCheatRequest request, Com.Cymetec.MobileDataServices.Protos.GetKeysCheatResponse response, byte[] resultBytes)
+	private void UpdateDomain(Protos.GetKeysCheatRequest request, Protos.GetKeysCheatResponse response, byte[] resultBytes)
 	{
 		// The count is overwritten with the server's total rather than added to, so repeating the
 		// call cannot double-count.
@@ -40,12 +36,12 @@ public class GetKeysCheatService : Service
 		this.updateDomainHook = delegate { };
 	}
 
-	public void Call(ServiceActions serviceActions, Com.Cymetec.MobileDataServices.Protos.GetKeysCheatRequest request) 
+	public void Call(ServiceActions serviceActions, Protos.GetKeysCheatRequest request) 
 	{
 		this.Start(serviceActions, request);
 	}
 
-	private void Start(ServiceActions serviceActions, Com.Cymetec.MobileDataServices.Protos.GetKeysCheatRequest request) 
+	private void Start(ServiceActions serviceActions, Protos.GetKeysCheatRequest request) 
 	{
 		// retryCount is reset even when the call is refused below, which can restart the error
 		// handler's retry budget for the in-flight request.

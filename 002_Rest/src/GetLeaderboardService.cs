@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Com.Cymetec.CymetecLogger.API;
-using Com.Cymetec.ClientService;
-using Com.Cymetec.FateCommunication;
-using Com.Cymetec.FateCommunication.Utils.ServerCommunication;
 
 /// <summary>
 /// Builds the global or event player leaderboard and, for events, copies the player's rank into the
@@ -15,13 +11,13 @@ public class GetLeaderboardService : Service
 
 	private ServiceActions actions;
 
-	private Com.Cymetec.MobileDataServices.Protos.LeaderboardRequest originalRequest;
+	private Protos.LeaderboardRequest originalRequest;
 
 	private LeaderboardRpc.LeaderboardResponseTask requestTask;
 
 	private int retryCount;
 
-	private Action<Com.Cymetec.MobileDataServices.Protos.LeaderboardRequest, Com.Cymetec.MobileDataServices.Protos.LeaderboardResponse, byte[]> updateDomainHook = delegate { };
+	private Action<Protos.LeaderboardRequest, Protos.LeaderboardResponse, byte[]> updateDomainHook = delegate { };
 
 	private ReturnsBoolDelegate useServerHook = () => true;
 
@@ -30,7 +26,7 @@ public class GetLeaderboardService : Service
 		this.updateDomainHook = this.UpdateDomain;
 	}
 
-	private void UpdateDomain(Com.Cymetec.MobileDataServices.Protos.LeaderboardRequest request, Com.Cymetec.MobileDataServices.Protos.LeaderboardResponse response, byte[] resultBytes)
+	private void UpdateDomain(Protos.LeaderboardRequest request, Protos.LeaderboardResponse response, byte[] resultBytes)
 	{
 		// Unlike the guild board, rows here are players, so they are matched by the player's own
 		// id.
@@ -55,7 +51,7 @@ public class GetLeaderboardService : Service
 			this.LogError("While attempting to associate leaderboard with game event " + request.EventId + ", we were unable to find a record of that event.");
 		}
 
-		foreach (Com.Cymetec.MobileDataServices.Protos.LeaderboardPlayer current in response.Player) {
+		foreach (Protos.LeaderboardPlayer current in response.Player) {
 			_domain.Leaderboard.LeaderboardPlayers.Add(new LeaderboardPlayerDO {
 				Id = current.Id,
 				Name = current.FullName,
@@ -103,12 +99,12 @@ public class GetLeaderboardService : Service
 		this.updateDomainHook = delegate { };
 	}
 
-	public void Call(ServiceActions serviceActions, Com.Cymetec.MobileDataServices.Protos.LeaderboardRequest request) 
+	public void Call(ServiceActions serviceActions, Protos.LeaderboardRequest request) 
 	{
 		this.Start(serviceActions, request);
 	}
 
-	private void Start(ServiceActions serviceActions, Com.Cymetec.MobileDataServices.Protos.LeaderboardRequest request) 
+	private void Start(ServiceActions serviceActions, Protos.LeaderboardRequest request) 
 	{
 		this.retryCount = 0;
 		// Concurrent calls are ignored, not queued, so a second request with a different EventId

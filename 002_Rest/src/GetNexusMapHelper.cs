@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Protos;
 using UnityEngine;
-using strange.extensions.context.api;
 
 /// <summary>
 /// Passes map events to the collection, which builds them against map definitions and device info.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using strange.extensions.context.api;
 using Protos;
 
 /// <summary>

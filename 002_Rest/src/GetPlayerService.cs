@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Engine.RpcBase;
-using Game.Guild.Domain;
-using Game.MainScreen.View;
 using UnityEngine;
 
 /// <summary>

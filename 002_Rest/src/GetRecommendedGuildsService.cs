@@ -1,5 +1,3 @@
-using Engine.RpcBase;
-using Game.Guild.Domain;
 using UnityEngine;
 using System;
 

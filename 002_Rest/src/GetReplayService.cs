@@ -1,4 +1,3 @@
-using Engine.RpcBase;
 using UnityEngine;
 using System;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Protos;
-using MotionInject.Extensions;
-using strange.extensions.context.api;
 
 /// <summary>
 /// Rebuilds the rune inventory, reporting newly expired runes once and sending rarity counts on the

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Corgi.Logging;
 
 /// <summary>
 /// Domain Object for the Guild Chat Data

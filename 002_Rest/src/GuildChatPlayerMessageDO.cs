@@ -1,5 +1,4 @@
 using System;
-using Corgi.Logging;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Wellezo.Core.Util;
 
 public class GuildCommonFooter : PopupView
 {

@@ -1,9 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Communication;
-using Communication.Messages;
-using Services;
 
 
 /// <summary>

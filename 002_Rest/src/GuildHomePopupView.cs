@@ -1,6 +1,3 @@
-using Assets.privetor.rotmg.ui.view;
-using Game.Guilds.Controller;
-using Game.Model;
 using iGUI;
 using System;
 using System.Collections;

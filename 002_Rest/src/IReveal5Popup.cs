@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using SimpleJson;
 
 /// <summary>
 /// Type 0 selects the unit icon; any other value falls through to the rune icon, with id read as a

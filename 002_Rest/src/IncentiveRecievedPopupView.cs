@@ -1,5 +1,4 @@
 using iGUI;
-using Iggy_csharp;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

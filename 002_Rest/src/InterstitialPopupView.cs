@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using iGUI;
-using Iggy_csharp;
 
 /// <summary>
 /// Timed promotional popup. It updates a countdown, switches between not started, active and

@@ -3,13 +3,8 @@ using System;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
-using Agt;
-using Net.Rpc;
 using Protos;
-using RpcStatusCode = Net.Rpc.Status.Code;
-using TMPro;
 using iGUI;
-using RSG;
 
 
 public class ItemEquipPopupView : PopupView, IItemEquipPopupController

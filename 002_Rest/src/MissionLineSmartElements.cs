@@ -1,9 +1,6 @@
-using Loyalty.UI;
 using System.Collections.Generic;
 using UnityEngine;
 using iGUI;
-using Loyalty.UI;
-using Loyalty.UI;
 
 /// <summary>
 /// One mission row in the leaderboard popup; it shows the current mission of a series, its progress

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
-using Loyalty.UI;
 using iGUI;
 using Action = System.Action;
 using Hashtable = System.Collections.Hashtable;
 using System.Linq;
 using System;
-using Loyalty.UI;
 
 /// <summary>
 /// Base for news feed items; subclasses supply the layout, the claimed-item texture and the generic

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using iGUI;
-using Common;
-using ProtoData;
 
 /// <summary>
 /// Elements of the NewsFeed Popup, with its timed client-level refresh.

@@ -1,7 +1,6 @@
 using System.Security;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
-using I2.Loc;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Security;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
-using I2.Loc;
 using UnityEngine;
 
 /// <summary>

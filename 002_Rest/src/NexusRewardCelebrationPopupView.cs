@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ibex.core;
 using UnityEngine;
 
 public class NexusRewardCelebrationPopupView : PopupView 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Com.Vallaria.Ntfb.WebserviceClient.PersistentData;
 
 /// <summary>
 /// Drives the reveal of one hidden reward: the hidden icon shrinks away, the revealed icon grows

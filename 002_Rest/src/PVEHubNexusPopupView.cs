@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Velnevex.UI;
-using DG.Tweening;
-using Messages;
 using UnityEngine;
 
 public class PVEHubNexusPopupView : PopupView

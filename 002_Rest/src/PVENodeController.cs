@@ -1,5 +1,3 @@
-using Wellezo.Core.Sound;
-using Wellezo.Core.Util;
 using System.Collections;
 using UnityEngine;
 

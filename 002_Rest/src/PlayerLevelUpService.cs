@@ -1,5 +1,4 @@
 using System;
-using Prilanex.Rpc;
 using Protos;
 
 /// <summary>

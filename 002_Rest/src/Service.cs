@@ -1,4 +1,3 @@
-using Oblelia.Example;
 
 /// <summary>
 /// Base for request services, giving each one the injected error handler, state, config,

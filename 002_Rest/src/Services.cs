@@ -1,6 +1,4 @@
-using Plugins;
 using Protos;
-using Robotlegs.API;
 using System;
 using UnityEngine;
 

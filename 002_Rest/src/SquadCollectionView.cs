@@ -1,5 +1,4 @@
 using System;
-using Merge;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,4 @@
 using System;
-using Rival.Client.Protobuf.Generated;
-using Protos = Rival.Client.Protobuf.Generated;
-using UnitRpc = Rival.Generated.UnitRpc;
 
 
 /// <summary>

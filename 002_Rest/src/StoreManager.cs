@@ -1,5 +1,4 @@
 using UnityEngine;
-using Garneto;
 
 public class StoreManager : ILoggable
 {

@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AttributeExtensionFramework;
-using DataStructures.Data;
-using DataStructures.Data.Persist;
-using DataStructures.Enums;
-using DataStructures.Interfaces;
 using Facebook;
 using Facebook.MiniJSON;
 using Protos;

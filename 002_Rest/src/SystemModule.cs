@@ -1,5 +1,4 @@
 using NimbleJect;
-using NimbleJect.Parameters;
 
 /// <summary>
 /// System module. Contains all bindings specific to Client/System.

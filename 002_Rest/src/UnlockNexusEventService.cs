@@ -1,8 +1,4 @@
 using System;
-using Pritalix;
-using Calrilin.Localization;
-using Calrilin.Services;
-using Calrilin.StaticData;
 using Protos;
 
 /// <summary>

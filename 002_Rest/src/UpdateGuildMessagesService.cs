@@ -1,6 +1,4 @@
 using System;
-using Pritalix;
-using Calrilin.Services;
 using Protos;
 
 /// <summary>

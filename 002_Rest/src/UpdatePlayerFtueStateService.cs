@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pritalix;
-using Calrilin.Localization;
-using Calrilin.Services;
-using Calrilin.StaticData;
 using Protos;
 
 /// <summary>

@@ -1,7 +1,4 @@
 using System;
-using Pritalix;
-using Calrilin.Localization;
-using Calrilin.Services;
 using Protos;
 using UnityEngine;
 

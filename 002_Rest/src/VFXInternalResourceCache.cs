@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using zooCore.Utility;
 
 /// <summary>
 /// Pooled cache whose handles and loaders are specific to visual effects.

@@ -1,5 +1,4 @@
 using NimbleJect;
-using NimbleJect.Parameters;
 
 /// <summary>
 /// View module. Contains all bindings specific to Client/View.

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using JALVEDOR.Core;
-using JALVEDOR.Core.Asset;
-using JALVEDOR.Core.DesignPattern;
-using JALVEDOR.Core.Logging;
 
 /// <summary>
 /// Contains a set of methods for loading and cleaning the in-game scene used for the game.

@@ -3,16 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using iGUI;
-using Zeus.Core;
-using Zeus.Core.UI;
 
-using Zeus.Core.Loading;
-using Zeus.GuiFramework;
-using Zeus.Gui.Framework.UIC;
-using Zeus.Gui.Framework.UIC.Builtin;
 using Action = System.Action;
-using Zeus.Gui.Web;
-using Zeus.Communication.Protos.UnityServer;
 
 namespace Zeus.UI
 {
