@@ -1,0 +1,8 @@
+// Engine stand-in: the base of every engine object.
+namespace UnityEngine
+{
+	public class Object
+	{
+		public string name { get; set; }
+	}
+}
