@@ -1,0 +1,10 @@
+// Engine stand-in: Unity's Rect value type (x, y from the top left in GUI space).
+namespace UnityEngine
+{
+	public struct Rect
+	{
+		public float x, y, width, height;
+
+		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+	}
+}
