@@ -1,0 +1,7 @@
+// Engine stand-in: the base of the values a coroutine yields to wait.
+namespace UnityEngine
+{
+	public class YieldInstruction
+	{
+	}
+}
