@@ -38,10 +38,13 @@ namespace UnityEngine
 			else if (y is IEnumerator nested) co.waitFor = Start(co.owner, nested, null);
 		}
 
+		/// <summary>Ends a coroutine; one that waited for it goes on at once, as in the engine.</summary>
 		static void End(Coroutine co)
 		{
 			co.done = true;
 			running.Remove(co);
+			foreach (Coroutine waiting in running.Where(c => ReferenceEquals(c.waitFor, co)).ToList())
+				if (!waiting.done && !waiting.owner.destroyed) Step(waiting);
 		}
 
 		static bool Ready(Coroutine co, bool endOfFrame)

@@ -79,6 +79,16 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The application goes to the background (true) or comes back (false): OnApplicationPause on the active scripts.</summary>
+		public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
+		/// <summary>The application loses (false) or gains (true) focus: OnApplicationFocus on the active scripts.</summary>
+		public static void Focus(bool focused) { Broadcast("OnApplicationFocus", focused); }
+
+		static void Broadcast(string message, bool value)
+		{
+			foreach (MonoBehaviour b in Scene.Behaviours()) if (b.gameObject.activeInHierarchy) LifeCycle.Call(b, message, value);
+		}
+
 		// Input, in GUI coordinates (origin top left, y down); it applies at the start of the next frame.
 		public static void MouseDown(float x, float y) { Input.MouseDown(x, y, 0); }
 		public static void MouseUp(float x, float y) { Input.MouseUp(x, y, 0); }
