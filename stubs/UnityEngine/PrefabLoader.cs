@@ -137,6 +137,7 @@ namespace UnityEngine
 				Transform t = path.GetString() == "" ? root.transform : root.transform.Find(path.GetString());
 				if (t == null) { Debug.LogError("Prefab " + file + ": no object at " + path.GetString()); return null; }
 				Type wanted = e.TryGetProperty("type", out JsonElement tn) ? FindType(tn.GetString()) : type;
+				if (wanted == null) { Debug.LogError("Prefab " + file + ": no type " + tn.GetString()); return null; }
 				if (wanted == typeof(GameObject) || wanted == typeof(Object)) return t.gameObject;
 				return t.gameObject.GetComponent(wanted);
 			}

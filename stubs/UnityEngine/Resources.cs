@@ -24,12 +24,13 @@ namespace UnityEngine
 		/// </summary>
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			var key = (path, systemTypeInstance);
-			if (loaded.TryGetValue(key, out Object cached) && cached != null) return cached;
 			string basePath = Path.Combine(EngineHost.ResourcesPath, path);
+			bool prefab = systemTypeInstance.IsAssignableFrom(typeof(GameObject)) && File.Exists(basePath + ".prefab.json");
+			var key = (path, prefab ? typeof(GameObject) : systemTypeInstance);
+			if (loaded.TryGetValue(key, out Object cached) && cached != null) return cached;
 			Object result = null;
 			string name = Path.GetFileName(path);
-			if (systemTypeInstance.IsAssignableFrom(typeof(GameObject)) && File.Exists(basePath + ".prefab.json"))
+			if (prefab)
 				result = PrefabLoader.Load(basePath + ".prefab.json", name);
 			else if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) && textExtensions.Any(x => File.Exists(basePath + x)))
 			{
