@@ -1,0 +1,7 @@
+// Engine stand-in: Unity's (legacy) Animation component.
+namespace UnityEngine
+{
+	public class Animation : Behaviour
+	{
+	}
+}

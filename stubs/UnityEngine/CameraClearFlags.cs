@@ -1,0 +1,8 @@
+// Engine stand-in: Unity's CameraClearFlags.
+namespace UnityEngine
+{
+	public enum CameraClearFlags
+	{
+		Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4
+	}
+}

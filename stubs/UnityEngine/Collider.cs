@@ -1,0 +1,7 @@
+// Engine stand-in: Unity's Collider (nothing collides).
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: Unity's Mesh, a named holder.
+namespace UnityEngine
+{
+	public class Mesh : Object
+	{
+	}
+}

@@ -1,0 +1,9 @@
+// Engine stand-in: Unity's RenderTextureFormat.
+namespace UnityEngine
+{
+	public enum RenderTextureFormat
+	{
+		ARGB32 = 0, Depth = 1, ARGBHalf = 2, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, DefaultHDR = 9,
+		ARGBFloat = 11, RGFloat = 12, RGHalf = 13, RFloat = 14, RHalf = 15, R8 = 16, ARGBInt = 17, RGInt = 18, RInt = 19
+	}
+}
