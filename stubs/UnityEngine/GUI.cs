@@ -37,8 +37,15 @@ namespace UnityEngine
 		private static Vector2 s_ScreenMouse;
 		private static Vector2 s_DragStart, s_DragRectStart;
 
-		/// <summary>Called by GUIUtility when a new pass begins: the state goes back to its defaults.</summary>
+		/// <summary>Called by GUIUtility when a new pass begins: takes the event's mouse position as the screen position.</summary>
 		internal static void BeginPass()
+		{
+			s_ScreenMouse = Event.current == null ? Vector2.zero : Event.current.mousePosition;
+			ResetState();
+		}
+
+		/// <summary>The GUI state goes back to its defaults, as at the start of each script's OnGUI.</summary>
+		internal static void ResetState()
 		{
 			s_Clips.Clear();
 			s_Windows.Clear();
@@ -47,7 +54,7 @@ namespace UnityEngine
 			s_Enabled = true;
 			s_Changed = false;
 			s_Skin = null;
-			s_ScreenMouse = Event.current == null ? Vector2.zero : Event.current.mousePosition;
+			UpdateMouse();
 		}
 
 		public static Matrix4x4 matrix { get { GUIUtility.Sync(); return s_Matrix; } set { GUIUtility.Sync(); s_Matrix = value; UpdateMouse(); } }

@@ -45,6 +45,13 @@ namespace UnityEngine
 			GUI.BeginPass();
 		}
 
+		/// <summary>For the frame loop, before each script's OnGUI: the GUI state (matrix, colours, groups, skin) is reset as in Unity.</summary>
+		internal static void BeginOnGUI()
+		{
+			Sync();
+			GUI.ResetState();
+		}
+
 		public static int GetControlID(FocusType focus) { return GetControlID(0, focus); }
 		public static int GetControlID(int hint, FocusType focus, Rect position) { return GetControlID(hint, focus); }
 

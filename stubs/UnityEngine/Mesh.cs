@@ -3,5 +3,6 @@ namespace UnityEngine
 {
 	public class Mesh : Object
 	{
+		public int vertexCount { get; set; }
 	}
 }

@@ -13,7 +13,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (!m_Instanced && m_Mesh != null) m_Mesh = new Mesh { name = m_Mesh.name + " Instance" };
+				if (!m_Instanced && m_Mesh != null) m_Mesh = new Mesh { name = m_Mesh.name + " Instance", vertexCount = m_Mesh.vertexCount };
 				m_Instanced = true;
 				return m_Mesh;
 			}
