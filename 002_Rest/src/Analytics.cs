@@ -1,0 +1,6 @@
+/// <summary>
+/// Analytics, bound in SystemModule; nothing in the client asks anything of it.
+/// </summary>
+public class Analytics
+{
+}
