@@ -4,7 +4,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The program's life: a reset of every part, a reboot from the first state, and the exit. It
+/// The program's life: a reset of every part, a reboot from the first scene, and the exit. It
 /// hears of every object the injector makes and keeps those that are ILifecycleAware.
 /// </summary>
 public class LifecycleController : ILoggable
@@ -89,13 +89,14 @@ public class LifecycleController : ILoggable
 	}
 
 	/// <summary>
-	/// Resets every part and starts the program again from its first state.
+	/// Resets every part and loads the first scene again, whose start makes a new injector and
+	/// enters the first state.
 	/// </summary>
 	public void Reboot()
 	{
 		this.Log("Reboot()");
 		BroadcastReset();
-		Injector.Instance.Get<StateController>().EnterState<BootupState>();
+		Application.LoadLevel(0);
 	}
 
 	/// <summary>
