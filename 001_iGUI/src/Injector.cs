@@ -243,8 +243,9 @@ public partial class Injector : IInjector, IInstantiator, IBinder
 	}
 
 	/// <summary>
-	/// Makes a component of type on the scene object named objectName: with findObject, the one the
-	/// scene holds (created if missing, and its component of type if it has one); else a new object.
+	/// Makes a component of type: with findObject, the scene's component of type (without an object
+	/// name) or the one on the scene object named objectName, the object created if missing and the
+	/// component added if it has none; else on a new scene object named objectName.
 	/// </summary>
 	partial void MakeComponent(Type type, string objectName, bool findObject, ref object component);
 
