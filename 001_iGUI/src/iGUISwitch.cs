@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
+using iGUI;
 
 public class iGUISwitch : iGUI.iGUIElement {
 	

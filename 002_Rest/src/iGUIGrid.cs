@@ -78,7 +78,7 @@ public class iGUIGrid : MonoBehaviour, ILoggable
             {
                 // With three or more elements, nothing is positioned here. The list box is
                 // switched to vertical, and the loop exits on its first pass.
-                packListBox.direction = iGUIListDirection.Vertical;
+                packListBox.direction = iGUIListDirection.TopToBottom;
 
                 break;
             }
