@@ -260,8 +260,16 @@ namespace iGUI
 				positionAndSize.width = 1f;
 				positionAndSize.height = 1f;
 			}
+			if (guiSkin == null) {
+				guiSkin = GUI.skin;
+			}
+			// A prefab's elements exist by Awake, so its view can use their rects at once.
+			refreshRect();
 		}
 
+		/// <summary>
+		/// Lays out again the elements added after Awake.
+		/// </summary>
 		void Start() {
 			refreshRect();
 		}
