@@ -598,6 +598,10 @@ namespace iGUI
 			isScaled = scale != Vector2.one;
 		}
 
+		public void setScale(float scale) {
+			setScale(new Vector2(scale, scale));
+		}
+
 		public void setPositionAndSize(Rect positionAndSize) {
 			this.positionAndSize = positionAndSize;
 			refreshRect();
