@@ -73,13 +73,13 @@ public class UpdatePlayerService : Service, ILoggable
 			return;
 		}
 			
-		// Shows both the blocking UI and the error UI, so this background sync can interrupt the
-		// player.
-		Services.UpdatePlayer( new ServiceActions( Succeeded: () => {
+		// Every switch is on, so a failure of this background sync goes through the error
+		// handler and can interrupt the player.
+		Services.UpdatePlayer( new ServiceActions( succeeded: () => {
 			UpdatePlayerService._instance.Log("UpdateSynergyInfoOnGameServerIfNeeded: Synergy ID set on game server");
-		}, Failed: (string error) => {
+		}, failed: (string error) => {
 			UpdatePlayerService._instance.Log("UpdateSynergyInfoOnGameServerIfNeeded: Error setting Synergy ID on game server. Error: " + error);
-		}, show_block_ui: true, show_error_ui: true, can_receive_gems: true), 
+		}, expectsClientModification: true, handleModification: true, handleMapDataModification: true), 
 			new PlayerUpdateRequest{ 
 				SynergySellId = currentSynergySendbirdId
 			}
