@@ -209,7 +209,7 @@ public class Client : ILoggable
 		}
 		if (task.ServiceActions.SendsStartupTimestamp)
 		{
-			envelope.ClientStartupTimestamp = (_lifecycleController ?? Injector.Instance.Get<LifecycleController>()).GetClientStartupTimestamp();
+			envelope.ClientStartupTimestamp = (_lifecycleController ?? Injector.Instance.Get<LifecycleController>()).ClientStartupTimestamp;
 		}
 
 		using (MemoryStream stream = new MemoryStream())
