@@ -24,6 +24,8 @@ namespace UnityEngine
 		}
 		public static string persistentDataPath { get { return Folder(EngineHost.DataPath); } }
 		public static string temporaryCachePath { get { return Folder(Path.Combine(EngineHost.DataPath, "Cache")); } }
+		public static string version { get { return EngineHost.Version; } }
+		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		/// <summary>The page the web player runs in; empty elsewhere.</summary>
 		public static string absoluteURL { get { return EngineHost.IsWebPlayer ? EngineHost.AbsoluteURL : ""; } }
 
@@ -43,6 +45,13 @@ namespace UnityEngine
 			if (EngineHost.QuitRequested) return;
 			EngineHost.QuitRequested = true;
 			foreach (MonoBehaviour b in Scene.Behaviours()) LifeCycle.Call(b, "OnApplicationQuit");
+		}
+
+		/// <summary>At the end of the frame the scene is unloaded (but for the objects kept by DontDestroyOnLoad) and the level is built again; level 0 is EngineHost.FirstScene.</summary>
+		public static void LoadLevel(int index)
+		{
+			if (index != 0 || EngineHost.FirstScene == null) { Debug.LogError("Level " + index + " couldn't be loaded because it has not been added to the build settings."); return; }
+			Scene.LoadLevelAtEndOfFrame(EngineHost.FirstScene);
 		}
 
 		/// <summary>One callback receives every log message (null unregisters it).</summary>

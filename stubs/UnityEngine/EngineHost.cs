@@ -25,6 +25,10 @@ namespace UnityEngine
 		public static bool IsWebPlayer { get; set; }
 		/// <summary>Application.absoluteURL when running as a web player.</summary>
 		public static string AbsoluteURL { get; set; } = "http://127.0.0.1/player.unity3d";
+		/// <summary>Builds the first scene (level 0), e.g. a GameObject holding the game's start script; Application.LoadLevel(0) builds it again.</summary>
+		public static Action FirstScene { get; set; }
+		/// <summary>Application.version.</summary>
+		public static string Version { get; set; } = "1.0";
 		public static int ScreenWidth { get; set; } = DefaultScreenWidth;
 		public static int ScreenHeight { get; set; } = DefaultScreenHeight;
 		/// <summary>Set by Application.Quit: the host should stop running frames.</summary>

@@ -10,6 +10,8 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		/// <summary>A loaded prefab (or part of one): not in the scene, no life cycle.</summary>
 		internal bool isTemplate;
+		/// <summary>Marked by DontDestroyOnLoad: kept when a level is loaded.</summary>
+		internal bool keptOnLoad;
 		bool activeSelfValue = true;
 
 		public GameObject() : this("New Game Object") { }

@@ -6,6 +6,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started, enabledState;
+		/// <summary>The GUI.depth this script's OnGUI set last.</summary>
+		internal int guiDepth;
 
 		/// <summary>Runs the routine at once up to its first yield; the frame loop resumes it.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) { return Coroutines.Start(this, routine, null); }

@@ -55,7 +55,12 @@ namespace UnityEngine
 			if (obj is null) return;
 			Scene.DestroyNow(obj);
 		}
-		public static void DontDestroyOnLoad(Object target) { }
+		/// <summary>The object (a root GameObject, or a component's) stays when a level is loaded.</summary>
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+			if (go != null) go.transform.root.gameObject.keptOnLoad = true;
+		}
 
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 		/// <summary>The active scene objects (GameObjects or components) of a type.</summary>
@@ -68,7 +73,15 @@ namespace UnityEngine
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				foreach (Component c in go.components) if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
 			}
-			return found.ToArray();
+			return Typed(found, type);
+		}
+
+		/// <summary>The objects in an array of the asked type, so callers may cast it to that type's array.</summary>
+		internal static Object[] Typed(List<Object> found, Type type)
+		{
+			Array array = Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), found.Count);
+			for (int i = 0; i < found.Count; i++) array.SetValue(found[i], i);
+			return (Object[])array;
 		}
 	}
 }

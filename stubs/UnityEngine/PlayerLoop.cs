@@ -22,14 +22,15 @@ namespace UnityEngine
 			Message("LateUpdate");
 			foreach (Event e in events)
 			{
-				Gui(new Event { type = EventType.Layout, mousePosition = e.mousePosition });
-				Gui(e);
+				Gui(new Event { type = EventType.Layout, mousePosition = e.mousePosition }, true);
+				Gui(e, true);
 			}
-			Gui(new Event { type = EventType.Layout, mousePosition = Input.GuiMousePosition });
-			Gui(new Event { type = EventType.Repaint, mousePosition = Input.GuiMousePosition });
+			Gui(new Event { type = EventType.Layout, mousePosition = Input.GuiMousePosition }, false);
+			Gui(new Event { type = EventType.Repaint, mousePosition = Input.GuiMousePosition }, false);
 			Event.current = null;
 			Coroutines.Resume(true);
 			Scene.RunPendingDestroys();
+			Scene.RunPendingLevelLoad();
 		}
 
 		static void RunStarts()
@@ -53,13 +54,25 @@ namespace UnityEngine
 				if (b.started && b.enabledState && !b.destroyed && LifeCycle.Has(b, name)) LifeCycle.Call(b, name);
 		}
 
-		static void Gui(Event e)
+		/// <summary>
+		/// OnGUI of each script for one event, ordered by the GUI.depth each script set last time: the
+		/// deepest first when drawing, the front-most (lowest depth) first for an input event, so the
+		/// script on top can use the event before those below it see it.
+		/// </summary>
+		static void Gui(Event e, bool input)
 		{
-			foreach (MonoBehaviour b in Scene.Behaviours())
+			List<MonoBehaviour> scripts = Scene.Behaviours().FindAll(b => LifeCycle.Has(b, "OnGUI"));
+			List<MonoBehaviour> order = new List<MonoBehaviour>(scripts);
+			order.Sort((a, b) => a.guiDepth != b.guiDepth ? b.guiDepth.CompareTo(a.guiDepth) : scripts.IndexOf(a).CompareTo(scripts.IndexOf(b)));
+			if (input) order.Reverse();
+			foreach (MonoBehaviour b in order)
 			{
-				if (!b.started || !b.enabledState || b.destroyed || !LifeCycle.Has(b, "OnGUI")) continue;
+				if (!b.started || !b.enabledState || b.destroyed) continue;
 				Event.current = e;
+				GUIUtility.BeginOnGUI();
+				GUI.depth = b.guiDepth;
 				LifeCycle.Call(b, "OnGUI");
+				b.guiDepth = GUI.depth;
 			}
 		}
 	}

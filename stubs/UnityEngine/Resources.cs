@@ -81,7 +81,7 @@ namespace UnityEngine
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				found.AddRange(go.components.Where(c => type.IsInstanceOfType(c) && !c.destroyed));
 			}
-			return found.Distinct().ToArray();
+			return Object.Typed(found.Distinct().ToList(), type);
 		}
 
 		internal static void ClearCache() { loaded.Clear(); }

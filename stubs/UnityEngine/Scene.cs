@@ -1,4 +1,5 @@
 // Engine stand-in: the live scene (its GameObjects), activation and destruction.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -84,12 +85,27 @@ namespace UnityEngine
 			c.gameObject.components.Remove(c);
 		}
 
+		static Action pendingLevel;
+
+		public static void LoadLevelAtEndOfFrame(Action build) { pendingLevel = build; }
+
+		/// <summary>A level load asked for in this frame: the scene's objects go (but those kept by DontDestroyOnLoad), then the level is built.</summary>
+		public static void RunPendingLevelLoad()
+		{
+			Action build = pendingLevel;
+			if (build == null) return;
+			pendingLevel = null;
+			foreach (GameObject go in Objects.Where(g => g.transform.parent == null && !g.keptOnLoad).ToList()) DestroyNow(go);
+			build();
+		}
+
 		/// <summary>Destroys every scene object, as unloading the scene does.</summary>
 		public static void Clear()
 		{
 			foreach (GameObject go in Objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
 			Objects.Clear();
 			pendingDestroys.Clear();
+			pendingLevel = null;
 		}
 	}
 }

@@ -29,6 +29,7 @@ namespace UnityEngine
 		public static int supportedRenderTargetCount { get { return 1; } }
 		public static bool supportsVertexPrograms { get { return false; } }
 		public static bool supportsShadows { get { return false; } }
+		public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return false; }
 		public static bool supportsAccelerometer { get { return false; } }
 		public static bool supportsGyroscope { get { return false; } }
 	}

@@ -58,8 +58,14 @@ namespace UnityEngine
 		public Vector3 InverseTransformPoint(Vector3 point) { return Rotations.Divide(Rotations.Rotate(Rotations.Inverse(rotation), Rotations.Sub(point, position)), lossyScale); }
 		public Vector3 TransformDirection(Vector3 direction) { return Rotations.Rotate(rotation, direction); }
 
-		public void Translate(Vector3 translation) { position = Rotations.Add(position, TransformDirection(translation)); }
-		public void Rotate(Vector3 eulerAngles) { localRotationValue = Rotations.Mul(localRotationValue, Rotations.Euler(eulerAngles)); }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+		public void Translate(Vector3 translation, Space relativeTo) { position = Rotations.Add(position, relativeTo == Space.Self ? TransformDirection(translation) : translation); }
+		public void Rotate(Vector3 axis, float angle, Space relativeTo)
+		{
+			Quaternion q = Rotations.AngleAxis(angle, relativeTo == Space.Self ? axis : Rotations.Rotate(Rotations.Inverse(rotation), axis));
+			localRotationValue = Rotations.Mul(localRotationValue, q);
+		}
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = Rotations.AngleAxis(angle, axis);

@@ -77,8 +77,8 @@ namespace UnityEngine
 		public string text { get { return done ? Encoding.UTF8.GetString(body) : ""; } }
 		public Dictionary<string, string> responseHeaders { get { return done ? headers : new Dictionary<string, string>(); } }
 
-		/// <summary>The downloaded image would replace the texture's pixels; art is a placeholder here, so the texture stays as it is.</summary>
-		public void LoadImageIntoTexture(Object tex) { }
+		/// <summary>The downloaded image replaces the texture (Texture2D.LoadImage).</summary>
+		public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
 
 		public void Dispose() { if (!done) cancel.Cancel(); }
 
