@@ -45,6 +45,7 @@ namespace UnityEngine
 			if (EngineHost.QuitRequested) return;
 			EngineHost.QuitRequested = true;
 			foreach (MonoBehaviour b in Scene.Behaviours()) LifeCycle.Call(b, "OnApplicationQuit");
+			PlayerPrefs.Save();
 		}
 
 		/// <summary>At the end of the frame the scene is unloaded (but for the objects kept by DontDestroyOnLoad) and the level is built again; level 0 is EngineHost.FirstScene.</summary>
