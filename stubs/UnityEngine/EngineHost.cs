@@ -47,6 +47,7 @@ namespace UnityEngine
 			Application.ClearLogCallback();
 			Time.Reset();
 			Input.Reset();
+			GUIUtility.hotControl = GUIUtility.keyboardControl = 0;
 			Event.current = null;
 			ScreenWidth = DefaultScreenWidth;
 			ScreenHeight = DefaultScreenHeight;

@@ -61,6 +61,7 @@ namespace UnityEngine
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
 		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
 		public void Translate(Vector3 translation, Space relativeTo) { position = Rotations.Add(position, relativeTo == Space.Self ? TransformDirection(translation) : translation); }
+		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotationValue = Rotations.Mul(localRotationValue, Rotations.Euler(new Vector3(xAngle, yAngle, zAngle))); }
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
 			Quaternion q = Rotations.AngleAxis(angle, relativeTo == Space.Self ? axis : Rotations.Rotate(Rotations.Inverse(rotation), axis));
