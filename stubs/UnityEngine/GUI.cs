@@ -189,7 +189,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// A press inside gives the field keyboard focus; while it has focus, each KeyDown with a character
-		/// types it (backspace removes the character before the cursor) and is used. Returns the new text.
+		/// types it (Backspace and Delete remove a character, Return makes a new line in a text area only)
+		/// and is used. Returns the new text.
 		/// </summary>
 		private static string DoText(Rect position, string text, int maxLength, bool multiline)
 		{
@@ -218,8 +219,9 @@ namespace UnityEngine
 				case EventType.KeyDown:
 					if (GUIUtility.keyboardControl != id) break;
 					char c = e.character;
-					if (c == '\b') editor.Backspace();
-					else if (c == '\n' || c == '\r') { if (!multiline) break; editor.ReplaceSelection("\n"); }
+					if (c == '\b' || e.keyCode == KeyCode.Backspace) editor.Backspace();
+					else if (e.keyCode == KeyCode.Delete) editor.Delete();
+					else if (c == '\n' || c == '\r' || e.keyCode == KeyCode.Return) { if (!multiline) break; editor.ReplaceSelection("\n"); }
 					else if (c >= ' ' && c != '\u007f') editor.ReplaceSelection(c.ToString());
 					else break;
 					if (maxLength >= 0 && editor.text.Length > maxLength) { editor.text = editor.text.Substring(0, maxLength); editor.MoveTextEnd(); }

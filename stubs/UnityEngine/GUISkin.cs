@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class GUISkin : Object
+	public class GUISkin : ScriptableObject
 	{
 		public GUISkin()
 		{

@@ -52,6 +52,17 @@ namespace UnityEngine
 			GUI.ResetState();
 		}
 
+		/// <summary>For the host's reset: no control is hot or focused and no state objects are kept.</summary>
+		internal static void Reset()
+		{
+			hotControl = keyboardControl = 0;
+			s_States.Clear();
+			s_Names.Clear();
+			s_LastNames.Clear();
+			s_Started = false;
+			s_Event = null;
+		}
+
 		public static int GetControlID(FocusType focus) { return GetControlID(0, focus); }
 		public static int GetControlID(int hint, FocusType focus, Rect position) { return GetControlID(hint, focus); }
 

@@ -57,6 +57,15 @@ namespace UnityEngine
 			return true;
 		}
 
+		/// <summary>Removes the selection, or else the character after the cursor.</summary>
+		public bool Delete()
+		{
+			if (DeleteSelection()) return true;
+			if (cursorIndex >= m_Text.Length) return false;
+			m_Text = m_Text.Remove(cursorIndex, 1);
+			return true;
+		}
+
 		public void Copy() { if (hasSelection) GUIUtility.systemCopyBuffer = SelectedText; }
 		public bool Cut() { if (!hasSelection) return false; Copy(); return DeleteSelection(); }
 		public bool Paste()
