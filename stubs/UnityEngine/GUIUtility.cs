@@ -20,9 +20,6 @@ namespace UnityEngine
 		/// <summary>The control that gets typed keys; 0 for none.</summary>
 		public static int keyboardControl { get; set; }
 
-		/// <summary>The clipboard, kept in memory.</summary>
-		public static string systemCopyBuffer { get; set; } = string.Empty;
-
 		/// <summary>
 		/// Every GUI call runs this first. An OnGUI pass is the handling of one event: when Event.current is
 		/// another object than the last GUI call saw, a new pass begins (ids count from 1 again, GUI state
@@ -109,12 +106,6 @@ namespace UnityEngine
 				s_States[key] = state;
 			}
 			return state;
-		}
-
-		public static object QueryStateObject(Type t, int controlID)
-		{
-			object state;
-			return s_States.TryGetValue(new KeyValuePair<Type, int>(t, controlID), out state) ? state : null;
 		}
 
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)

@@ -13,6 +13,5 @@ namespace UnityEngine
 			m_Positions[index] = position;
 		}
 
-		public Vector3 GetPosition(int index) { return m_Positions[index]; }
 	}
 }

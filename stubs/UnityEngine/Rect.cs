@@ -1,5 +1,4 @@
 // Engine stand-in: Unity's Rect value type (x, y from the top left in GUI space).
-using System;
 using System.Globalization;
 
 namespace UnityEngine
@@ -10,15 +9,12 @@ namespace UnityEngine
 
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public Rect(Vector2 position, Vector2 size) { x = position.x; y = position.y; width = size.x; height = size.y; }
-		public Rect(Rect source) { x = source.x; y = source.y; width = source.width; height = source.height; }
 
 		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) { return new Rect(xmin, ymin, xmax - xmin, ymax - ymin); }
 
 		public Vector2 position { get { return new Vector2(x, y); } set { x = value.x; y = value.y; } }
 		public Vector2 size { get { return new Vector2(width, height); } set { width = value.x; height = value.y; } }
 		public Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } set { x = value.x - width / 2f; y = value.y - height / 2f; } }
-		public Vector2 min { get { return new Vector2(xMin, yMin); } set { xMin = value.x; yMin = value.y; } }
-		public Vector2 max { get { return new Vector2(xMax, yMax); } set { xMax = value.x; yMax = value.y; } }
 		public float xMin { get { return x; } set { float old = xMax; x = value; width = old - x; } }
 		public float yMin { get { return y; } set { float old = yMax; y = value; height = old - y; } }
 		public float xMax { get { return x + width; } set { width = value - x; } }
@@ -26,11 +22,6 @@ namespace UnityEngine
 
 		public bool Contains(Vector2 point) { return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax; }
 		public bool Contains(Vector3 point) { return Contains((Vector2)point); }
-
-		public bool Overlaps(Rect other)
-		{
-			return other.xMax > Math.Min(xMin, xMax) && other.xMin < Math.Max(xMin, xMax) && other.yMax > Math.Min(yMin, yMax) && other.yMin < Math.Max(yMin, yMax);
-		}
 
 		public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }

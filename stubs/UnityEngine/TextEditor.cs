@@ -27,10 +27,8 @@ namespace UnityEngine
 		}
 
 		public void SelectAll() { selectIndex = 0; cursorIndex = m_Text.Length; }
-		public void SelectNone() { selectIndex = cursorIndex; }
 		public void MoveTextEnd() { cursorIndex = selectIndex = m_Text.Length; }
 		public void MoveRight() { cursorIndex = selectIndex = hasSelection ? Math.Max(cursorIndex, selectIndex) : Math.Min(cursorIndex + 1, m_Text.Length); }
-		public void MoveLeft() { cursorIndex = selectIndex = hasSelection ? Math.Min(cursorIndex, selectIndex) : Math.Max(cursorIndex - 1, 0); }
 
 		/// <summary>Puts the string in place of the selection (or at the cursor) and moves the cursor after it.</summary>
 		public void ReplaceSelection(string replace)
@@ -63,16 +61,6 @@ namespace UnityEngine
 			if (DeleteSelection()) return true;
 			if (cursorIndex >= m_Text.Length) return false;
 			m_Text = m_Text.Remove(cursorIndex, 1);
-			return true;
-		}
-
-		public void Copy() { if (hasSelection) GUIUtility.systemCopyBuffer = SelectedText; }
-		public bool Cut() { if (!hasSelection) return false; Copy(); return DeleteSelection(); }
-		public bool Paste()
-		{
-			string buffer = GUIUtility.systemCopyBuffer;
-			if (string.IsNullOrEmpty(buffer)) return false;
-			ReplaceSelection(buffer);
 			return true;
 		}
 	}

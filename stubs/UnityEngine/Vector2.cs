@@ -34,7 +34,6 @@ namespace UnityEngine
 			if (m > 1E-05f) this = this / m; else this = zero;
 		}
 
-		public void Set(float newX, float newY) { x = newX; y = newY; }
 		public void Scale(Vector2 scale) { x *= scale.x; y *= scale.y; }
 
 		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
@@ -65,6 +64,5 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Vector2 v && x.Equals(v.x) && y.Equals(v.y); }
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
-		public string ToString(string format) { return string.Format(CultureInfo.InvariantCulture, "({0}, {1})", x.ToString(format, CultureInfo.InvariantCulture), y.ToString(format, CultureInfo.InvariantCulture)); }
 	}
 }
