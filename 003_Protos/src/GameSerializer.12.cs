@@ -244,7 +244,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     case global::Protos.GuildResponseCode.BadMotto:
                         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                         break;
-                    case global::Protos.GuildResponseCode.NameTaken:
+                    case global::Protos.GuildResponseCode.GUILDNAMENOTUNIQUE:
                         global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         break;
                     case global::Protos.GuildResponseCode.InsufficientLevel:
@@ -259,7 +259,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     case global::Protos.GuildResponseCode.UserHasNoGuild:
                         global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                         break;
-                    case global::Protos.GuildResponseCode.GuildNotFound:
+                    case global::Protos.GuildResponseCode.ALREADYREQUESTEDJOIN:
                         global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                         break;
                     case global::Protos.GuildResponseCode.UserNameNotFound:
@@ -314,12 +314,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     case 1: result = global::Protos.GuildResponseCode.InsufficientFundsToCreate; break;
                     case 2: result = global::Protos.GuildResponseCode.BadName; break;
                     case 3: result = global::Protos.GuildResponseCode.BadMotto; break;
-                    case 4: result = global::Protos.GuildResponseCode.NameTaken; break;
+                    case 4: result = global::Protos.GuildResponseCode.GUILDNAMENOTUNIQUE; break;
                     case 5: result = global::Protos.GuildResponseCode.InsufficientLevel; break;
                     case 6: result = global::Protos.GuildResponseCode.InsufficientPower; break;
                     case 7: result = global::Protos.GuildResponseCode.UserHasGuild; break;
                     case 8: result = global::Protos.GuildResponseCode.UserHasNoGuild; break;
-                    case 9: result = global::Protos.GuildResponseCode.GuildNotFound; break;
+                    case 9: result = global::Protos.GuildResponseCode.ALREADYREQUESTEDJOIN; break;
                     case 10: result = global::Protos.GuildResponseCode.UserNameNotFound; break;
                     case 11: result = global::Protos.GuildResponseCode.RankInsufficient; break;
                     case 12: result = global::Protos.GuildResponseCode.RankInvalid; break;

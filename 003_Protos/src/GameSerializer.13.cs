@@ -53,7 +53,7 @@ public sealed partial class GameSerializer : TypeModel
         Protos.InterstitialLinkTyped valInterstitialLinkTypedTemp;
         if((valInterstitialLinkTypedTemp = instance.LinkTyped) != Protos.InterstitialLinkTyped.NoLink)
         {
-            ProtoWriter.WriteFieldHeader((int)4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)4, WireType.Variant, writer);
             // The wire numbers are mapped explicitly rather than taken from the enum's underlying
             // values. Shop=0, Event=1, NoLink=2, LoadingScreen=3 must stay in step with the
             // reader's switch.
@@ -94,7 +94,7 @@ public sealed partial class GameSerializer : TypeModel
         // object's initial value".
         if((valInt64Temp = instance.ExpireTime) != (long)0)
         {
-            ProtoWriter.WriteFieldHeader((int)6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)6, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
         if((listTemp = instance.Data) != null)
@@ -121,7 +121,7 @@ public sealed partial class GameSerializer : TypeModel
         int valInt32Temp;
         if((valInt32Temp = instance.MaxViewCount) != (int)1)
         {
-            ProtoWriter.WriteFieldHeader((int)11, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)11, WireType.Variant, writer);
             ProtoWriter.WriteInt32(valInt32Temp, writer);
         }
         switch(strTemp = instance.Link)
@@ -175,12 +175,12 @@ public sealed partial class GameSerializer : TypeModel
         // A zero weight is omitted, like the other numeric defaults.
         if((valInt32Temp = instance.LoadingScreenWeight) != (int)0)
         {
-            ProtoWriter.WriteFieldHeader((int)16, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)16, WireType.Variant, writer);
             ProtoWriter.WriteInt32(valInt32Temp, writer);
         }
         if((valInt64Temp = instance.StartTime) != (long)0)
         {
-            ProtoWriter.WriteFieldHeader((int)17, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)17, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
         switch(strTemp = instance.LoadingScreenTextKey)
@@ -268,7 +268,7 @@ public sealed partial class GameSerializer : TypeModel
         if((listInt32 = instance.InterstitialType) != null)
             foreach(var i in listInt32)
             {
-                ProtoWriter.WriteFieldHeader((int)25, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader((int)25, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(i, writer);
             }
         switch(strTemp = instance.UrlLink)
@@ -287,7 +287,7 @@ public sealed partial class GameSerializer : TypeModel
         // Only true is written; false is the omitted default.
         if((valBooleanTemp = instance.Featured) != (bool)false)
         {
-            ProtoWriter.WriteFieldHeader((int)27, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)27, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(valBooleanTemp, writer);
         }
         List<Protos.InterstitialAnnouncementContent> listInterstitialAnnouncementContentTemp;
@@ -326,12 +326,12 @@ public sealed partial class GameSerializer : TypeModel
         // HiddenUntil and HiddenAfter follow the same rule as the other longs: zero is not sent.
         if((valInt64Temp = instance.HiddenUntil) != (long)0)
         {
-            ProtoWriter.WriteFieldHeader((int)31, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)31, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
         if((valInt64Temp = instance.HiddenAfter) != (long)0)
         {
-            ProtoWriter.WriteFieldHeader((int)32, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader((int)32, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
         List<Protos.Claim> listClaimTemp;
@@ -649,7 +649,7 @@ public sealed partial class GameSerializer : TypeModel
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         // HasSubValue stops at the sub-item boundary set by StartSubItem.
                         // EndSubItem must follow to restore the outer limit.
-                        while(ProtoReader.HasSubValue(WireType.Varint, reader))
+                        while(ProtoReader.HasSubValue(WireType.Variant, reader))
                             valLocal.Add(reader.ReadInt32());
                         ProtoReader.EndSubItem(token, reader);
                     }

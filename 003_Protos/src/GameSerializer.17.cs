@@ -15,7 +15,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 		// The type check is exact, so a derived class is rejected instead of being written with
 		// only the base fields and silently losing its extra members.
 		if (((object)(obj).GetType()) != (typeof(Protos.PlayerResponse))) {
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.PlayerResponse), ((object)(obj).GetType()));
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.PlayerResponse), (obj).GetType());
 		}
 		{
 			string id = obj.Id;

@@ -9,7 +9,7 @@ private static void Write(Protos.SendAllyGiftResponse obj, ProtoWriter writer)
 // Only the exact type is accepted, because a subclass's extra members would be silently dropped;
 // any subtype throws before a byte is written.
 if (((object)obj).GetType() != typeof(Protos.SendAllyGiftResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SendAllyGiftResponse), ((object)obj).GetType());}
-{ long field = obj.NextEligibleGiftTime; if(field != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt64(field, writer); }}
+{ long field = obj.NextEligibleGiftTime; if(field != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt64(field, writer); }}
 // Unknown fields captured on read are written back after the known ones, so fields this code does
 // not know survive a round trip.
 ProtoWriter.AppendExtensionData(obj, writer);
@@ -40,7 +40,7 @@ return obj;
 private static void Write(Protos.SetAllowPushNotificationsRequest obj, ProtoWriter writer)
 {
 if (((object)obj).GetType() != typeof(Protos.SetAllowPushNotificationsRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetAllowPushNotificationsRequest), ((object)obj).GetType());}
-{ bool field = obj.AllowPushNotifications; ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteBoolean(field, writer); }
+{ bool field = obj.AllowPushNotifications; ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteBoolean(field, writer); }
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.SetAllowPushNotificationsRequest Read(Protos.SetAllowPushNotificationsRequest obj, ProtoReader reader)
@@ -81,7 +81,7 @@ return obj;
 private static void Write(Protos.SetEarlyFeatureAccessRequest obj, ProtoWriter writer)
 {
 if (((object)obj).GetType() != typeof(Protos.SetEarlyFeatureAccessRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetEarlyFeatureAccessRequest), ((object)obj).GetType());}
-{ bool field = obj.EarlyFeatureAccess; if(field) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteBoolean(field, writer); }}
+{ bool field = obj.EarlyFeatureAccess; if(field) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteBoolean(field, writer); }}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.SetEarlyFeatureAccessRequest Read(Protos.SetEarlyFeatureAccessRequest obj, ProtoReader reader)
@@ -122,7 +122,7 @@ return obj;
 private static void Write(Protos.ShareIncentiveRequest obj, ProtoWriter writer)
 {
 if (((object)obj).GetType() != typeof(Protos.ShareIncentiveRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ShareIncentiveRequest), ((object)obj).GetType());}
-{ Protos.ShareType field = obj.ShareType; if(field != Protos.ShareType.TWITTER) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+{ Protos.ShareType field = obj.ShareType; if(field != Protos.ShareType.TWITTER) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 switch(field)
 {
 case Protos.ShareType.LINE: {
@@ -131,7 +131,7 @@ ProtoWriter.WriteInt32((int)1, writer); break;
 case Protos.ShareType.COMMUNITY: {
 ProtoWriter.WriteInt32((int)2, writer); break;
 }
-case Protos.ShareType.FACEBOOK: {
+case Protos.ShareType.EMAIL: {
 ProtoWriter.WriteInt32((int)3, writer); break;
 }
 case Protos.ShareType.TWITTER: {
@@ -157,7 +157,7 @@ switch(raw)
 {
 case 1: { shareType = Protos.ShareType.LINE; break;}
 case 2: { shareType = Protos.ShareType.COMMUNITY; break;}
-case 3: { shareType = Protos.ShareType.FACEBOOK; break;}
+case 3: { shareType = Protos.ShareType.EMAIL; break;}
 case 4: { shareType = Protos.ShareType.TWITTER; break;}
 // A wire value outside 1 to 4 throws rather than being kept as an unnamed enum value.
 default: { reader.ThrowEnumException(typeof(Protos.ShareType), raw); break;}}
@@ -216,7 +216,7 @@ return obj;
 /// explicit numbering as the inline copy in ShareIncentiveRequest.
 /// </summary>
 private static void Write(Protos.ShareType value, ProtoWriter writer)
-{ ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+{ ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 switch(value)
 {
 case Protos.ShareType.LINE: {
@@ -225,7 +225,7 @@ ProtoWriter.WriteInt32((int)1, writer); break;
 case Protos.ShareType.COMMUNITY: {
 ProtoWriter.WriteInt32((int)2, writer); break;
 }
-case Protos.ShareType.FACEBOOK: {
+case Protos.ShareType.EMAIL: {
 ProtoWriter.WriteInt32((int)3, writer); break;
 }
 case Protos.ShareType.TWITTER: {
@@ -245,7 +245,7 @@ switch(raw)
 {
 case 1: { result = Protos.ShareType.LINE; break;}
 case 2: { result = Protos.ShareType.COMMUNITY; break;}
-case 3: { result = Protos.ShareType.FACEBOOK; break;}
+case 3: { result = Protos.ShareType.EMAIL; break;}
 case 4: { result = Protos.ShareType.TWITTER; break;}
 default: { reader.ThrowEnumException(typeof(Protos.ShareType), raw); break;}}
 return result;
@@ -279,7 +279,7 @@ private static void Write(Protos.Squad obj, ProtoWriter writer)
 if (((object)obj).GetType() != typeof(Protos.Squad)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.Squad), ((object)obj).GetType());}
 { List<Protos.SquadCell> field = obj.Cell; if(field != null) { foreach(Protos.SquadCell item in (List<Protos.SquadCell>)field){ ProtoWriter.WriteFieldHeader(1, WireType.String, writer); var __typesubtoken = ProtoWriter.StartSubItem(item, writer);  Write(item, writer); ProtoWriter.EndSubItem(__typesubtoken, writer); }}}
 { string field = obj.GiantUnitId; if(field != null && field.Length != 0) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(field, writer); }}
-{ int field = obj.SquadIndex; if(field != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(field, writer); }}
+{ int field = obj.SquadIndex; if(field != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
 { List<string> field = obj.RuneId; if(field != null) { foreach(string item in (List<string>)field) { ProtoWriter.WriteFieldHeader(4, WireType.String, writer); ProtoWriter.WriteString(item, writer); }}}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
@@ -322,8 +322,8 @@ private static void Write(Protos.SquadCell obj, ProtoWriter writer)
 {
 if (((object)obj).GetType() != typeof(Protos.SquadCell)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadCell), ((object)obj).GetType());}
 { string field = obj.UnitId; if(field != null && field.Length != 0) { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(field, writer); }}
-{ int field = obj.X; if(field != 0) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt32(field, writer); }}
-{ int field = obj.Y; if(field != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(field, writer); }}
+{ int field = obj.X; if(field != 0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
+{ int field = obj.Y; if(field != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.SquadCell Read(Protos.SquadCell obj, ProtoReader reader)
@@ -355,7 +355,7 @@ return obj;
 private static void Write(Protos.SquadMaxLevelUpRequest obj, ProtoWriter writer)
 {
 if (((object)obj).GetType() != typeof(Protos.SquadMaxLevelUpRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadMaxLevelUpRequest), ((object)obj).GetType());}
-{ int field = obj.SquadIndex; if(field != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(field, writer); }}
+{ int field = obj.SquadIndex; if(field != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.SquadMaxLevelUpRequest Read(Protos.SquadMaxLevelUpRequest obj, ProtoReader reader)
@@ -402,7 +402,7 @@ if(obj == null) {Protos.SquadMaxLevelUpResponse created = new Protos.SquadMaxLev
 return obj;
 }
 private static void Write(Protos.StatusAilments value, ProtoWriter writer)
-{ ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+{ ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 // Wire numbers 1 to 6 are fixed per member here; adding a member to the enum without a case here
 // makes writing it throw.
 switch(value)

@@ -13,7 +13,7 @@ if(obj.GetType()!=typeof(Protos.UnitDef)){ThrowUnexpectedSubtype(typeof(Protos.U
 int num = obj.Id;
 if(num!=0)
 {
-ProtoWriter.WriteFieldHeader(1,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num,dest);
 }
 string s = obj.Name;
@@ -26,7 +26,7 @@ ProtoWriter.WriteString(s,dest);
 int num2 = obj.Rarity;
 if(num2!=0)
 {
-ProtoWriter.WriteFieldHeader(3,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(3,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num2,dest);
 }
 string s2 = obj.ThumbImage;
@@ -46,55 +46,55 @@ ProtoWriter.WriteString(s3,dest);
 int num3 = obj.PromotionLevel;
 if(num3!=0)
 {
-ProtoWriter.WriteFieldHeader(6,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(6,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num3,dest);
 }
 int num4 = obj.MaxPromotionLevel;
 if(num4!=0)
 {
-ProtoWriter.WriteFieldHeader(7,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(7,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num4,dest);
 }
 int num5 = obj.PromoteTo;
 if(num5!=0)
 {
-ProtoWriter.WriteFieldHeader(8,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(8,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num5,dest);
 }
 int num6 = obj.PromoteGroup;
 if(num6!=0)
 {
-ProtoWriter.WriteFieldHeader(9,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(9,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num6,dest);
 }
 int num7 = obj.MaxLevel;
 if(num7!=0)
 {
-ProtoWriter.WriteFieldHeader(10,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(10,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num7,dest);
 }
 int num8 = obj.BaseHealth;
 if(num8!=0)
 {
-ProtoWriter.WriteFieldHeader(11,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(11,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num8,dest);
 }
 int num9 = obj.BasePower;
 if(num9!=0)
 {
-ProtoWriter.WriteFieldHeader(12,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(12,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num9,dest);
 }
 int num10 = obj.MaxTrainingLevel;
 if(num10!=0)
 {
-ProtoWriter.WriteFieldHeader(13,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(13,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num10,dest);
 }
 int num11 = obj.TrainingXpWorth;
 if(num11!=0)
 {
-ProtoWriter.WriteFieldHeader(14,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(14,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num11,dest);
 }
 string s4 = obj.AbilityDescription;
@@ -107,13 +107,13 @@ ProtoWriter.WriteString(s4,dest);
 bool flag = obj.Giant;
 if(flag)
 {
-ProtoWriter.WriteFieldHeader(16,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(16,WireType.Variant,dest);
 ProtoWriter.WriteBoolean(flag,dest);
 }
 int num12 = obj.Role;
 if(num12!=0)
 {
-ProtoWriter.WriteFieldHeader(17,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(17,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num12,dest);
 }
 // Defend is treated as the default and is never written. A reader therefore only sees Defend
@@ -121,7 +121,7 @@ ProtoWriter.WriteInt32(num12,dest);
 Protos.Initiative initiative = obj.Initiative;
 if(initiative != Protos.Initiative.Defend)
 {
-ProtoWriter.WriteFieldHeader(18,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(18,WireType.Variant,dest);
 // Wire values here must match the read mapping: Attack is 0 and Support is 2. Defend's value, 1,
 // is only ever read, never written.
 switch(initiative)
@@ -142,7 +142,7 @@ break;
 int num14 = obj.Faction;
 if(num14!=0)
 {
-ProtoWriter.WriteFieldHeader(19,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(19,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num14,dest);
 }
 float single = obj.FactionFormationBonus;
@@ -170,7 +170,7 @@ ProtoWriter.WriteString(s6,dest);
 bool flag2 = obj.Obtainable;
 if(flag2)
 {
-ProtoWriter.WriteFieldHeader(23,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(23,WireType.Variant,dest);
 ProtoWriter.WriteBoolean(flag2,dest);
 }
 // Each element is written as its own field 24 entry, so the order of the list is the order on the
@@ -214,7 +214,7 @@ j++;
 long num15 = obj.ObtainableTime;
 if(num15!=0)
 {
-ProtoWriter.WriteFieldHeader(26,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(26,WireType.Variant,dest);
 ProtoWriter.WriteInt64(num15,dest);
 }
 string s9 = obj.LoreKey;
@@ -243,7 +243,7 @@ ProtoWriter.WriteString(s11,dest);
 int num16 = obj.AbilityUnitTarget;
 if(num16!=0)
 {
-ProtoWriter.WriteFieldHeader(31,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(31,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num16,dest);
 }
 string s12 = obj.ConsumeLevelTableRef;
@@ -283,13 +283,13 @@ ProtoWriter.WriteString(s15,dest);
 int num17 = obj.LevelChangeHealth;
 if(num17!=0)
 {
-ProtoWriter.WriteFieldHeader(37,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(37,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num17,dest);
 }
 int num18 = obj.LevelChangePower;
 if(num18!=0)
 {
-ProtoWriter.WriteFieldHeader(38,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(38,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num18,dest);
 }
 string s16 = obj.StatCardHeader;
@@ -309,19 +309,19 @@ ProtoWriter.WriteString(s17,dest);
 int num19 = obj.ConsumePriority;
 if(num19!=0)
 {
-ProtoWriter.WriteFieldHeader(41,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(41,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num19,dest);
 }
 int num20 = obj.NumGearSlots;
 if(num20!=0)
 {
-ProtoWriter.WriteFieldHeader(42,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(42,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num20,dest);
 }
 int num21 = obj.StarCount;
 if(num21!=0)
 {
-ProtoWriter.WriteFieldHeader(43,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(43,WireType.Variant,dest);
 ProtoWriter.WriteInt32(num21,dest);
 }
 string s18 = obj.EvoUpgradeId;
@@ -350,7 +350,7 @@ k++;
 bool flag3 = obj.NoGear;
 if(flag3)
 {
-ProtoWriter.WriteFieldHeader(46,WireType.Varint,dest);
+ProtoWriter.WriteFieldHeader(46,WireType.Variant,dest);
 ProtoWriter.WriteBoolean(flag3,dest);
 }
 // Unknown fields kept from an earlier read are written last, after all known fields, so they are

@@ -214,17 +214,17 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         // Closed is the status that gets omitted here, not None. So a message whose Status is
         // Closed writes no field 4, while None writes field 4 with value 0. On read, a missing
         // field 4 leaves Status at whatever the object started with.
-        if (status != GuildStatus.Closed)
+        if (status != Protos.GuildStatus.Closed)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-            GuildStatus status2 = status;
-            if (status2 != GuildStatus.None)
+            Protos.GuildStatus status2 = status;
+            if (status2 != Protos.GuildStatus.None)
             {
-                if (status2 != GuildStatus.Open)
+                if (status2 != Protos.GuildStatus.Open)
                 {
-                    if (status2 != GuildStatus.InviteOnly)
+                    if (status2 != Protos.GuildStatus.InviteOnly)
                     {
-                        if (status2 != GuildStatus.Closed)
+                        if (status2 != Protos.GuildStatus.Closed)
                         {
                             ProtoBuf.ProtoWriter.ThrowEnumException(writer, status);
                         }
@@ -331,7 +331,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 // The status is read as a plain varint and mapped by hand so that only the four
                 // known wire values are accepted.
                 int num = reader.ReadInt32();
-                GuildStatus status;
+                Protos.GuildStatus status;
                 if (num != 0)
                 {
                     if (num != 1)
@@ -344,27 +344,27 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                                 // only keeps status definitely assigned for the compiler. Wire
                                 // values outside 0..3 are rejected rather than stored as an
                                 // unnamed enum value.
-                                reader.ThrowEnumException(typeof(GuildStatus), num);
-                                status = GuildStatus.None;
+                                reader.ThrowEnumException(typeof(Protos.GuildStatus), num);
+                                status = Protos.GuildStatus.None;
                             }
                             else
                             {
-                                status = GuildStatus.Closed;
+                                status = Protos.GuildStatus.Closed;
                             }
                         }
                         else
                         {
-                            status = GuildStatus.InviteOnly;
+                            status = Protos.GuildStatus.InviteOnly;
                         }
                     }
                     else
                     {
-                        status = GuildStatus.Open;
+                        status = Protos.GuildStatus.Open;
                     }
                 }
                 else
                 {
-                    status = GuildStatus.None;
+                    status = Protos.GuildStatus.None;
                 }
                 target4.Status = status;
             }
@@ -422,51 +422,51 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         }
         Protos.GuildResponseCode responseCode = message.ResponseCode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-        GuildResponseCode guildResponseCode = responseCode;
+        Protos.GuildResponseCode guildResponseCode = responseCode;
         // GuildResponseCode is always written, even for Ok, so field 1 is present on every
         // ChangeSettingsResponse. Each name maps to a fixed wire number, Ok=0 through Banned=20.
         // An unmapped value throws after the field header has already been emitted.
-        if (guildResponseCode != GuildResponseCode.Ok)
+        if (guildResponseCode != Protos.GuildResponseCode.Ok)
         {
-            if (guildResponseCode != GuildResponseCode.Error)
+            if (guildResponseCode != Protos.GuildResponseCode.Error)
             {
-                if (guildResponseCode != GuildResponseCode.NameTaken)
+                if (guildResponseCode != Protos.GuildResponseCode.NameTaken)
                 {
-                    if (guildResponseCode != GuildResponseCode.NameInvalid)
+                    if (guildResponseCode != Protos.GuildResponseCode.NameInvalid)
                     {
-                        if (guildResponseCode != GuildResponseCode.NotInGuild)
+                        if (guildResponseCode != Protos.GuildResponseCode.NotInGuild)
                         {
-                            if (guildResponseCode != GuildResponseCode.AlreadyInGuild)
+                            if (guildResponseCode != Protos.GuildResponseCode.AlreadyInGuild)
                             {
-                                if (guildResponseCode != GuildResponseCode.GuildFull)
+                                if (guildResponseCode != Protos.GuildResponseCode.GuildFull)
                                 {
-                                    if (guildResponseCode != GuildResponseCode.GuildNotFound)
+                                    if (guildResponseCode != Protos.GuildResponseCode.GuildNotFound)
                                     {
-                                        if (guildResponseCode != GuildResponseCode.InsufficientRank)
+                                        if (guildResponseCode != Protos.GuildResponseCode.InsufficientRank)
                                         {
-                                            if (guildResponseCode != GuildResponseCode.LevelTooLow)
+                                            if (guildResponseCode != Protos.GuildResponseCode.LevelTooLow)
                                             {
-                                                if (guildResponseCode != GuildResponseCode.GuildClosed)
+                                                if (guildResponseCode != Protos.GuildResponseCode.GuildClosed)
                                                 {
-                                                    if (guildResponseCode != GuildResponseCode.InviteOnly)
+                                                    if (guildResponseCode != Protos.GuildResponseCode.InviteOnly)
                                                     {
-                                                        if (guildResponseCode != GuildResponseCode.AlreadyInvited)
+                                                        if (guildResponseCode != Protos.GuildResponseCode.AlreadyInvited)
                                                         {
-                                                            if (guildResponseCode != GuildResponseCode.InviteNotFound)
+                                                            if (guildResponseCode != Protos.GuildResponseCode.InviteNotFound)
                                                             {
-                                                                if (guildResponseCode != GuildResponseCode.RequestNotFound)
+                                                                if (guildResponseCode != Protos.GuildResponseCode.RequestNotFound)
                                                                 {
-                                                                    if (guildResponseCode != GuildResponseCode.MemberNotFound)
+                                                                    if (guildResponseCode != Protos.GuildResponseCode.MemberNotFound)
                                                                     {
-                                                                        if (guildResponseCode != GuildResponseCode.CooldownActive)
+                                                                        if (guildResponseCode != Protos.GuildResponseCode.CooldownActive)
                                                                         {
-                                                                            if (guildResponseCode != GuildResponseCode.InsufficientFunds)
+                                                                            if (guildResponseCode != Protos.GuildResponseCode.InsufficientFunds)
                                                                             {
-                                                                                if (guildResponseCode != GuildResponseCode.DescriptionInvalid)
+                                                                                if (guildResponseCode != Protos.GuildResponseCode.DescriptionInvalid)
                                                                                 {
-                                                                                    if (guildResponseCode != GuildResponseCode.MessageInvalid)
+                                                                                    if (guildResponseCode != Protos.GuildResponseCode.MessageInvalid)
                                                                                     {
-                                                                                        if (guildResponseCode != GuildResponseCode.Banned)
+                                                                                        if (guildResponseCode != Protos.GuildResponseCode.Banned)
                                                                                         {
                                                                                             ProtoBuf.ProtoWriter.ThrowEnumException(writer, responseCode);
                                                                                         }
@@ -605,7 +605,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 }
                 Protos.ChangeSettingsResponse target = message;
                 int num = reader.ReadInt32();
-                GuildResponseCode responseCode;
+                Protos.GuildResponseCode responseCode;
                 // This chain is the exact inverse of the writer's mapping. For example, wire 16
                 // becomes CooldownActive and wire 20 becomes Banned. Both chains must be edited
                 // together when a code is added.
@@ -654,112 +654,112 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                                                                                                     // Wire values outside 0..20 throw. Ok is assigned
                                                                                                     // only so the local is definitely assigned after the
                                                                                                     // call.
-                                                                                                    reader.ThrowEnumException(typeof(GuildResponseCode), num);
-                                                                                                    responseCode = GuildResponseCode.Ok;
+                                                                                                    reader.ThrowEnumException(typeof(Protos.GuildResponseCode), num);
+                                                                                                    responseCode = Protos.GuildResponseCode.Ok;
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    responseCode = GuildResponseCode.Banned;
+                                                                                                    responseCode = Protos.GuildResponseCode.Banned;
                                                                                                 }
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                responseCode = GuildResponseCode.MessageInvalid;
+                                                                                                responseCode = Protos.GuildResponseCode.MessageInvalid;
                                                                                             }
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            responseCode = GuildResponseCode.DescriptionInvalid;
+                                                                                            responseCode = Protos.GuildResponseCode.DescriptionInvalid;
                                                                                         }
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        responseCode = GuildResponseCode.InsufficientFunds;
+                                                                                        responseCode = Protos.GuildResponseCode.InsufficientFunds;
                                                                                     }
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    responseCode = GuildResponseCode.CooldownActive;
+                                                                                    responseCode = Protos.GuildResponseCode.CooldownActive;
                                                                                 }
                                                                             }
                                                                             else
                                                                             {
-                                                                                responseCode = GuildResponseCode.MemberNotFound;
+                                                                                responseCode = Protos.GuildResponseCode.MemberNotFound;
                                                                             }
                                                                         }
                                                                         else
                                                                         {
-                                                                            responseCode = GuildResponseCode.RequestNotFound;
+                                                                            responseCode = Protos.GuildResponseCode.RequestNotFound;
                                                                         }
                                                                     }
                                                                     else
                                                                     {
-                                                                        responseCode = GuildResponseCode.InviteNotFound;
+                                                                        responseCode = Protos.GuildResponseCode.InviteNotFound;
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    responseCode = GuildResponseCode.AlreadyInvited;
+                                                                    responseCode = Protos.GuildResponseCode.AlreadyInvited;
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                responseCode = GuildResponseCode.InviteOnly;
+                                                                responseCode = Protos.GuildResponseCode.InviteOnly;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            responseCode = GuildResponseCode.GuildClosed;
+                                                            responseCode = Protos.GuildResponseCode.GuildClosed;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        responseCode = GuildResponseCode.LevelTooLow;
+                                                        responseCode = Protos.GuildResponseCode.LevelTooLow;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    responseCode = GuildResponseCode.InsufficientRank;
+                                                    responseCode = Protos.GuildResponseCode.InsufficientRank;
                                                 }
                                             }
                                             else
                                             {
-                                                responseCode = GuildResponseCode.GuildNotFound;
+                                                responseCode = Protos.GuildResponseCode.GuildNotFound;
                                             }
                                         }
                                         else
                                         {
-                                            responseCode = GuildResponseCode.GuildFull;
+                                            responseCode = Protos.GuildResponseCode.GuildFull;
                                         }
                                     }
                                     else
                                     {
-                                        responseCode = GuildResponseCode.AlreadyInGuild;
+                                        responseCode = Protos.GuildResponseCode.AlreadyInGuild;
                                     }
                                 }
                                 else
                                 {
-                                    responseCode = GuildResponseCode.NotInGuild;
+                                    responseCode = Protos.GuildResponseCode.NotInGuild;
                                 }
                             }
                             else
                             {
-                                responseCode = GuildResponseCode.NameInvalid;
+                                responseCode = Protos.GuildResponseCode.NameInvalid;
                             }
                         }
                         else
                         {
-                            responseCode = GuildResponseCode.NameTaken;
+                            responseCode = Protos.GuildResponseCode.NameTaken;
                         }
                     }
                     else
                     {
-                        responseCode = GuildResponseCode.Error;
+                        responseCode = Protos.GuildResponseCode.Error;
                     }
                 }
                 else
                 {
-                    responseCode = GuildResponseCode.Ok;
+                    responseCode = Protos.GuildResponseCode.Ok;
                 }
                 target.ResponseCode = responseCode;
             }

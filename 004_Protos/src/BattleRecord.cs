@@ -39,12 +39,12 @@ namespace Protos
     }
 
     /// <summary>
-    /// An absent outcome reads as WIN. Because DefaultValue matches the initializer, a WIN is never
-    /// written and decodes back to this same default.
+    /// An absent outcome reads as LOSS, the value the serializer leaves off the wire. Because
+    /// DefaultValue matches the initializer, a LOSS is never written and decodes back to it.
     /// </summary>
-    private Outcome _outcome = Outcome.WIN;
+    private Outcome _outcome = Outcome.LOSS;
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"outcome", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
-    [global::System.ComponentModel.DefaultValue(Outcome.WIN)]
+    [global::System.ComponentModel.DefaultValue(Outcome.LOSS)]
     public Outcome Outcome
     {
       get { return _outcome; }

@@ -52,9 +52,9 @@ namespace Protos
       get { return _action; }
     }
   
-    private Outcome _outcome = Outcome.WIN;
+    private Outcome _outcome = Outcome.LOSS;
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"outcome", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
-    [global::System.ComponentModel.DefaultValue(Outcome.WIN)]
+    [global::System.ComponentModel.DefaultValue(Outcome.LOSS)]
     public Outcome Outcome
     {
       get { return _outcome; }

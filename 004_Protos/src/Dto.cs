@@ -168,7 +168,11 @@ namespace Protos
   public enum BattleTipLink
   {
     [global::ProtoBuf.ProtoEnum(Name=@"MAIN_SCREEN_LINK", Value=0)]
-    MAINSCREENLINK = 0
+    MAINSCREENLINK = 0,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    LINK_NONE = MAINSCREENLINK
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"BindOption")]
@@ -183,7 +187,16 @@ namespace Protos
     /// as this value.
     /// </summary>
     [global::ProtoBuf.ProtoEnum(Name=@"BIND_OPTION_NULL", Value=2)]
-    BINDOPTIONNULL = 2
+    BINDOPTIONNULL = 2,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    BIND_NEW = BIND,
+    BIND_EXISTING = DONTBIND,
+    BIND_NONE = BINDOPTIONNULL,
+    USE_NO_BIND = BIND,
+    USE_BIND_IOS = DONTBIND,
+    USE_BIND_ANDROID = BINDOPTIONNULL
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"ContentEncoding")]
@@ -192,7 +205,12 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"DEFAULT_CONTENT_ENCODING", Value=0)]
     DEFAULTCONTENTENCODING = 0,
     [global::ProtoBuf.ProtoEnum(Name=@"GZIP_CONTENT_ENCODING", Value=1)]
-    GZIPCONTENTENCODING = 1
+    GZIPCONTENTENCODING = 1,
+    /// <summary>
+    /// The same values under the names the client uses for them.
+    /// </summary>
+    IDENTITY_CONTENT_ENCODING = DEFAULTCONTENTENCODING,
+    GZIP_CONTENT_ENCODING = GZIPCONTENTENCODING
   }
   
   /// <summary>
@@ -206,7 +224,13 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"MEDIUM_DIFFICULTY", Value=1)]
     MEDIUMDIFFICULTY = 1,
     [global::ProtoBuf.ProtoEnum(Name=@"HARD_DIFFICULTY", Value=2)]
-    HARDDIFFICULTY = 2
+    HARDDIFFICULTY = 2,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    EASY = EASYDIFFICULTY,
+    MEDIUM = MEDIUMDIFFICULTY,
+    HARD = HARDDIFFICULTY
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"DisplayItemType")]
@@ -221,7 +245,14 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"DIT_GEAR", Value=3)]
     DITGEAR = 3,
     [global::ProtoBuf.ProtoEnum(Name=@"DIT_CURRENCY", Value=4)]
-    DITCURRENCY = 4
+    DITCURRENCY = 4,
+    /// <summary>
+    /// The same values under the names the client uses for them.
+    /// </summary>
+    DISPLAY_ITEM_TYPE_UNIT = DITUNIT,
+    DISPLAY_ITEM_TYPE_RUNE = DITRUNE,
+    DISPLAY_ITEM_TYPE_GEAR = DITGEAR,
+    DISPLAY_ITEM_TYPE_CURRENCY = DITCURRENCY
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"GearResponseCode")]
@@ -246,7 +277,18 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"GRC_DUPLICATE_GEAR_NOT_ALLOWED", Value=6)]
     GRCDUPLICATEGEARNOTALLOWED = 6,
     [global::ProtoBuf.ProtoEnum(Name=@"GRC_DEFENDER_AURAS_CAN_NOT_STACK", Value=7)]
-    GRCDEFENDERAURASCANNOTSTACK = 7
+    GRCDEFENDERAURASCANNOTSTACK = 7,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    Ok = GRCSUCCESS,
+    Invalid = GRCGEARDEFINITIONNOTFOUND,
+    NotEnoughSpace = GRCGEARIDMISSING,
+    NotFound = GRCINVALIDUNITID,
+    AlreadyExists = GRCINVALIDGEARSLOT,
+    NotObtained = GRCGEARCATEGORYEXCLUSION,
+    IsCompleted = GRCDUPLICATEGEARNOTALLOWED,
+    NotAvailable = GRCDEFENDERAURASCANNOTSTACK
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"GuildRank")]
@@ -257,7 +299,19 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"OFFICER", Value=1)]
     OFFICER = 1,
     [global::ProtoBuf.ProtoEnum(Name=@"LEADER", Value=2)]
-    LEADER = 2
+    LEADER = 2,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    GuildMember = MEMBER,
+    GuildOfficer = OFFICER,
+    GuildLeader = LEADER,
+    RankNone = MEMBER,
+    Member = OFFICER,
+    Leader = LEADER,
+    GUILD_RANK_MEMBER = MEMBER,
+    GUILD_RANK_OFFICER = OFFICER,
+    GUILD_RANK_LEADER = LEADER
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"GuildResponseCode")]
@@ -307,7 +361,94 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"GUILD_NAME_CONTAINS_PROFANITY", Value=19)]
     GUILDNAMECONTAINSPROFANITY = 19,
     [global::ProtoBuf.ProtoEnum(Name=@"CHAT_MESSAGE_TOO_LONG", Value=20)]
-    CHATMESSAGETOOLONG = 20
+    CHATMESSAGETOOLONG = 20,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    Ok = SUCCESS,
+    RESPONSE_SUCCESS = SUCCESS,
+    Success = SUCCESS,
+    Error = ALREADYINGUILD,
+    InsufficientFundsToCreate = ALREADYINGUILD,
+    NO_SUCH_PLAYER = ALREADYINGUILD,
+    RESPONSE_FAILURE = ALREADYINGUILD,
+    BadName = NOTINGUILD,
+    NameTaken = NOTINGUILD,
+    PLAYER_NOT_IN_YOUR_GUILD = NOTINGUILD,
+    RESPONSE_NO_PERMISSION = NOTINGUILD,
+    BadMotto = INSUFFICIENTFUNDS,
+    NameInvalid = INSUFFICIENTFUNDS,
+    PLAYER_IN_ANOTHER_GUILD = INSUFFICIENTFUNDS,
+    RESPONSE_NO_GUILD = INSUFFICIENTFUNDS,
+    NotInGuild = GUILDNAMENOTUNIQUE,
+    RESPONSE_NO_PLAYERSTATS = GUILDNAMENOTUNIQUE,
+    WRONG_GUILD_PASSCODE = GUILDNAMENOTUNIQUE,
+    AlreadyInGuild = AGEALREADYSET,
+    INSUFFICIENT_PERMISSIONS = AGEALREADYSET,
+    InsufficientLevel = AGEALREADYSET,
+    RESPONSE_EXCEPTION = AGEALREADYSET,
+    GUILD_IS_FULL = NOTFULLMEMBER,
+    GuildFull = NOTFULLMEMBER,
+    InsufficientPower = NOTFULLMEMBER,
+    RESPONSE_NO_GUILD_NAME = NOTFULLMEMBER,
+    FACEBOOK_ACCOUNT_ALREADY_LINKED = INSUFFICIENTRANK,
+    GuildNotFound = INSUFFICIENTRANK,
+    RESPONSE_NO_MEMBERS = INSUFFICIENTRANK,
+    UserHasGuild = INSUFFICIENTRANK,
+    INVALID_GUILD_PASSCODE = GUILDNOTFOUND,
+    InsufficientRank = GUILDNOTFOUND,
+    RESPONSE_NO_MOTD = GUILDNOTFOUND,
+    UserHasNoGuild = GUILDNOTFOUND,
+    DISPLAY_NAME_REJECTED = ALREADYREQUESTEDJOIN,
+    LevelTooLow = ALREADYREQUESTEDJOIN,
+    RESPONSE_NO_PUBLIC = ALREADYREQUESTEDJOIN,
+    GuildClosed = PLAYERNOTFOUND,
+    PLAYER_ALREADY_EXISTS = PLAYERNOTFOUND,
+    RESPONSE_NO_JOIN_PASSWORD = PLAYERNOTFOUND,
+    UserNameNotFound = PLAYERNOTFOUND,
+    GUILD_NOT_FOUND = LEADERCANTLEAVENONEMPTYGUILD,
+    InviteOnly = LEADERCANTLEAVENONEMPTYGUILD,
+    RESPONSE_NO_APPLICATION_TEXT = LEADERCANTLEAVENONEMPTYGUILD,
+    RankInsufficient = LEADERCANTLEAVENONEMPTYGUILD,
+    AlreadyInvited = LEADERCANTBEDEMOTED,
+    FACEBOOK_URL_REJECTED = LEADERCANTBEDEMOTED,
+    RESPONSE_ALREADY_IN_GUILD = LEADERCANTBEDEMOTED,
+    RankInvalid = LEADERCANTBEDEMOTED,
+    CannotDemoteLeader = GUILDCLOSED,
+    DEVICE_HASH_ALREADY_EXISTS = GUILDCLOSED,
+    InviteNotFound = GUILDCLOSED,
+    RESPONSE_NO_APPLICATION = GUILDCLOSED,
+    CannotPromoteToLeader = INVALIDARGUMENT,
+    GUILD_REPLACED = INVALIDARGUMENT,
+    RESPONSE_TOO_MANY_APPLICATIONS = INVALIDARGUMENT,
+    RequestNotFound = INVALIDARGUMENT,
+    CannotPromoteExistingLeader = FAILEDLEVELREQUIREMENT,
+    GUEST_ACCOUNTS_NOT_ENABLED = FAILEDLEVELREQUIREMENT,
+    MemberNotFound = FAILEDLEVELREQUIREMENT,
+    RESPONSE_INVALID_INVITE = FAILEDLEVELREQUIREMENT,
+    CannotKickLeader = GUILDFULL,
+    CooldownActive = GUILDFULL,
+    GUILD_NAME_EXISTS = GUILDFULL,
+    RESPONSE_NO_APPLICANT = GUILDFULL,
+    CannotKickSelf = GUILDAPPLICATIONSFULL,
+    GUILD_NAME_REJECTED = GUILDAPPLICATIONSFULL,
+    InsufficientFunds = GUILDAPPLICATIONSFULL,
+    RESPONSE_IN_STASH = GUILDAPPLICATIONSFULL,
+    AUTHS_MISMATCH = GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS,
+    DescriptionInvalid = GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS,
+    LeaveLeaderCannotForce = GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS,
+    RESPONSE_INVALID_PROMOTE = GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS,
+    ConfigInvalid = GUILDNAMECONTAINSPROFANITY,
+    INVALID_PLAYER_NAME = GUILDNAMECONTAINSPROFANITY,
+    MessageInvalid = GUILDNAMECONTAINSPROFANITY,
+    RESPONSE_SAVE_ERROR = GUILDNAMECONTAINSPROFANITY,
+    Banned = CHATMESSAGETOOLONG,
+    INVALID_GUILD_NAME = CHATMESSAGETOOLONG,
+    OtherError = CHATMESSAGETOOLONG,
+    RESPONSE_CHARACTER_OFFLINE = CHATMESSAGETOOLONG,
+    OK = SUCCESS,
+    GG_OK = SUCCESS,
+    GUILD_RESPONSE_OK = SUCCESS
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"GuildStatus")]
@@ -324,7 +465,25 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"CLOSED", Value=2)]
     CLOSED = 2,
     [global::ProtoBuf.ProtoEnum(Name=@"INVALID", Value=3)]
-    INVALID = 3
+    INVALID = 3,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    None = OPEN,
+    Open = APPLICATIONONLY,
+    InviteOnly = CLOSED,
+    Closed = INVALID,
+    Unknown = OPEN,
+    Recruit = APPLICATIONONLY,
+    Public = CLOSED,
+    Private = INVALID,
+    Idle = OPEN,
+    BattleReady = APPLICATIONONLY,
+    FightInProgress = CLOSED,
+    Victory = INVALID,
+    GUILD_STATUS_OPEN = OPEN,
+    GUILD_STATUS_APPLICATION_ONLY = APPLICATIONONLY,
+    GUILD_STATUS_CLOSED = CLOSED
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"Initiative")]
@@ -335,7 +494,19 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"MEDIUM", Value=1)]
     MEDIUM = 1,
     [global::ProtoBuf.ProtoEnum(Name=@"FAST", Value=2)]
-    FAST = 2
+    FAST = 2,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    Attack = SLOW,
+    Defend = MEDIUM,
+    Support = FAST,
+    Player = SLOW,
+    Enemy = MEDIUM,
+    PassiveMatch = FAST,
+    Slow = SLOW,
+    Normal = MEDIUM,
+    Fast = FAST
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"InterstitialLinkTyped")]
@@ -348,7 +519,18 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"MAIN_SCREEN", Value=2)]
     MAINSCREEN = 2,
     [global::ProtoBuf.ProtoEnum(Name=@"PVE_MAP_SCREEN", Value=3)]
-    PVEMAPSCREEN = 3
+    PVEMAPSCREEN = 3,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    IltWeb = GEMSTORE,
+    IltPerson = UNITSTORE,
+    IltSquad = MAINSCREEN,
+    IltDeck = PVEMAPSCREEN,
+    Shop = GEMSTORE,
+    Event = UNITSTORE,
+    NoLink = MAINSCREEN,
+    LoadingScreen = PVEMAPSCREEN
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"InterstitialParamKeyTyped")]
@@ -360,13 +542,6 @@ namespace Protos
     PVEMAPNODEID = 1
   }
   
-  [global::ProtoBuf.ProtoContract(Name=@"Leaderboard")]
-  public enum Leaderboard
-  {
-    [global::ProtoBuf.ProtoEnum(Name=@"TROPHY_LEADERBOARD", Value=0)]
-    TROPHYLEADERBOARD = 0
-  }
-  
   [global::ProtoBuf.ProtoContract(Name=@"Outcome")]
   public enum Outcome
   {
@@ -376,7 +551,17 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"LOSS", Value=0)]
     LOSS = 0,
     [global::ProtoBuf.ProtoEnum(Name=@"WIN", Value=1)]
-    WIN = 1
+    WIN = 1,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    Enemy = LOSS,
+    Player = WIN,
+    DEFEAT = LOSS,
+    VICTORY = WIN,
+    Lose = LOSS,
+    Win = WIN,
+    SUCCESS = WIN
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"OutcomeReason")]
@@ -385,7 +570,16 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"DEATH", Value=0)]
     DEATH = 0,
     [global::ProtoBuf.ProtoEnum(Name=@"MAX_ROUNDS", Value=1)]
-    MAXROUNDS = 1
+    MAXROUNDS = 1,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    Normal = DEATH,
+    Timeout = MAXROUNDS,
+    True = DEATH,
+    Rune = MAXROUNDS,
+    Unknown = DEATH,
+    Energy = MAXROUNDS
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"RewardReason")]
@@ -403,7 +597,15 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"NONE", Value=3)]
     NONE = 3,
     [global::ProtoBuf.ProtoEnum(Name=@"ACHIEVEMENT", Value=4)]
-    ACHIEVEMENT = 4
+    ACHIEVEMENT = 4,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    Waypoint = VIRAL,
+    Task = BATTLEAWARD,
+    PvpKill = BURSTLY,
+    Gift = NONE,
+    Resource = ACHIEVEMENT
   }
   
   /// <summary>
@@ -418,7 +620,16 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"TYPE", Value=2)]
     TYPE = 2,
     [global::ProtoBuf.ProtoEnum(Name=@"RARITY", Value=3)]
-    RARITY = 3
+    RARITY = 3,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    Buff = SINGLE,
+    Debuff = TYPE,
+    Tiered = RARITY,
+    SINGLE_CRAFTING = SINGLE,
+    CRAFT_ALL_TYPE = TYPE,
+    CRAFT_ALL_RARITY = RARITY
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"RuneCraftingResponseCode")]
@@ -438,7 +649,17 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"RCRC_NO_UPGRADE", Value=4)]
     RCRCNOUPGRADE = 4,
     [global::ProtoBuf.ProtoEnum(Name=@"RCRC_RUNE_ALREADY_ASSIGNED", Value=5)]
-    RCRCRUNEALREADYASSIGNED = 5
+    RCRCRUNEALREADYASSIGNED = 5,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    Ok = RCRCSUCCESS,
+    Failed = RCRCEXPIRED,
+    AlreadyCreated = RCRCRUNESNOTFOUND,
+    NotInited = RCRCRUNEMISMATCH,
+    NotEnoughMaterial = RCRCNOUPGRADE,
+    NotReadyToPublish = RCRCRUNEALREADYASSIGNED,
+    OK = RCRCSUCCESS
   }
   
   /// <summary>
@@ -455,7 +676,14 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"EMAIL", Value=3)]
     EMAIL = 3,
     [global::ProtoBuf.ProtoEnum(Name=@"NULL", Value=4)]
-    NULL = 4
+    NULL = 4,
+    /// <summary>
+    /// The same values under the names the serializer and the client use for them.
+    /// </summary>
+    LINE = SMS,
+    COMMUNITY = FACEBOOK,
+    TWITTER = NULL,
+    OTHER = NULL
   }
   
   /// <summary>
@@ -477,7 +705,22 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"BURNING", Value=5)]
     BURNING = 5,
     [global::ProtoBuf.ProtoEnum(Name=@"UNBURNING", Value=6)]
-    UNBURNING = 6
+    UNBURNING = 6,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    POISON = POISONED,
+    MISS = UNPOISONED,
+    CONVICTION = STUNNED,
+    UNDEAD = UNSTUNNED,
+    DIVINITY = BURNING,
+    STUN = UNBURNING,
+    GROGGY = POISONED,
+    EXHAUSTED = UNPOISONED,
+    SLUMBER = STUNNED,
+    AFFECTION_HIGH = UNSTUNNED,
+    AFFECTION_LOW = BURNING,
+    SPORE_OVERDOSE = UNBURNING
   }
   
   /// <summary>
@@ -498,6 +741,15 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"DEV", Value=5)]
     DEV = 5,
     [global::ProtoBuf.ProtoEnum(Name=@"FB", Value=6)]
-    FB = 6
+    FB = 6,
+    /// <summary>
+    /// The same values under the names the serializer uses for them.
+    /// </summary>
+    Android = APPLENA,
+    Ios = APPLEROW,
+    Windows = GOOGLENA,
+    Mac = GOOGLEROW,
+    Web = DEV,
+    Sensibill = FB
   }
 }

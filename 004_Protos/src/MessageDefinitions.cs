@@ -484,33 +484,4 @@ namespace Protos
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
-
-    /// <summary>
-    /// One stock entry; Id and Quantity default to zero and are omitted from the wire when zero.
-    /// </summary>
-    [global::ProtoBuf.ProtoContractAttribute(Name = @"InventoryItem")]
-    [global::System.Serializable]
-    public class InventoryItem : global::ProtoBuf.IExtensible
-    {
-        public InventoryItem() { }
-        private int _id = default(int);
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name = @"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-        public int Id
-        {
-            get { return _id; }
-            set { _id = value; }
-        }
-        private int _quantity = default(int);
-        [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = false, Name = @"quantity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
-        public int Quantity
-        {
-            get { return _quantity; }
-            set { _quantity = value; }
-        }
-        private global::ProtoBuf.IExtension extensionObject;
-        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-    }
 }

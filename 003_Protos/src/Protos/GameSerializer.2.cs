@@ -3,8 +3,6 @@ using global::System.Collections.Generic;
 using global::System.Reflection;
 using global::Protos;
 #pragma warning disable CS1591, CS0612, CS3021
-namespace Protos
-{
 
     public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
         #region Read methods
@@ -614,6 +612,5 @@ ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);}
 
         #endregion
     }
-}
 
 #pragma warning restore CS1591, CS0612, CS3021

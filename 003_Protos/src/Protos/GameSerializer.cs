@@ -5,7 +5,6 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace Protos {
   public sealed partial class GameSerializer : TypeModel {
     /// <summary>
     /// Fills an AuthFacebookRequest from the reader and returns it. When the caller passes null,
@@ -1218,6 +1217,5 @@ namespace Protos {
     }
   }
 
-}
 
 #endregion Designer generated code

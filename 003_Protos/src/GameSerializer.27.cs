@@ -1,0 +1,2098 @@
+public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
+{
+  private static void Write(global::Protos.AcceptJoinRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AcceptJoinRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AcceptJoinRequest), value.GetType());
+    {
+      string tmp = value.PlayerId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AcceptJoinRequest Read(global::Protos.AcceptJoinRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AcceptJoinRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.PlayerId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AcceptJoinRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AcceptJoinResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AcceptJoinResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AcceptJoinResponse), value.GetType());
+    {
+      global::Protos.GuildResponseCode tmp = value.ResponseCode;
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+      switch(tmp)
+      {
+        case global::Protos.GuildResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+        case global::Protos.GuildResponseCode.ALREADYINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+        case global::Protos.GuildResponseCode.NOTINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+        case global::Protos.GuildResponseCode.INSUFFICIENTFUNDS: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+        case global::Protos.GuildResponseCode.GUILDNAMENOTUNIQUE: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+        case global::Protos.GuildResponseCode.AGEALREADYSET: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+        case global::Protos.GuildResponseCode.NOTFULLMEMBER: global::ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+        case global::Protos.GuildResponseCode.INSUFFICIENTRANK: global::ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
+        case global::Protos.GuildResponseCode.GUILDNOTFOUND: global::ProtoBuf.ProtoWriter.WriteInt32(8, writer); break;
+        case global::Protos.GuildResponseCode.ALREADYREQUESTEDJOIN: global::ProtoBuf.ProtoWriter.WriteInt32(9, writer); break;
+        case global::Protos.GuildResponseCode.PLAYERNOTFOUND: global::ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
+        case global::Protos.GuildResponseCode.LEADERCANTLEAVENONEMPTYGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
+        case global::Protos.GuildResponseCode.LEADERCANTBEDEMOTED: global::ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
+        case global::Protos.GuildResponseCode.GUILDCLOSED: global::ProtoBuf.ProtoWriter.WriteInt32(13, writer); break;
+        case global::Protos.GuildResponseCode.INVALIDARGUMENT: global::ProtoBuf.ProtoWriter.WriteInt32(14, writer); break;
+        case global::Protos.GuildResponseCode.FAILEDLEVELREQUIREMENT: global::ProtoBuf.ProtoWriter.WriteInt32(15, writer); break;
+        case global::Protos.GuildResponseCode.GUILDFULL: global::ProtoBuf.ProtoWriter.WriteInt32(16, writer); break;
+        case global::Protos.GuildResponseCode.GUILDAPPLICATIONSFULL: global::ProtoBuf.ProtoWriter.WriteInt32(17, writer); break;
+        case global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS: global::ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
+        case global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY: global::ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
+        case global::Protos.GuildResponseCode.CHATMESSAGETOOLONG: global::ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+      }
+    }
+    {
+      global::Protos.GuildData tmp = value.GuildData;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AcceptJoinResponse Read(global::Protos.AcceptJoinResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AcceptJoinResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.ResponseCode = global::Protos.GuildResponseCode.SUCCESS; break;
+            case 1: value.ResponseCode = global::Protos.GuildResponseCode.ALREADYINGUILD; break;
+            case 2: value.ResponseCode = global::Protos.GuildResponseCode.NOTINGUILD; break;
+            case 3: value.ResponseCode = global::Protos.GuildResponseCode.INSUFFICIENTFUNDS; break;
+            case 4: value.ResponseCode = global::Protos.GuildResponseCode.GUILDNAMENOTUNIQUE; break;
+            case 5: value.ResponseCode = global::Protos.GuildResponseCode.AGEALREADYSET; break;
+            case 6: value.ResponseCode = global::Protos.GuildResponseCode.NOTFULLMEMBER; break;
+            case 7: value.ResponseCode = global::Protos.GuildResponseCode.INSUFFICIENTRANK; break;
+            case 8: value.ResponseCode = global::Protos.GuildResponseCode.GUILDNOTFOUND; break;
+            case 9: value.ResponseCode = global::Protos.GuildResponseCode.ALREADYREQUESTEDJOIN; break;
+            case 10: value.ResponseCode = global::Protos.GuildResponseCode.PLAYERNOTFOUND; break;
+            case 11: value.ResponseCode = global::Protos.GuildResponseCode.LEADERCANTLEAVENONEMPTYGUILD; break;
+            case 12: value.ResponseCode = global::Protos.GuildResponseCode.LEADERCANTBEDEMOTED; break;
+            case 13: value.ResponseCode = global::Protos.GuildResponseCode.GUILDCLOSED; break;
+            case 14: value.ResponseCode = global::Protos.GuildResponseCode.INVALIDARGUMENT; break;
+            case 15: value.ResponseCode = global::Protos.GuildResponseCode.FAILEDLEVELREQUIREMENT; break;
+            case 16: value.ResponseCode = global::Protos.GuildResponseCode.GUILDFULL; break;
+            case 17: value.ResponseCode = global::Protos.GuildResponseCode.GUILDAPPLICATIONSFULL; break;
+            case 18: value.ResponseCode = global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS; break;
+            case 19: value.ResponseCode = global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY; break;
+            case 20: value.ResponseCode = global::Protos.GuildResponseCode.CHATMESSAGETOOLONG; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.GuildResponseCode), wire); break;
+          }
+          break;
+        }
+        case 2:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.GuildData item = Read(value.GuildData, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.GuildData = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AcceptJoinResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.Achievement value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.Achievement))
+      ThrowUnexpectedSubtype(typeof(global::Protos.Achievement), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.Progress;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.ProgressDelta;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.Achieved;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      global::Protos.InventoryDelta tmp = value.Award;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.Achievement Read(global::Protos.Achievement value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.Achievement(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Id = item;
+          break;
+        }
+        case 2:
+        {
+          long item = reader.ReadInt64();
+          value.Progress = item;
+          break;
+        }
+        case 3:
+        {
+          long item = reader.ReadInt64();
+          value.ProgressDelta = item;
+          break;
+        }
+        case 4:
+        {
+          bool item = reader.ReadBoolean();
+          value.Achieved = item;
+          break;
+        }
+        case 5:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.InventoryDelta item = Read(value.Award, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.Award = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.Achievement(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AchievementResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AchievementResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AchievementResponse), value.GetType());
+    {
+      global::System.Collections.Generic.List<global::Protos.Achievement> list = value.Achievement;
+      if(list != null)
+      {
+        foreach (global::Protos.Achievement item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.GalleryEntry> list = value.GalleryEntry;
+      if(list != null)
+      {
+        foreach (global::Protos.GalleryEntry item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AchievementResponse Read(global::Protos.AchievementResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AchievementResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Achievement item = Read((global::Protos.Achievement)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Achievement.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 2:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.GalleryEntry item = Read((global::Protos.GalleryEntry)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.GalleryEntry.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AchievementResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.Ally value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.Ally))
+      ThrowUnexpectedSubtype(typeof(global::Protos.Ally), value.GetType());
+    {
+      string tmp = value.AllyId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::Protos.AllyStatus tmp = value.AllyStatus;
+      if(tmp != global::Protos.AllyStatus.ALLIED)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        switch(tmp)
+        {
+          case global::Protos.AllyStatus.ALLIED: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Protos.AllyStatus.REQUESTSENT: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          case global::Protos.AllyStatus.REQUESTRECEIVED: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+          case global::Protos.AllyStatus.REQUESTEXPIRED: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        }
+      }
+    }
+    {
+      int tmp = value.TrophyCount;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.Ally Read(global::Protos.Ally value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.Ally(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AllyId = item;
+          break;
+        }
+        case 2:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.AllyStatus = global::Protos.AllyStatus.ALLIED; break;
+            case 1: value.AllyStatus = global::Protos.AllyStatus.REQUESTSENT; break;
+            case 2: value.AllyStatus = global::Protos.AllyStatus.REQUESTRECEIVED; break;
+            case 3: value.AllyStatus = global::Protos.AllyStatus.REQUESTEXPIRED; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.AllyStatus), wire); break;
+          }
+          break;
+        }
+        case 3:
+        {
+          int item = reader.ReadInt32();
+          value.TrophyCount = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.Ally(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AllyChangeRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AllyChangeRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AllyChangeRequest), value.GetType());
+    {
+      string tmp = value.AllyId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AllyChangeRequest Read(global::Protos.AllyChangeRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AllyChangeRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AllyId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AllyChangeRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AllyChangeResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AllyChangeResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AllyChangeResponse), value.GetType());
+    {
+      global::Protos.Ally tmp = value.Ally;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      global::Protos.InventoryDelta tmp = value.Award;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.GalleryEntry> list = value.GalleryEntry;
+      if(list != null)
+      {
+        foreach (global::Protos.GalleryEntry item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AllyChangeResponse Read(global::Protos.AllyChangeResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AllyChangeResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.Ally item = Read(value.Ally, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.Ally = item;
+          break;
+        }
+        case 2:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.InventoryDelta item = Read(value.Award, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.Award = item;
+          break;
+        }
+        case 3:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.GalleryEntry item = Read((global::Protos.GalleryEntry)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.GalleryEntry.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AllyChangeResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AllyList value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AllyList))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AllyList), value.GetType());
+    {
+      global::System.Collections.Generic.List<global::Protos.Ally> list = value.Ally;
+      if(list != null)
+      {
+        foreach (global::Protos.Ally item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      int tmp = value.MaxSize;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AllyList Read(global::Protos.AllyList value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AllyList(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Ally item = Read((global::Protos.Ally)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Ally.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.MaxSize = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AllyList(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AllyListRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AllyListRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AllyListRequest), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AllyListRequest Read(global::Protos.AllyListRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AllyListRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AllyListRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AllyListResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AllyListResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AllyListResponse), value.GetType());
+    {
+      global::Protos.AllyList tmp = value.AllyList;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AllyListResponse Read(global::Protos.AllyListResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AllyListResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.AllyList item = Read(value.AllyList, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.AllyList = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AllyListResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ApplyRunesRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ApplyRunesRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ApplyRunesRequest), value.GetType());
+    {
+      global::System.Collections.Generic.List<global::Protos.Rune> list = value.Rune;
+      if(list != null)
+      {
+        foreach (global::Protos.Rune item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.Rune> list = value.RuneToDelete;
+      if(list != null)
+      {
+        foreach (global::Protos.Rune item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      int tmp = value.SquadIndex;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ApplyRunesRequest Read(global::Protos.ApplyRunesRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ApplyRunesRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Rune item = Read((global::Protos.Rune)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Rune.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 2:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Rune item = Read((global::Protos.Rune)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.RuneToDelete.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 3:
+        {
+          int item = reader.ReadInt32();
+          value.SquadIndex = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ApplyRunesRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ApplyRunesResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ApplyRunesResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ApplyRunesResponse), value.GetType());
+    {
+      global::System.Collections.Generic.List<global::Protos.Rune> list = value.Rune;
+      if(list != null)
+      {
+        foreach (global::Protos.Rune item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.Achievement> list = value.Achievement;
+      if(list != null)
+      {
+        foreach (global::Protos.Achievement item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ApplyRunesResponse Read(global::Protos.ApplyRunesResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ApplyRunesResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Rune item = Read((global::Protos.Rune)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Rune.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 2:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Achievement item = Read((global::Protos.Achievement)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Achievement.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ApplyRunesResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ArchetypeDef value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ArchetypeDef))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ArchetypeDef), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.ArchetypeSlot> list = value.Slot;
+      if(list != null)
+      {
+        foreach (global::Protos.ArchetypeSlot item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ArchetypeDef Read(global::Protos.ArchetypeDef value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ArchetypeDef(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Id = item;
+          break;
+        }
+        case 2:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.ArchetypeSlot item = Read((global::Protos.ArchetypeSlot)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Slot.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ArchetypeDef(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ArchetypeSlot value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ArchetypeSlot))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ArchetypeSlot), value.GetType());
+    {
+      int tmp = value.TargetAttribute;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      float tmp = value.Value;
+      if(tmp != default(float))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ArchetypeSlot Read(global::Protos.ArchetypeSlot value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ArchetypeSlot(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int item = reader.ReadInt32();
+          value.TargetAttribute = item;
+          break;
+        }
+        case 2:
+        {
+          float item = reader.ReadSingle();
+          value.Value = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ArchetypeSlot(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AssignGearRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AssignGearRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AssignGearRequest), value.GetType());
+    {
+      string tmp = value.UnitId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AssignGearRequest Read(global::Protos.AssignGearRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AssignGearRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.UnitId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AssignGearRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AssignGearResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AssignGearResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AssignGearResponse), value.GetType());
+    {
+      global::Protos.GearResponseCode tmp = value.ResponseCode;
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+      switch(tmp)
+      {
+        case global::Protos.GearResponseCode.GRCSUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+        case global::Protos.GearResponseCode.GRCGEARDEFINITIONNOTFOUND: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+        case global::Protos.GearResponseCode.GRCGEARIDMISSING: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+        case global::Protos.GearResponseCode.GRCINVALIDUNITID: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+        case global::Protos.GearResponseCode.GRCINVALIDGEARSLOT: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+        case global::Protos.GearResponseCode.GRCGEARCATEGORYEXCLUSION: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+        case global::Protos.GearResponseCode.GRCDUPLICATEGEARNOTALLOWED: global::ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+        case global::Protos.GearResponseCode.GRCDEFENDERAURASCANNOTSTACK: global::ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+      }
+    }
+    {
+      global::Protos.Unit tmp = value.Unit;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      string tmp = value.GearUsed;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AssignGearResponse Read(global::Protos.AssignGearResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AssignGearResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.ResponseCode = global::Protos.GearResponseCode.GRCSUCCESS; break;
+            case 1: value.ResponseCode = global::Protos.GearResponseCode.GRCGEARDEFINITIONNOTFOUND; break;
+            case 2: value.ResponseCode = global::Protos.GearResponseCode.GRCGEARIDMISSING; break;
+            case 3: value.ResponseCode = global::Protos.GearResponseCode.GRCINVALIDUNITID; break;
+            case 4: value.ResponseCode = global::Protos.GearResponseCode.GRCINVALIDGEARSLOT; break;
+            case 5: value.ResponseCode = global::Protos.GearResponseCode.GRCGEARCATEGORYEXCLUSION; break;
+            case 6: value.ResponseCode = global::Protos.GearResponseCode.GRCDUPLICATEGEARNOTALLOWED; break;
+            case 7: value.ResponseCode = global::Protos.GearResponseCode.GRCDEFENDERAURASCANNOTSTACK; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.GearResponseCode), wire); break;
+          }
+          break;
+        }
+        case 2:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.Unit item = Read(value.Unit, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.Unit = item;
+          break;
+        }
+        case 3:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.GearUsed = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AssignGearResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AttackRange value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AttackRange))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AttackRange), value.GetType());
+    {
+      int tmp = value.StartInclusive;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.EndInclusive;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.AbsoluteRange;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.RelativeRange;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AttackRange Read(global::Protos.AttackRange value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AttackRange(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int item = reader.ReadInt32();
+          value.StartInclusive = item;
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.EndInclusive = item;
+          break;
+        }
+        case 3:
+        {
+          int item = reader.ReadInt32();
+          value.AbsoluteRange = item;
+          break;
+        }
+        case 4:
+        {
+          int item = reader.ReadInt32();
+          value.RelativeRange = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AttackRange(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AuthFacebookRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AuthFacebookRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AuthFacebookRequest), value.GetType());
+    {
+      string tmp = value.OauthToken;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.DevicePlatform;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.Language;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::Protos.BindOption tmp = value.BindOption;
+      if(tmp != global::Protos.BindOption.BIND)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        switch(tmp)
+        {
+          case global::Protos.BindOption.BIND: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Protos.BindOption.DONTBIND: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          case global::Protos.BindOption.BINDOPTIONNULL: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        }
+      }
+    }
+    {
+      string tmp = value.BundleId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.PlayerName;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.GuestId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.Region;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.SynergyId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AuthGoogleRequest Read(global::Protos.AuthGoogleRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AuthGoogleRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.OauthToken = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.DevicePlatform = item;
+          break;
+        }
+        case 3:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Language = item;
+          break;
+        }
+        case 4:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.BindOption = global::Protos.BindOption.BIND; break;
+            case 1: value.BindOption = global::Protos.BindOption.DONTBIND; break;
+            case 2: value.BindOption = global::Protos.BindOption.BINDOPTIONNULL; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.BindOption), wire); break;
+          }
+          break;
+        }
+        case 5:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.BundleId = item;
+          break;
+        }
+        case 6:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.PlayerName = item;
+          break;
+        }
+        case 7:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.GuestId = item;
+          break;
+        }
+        case 8:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Region = item;
+          break;
+        }
+        case 9:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.FacebookAccessToken = item;
+          break;
+        }
+        case 10:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.SynergyId = item;
+          break;
+        }
+        case 11:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AuthCode = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AuthGoogleRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AuthGoogleResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AuthGoogleResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AuthGoogleResponse), value.GetType());
+    {
+      string tmp = value.AuthId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.AuthToken;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.BindChallenge;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.PlayerResponse> list = value.ConflictingPlayer;
+      if(list != null)
+      {
+        foreach (global::Protos.PlayerResponse item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      bool tmp = value.IsFirstFacebookLogin;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AuthGoogleResponse Read(global::Protos.AuthGoogleResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AuthGoogleResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AuthId = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AuthToken = item;
+          break;
+        }
+        case 3:
+        {
+          bool item = reader.ReadBoolean();
+          value.BindChallenge = item;
+          break;
+        }
+        case 4:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.PlayerResponse item = Read((global::Protos.PlayerResponse)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.ConflictingPlayer.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 5:
+        {
+          bool item = reader.ReadBoolean();
+          value.IsFirstFacebookLogin = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AuthGoogleResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AuthGuestRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AuthGuestRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AuthGuestRequest), value.GetType());
+    {
+      string tmp = value.Uid;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.DevicePlatform;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.Language;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.BundleId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.PlayerName;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.Region;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.SynergyId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AuthGuestRequest Read(global::Protos.AuthGuestRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AuthGuestRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Uid = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.DevicePlatform = item;
+          break;
+        }
+        case 3:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Language = item;
+          break;
+        }
+        case 4:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.BundleId = item;
+          break;
+        }
+        case 5:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.PlayerName = item;
+          break;
+        }
+        case 6:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Region = item;
+          break;
+        }
+        case 7:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.SynergyId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AuthGuestRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AuthGuestResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AuthGuestResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AuthGuestResponse), value.GetType());
+    {
+      string tmp = value.AuthId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.AuthToken;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AuthGuestResponse Read(global::Protos.AuthGuestResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AuthGuestResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AuthId = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AuthToken = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AuthGuestResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AuthLogoutRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AuthLogoutRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AuthLogoutRequest), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AuthLogoutRequest Read(global::Protos.AuthLogoutRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AuthLogoutRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AuthLogoutRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.AuthLogoutResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.AuthLogoutResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.AuthLogoutResponse), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.AuthLogoutResponse Read(global::Protos.AuthLogoutResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.AuthLogoutResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.AuthLogoutResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.BattleAction value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.BattleAction))
+      ThrowUnexpectedSubtype(typeof(global::Protos.BattleAction), value.GetType());
+    {
+      string tmp = value.UnitId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.AbilityId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.StatusAilments> list = value.Ailment;
+      if(list != null)
+      {
+        foreach (global::Protos.StatusAilments item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+          switch(item)
+          {
+            case global::Protos.StatusAilments.POISONED: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+            case global::Protos.StatusAilments.UNPOISONED: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+            case global::Protos.StatusAilments.STUNNED: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+            case global::Protos.StatusAilments.UNSTUNNED: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+            case global::Protos.StatusAilments.BURNING: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+            case global::Protos.StatusAilments.UNBURNING: global::ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+            default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, item); break;
+          }
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.Target> list = value.Target;
+      if(list != null)
+      {
+        foreach (global::Protos.Target item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      bool tmp = value.Crit;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.ActionId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.ReplayAttack;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static void Write(global::Protos.ClaimGuildEventRewardResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ClaimGuildEventRewardResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ClaimGuildEventRewardResponse), value.GetType());
+    {
+      global::System.Collections.Generic.List<global::Protos.InventoryDelta> list = value.Award;
+      if(list != null)
+      {
+        foreach (global::Protos.InventoryDelta item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.Achievement> list = value.Achievement;
+      if(list != null)
+      {
+        foreach (global::Protos.Achievement item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.GalleryEntry> list = value.GalleryEntry;
+      if(list != null)
+      {
+        foreach (global::Protos.GalleryEntry item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ClaimGuildEventRewardResponse Read(global::Protos.ClaimGuildEventRewardResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ClaimGuildEventRewardResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.InventoryDelta item = Read((global::Protos.InventoryDelta)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Award.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 2:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Achievement item = Read((global::Protos.Achievement)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Achievement.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 3:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.GalleryEntry item = Read((global::Protos.GalleryEntry)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.GalleryEntry.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ClaimGuildEventRewardResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ClaimProvingGroundsRewardRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ClaimProvingGroundsRewardRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ClaimProvingGroundsRewardRequest), value.GetType());
+    {
+      string tmp = value.EventId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ClaimProvingGroundsRewardRequest Read(global::Protos.ClaimProvingGroundsRewardRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ClaimProvingGroundsRewardRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.EventId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ClaimProvingGroundsRewardRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ClaimProvingGroundsRewardResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ClaimProvingGroundsRewardResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ClaimProvingGroundsRewardResponse), value.GetType());
+    {
+      global::System.Collections.Generic.List<global::Protos.InventoryDelta> list = value.Award;
+      if(list != null)
+      {
+        foreach (global::Protos.InventoryDelta item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.Achievement> list = value.Achievement;
+      if(list != null)
+      {
+        foreach (global::Protos.Achievement item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.GalleryEntry> list = value.GalleryEntry;
+      if(list != null)
+      {
+        foreach (global::Protos.GalleryEntry item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ClaimProvingGroundsRewardResponse Read(global::Protos.ClaimProvingGroundsRewardResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ClaimProvingGroundsRewardResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.InventoryDelta item = Read((global::Protos.InventoryDelta)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Award.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 2:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Achievement item = Read((global::Protos.Achievement)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Achievement.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        case 3:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.GalleryEntry item = Read((global::Protos.GalleryEntry)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.GalleryEntry.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ClaimProvingGroundsRewardResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ClaimRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ClaimRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ClaimRequest), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ClaimRequest Read(global::Protos.ClaimRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ClaimRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Id = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ClaimRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ClaimResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ClaimResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ClaimResponse), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::Protos.InventoryDelta tmp = value.InventoryDelta;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      long tmp = value.CurrentServerTime;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.StaminaFullTime;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.EnergyFullTime;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ClaimResponse Read(global::Protos.ClaimResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ClaimResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Id = item;
+          break;
+        }
+        case 2:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.InventoryDelta item = Read(value.InventoryDelta, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.InventoryDelta = item;
+          break;
+        }
+        case 3:
+        {
+          long item = reader.ReadInt64();
+          value.CurrentServerTime = item;
+          break;
+        }
+        case 4:
+        {
+          long item = reader.ReadInt64();
+          value.StaminaFullTime = item;
+          break;
+        }
+        case 5:
+        {
+          long item = reader.ReadInt64();
+          value.EnergyFullTime = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ClaimResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+}

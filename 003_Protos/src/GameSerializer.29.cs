@@ -1,0 +1,2187 @@
+public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
+{
+  private static void Write(global::Protos.LocalizationBundleResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.LocalizationBundleResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.LocalizationBundleResponse), value.GetType());
+    {
+      global::System.Collections.Generic.List<byte[]> list = value.LocalizationBundle;
+      if(list != null)
+      {
+        foreach (byte[] item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.ProtoWriter.WriteBytes(item, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.LocalizationBundleResponse Read(global::Protos.LocalizationBundleResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.LocalizationBundleResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            byte[] item = global::ProtoBuf.ProtoReader.AppendBytes(null, reader);
+            value.LocalizationBundle.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.LocalizationBundleResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.LossOffer value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.LossOffer))
+      ThrowUnexpectedSubtype(typeof(global::Protos.LossOffer), value.GetType());
+    {
+      string tmp = value.InterstitialId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.LossOffer Read(global::Protos.LossOffer value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.LossOffer(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.InterstitialId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.LossOffer(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.MapStatus value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.MapStatus))
+      ThrowUnexpectedSubtype(typeof(global::Protos.MapStatus), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.CurrentStep;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.TotalSteps;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.Completed;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.Prefab;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.Node> list = value.Node;
+      if(list != null)
+      {
+        foreach (global::Protos.Node item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    {
+      int tmp = value.Step;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.EventId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static void Write(global::Protos.NexusNodeStatus value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.NexusNodeStatus))
+      ThrowUnexpectedSubtype(typeof(global::Protos.NexusNodeStatus), value.GetType());
+    {
+      int tmp = value.NodeStep;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Wins;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Losses;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.PreviousWins;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.NexusNodeStatus Read(global::Protos.NexusNodeStatus value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.NexusNodeStatus(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int item = reader.ReadInt32();
+          value.NodeStep = item;
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.Wins = item;
+          break;
+        }
+        case 3:
+        {
+          int item = reader.ReadInt32();
+          value.Losses = item;
+          break;
+        }
+        case 4:
+        {
+          int item = reader.ReadInt32();
+          value.PreviousWins = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.NexusNodeStatus(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.Node value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.Node))
+      ThrowUnexpectedSubtype(typeof(global::Protos.Node), value.GetType());
+    {
+      int tmp = value.Step;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.BattleEnvironment;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Wins;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.WinsToMaster;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      global::Protos.PVEAward tmp = value.NodeMasteryAward;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      global::Protos.PVEAward tmp = value.FirstWinAward;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      global::Protos.PVEAward tmp = value.DefaultAward;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      global::Protos.PVEAward tmp = value.ChallengeAward;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      global::Protos.PVEAward tmp = value.GrindAward;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      bool tmp = value.Grind;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.Boss;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Losses;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.OnEvent;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.EventEndTime;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      global::Protos.NodePosition tmp = value.Position;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      string tmp = value.Prefab;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.EnergyCost;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.ChargeOnRetry;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.PotionCost;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.Node Read(global::Protos.Node value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.Node(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int item = reader.ReadInt32();
+          value.Step = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.BattleEnvironment = item;
+          break;
+        }
+        case 3:
+        {
+          int item = reader.ReadInt32();
+          value.Wins = item;
+          break;
+        }
+        case 4:
+        {
+          int item = reader.ReadInt32();
+          value.WinsToMaster = item;
+          break;
+        }
+        case 5:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.PVEAward item = Read(value.NodeMasteryAward, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.NodeMasteryAward = item;
+          break;
+        }
+        case 6:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.PVEAward item = Read(value.FirstWinAward, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.FirstWinAward = item;
+          break;
+        }
+        case 7:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.PVEAward item = Read(value.DefaultAward, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.DefaultAward = item;
+          break;
+        }
+        case 8:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.PVEAward item = Read(value.ChallengeAward, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.ChallengeAward = item;
+          break;
+        }
+        case 9:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.PVEAward item = Read(value.GrindAward, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.GrindAward = item;
+          break;
+        }
+        case 10:
+        {
+          bool item = reader.ReadBoolean();
+          value.Grind = item;
+          break;
+        }
+        case 11:
+        {
+          bool item = reader.ReadBoolean();
+          value.Boss = item;
+          break;
+        }
+        case 12:
+        {
+          int item = reader.ReadInt32();
+          value.Losses = item;
+          break;
+        }
+        case 13:
+        {
+          bool item = reader.ReadBoolean();
+          value.OnEvent = item;
+          break;
+        }
+        case 14:
+        {
+          long item = reader.ReadInt64();
+          value.EventEndTime = item;
+          break;
+        }
+        case 15:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.NodePosition item = Read(value.Position, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.Position = item;
+          break;
+        }
+        case 16:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Prefab = item;
+          break;
+        }
+        case 17:
+        {
+          int item = reader.ReadInt32();
+          value.EnergyCost = item;
+          break;
+        }
+        case 18:
+        {
+          bool item = reader.ReadBoolean();
+          value.ChargeOnRetry = item;
+          break;
+        }
+        case 19:
+        {
+          int item = reader.ReadInt32();
+          value.PotionCost = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.Node(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.NodePosition value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.NodePosition))
+      ThrowUnexpectedSubtype(typeof(global::Protos.NodePosition), value.GetType());
+    {
+      float tmp = value.X;
+      if(tmp != default(float))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Fixed32, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+      }
+    }
+    {
+      float tmp = value.Y;
+      if(tmp != default(float))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+      }
+    }
+    {
+      float tmp = value.Z;
+      if(tmp != default(float))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.NodePosition Read(global::Protos.NodePosition value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.NodePosition(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          float item = reader.ReadSingle();
+          value.X = item;
+          break;
+        }
+        case 2:
+        {
+          float item = reader.ReadSingle();
+          value.Y = item;
+          break;
+        }
+        case 3:
+        {
+          float item = reader.ReadSingle();
+          value.Z = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.NodePosition(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ObservedGuildInfo value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ObservedGuildInfo))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ObservedGuildInfo), value.GetType());
+    {
+      string tmp = value.GuildName;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.GuildIcon;
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+      global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+    }
+    {
+      int tmp = value.GuildEventRank;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ObservedGuildInfo Read(global::Protos.ObservedGuildInfo value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ObservedGuildInfo(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.GuildName = item;
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.GuildIcon = item;
+          break;
+        }
+        case 3:
+        {
+          int item = reader.ReadInt32();
+          value.GuildEventRank = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ObservedGuildInfo(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.Offer value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.Offer))
+      ThrowUnexpectedSubtype(typeof(global::Protos.Offer), value.GetType());
+    {
+      int tmp = value.PaymentCurrency;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.CurrencySubtype;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Price;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.InAppProductId;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.CostKey;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.Offer Read(global::Protos.Offer value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.Offer(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int item = reader.ReadInt32();
+          value.PaymentCurrency = item;
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.CurrencySubtype = item;
+          break;
+        }
+        case 3:
+        {
+          int item = reader.ReadInt32();
+          value.Price = item;
+          break;
+        }
+        case 4:
+        {
+          int item = reader.ReadInt32();
+          value.InAppProductId = item;
+          break;
+        }
+        case 5:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.CostKey = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.Offer(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PVPEventAward value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PVPEventAward))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PVPEventAward), value.GetType());
+    {
+      int tmp = value.Banners;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      global::Protos.InventoryDelta tmp = value.InventoryDelta;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<int> list = value.UnitRarityPreview;
+      if(list != null)
+      {
+        foreach (int item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+          global::ProtoBuf.ProtoWriter.WriteInt32(item, writer);
+        }
+      }
+    }
+    {
+      global::System.Collections.Generic.List<int> list = value.RuneRarityPreview;
+      if(list != null)
+      {
+        foreach (int item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+          global::ProtoBuf.ProtoWriter.WriteInt32(item, writer);
+        }
+      }
+    }
+    {
+      int tmp = value.XpGain;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.TrophyGain;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Rank;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.TitleKey;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::Protos.DisplayItemType tmp = value.DisplayItemType;
+      if(tmp != global::Protos.DisplayItemType.DITNONE)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+        switch(tmp)
+        {
+          case global::Protos.DisplayItemType.DITNONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Protos.DisplayItemType.DITUNIT: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          case global::Protos.DisplayItemType.DITRUNE: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+          case global::Protos.DisplayItemType.DITGEAR: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+          case global::Protos.DisplayItemType.DITCURRENCY: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        }
+      }
+    }
+    {
+      string tmp = value.DisplayItemId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PVPEventAward Read(global::Protos.PVPEventAward value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PVPEventAward(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int item = reader.ReadInt32();
+          value.Banners = item;
+          break;
+        }
+        case 2:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.InventoryDelta item = Read(value.InventoryDelta, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.InventoryDelta = item;
+          break;
+        }
+        case 3:
+        {
+          if (reader.WireType == global::ProtoBuf.WireType.String)
+          {
+            global::ProtoBuf.SubItemToken packed = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
+            {
+              int item = reader.ReadInt32();
+              value.UnitRarityPreview.Add(item);
+            }
+            global::ProtoBuf.ProtoReader.EndSubItem(packed, reader);
+          }
+          else
+          {
+            int fieldNumber = reader.FieldNumber;
+            do
+            {
+              int item = reader.ReadInt32();
+              value.UnitRarityPreview.Add(item);
+            }
+            while (reader.TryReadFieldHeader(fieldNumber));
+          }
+          break;
+        }
+        case 4:
+        {
+          if (reader.WireType == global::ProtoBuf.WireType.String)
+          {
+            global::ProtoBuf.SubItemToken packed = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
+            {
+              int item = reader.ReadInt32();
+              value.RuneRarityPreview.Add(item);
+            }
+            global::ProtoBuf.ProtoReader.EndSubItem(packed, reader);
+          }
+          else
+          {
+            int fieldNumber = reader.FieldNumber;
+            do
+            {
+              int item = reader.ReadInt32();
+              value.RuneRarityPreview.Add(item);
+            }
+            while (reader.TryReadFieldHeader(fieldNumber));
+          }
+          break;
+        }
+        case 5:
+        {
+          int item = reader.ReadInt32();
+          value.XpGain = item;
+          break;
+        }
+        case 6:
+        {
+          int item = reader.ReadInt32();
+          value.TrophyGain = item;
+          break;
+        }
+        case 7:
+        {
+          int item = reader.ReadInt32();
+          value.Rank = item;
+          break;
+        }
+        case 8:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.TitleKey = item;
+          break;
+        }
+        case 9:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.DisplayItemType = global::Protos.DisplayItemType.DITNONE; break;
+            case 1: value.DisplayItemType = global::Protos.DisplayItemType.DITUNIT; break;
+            case 2: value.DisplayItemType = global::Protos.DisplayItemType.DITRUNE; break;
+            case 3: value.DisplayItemType = global::Protos.DisplayItemType.DITGEAR; break;
+            case 4: value.DisplayItemType = global::Protos.DisplayItemType.DITCURRENCY; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.DisplayItemType), wire); break;
+          }
+          break;
+        }
+        case 10:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.DisplayItemId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PVPEventAward(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PackCounter value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PackCounter))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PackCounter), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Value;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PackCounter Read(global::Protos.PackCounter value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PackCounter(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Id = item;
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.Value = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PackCounter(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PayToContinueRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PayToContinueRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PayToContinueRequest), value.GetType());
+    {
+      string tmp = value.MapId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.EventId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PayToContinueRequest Read(global::Protos.PayToContinueRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PayToContinueRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.MapId = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.EventId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PayToContinueRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PayToContinueResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PayToContinueResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PayToContinueResponse), value.GetType());
+    {
+      global::Protos.Inventory tmp = value.Inventory;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PayToContinueResponse Read(global::Protos.PayToContinueResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PayToContinueResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.Inventory item = Read(value.Inventory, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.Inventory = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PayToContinueResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PingRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PingRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PingRequest), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PingRequest Read(global::Protos.PingRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PingRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PingRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PingResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PingResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PingResponse), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PingResponse Read(global::Protos.PingResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PingResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PingResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PlayerUpdateRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PlayerUpdateRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PlayerUpdateRequest), value.GetType());
+    {
+      string tmp = value.SynergySellId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PlayerUpdateRequest Read(global::Protos.PlayerUpdateRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PlayerUpdateRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.SynergySellId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PlayerUpdateRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PlayerUpdateResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PlayerUpdateResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PlayerUpdateResponse), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PlayerUpdateResponse Read(global::Protos.PlayerUpdateResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PlayerUpdateResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PlayerUpdateResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ProvingGroundsEvent value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ProvingGroundsEvent))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ProvingGroundsEvent), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.StartTime;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.EndTime;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.Completed;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      global::Protos.Rank tmp = value.PlayerRank;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    {
+      bool tmp = value.ClaimedReward;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.PVPEventAward> list = value.RankedAward;
+      if(list != null)
+      {
+        foreach (global::Protos.PVPEventAward item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ProvingGroundsEvent Read(global::Protos.ProvingGroundsEvent value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ProvingGroundsEvent(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Id = item;
+          break;
+        }
+        case 2:
+        {
+          long item = reader.ReadInt64();
+          value.StartTime = item;
+          break;
+        }
+        case 3:
+        {
+          long item = reader.ReadInt64();
+          value.EndTime = item;
+          break;
+        }
+        case 4:
+        {
+          bool item = reader.ReadBoolean();
+          value.Completed = item;
+          break;
+        }
+        case 5:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.Rank item = Read(value.PlayerRank, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.PlayerRank = item;
+          break;
+        }
+        case 6:
+        {
+          bool item = reader.ReadBoolean();
+          value.ClaimedReward = item;
+          break;
+        }
+        case 7:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.PVPEventAward item = Read((global::Protos.PVPEventAward)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.RankedAward.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ProvingGroundsEvent(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.PurchaseEvent value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PurchaseEvent))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PurchaseEvent), value.GetType());
+    {
+      string tmp = value.SynergyId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Price;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.ItemSellId;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.TransactionId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static void Write(global::Protos.PurchasedItem value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.PurchasedItem))
+      ThrowUnexpectedSubtype(typeof(global::Protos.PurchasedItem), value.GetType());
+    {
+      string tmp = value.Id;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Quantity;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.PurchasedItem Read(global::Protos.PurchasedItem value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.PurchasedItem(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Id = item;
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.Quantity = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.PurchasedItem(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.Rank value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.Rank))
+      ThrowUnexpectedSubtype(typeof(global::Protos.Rank), value.GetType());
+    {
+      int tmp = value.Place;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Size;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.Rank Read(global::Protos.Rank value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.Rank(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+          int item = reader.ReadInt32();
+          value.Place = item;
+          break;
+        }
+        case 2:
+        {
+          reader.Hint(global::ProtoBuf.WireType.SignedVariant);
+          int item = reader.ReadInt32();
+          value.Size = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.Rank(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.RankChangeRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.RankChangeRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.RankChangeRequest), value.GetType());
+    {
+      string tmp = value.PlayerId;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      global::Protos.GuildRank tmp = value.TargetRank;
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+      switch(tmp)
+      {
+        case global::Protos.GuildRank.MEMBER: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+        case global::Protos.GuildRank.OFFICER: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+        case global::Protos.GuildRank.LEADER: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.RankChangeRequest Read(global::Protos.RankChangeRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.RankChangeRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.PlayerId = item;
+          break;
+        }
+        case 2:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.TargetRank = global::Protos.GuildRank.MEMBER; break;
+            case 1: value.TargetRank = global::Protos.GuildRank.OFFICER; break;
+            case 2: value.TargetRank = global::Protos.GuildRank.LEADER; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.GuildRank), wire); break;
+          }
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.RankChangeRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.RankChangeResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.RankChangeResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.RankChangeResponse), value.GetType());
+    {
+      global::Protos.GuildResponseCode tmp = value.ResponseCode;
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+      switch(tmp)
+      {
+        case global::Protos.GuildResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+        case global::Protos.GuildResponseCode.ALREADYINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+        case global::Protos.GuildResponseCode.NOTINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+        case global::Protos.GuildResponseCode.INSUFFICIENTFUNDS: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+        case global::Protos.GuildResponseCode.GUILDNAMENOTUNIQUE: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+        case global::Protos.GuildResponseCode.AGEALREADYSET: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+        case global::Protos.GuildResponseCode.NOTFULLMEMBER: global::ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+        case global::Protos.GuildResponseCode.INSUFFICIENTRANK: global::ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
+        case global::Protos.GuildResponseCode.GUILDNOTFOUND: global::ProtoBuf.ProtoWriter.WriteInt32(8, writer); break;
+        case global::Protos.GuildResponseCode.ALREADYREQUESTEDJOIN: global::ProtoBuf.ProtoWriter.WriteInt32(9, writer); break;
+        case global::Protos.GuildResponseCode.PLAYERNOTFOUND: global::ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
+        case global::Protos.GuildResponseCode.LEADERCANTLEAVENONEMPTYGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
+        case global::Protos.GuildResponseCode.LEADERCANTBEDEMOTED: global::ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
+        case global::Protos.GuildResponseCode.GUILDCLOSED: global::ProtoBuf.ProtoWriter.WriteInt32(13, writer); break;
+        case global::Protos.GuildResponseCode.INVALIDARGUMENT: global::ProtoBuf.ProtoWriter.WriteInt32(14, writer); break;
+        case global::Protos.GuildResponseCode.FAILEDLEVELREQUIREMENT: global::ProtoBuf.ProtoWriter.WriteInt32(15, writer); break;
+        case global::Protos.GuildResponseCode.GUILDFULL: global::ProtoBuf.ProtoWriter.WriteInt32(16, writer); break;
+        case global::Protos.GuildResponseCode.GUILDAPPLICATIONSFULL: global::ProtoBuf.ProtoWriter.WriteInt32(17, writer); break;
+        case global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS: global::ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
+        case global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY: global::ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
+        case global::Protos.GuildResponseCode.CHATMESSAGETOOLONG: global::ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+      }
+    }
+    {
+      global::Protos.GuildData tmp = value.GuildData;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
+        Write(tmp, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.RankChangeResponse Read(global::Protos.RankChangeResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.RankChangeResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.ResponseCode = global::Protos.GuildResponseCode.SUCCESS; break;
+            case 1: value.ResponseCode = global::Protos.GuildResponseCode.ALREADYINGUILD; break;
+            case 2: value.ResponseCode = global::Protos.GuildResponseCode.NOTINGUILD; break;
+            case 3: value.ResponseCode = global::Protos.GuildResponseCode.INSUFFICIENTFUNDS; break;
+            case 4: value.ResponseCode = global::Protos.GuildResponseCode.GUILDNAMENOTUNIQUE; break;
+            case 5: value.ResponseCode = global::Protos.GuildResponseCode.AGEALREADYSET; break;
+            case 6: value.ResponseCode = global::Protos.GuildResponseCode.NOTFULLMEMBER; break;
+            case 7: value.ResponseCode = global::Protos.GuildResponseCode.INSUFFICIENTRANK; break;
+            case 8: value.ResponseCode = global::Protos.GuildResponseCode.GUILDNOTFOUND; break;
+            case 9: value.ResponseCode = global::Protos.GuildResponseCode.ALREADYREQUESTEDJOIN; break;
+            case 10: value.ResponseCode = global::Protos.GuildResponseCode.PLAYERNOTFOUND; break;
+            case 11: value.ResponseCode = global::Protos.GuildResponseCode.LEADERCANTLEAVENONEMPTYGUILD; break;
+            case 12: value.ResponseCode = global::Protos.GuildResponseCode.LEADERCANTBEDEMOTED; break;
+            case 13: value.ResponseCode = global::Protos.GuildResponseCode.GUILDCLOSED; break;
+            case 14: value.ResponseCode = global::Protos.GuildResponseCode.INVALIDARGUMENT; break;
+            case 15: value.ResponseCode = global::Protos.GuildResponseCode.FAILEDLEVELREQUIREMENT; break;
+            case 16: value.ResponseCode = global::Protos.GuildResponseCode.GUILDFULL; break;
+            case 17: value.ResponseCode = global::Protos.GuildResponseCode.GUILDAPPLICATIONSFULL; break;
+            case 18: value.ResponseCode = global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS; break;
+            case 19: value.ResponseCode = global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY; break;
+            case 20: value.ResponseCode = global::Protos.GuildResponseCode.CHATMESSAGETOOLONG; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.GuildResponseCode), wire); break;
+          }
+          break;
+        }
+        case 2:
+        {
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+          global::Protos.GuildData item = Read(value.GuildData, reader);
+          global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+          if (item != null) value.GuildData = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.RankChangeResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.RawAssetManifest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.RawAssetManifest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.RawAssetManifest), value.GetType());
+    {
+      int tmp = value.Version;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      global::System.Collections.Generic.List<global::Protos.RawAssetManifestRecord> list = value.Records;
+      if(list != null)
+      {
+        foreach (global::Protos.RawAssetManifestRecord item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.RawAssetManifest Read(global::Protos.RawAssetManifest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.RawAssetManifest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          int item = reader.ReadInt32();
+          value.Version = item;
+          break;
+        }
+        case 2:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.RawAssetManifestRecord item = Read((global::Protos.RawAssetManifestRecord)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Records.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.RawAssetManifest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.RawAssetManifestRecord value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.RawAssetManifestRecord))
+      ThrowUnexpectedSubtype(typeof(global::Protos.RawAssetManifestRecord), value.GetType());
+    {
+      string tmp = value.Name;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Version;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Size;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.Shared;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Rank;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static void Write(global::Protos.RequestEnvelope value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.RequestEnvelope))
+      ThrowUnexpectedSubtype(typeof(global::Protos.RequestEnvelope), value.GetType());
+    {
+      string tmp = value.ServiceName;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.MethodName;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      byte[] tmp = value.Payload;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteBytes(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.CorrelationId;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      global::Protos.AcceptEncoding tmp = value.AcceptEncoding;
+      if(tmp != global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        switch(tmp)
+        {
+          case global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Protos.AcceptEncoding.GZIPACCEPTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        }
+      }
+    }
+    {
+      string tmp = value.AuthId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.AuthToken;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.RequestEnvelope Read(global::Protos.RequestEnvelope value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.RequestEnvelope(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.ServiceName = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.MethodName = item;
+          break;
+        }
+        case 3:
+        {
+          byte[] item = global::ProtoBuf.ProtoReader.AppendBytes(null, reader);
+          if (item != null) value.Payload = item;
+          break;
+        }
+        case 4:
+        {
+          int item = reader.ReadInt32();
+          value.CorrelationId = item;
+          break;
+        }
+        case 5:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.AcceptEncoding = global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING; break;
+            case 1: value.AcceptEncoding = global::Protos.AcceptEncoding.GZIPACCEPTENCODING; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.AcceptEncoding), wire); break;
+          }
+          break;
+        }
+        case 6:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AuthId = item;
+          break;
+        }
+        case 7:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.AuthToken = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.RequestEnvelope(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ResetMapProgressRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ResetMapProgressRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ResetMapProgressRequest), value.GetType());
+    {
+      string tmp = value.MapId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.EventId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ResetMapProgressRequest Read(global::Protos.ResetMapProgressRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ResetMapProgressRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.MapId = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.EventId = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ResetMapProgressRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ResetMapProgressResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ResetMapProgressResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ResetMapProgressResponse), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ResetMapProgressResponse Read(global::Protos.ResetMapProgressResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ResetMapProgressResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ResetMapProgressResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ResetPurchaseCounterRequest value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ResetPurchaseCounterRequest))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ResetPurchaseCounterRequest), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ResetPurchaseCounterRequest Read(global::Protos.ResetPurchaseCounterRequest value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ResetPurchaseCounterRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ResetPurchaseCounterRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ResetPurchaseCounterResponse value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ResetPurchaseCounterResponse))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ResetPurchaseCounterResponse), value.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ResetPurchaseCounterResponse Read(global::Protos.ResetPurchaseCounterResponse value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ResetPurchaseCounterResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ResetPurchaseCounterResponse(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+
+  private static void Write(global::Protos.ResponseEnvelope value, global::ProtoBuf.ProtoWriter writer)
+  {
+    if((object)value.GetType() != typeof(global::Protos.ResponseEnvelope))
+      ThrowUnexpectedSubtype(typeof(global::Protos.ResponseEnvelope), value.GetType());
+    {
+      byte[] tmp = value.Payload;
+      if(tmp != null)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteBytes(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.CorrelationId;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      global::Protos.ContentEncoding tmp = value.ContentEncoding;
+      if(tmp != global::Protos.ContentEncoding.DEFAULTCONTENTENCODING)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        switch(tmp)
+        {
+          case global::Protos.ContentEncoding.DEFAULTCONTENTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Protos.ContentEncoding.GZIPCONTENTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        }
+      }
+    }
+    {
+      global::Protos.ResponseCode tmp = value.Code;
+      if(tmp != global::Protos.ResponseCode.OK)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        switch(tmp)
+        {
+          case global::Protos.ResponseCode.OK: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Protos.ResponseCode.ERROR_APPLICATION: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        }
+      }
+    }
+    {
+      string tmp = value.Message;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
+  }
+
+  private static global::Protos.ResponseEnvelope Read(global::Protos.ResponseEnvelope value, global::ProtoBuf.ProtoReader reader)
+  {
+    int field;
+    while ((field = reader.ReadFieldHeader()) > 0)
+    {
+      if (value == null) { value = new global::Protos.ResponseEnvelope(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+      switch (field)
+      {
+        case 1:
+        {
+          byte[] item = global::ProtoBuf.ProtoReader.AppendBytes(null, reader);
+          if (item != null) value.Payload = item;
+          break;
+        }
+        case 2:
+        {
+          int item = reader.ReadInt32();
+          value.CorrelationId = item;
+          break;
+        }
+        case 3:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.ContentEncoding = global::Protos.ContentEncoding.DEFAULTCONTENTENCODING; break;
+            case 1: value.ContentEncoding = global::Protos.ContentEncoding.GZIPCONTENTENCODING; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.ContentEncoding), wire); break;
+          }
+          break;
+        }
+        case 4:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.Code = global::Protos.ResponseCode.OK; break;
+            case 1: value.Code = global::Protos.ResponseCode.ERROR_APPLICATION; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.ResponseCode), wire); break;
+          }
+          break;
+        }
+        case 5:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Message = item;
+          break;
+        }
+        default:
+          reader.AppendExtensionData(value);
+          break;
+      }
+    }
+    if (value == null) { value = new global::Protos.ResponseEnvelope(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+    return value;
+  }
+}

@@ -1,0 +1,53 @@
+namespace Protos
+{
+  /// <summary>
+  /// Progress of one achievement (mission): the progress made and the award it gives once achieved.
+  /// </summary>
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Achievement")]
+  public class Achievement : global::ProtoBuf.IExtensible
+  {
+    private string _id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private long _progress = default(long);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"progress", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(long))]
+    public long Progress
+    {
+      get { return _progress; }
+      set { _progress = value; }
+    }
+    private long _progressDelta = default(long);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"progress_delta", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(long))]
+    public long ProgressDelta
+    {
+      get { return _progressDelta; }
+      set { _progressDelta = value; }
+    }
+    private bool _achieved = default(bool);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"achieved", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(default(bool))]
+    public bool Achieved
+    {
+      get { return _achieved; }
+      set { _achieved = value; }
+    }
+    private Protos.InventoryDelta _award = null;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"award", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Protos.InventoryDelta Award
+    {
+      get { return _award; }
+      set { _award = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
