@@ -1820,26 +1820,10 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.RequestEnvelope))
       ThrowUnexpectedSubtype(typeof(global::Protos.RequestEnvelope), value.GetType());
     {
-      string tmp = value.ServiceName;
-      if(tmp != null && tmp != "")
-      {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
-      }
-    }
-    {
-      string tmp = value.MethodName;
-      if(tmp != null && tmp != "")
-      {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
-      }
-    }
-    {
       byte[] tmp = value.Payload;
       if(tmp != null)
       {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
         global::ProtoBuf.ProtoWriter.WriteBytes(tmp, writer);
       }
     }
@@ -1847,7 +1831,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       int tmp = value.CorrelationId;
       if(tmp != default(int))
       {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
       }
     }
@@ -1855,7 +1839,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       global::Protos.AcceptEncoding tmp = value.AcceptEncoding;
       if(tmp != global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING)
       {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         switch(tmp)
         {
           case global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
@@ -1868,7 +1852,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       string tmp = value.AuthId;
       if(tmp != null && tmp != "")
       {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
         global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
       }
     }
@@ -1876,8 +1860,24 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       string tmp = value.AuthToken;
       if(tmp != null && tmp != "")
       {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
         global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.FtueState;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      long tmp = value.ClientStartupTimestamp;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1893,29 +1893,17 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       {
         case 1:
         {
-          string item = reader.ReadString();
-          if (item != null) value.ServiceName = item;
-          break;
-        }
-        case 2:
-        {
-          string item = reader.ReadString();
-          if (item != null) value.MethodName = item;
-          break;
-        }
-        case 3:
-        {
           byte[] item = global::ProtoBuf.ProtoReader.AppendBytes(null, reader);
           if (item != null) value.Payload = item;
           break;
         }
-        case 4:
+        case 2:
         {
           int item = reader.ReadInt32();
           value.CorrelationId = item;
           break;
         }
-        case 5:
+        case 3:
         {
           int wire = reader.ReadInt32();
           switch(wire)
@@ -1926,16 +1914,28 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           }
           break;
         }
-        case 6:
+        case 4:
         {
           string item = reader.ReadString();
           if (item != null) value.AuthId = item;
           break;
         }
-        case 7:
+        case 5:
         {
           string item = reader.ReadString();
           if (item != null) value.AuthToken = item;
+          break;
+        }
+        case 6:
+        {
+          int item = reader.ReadInt32();
+          value.FtueState = item;
+          break;
+        }
+        case 7:
+        {
+          long item = reader.ReadInt64();
+          value.ClientStartupTimestamp = item;
           break;
         }
         default:
@@ -2106,13 +2106,17 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     }
     {
       global::Protos.ResponseCode tmp = value.Code;
-      if(tmp != global::Protos.ResponseCode.OK)
+      if(tmp != global::Protos.ResponseCode.SUCCESS)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         switch(tmp)
         {
-          case global::Protos.ResponseCode.OK: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Protos.ResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.ResponseCode.ERROR_APPLICATION: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          case global::Protos.ResponseCode.ERROR_AUTHENTICATION: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+          case global::Protos.ResponseCode.ERROR_SERVER_MAINTENANCE: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+          case global::Protos.ResponseCode.ERROR_CLIENT_UPGRADE: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+          case global::Protos.ResponseCode.ERROR_CLIENT_RESTART: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
           default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
         }
       }
@@ -2164,8 +2168,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           int wire = reader.ReadInt32();
           switch(wire)
           {
-            case 0: value.Code = global::Protos.ResponseCode.OK; break;
+            case 0: value.Code = global::Protos.ResponseCode.SUCCESS; break;
             case 1: value.Code = global::Protos.ResponseCode.ERROR_APPLICATION; break;
+            case 2: value.Code = global::Protos.ResponseCode.ERROR_AUTHENTICATION; break;
+            case 3: value.Code = global::Protos.ResponseCode.ERROR_SERVER_MAINTENANCE; break;
+            case 4: value.Code = global::Protos.ResponseCode.ERROR_CLIENT_UPGRADE; break;
+            case 5: value.Code = global::Protos.ResponseCode.ERROR_CLIENT_RESTART; break;
             default: reader.ThrowEnumException(typeof(global::Protos.ResponseCode), wire); break;
           }
           break;

@@ -144,7 +144,11 @@ namespace Protos
     [global::ProtoBuf.ProtoEnum(Name=@"DEFAULT_ACCEPT_ENCODING", Value=0)]
     DEFAULTACCEPTENCODING = 0,
     [global::ProtoBuf.ProtoEnum(Name=@"GZIP_ACCEPT_ENCODING", Value=1)]
-    GZIPACCEPTENCODING = 1
+    GZIPACCEPTENCODING = 1,
+    /// <summary>
+    /// The same value under the name the client uses for it.
+    /// </summary>
+    GZIP_ACCEPT_ENCODING = GZIPACCEPTENCODING
   }
   
   /// <summary>

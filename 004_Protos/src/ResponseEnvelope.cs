@@ -31,9 +31,9 @@ namespace Protos
       get { return _contentEncoding; }
       set { _contentEncoding = value; }
     }
-    private Protos.ResponseCode _code = Protos.ResponseCode.OK;
+    private Protos.ResponseCode _code = Protos.ResponseCode.SUCCESS;
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"code", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(Protos.ResponseCode.OK)]
+    [global::System.ComponentModel.DefaultValue(Protos.ResponseCode.SUCCESS)]
     public Protos.ResponseCode Code
     {
       get { return _code; }
