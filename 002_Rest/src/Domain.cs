@@ -165,6 +165,11 @@ public class Domain : ILoggable, ILifecycleAware
         _currentPremiumCurrencyTransaction = transaction;
     }
 
+    public void SetBattleResultDO(BattleResultDO battleResult)
+    {
+        _battleResultDO = battleResult;
+    }
+
 	/// <summary>
 	/// Runs once after injection, so every property holds a fresh object before any caller reads
 	/// it.
@@ -172,12 +177,12 @@ public class Domain : ILoggable, ILifecycleAware
 	[PostConstruct]
 	private void PostConstruct()
 	{
-		Reset (ResetLevel.Standard);
+		Reset (ResetLevel.FULL);
 	}
 
     public void Reset()
     {
-        Reset(ResetLevel.Standard);
+        Reset(ResetLevel.FULL);
     }
 
     /// <summary>
@@ -194,7 +199,7 @@ public class Domain : ILoggable, ILifecycleAware
     /// </summary>
     public void ResetForReauth()
     {
-        Reset(ResetLevel.ReAuth);
+        Reset(ResetLevel.REAUTH);
     }
 
 	/// <summary>
@@ -243,7 +248,7 @@ public class Domain : ILoggable, ILifecycleAware
         _guildLeaderboardDO = new LeaderboardDO();
         _guildMemberLeaderboardDO = new LeaderboardDO();
         _lastGuildResponseCode = GuildResponseCode.SUCCESS;
-		if (resetLevel == ResetLevel.Standard)
+		if (resetLevel == ResetLevel.FULL)
 		{
 			_tutorialMessagesDO = new TutorialMessagesDO();
 			_localizationDO = new LocalizationDO();

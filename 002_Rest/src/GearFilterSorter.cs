@@ -3,22 +3,6 @@ using System.Collections.Generic;
 
 
 /// <summary>
-/// The first six values match gear rarity; the last two are not rarities.
-/// </summary>
-public enum GearCategories
-{
-	COMMON,
-	UNCOMMON,
-	RARE,
-	EPIC,
-	LEGENDARY,
-	MYTHIC,
-	ALL_GEAR,
-	EQUIPPABLE,
-}
-
-
-/// <summary>
 /// Caches one sorted list per category and rebuilds all of them on the next read after
 /// RebuildFilteredGear.
 /// </summary>

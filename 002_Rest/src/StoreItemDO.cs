@@ -6,6 +6,16 @@ using System.Linq;
 /// setter calls Change().
 /// </summary>
 public class StoreItemDO : DomainObject {
+    /// <summary>
+    /// Values of ItemType: what the item gives. Currency items use their CurrencyEnum value.
+    /// </summary>
+    public enum ItemTypes {
+        PremiumCurrency = CurrencyEnum.Gems,
+        SubscriptionBronze = 30,
+        SubscriptionSilver = 31,
+        SubscriptionGold = 32,
+    }
+
     public class BulletPoint {
         public string uiIcon;
         public string textKey;              //  localization key for text to user

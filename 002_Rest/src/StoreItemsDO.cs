@@ -69,7 +69,7 @@ public class StoreItemsDO : DomainObject, ILoggable
 	/// Goes to the server only when the cache is stale; otherwise it just confirms the servers are
 	/// reachable before reporting success.
 	/// </summary>
-	public void RefreshStoreItems(Action succeeded, Action<string> failed)
+	public void RefreshStoreItems(Action succeeded, Action<string> failed = null)
 	{
 		if(IsCacheStale())
 		{

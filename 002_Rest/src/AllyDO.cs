@@ -1,0 +1,15 @@
+/// <summary>
+/// Another player on the player's ally list, or a pending ally request to or from them.
+/// </summary>
+public class AllyDO : DomainObject
+{
+	/// <summary>
+	/// The other player's id.
+	/// </summary>
+	public string AllyId { get; set; }
+	public long AllyCode { get; set; }
+	public string Name { get; set; }
+	public int Level { get; set; }
+	public int TrophyCount { get; set; }
+	public AllyStatus AllyStatus { get; set; }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The battle environments of the game data.
+/// </summary>
+public class BattleEnvironmentsDO : DomainObject
+{
+}
