@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using iGUI;
 
 /// <summary>
 /// Full-screen modal overlay shown while content loads, in one of three modes: a dimmed screen,

@@ -99,7 +99,7 @@ public class GlobalTopUiView : GlobalView
 	public override bool UIC_Initialize(UIC_Callback callback)
 	{
 		base.SetPrefab("GlobalTopUiV");
-		base.Home = new Action(this.DefaultHomeAction);
+		this.Home = new Action(this.DefaultHomeAction);
 		return base.UIC_Initialize(callback);
 	}
 

@@ -2,7 +2,7 @@
 public enum ViewType
 {
     /// <summary>
-    /// Popup, Screen, Message and Global are single bits; the composite members are ORs of them,
+    /// Popup, Screen, Message, Global and Fullscreen are single bits; the composite members are ORs of them,
     /// for example PopupOrScreen is 1 | 2 = 3.
     /// </summary>
     Unknown = 0,
@@ -10,6 +10,7 @@ public enum ViewType
 	Screen	= 1 << 1,
 	Message	= 1 << 2,
 	Global	= 1 << 3,
+	Fullscreen	= 1 << 4,
     Any = Popup | Screen | Message | Global,
     PopupOrScreen = Popup | Screen,
     PopupOrMsg = Popup | Message,

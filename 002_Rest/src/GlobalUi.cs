@@ -1,0 +1,30 @@
+/// <summary>
+/// The interface that stays over every screen: the top bar, shown as soon as this is first
+/// needed, and the particle effects that fly to it.
+/// </summary>
+public class GlobalUi
+{
+	private static GlobalUi _instance;
+
+	[Inject]
+	private ParticleManager _particleManager;
+
+	public static GlobalUi Instance
+	{
+		get { return _instance ?? (_instance = Injector.Instance.Get<GlobalUi>()); }
+	}
+
+	public GlobalTopUiView Top { get; private set; }
+
+	public ParticleManager ParticleManager
+	{
+		get { return _particleManager; }
+	}
+
+	[PostConstruct]
+	private void PostConstruct()
+	{
+		_instance = this;
+		Top = UIC.ShowView<GlobalTopUiView>();
+	}
+}
