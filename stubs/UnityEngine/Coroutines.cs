@@ -15,7 +15,7 @@ namespace UnityEngine
 			if (routine == null) return null;
 			if (owner.gameObject == null || owner.gameObject.isTemplate || !owner.gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
 			var co = new Coroutine { owner = owner, routine = routine, methodName = methodName };

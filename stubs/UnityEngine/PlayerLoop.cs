@@ -1,6 +1,7 @@
 // Engine stand-in: one frame of the player, in the engine's order.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -61,9 +62,7 @@ namespace UnityEngine
 		/// </summary>
 		static void Gui(Event e, bool input)
 		{
-			List<MonoBehaviour> scripts = Scene.Behaviours().FindAll(b => LifeCycle.Has(b, "OnGUI"));
-			List<MonoBehaviour> order = new List<MonoBehaviour>(scripts);
-			order.Sort((a, b) => a.guiDepth != b.guiDepth ? b.guiDepth.CompareTo(a.guiDepth) : scripts.IndexOf(a).CompareTo(scripts.IndexOf(b)));
+			List<MonoBehaviour> order = Scene.Behaviours().FindAll(b => LifeCycle.Has(b, "OnGUI")).OrderByDescending(b => b.guiDepth).ToList();
 			if (input) order.Reverse();
 			foreach (MonoBehaviour b in order)
 			{
