@@ -1,6 +1,8 @@
 // Engine stand-in: the device's description; this player has no graphics device, so the graphics values are those of none.
 using System;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace UnityEngine
 {
@@ -8,6 +10,11 @@ namespace UnityEngine
 	{
 		public static string deviceName { get { return Environment.MachineName; } }
 		public static string deviceModel { get { return "PC"; } }
+		/// <summary>The same on every run on this machine: a hash of its name and the user's.</summary>
+		public static string deviceUniqueIdentifier
+		{
+			get { return Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName))).ToLowerInvariant(); }
+		}
 		public static string operatingSystem { get { return RuntimeInformation.OSDescription; } }
 		public static int processorCount { get { return Environment.ProcessorCount; } }
 		public static string processorType { get { return RuntimeInformation.ProcessArchitecture.ToString(); } }
