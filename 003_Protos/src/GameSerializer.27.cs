@@ -185,6 +185,46 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
+    {
+      long tmp = value.CompletionQuantity;
+      if(tmp != default(long))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      bool tmp = value.Claimed;
+      if(tmp != default(bool))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Order;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.MissionOrder;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.PlatformAchievementId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
   }
 
@@ -226,6 +266,36 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           global::Protos.InventoryDelta item = Read(value.Award, reader);
           global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
           if (item != null) value.Award = item;
+          break;
+        }
+        case 6:
+        {
+          long item = reader.ReadInt64();
+          value.CompletionQuantity = item;
+          break;
+        }
+        case 7:
+        {
+          bool item = reader.ReadBoolean();
+          value.Claimed = item;
+          break;
+        }
+        case 8:
+        {
+          int item = reader.ReadInt32();
+          value.Order = item;
+          break;
+        }
+        case 9:
+        {
+          int item = reader.ReadInt32();
+          value.MissionOrder = item;
+          break;
+        }
+        case 10:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.PlatformAchievementId = item;
           break;
         }
         default:
@@ -318,7 +388,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Ally))
       ThrowUnexpectedSubtype(typeof(global::Protos.Ally), value.GetType());
     {
-      string tmp = value.AllyId;
+      string tmp = value.Id;
       if(tmp != null && tmp != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
@@ -326,10 +396,42 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      global::Protos.AllyStatus tmp = value.AllyStatus;
-      if(tmp != global::Protos.AllyStatus.ALLIED)
+      long tmp = value.AllyCode;
+      if(tmp != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.Name;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Level;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      int tmp = value.Trophies;
+      if(tmp != default(int))
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      }
+    }
+    {
+      global::Protos.AllyStatus tmp = value.Status;
+      if(tmp != global::Protos.AllyStatus.ALLIED)
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         switch(tmp)
         {
           case global::Protos.AllyStatus.ALLIED: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
@@ -338,14 +440,6 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           case global::Protos.AllyStatus.REQUESTEXPIRED: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
           default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
         }
-      }
-    }
-    {
-      int tmp = value.TrophyCount;
-      if(tmp != default(int))
-      {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -362,26 +456,44 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         case 1:
         {
           string item = reader.ReadString();
-          if (item != null) value.AllyId = item;
+          if (item != null) value.Id = item;
           break;
         }
         case 2:
         {
-          int wire = reader.ReadInt32();
-          switch(wire)
-          {
-            case 0: value.AllyStatus = global::Protos.AllyStatus.ALLIED; break;
-            case 1: value.AllyStatus = global::Protos.AllyStatus.REQUESTSENT; break;
-            case 2: value.AllyStatus = global::Protos.AllyStatus.REQUESTRECEIVED; break;
-            case 3: value.AllyStatus = global::Protos.AllyStatus.REQUESTEXPIRED; break;
-            default: reader.ThrowEnumException(typeof(global::Protos.AllyStatus), wire); break;
-          }
+          long item = reader.ReadInt64();
+          value.AllyCode = item;
           break;
         }
         case 3:
         {
+          string item = reader.ReadString();
+          if (item != null) value.Name = item;
+          break;
+        }
+        case 4:
+        {
           int item = reader.ReadInt32();
-          value.TrophyCount = item;
+          value.Level = item;
+          break;
+        }
+        case 5:
+        {
+          int item = reader.ReadInt32();
+          value.Trophies = item;
+          break;
+        }
+        case 6:
+        {
+          int wire = reader.ReadInt32();
+          switch(wire)
+          {
+            case 0: value.Status = global::Protos.AllyStatus.ALLIED; break;
+            case 1: value.Status = global::Protos.AllyStatus.REQUESTSENT; break;
+            case 2: value.Status = global::Protos.AllyStatus.REQUESTRECEIVED; break;
+            case 3: value.Status = global::Protos.AllyStatus.REQUESTEXPIRED; break;
+            default: reader.ThrowEnumException(typeof(global::Protos.AllyStatus), wire); break;
+          }
           break;
         }
         default:

@@ -1513,6 +1513,22 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         }
       }
     }
+    {
+      string tmp = value.Reason;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
+    {
+      string tmp = value.UnitId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
   }
 
@@ -1622,6 +1638,18 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
             }
             while (reader.TryReadFieldHeader(fieldNumber));
           }
+          break;
+        }
+        case 7:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.Reason = item;
+          break;
+        }
+        case 8:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.UnitId = item;
           break;
         }
         default:

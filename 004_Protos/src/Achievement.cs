@@ -1,7 +1,8 @@
 namespace Protos
 {
   /// <summary>
-  /// Progress of one achievement (mission): the progress made and the award it gives once achieved.
+  /// One achievement (mission): its order, the progress made towards the quantity that completes
+  /// it, whether it is achieved and claimed, and the award it gives.
   /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Achievement")]
   public class Achievement : global::ProtoBuf.IExtensible
@@ -45,6 +46,46 @@ namespace Protos
     {
       get { return _award; }
       set { _award = value; }
+    }
+    private long _completionQuantity = default(long);
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"completion_quantity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(long))]
+    public long CompletionQuantity
+    {
+      get { return _completionQuantity; }
+      set { _completionQuantity = value; }
+    }
+    private bool _claimed = default(bool);
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"claimed", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(default(bool))]
+    public bool Claimed
+    {
+      get { return _claimed; }
+      set { _claimed = value; }
+    }
+    private int _order = default(int);
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"order", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Order
+    {
+      get { return _order; }
+      set { _order = value; }
+    }
+    private int _missionOrder = default(int);
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"mission_order", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int MissionOrder
+    {
+      get { return _missionOrder; }
+      set { _missionOrder = value; }
+    }
+    private string _platformAchievementId = "";
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"platform_achievement_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string PlatformAchievementId
+    {
+      get { return _platformAchievementId; }
+      set { _platformAchievementId = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

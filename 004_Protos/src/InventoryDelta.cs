@@ -1,8 +1,8 @@
 namespace Protos
 {
   /// <summary>
-  /// Items, units, runes and gear that a reply adds to the player, and the rarities of units and
-  /// runes an award may hold.
+  /// Items, units, runes and gear that a reply adds to the player, the rarities of units and runes
+  /// an award may hold, and why it was given (the reason and the unit it is for).
   /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"InventoryDelta")]
   public class InventoryDelta : global::ProtoBuf.IExtensible
@@ -42,6 +42,22 @@ namespace Protos
     public global::System.Collections.Generic.List<int> RuneRarityPreview
     {
       get { return _runeRarityPreview; }
+    }
+    private string _reason = "";
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"reason", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Reason
+    {
+      get { return _reason; }
+      set { _reason = value; }
+    }
+    private string _unitId = "";
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"unit_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string UnitId
+    {
+      get { return _unitId; }
+      set { _unitId = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
