@@ -1278,7 +1278,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     }
     {
       global::Protos.BindOption tmp = value.BindOption;
-      if(tmp != global::Protos.BindOption.BIND)
+      if(tmp != global::Protos.BindOption.BINDOPTIONNULL)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         switch(tmp)

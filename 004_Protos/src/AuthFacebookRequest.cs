@@ -31,9 +31,9 @@ namespace Protos
       get { return _language; }
       set { _language = value; }
     }
-    private Protos.BindOption _bindOption = Protos.BindOption.BIND;
+    private Protos.BindOption _bindOption = Protos.BindOption.BINDOPTIONNULL;
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"bind_option", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(Protos.BindOption.BIND)]
+    [global::System.ComponentModel.DefaultValue(Protos.BindOption.BINDOPTIONNULL)]
     public Protos.BindOption BindOption
     {
       get { return _bindOption; }
