@@ -4,12 +4,9 @@
 public class AllyDO : DomainObject
 {
 	/// <summary>
-	/// The other player's id.
+	/// The other player's ally code, which stands for the player in ally requests.
 	/// </summary>
 	public string AllyId { get; set; }
-	public long AllyCode { get; set; }
-	public string Name { get; set; }
-	public int Level { get; set; }
 	public int TrophyCount { get; set; }
 	public AllyStatus AllyStatus { get; set; }
 }

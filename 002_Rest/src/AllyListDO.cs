@@ -71,7 +71,7 @@ public class AllyListDO : DomainObject
 
 	public AllyDO GetAllyDOInListWithAllyCode(long allyCode)
 	{
-		return Allies.Find(ally => ally.AllyCode == allyCode);
+		return Allies.Find(ally => ally.AllyId == allyCode.ToString());
 	}
 
 	private int CountWithStatus(AllyStatus status)

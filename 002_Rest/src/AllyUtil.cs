@@ -8,12 +8,9 @@ public static class AllyUtil
 	{
 		return new AllyDO
 		{
-			AllyId = ally.Id,
-			AllyCode = ally.AllyCode,
-			Name = ally.Name,
-			Level = ally.Level,
-			TrophyCount = ally.Trophies,
-			AllyStatus = (AllyStatus)ally.Status,
+			AllyId = ally.AllyId,
+			TrophyCount = ally.TrophyCount,
+			AllyStatus = (AllyStatus)ally.AllyStatus,
 		};
 	}
 

@@ -7,7 +7,7 @@ using UnityEngine;
 /// an environment's hierarchy; its name is the key a transition is begun with. The camera glides
 /// there over TRANSITION_SECONDS.
 /// </summary>
-public class CameraTransitionManager : MonoBehaviour
+public class CameraTransitionManager : MonoBehaviour, ILoggable
 {
 	private const float TRANSITION_SECONDS = 1f;
 

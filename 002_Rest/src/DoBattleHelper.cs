@@ -109,7 +109,17 @@ public class DoBattleHelper : ILoggable
 
 		if (battleMode == BattleMode.PVE || battleMode == BattleMode.PVE_NEXUS)
 		{
-			UpdateNode(nexusMap != null ? (IQuestMapDO)nexusMap : _domain.PVEStatus.CurrentMap, request.PveNodeStep, result.Outcome, nexusMap);
+			MapStatusDO pveMap = nexusMap == null ? _domain.PVEStatus.GetMapById(request.TargetId) ?? _domain.PVEStatus.CurrentMap : null;
+			IQuestMapDO map = nexusMap != null ? (IQuestMapDO)nexusMap : pveMap;
+			if (request.PveNodeStep < 1 || request.PveNodeStep > map.NodeCount)
+			{
+				this.LogWarning("Battle was on node " + request.PveNodeStep + ", which map " + map.Id + " does not hold");
+			}
+			else
+			{
+				IQuestMapNodeDO node = nexusMap != null ? nexusMap.GetNodeAtIndex(request.PveNodeStep - 1) : pveMap.GetNodeAtIndex(request.PveNodeStep - 1);
+				UpdateNode(map, node, result.Outcome, nexusMap);
+			}
 		}
 		else if (battleMode == BattleMode.PVP_EVENT)
 		{
@@ -240,14 +250,9 @@ public class DoBattleHelper : ILoggable
 	/// Counts the win or loss on the node fought. A win on the node the player is at moves them on
 	/// to the next; a nexus run is marked started, and a lost one waits for a revive.
 	/// </summary>
-	private void UpdateNode(IQuestMapDO map, int nodeStep, Outcome outcome, NexusMapDO nexusMap)
+	private void UpdateNode(IQuestMapDO map, IQuestMapNodeDO node, Outcome outcome, NexusMapDO nexusMap)
 	{
-		if (map == null || nodeStep < 1 || nodeStep > map.NodeCount)
-		{
-			this.LogWarning("Battle was on node " + nodeStep + ", which the map does not hold");
-			return;
-		}
-		IQuestMapNodeDO node = map.GetNodeAtIndex(nodeStep - 1);
+		int nodeStep = node.Step;
 		if (outcome == Outcome.WIN)
 		{
 			node.PreviousWins = node.Wins;

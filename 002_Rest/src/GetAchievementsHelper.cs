@@ -25,7 +25,7 @@ public class GetAchievementsHelper
 				Id = achievement.Id,
 				MissionOrder = achievement.MissionOrder,
 				Order = achievement.Order,
-				ProgressQuantity = achievement.ProgressQuantity,
+				ProgressQuantity = achievement.Progress,
 				CompletionQuantity = achievement.CompletionQuantity,
 				PlatformAchievementId = achievement.PlatformAchievementId,
 				Completed = achievement.Achieved,

@@ -167,7 +167,7 @@ public class SquadDO : DomainObject {
     /// </summary>
     public bool IsUnitInSquad(UnitDefinitionDO unit) {
         if (!string.IsNullOrEmpty(GiantUnitId)) {
-            string giantId = (_domain ?? Injector.Instance.Get<Domain>()).Roster.GetUnitByUuid(GiantUnitId).UnitDef.Id;
+            int giantId = (_domain ?? Injector.Instance.Get<Domain>()).Roster.GetUnitByUuid(GiantUnitId).UnitDef.Id;
             if (unit.Id == giantId) {
                 return true;
             }
@@ -175,7 +175,7 @@ public class SquadDO : DomainObject {
 
         foreach (SquadCellDO cell in _cells) {
             if (!string.IsNullOrEmpty(cell.UUID)) {
-                string cellId = (_domain ?? Injector.Instance.Get<Domain>()).Roster.GetUnitByUuid(cell.UUID).UnitDef.Id;
+                int cellId = (_domain ?? Injector.Instance.Get<Domain>()).Roster.GetUnitByUuid(cell.UUID).UnitDef.Id;
                 if (unit.Id == cellId) {
                     return true;
                 }

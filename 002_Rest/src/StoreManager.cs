@@ -9,6 +9,11 @@ public class StoreManager : ILoggable
 	[Inject]
 	StorePurchaseHelper _storePurchaseHelper;
 	
+	/// <summary>
+	/// The currency of offers paid with real money.
+	/// </summary>
+	public const CurrencyEnum RealMoney = CurrencyEnum.Real_World_Currency;
+
 	public bool UseMockStore { get; set; }
 	public MockStorePurchaseHelper.MockStoreMode StoreMode { get; set; }
 

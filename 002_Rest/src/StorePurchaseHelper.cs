@@ -73,7 +73,7 @@ public class StorePurchaseHelper : IStorePurchaseHelper
 		_domain.PurchasingItem.Price = offer.Price;
 		_domain.PurchasingItem.Quantity = 1;
 
-		if (offer.CurrencyType == (int)CurrencyEnum.Real_World_Currency)
+		if (offer.CurrencyType == (int)StoreManager.RealMoney)
 		{
 			_domain.SetCurrentPremiumCurrencyTransactionDO(new CurrentPremiumCurrencyTransactionDO
 			{
