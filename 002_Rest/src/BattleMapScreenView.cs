@@ -305,7 +305,7 @@ public partial class BattleMapScreenView : ScreenView, INodeInputHelperContext {
 
       bool hasUnclaimedRewards = _domain.PVEStatus.CurrentMap.CurrentNodeStep == 1 && _domain.PVEStatus.CurrentMap.CurrentNode.Wins == 0;
       if (hasUnclaimedRewards) {
-         if (_context.GetHasPendingGuideDialog() && !_ftueManager.Suspended && _ftueManager.FtueState != FtueState.None) {
+         if (_context.GetHasPendingGuideDialog() && !_ftueManager.Suspended && _ftueManager.FtueState != FTUEState.Off) {
             _showPveAboutOnReveal = true;
             _context.SetHasPendingGuideDialog(false);
          }

@@ -344,7 +344,7 @@ public class BattleScreenView : ScreenView
             {
                 // The player's own name is shown only once FTUE state is set. Otherwise a generic
                 // localized label is used.
-                string playerName       = (_ftueManager.FtueState != FtueState.NONE) ? _domain.Player.Name : _localizationManager.Localize("BATTLE_SUMMARY_PLAYER");
+                string playerName       = (_ftueManager.FtueState != FTUEState.Off) ? _domain.Player.Name : _localizationManager.Localize("BATTLE_SUMMARY_PLAYER");
                 string opponentName     = string.Empty;
 
                 if (_currentBattleMode == BattleMode.PVE)
