@@ -9,7 +9,8 @@ using UnityEngine;
 /// then UIC_Show with a fade in, UIC_Hide with a fade out, and UIC_Destroy. Each step takes the
 /// callback the controller waits for; an override that loads asynchronously passes null to the
 /// base and calls the callback itself. The view's prefab (SetPrefab) is a resource whose root holds
-/// an iGUIRoot and an iGUIContext, which binds the Elements fields to its elements by variableName.
+/// an iGUIRoot and either its Elements or an iGUIContext, which binds the Elements fields to the
+/// prefab's elements by variableName.
 /// </summary>
 public class IGUIView : IView
 {
@@ -248,13 +249,15 @@ public class IGUIView : IView
 			this.LogError("No prefab " + _prefabName + " for " + Name);
 			return false;
 		}
-		GameObject instance = (GameObject)UnityEngine.Object.Instantiate(prefab);
-		_root = instance.GetComponent<iGUIRoot>();
-		iGUIContext context = instance.GetComponent<iGUIContext>();
-		if (context != null)
+		// The prefab's iGUIContext binds its Elements once, on the loaded prefab, as the editor
+		// would have; a prefab that holds its Elements already keeps them.
+		iGUIContext context = prefab.GetComponent<iGUIContext>();
+		if (context != null && prefab.GetComponent<Elements>() == null)
 		{
 			context.Setup();
 		}
+		GameObject instance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		_root = instance.GetComponent<iGUIRoot>();
 		_elements = instance.GetComponent<Elements>();
 		_root.depth = _depth;
 		_root.opacity = 0f;
