@@ -143,7 +143,7 @@ public class IGUIView : IView
 	}
 
 	/// <summary>
-	/// The root's scene object is active from the show until the hide.
+	/// The root's scene object is active from the load or the show until the hide.
 	/// </summary>
 	public bool Active
 	{
@@ -238,8 +238,8 @@ public class IGUIView : IView
 	}
 
 	/// <summary>
-	/// Instantiates the prefab, lets its iGUIContext bind the Elements and initializes them; the
-	/// root stays inactive until the view is shown.
+	/// Instantiates the prefab, whose Elements its iGUIContext binds, and initializes them; the
+	/// root draws nothing until the view is shown.
 	/// </summary>
 	public virtual bool UIC_LoadMainPrefab(UIC_Callback callback = null)
 	{
@@ -261,19 +261,15 @@ public class IGUIView : IView
 		_elements = instance.GetComponent<Elements>();
 		_root.depth = _depth;
 		_root.opacity = 0f;
+		_root.enabled = false;
 		ApplyInputMode();
-		Action loaded = () =>
-		{
-			UIC_SetActive(false);
-			Done(callback);
-		};
 		if (_elements != null)
 		{
-			_elements.Initialize(loaded);
+			_elements.Initialize(() => Done(callback));
 		}
 		else
 		{
-			loaded();
+			Done(callback);
 		}
 		return true;
 	}
@@ -288,11 +284,10 @@ public class IGUIView : IView
 	}
 
 	/// <summary>
-	/// Activates and enables the root; the controller fades it in after the callback.
+	/// Enables the root, which the controller has activated; the controller fades it in.
 	/// </summary>
 	public virtual bool UIC_Show(UIC_Callback callback = null)
 	{
-		UIC_SetActive(true);
 		Enabled = true;
 		return Done(callback);
 	}

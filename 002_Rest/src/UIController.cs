@@ -197,6 +197,7 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 		}
 		guiView.UIC_SetVisible(true);
 		Refresh();
+		guiView.UIC_SetActive(true);
 		guiView.UIC_Show((v, result) => TellShownOrReady(guiView));
 		guiView.FadeIn(v => guiView.UIC_OnFadeInComplete());
 	}
