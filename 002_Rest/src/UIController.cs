@@ -270,8 +270,8 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 	}
 
 	/// <summary>
-	/// Puts a view on top of the stack. The type is the kind it is raised among; Unknown keeps its
-	/// own.
+	/// Puts a view on top of the stack, showing it again if it was hidden. The type is the kind it
+	/// is raised among; Unknown keeps its own.
 	/// </summary>
 	public void BringToForeground(IView view, ViewType type = ViewType.Unknown)
 	{
@@ -281,7 +281,14 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 			return;
 		}
 		_views.Add(guiView);
-		Refresh();
+		if (guiView.Visible)
+		{
+			Refresh();
+		}
+		else
+		{
+			Show(guiView);
+		}
 	}
 
 	/// <summary>
