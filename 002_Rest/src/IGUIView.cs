@@ -9,7 +9,8 @@ using UnityEngine;
 /// then UIC_Show with a fade in, UIC_Hide with a fade out, and UIC_Destroy. Each step takes the
 /// callback the controller waits for; an override that loads asynchronously passes null to the
 /// base and calls the callback itself. The view's prefab (SetPrefab) is a resource whose root holds
-/// an iGUIRoot and an iGUIContext, which binds the Elements fields to its elements by variableName.
+/// an iGUIRoot and either its Elements or an iGUIContext, which binds the Elements fields to the
+/// prefab's elements by variableName.
 /// </summary>
 public class IGUIView : IView
 {
@@ -142,7 +143,7 @@ public class IGUIView : IView
 	}
 
 	/// <summary>
-	/// The root's scene object is active from the show until the hide.
+	/// The root's scene object is active from the load or the show until the hide.
 	/// </summary>
 	public bool Active
 	{
@@ -237,8 +238,8 @@ public class IGUIView : IView
 	}
 
 	/// <summary>
-	/// Instantiates the prefab, lets its iGUIContext bind the Elements and initializes them; the
-	/// root stays inactive until the view is shown.
+	/// Instantiates the prefab, whose Elements its iGUIContext binds, and initializes them; the
+	/// root draws nothing until the view is shown.
 	/// </summary>
 	public virtual bool UIC_LoadMainPrefab(UIC_Callback callback = null)
 	{
@@ -248,29 +249,27 @@ public class IGUIView : IView
 			this.LogError("No prefab " + _prefabName + " for " + Name);
 			return false;
 		}
-		GameObject instance = (GameObject)UnityEngine.Object.Instantiate(prefab);
-		_root = instance.GetComponent<iGUIRoot>();
-		iGUIContext context = instance.GetComponent<iGUIContext>();
-		if (context != null)
+		// The prefab's iGUIContext binds its Elements once, on the loaded prefab, as the editor
+		// would have; a prefab that holds its Elements already keeps them.
+		iGUIContext context = prefab.GetComponent<iGUIContext>();
+		if (context != null && prefab.GetComponent<Elements>() == null)
 		{
 			context.Setup();
 		}
+		GameObject instance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		_root = instance.GetComponent<iGUIRoot>();
 		_elements = instance.GetComponent<Elements>();
 		_root.depth = _depth;
 		_root.opacity = 0f;
+		_root.enabled = false;
 		ApplyInputMode();
-		Action loaded = () =>
-		{
-			UIC_SetActive(false);
-			Done(callback);
-		};
 		if (_elements != null)
 		{
-			_elements.Initialize(loaded);
+			_elements.Initialize(() => Done(callback));
 		}
 		else
 		{
-			loaded();
+			Done(callback);
 		}
 		return true;
 	}
@@ -285,11 +284,10 @@ public class IGUIView : IView
 	}
 
 	/// <summary>
-	/// Activates and enables the root; the controller fades it in after the callback.
+	/// Enables the root, which the controller has activated; the controller fades it in.
 	/// </summary>
 	public virtual bool UIC_Show(UIC_Callback callback = null)
 	{
-		UIC_SetActive(true);
 		Enabled = true;
 		return Done(callback);
 	}
