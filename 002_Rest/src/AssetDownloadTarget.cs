@@ -86,6 +86,7 @@ public class AssetDownloadTarget : ILoggable, IAssetDownloadTarget {
 	}
 
 	public void Download(AssetDownloadTargetCallback completeCallback, float simulatedFailureRate = 0f, AssetDownloadResult simulatedFailureResult = AssetDownloadResult.FAILURE_GENERAL) {
+		this.Reset();
 		this._coroutineCreator.StartCoroutine(this.AsyncDownload(completeCallback, simulatedFailureRate, simulatedFailureResult));
 	}
 	

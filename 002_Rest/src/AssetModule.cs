@@ -55,6 +55,17 @@ public class AssetModule : NimbleJect.Module
 		Bind<UIInternalResourceCache>().In(Scope.SINGLETON);
 		Bind<CommonInternalResourceCache>().In(Scope.SINGLETON);
 		Bind<MapInternalResourceCache>().In(Scope.SINGLETON);
+		// Each cache is also the InternalResourceCache of its resource type (the first part of a
+		// resource name), which is how the ResourceCache finds it.
+		Bind<InternalResourceCache>().To<TextureInternalResourceCache>("tex");
+		Bind<InternalResourceCache>().To<AudioInternalResourceCache>("audio");
+		Bind<InternalResourceCache>().To<CommonInternalResourceCache>("common");
+		Bind<InternalResourceCache>().To<UIInternalResourceCache>("ui");
+		Bind<InternalResourceCache>().To<VFXInternalResourceCache>("vfx");
+		Bind<InternalResourceCache>().To<UnitInternalResourceCache>("unit");
+		Bind<InternalResourceCache>().To<MapInternalResourceCache>("map");
+		Bind<InternalResourceCache>().To<EnvironmentInternalResourceCache>("env");
+		Bind<InternalResourceCache>().To<PrefabInternalResourceCache>("prefab");
 
 		// Resource Factories
 		Bind<PrefabResourceFactory>().In(Scope.SINGLETON);

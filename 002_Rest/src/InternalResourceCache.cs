@@ -70,6 +70,11 @@ public abstract class InternalResourceCache : ILoggable, ILifecycleAware
 	public abstract void _resourceLoadError(ResourceLoader resourceLoader, ResourceError error);
 	public abstract uint _destroyUnused(float severity);
 
+	/// <summary>
+	/// The estimated bytes of the resources this cache holds.
+	/// </summary>
+	public abstract uint GetMemoryUsageBytes();
+
 	public abstract void DebugDumpCacheContents();
 
 	public virtual void Reset()

@@ -1,6 +1,7 @@
-// Engine stand-in: a web request made with HttpClient in the background; its host goes through EngineHost.HostMap.
+// Engine stand-in: a web request made with HttpClient in the background; its host goes through EngineHost.HostMap. Bundle downloads go through the download cache (Caching).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -17,6 +18,9 @@ namespace UnityEngine
 		byte[] body = new byte[0];
 		string errorText;
 		Dictionary<string, string> headers = new Dictionary<string, string>();
+		/// <summary>Where a successful body goes in the download cache (LoadFromCacheOrDownload); null for none.</summary>
+		string cacheFile;
+		AssetBundle bundle;
 
 		/// <summary>Requests started and not yet done (the host paces frames at real time while there are any).</summary>
 		internal static int InFlight { get { return inFlight; } }
@@ -24,9 +28,14 @@ namespace UnityEngine
 		public WWW(string url) : this(url, null, null) { }
 		public WWW(string url, byte[] postData) : this(url, postData, null) { }
 		/// <summary>GET, or POST when <paramref name="postData"/> is given, with the given request headers.</summary>
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData, headers, null) { }
+
+		WWW() { }
+
+		WWW(string url, byte[] postData, Dictionary<string, string> headers, string cacheFile)
 		{
 			this.url = url;
+			this.cacheFile = cacheFile;
 			string mapped = EngineHost.MapUrl(url);
 			if (mapped == null) { errorText = "Couldn't resolve host: no EngineHost.HostMap entry for " + url; done = true; return; }
 			var request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, mapped);
@@ -55,6 +64,7 @@ namespace UnityEngine
 					received["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
 					headers = received;
 					if (!response.IsSuccessStatusCode) errorText = (int)response.StatusCode + " " + response.ReasonPhrase;
+					else if (cacheFile != null) Caching.Store(cacheFile, body);
 				}
 			}
 			catch (Exception e)
@@ -77,12 +87,20 @@ namespace UnityEngine
 		public string text { get { return done ? Encoding.UTF8.GetString(body) : ""; } }
 		public Dictionary<string, string> responseHeaders { get { return done ? headers : new Dictionary<string, string>(); } }
 
+		/// <summary>The downloaded bundle (blank, see AssetBundle); null until done or after an error.</summary>
+		public AssetBundle assetBundle { get { return done && errorText == null ? (bundle ?? (bundle = new AssetBundle())) : null; } }
+
 		/// <summary>The downloaded image would replace the texture's pixels; art is a placeholder here, so the texture stays as it is.</summary>
 		public void LoadImageIntoTexture(Object tex) { }
 
 		public void Dispose() { if (!done) cancel.Cancel(); }
 
-		/// <summary>Same as a plain request: the stand-in keeps no download cache.</summary>
-		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+		/// <summary>From the download cache (Caching) when that version of the URL is in it, else a request whose body is cached.</summary>
+		public static WWW LoadFromCacheOrDownload(string url, int version)
+		{
+			string file = Caching.FileFor(url, version);
+			if (!File.Exists(file)) return new WWW(url, null, null, file);
+			return new WWW { url = url, body = File.ReadAllBytes(file), done = true };
+		}
 	}
 }

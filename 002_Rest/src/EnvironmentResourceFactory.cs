@@ -1,0 +1,6 @@
+/// <summary>
+/// Makes the instances of environments ("env" resources) as the prefab factory does.
+/// </summary>
+public class EnvironmentResourceFactory : PrefabResourceFactory
+{
+}

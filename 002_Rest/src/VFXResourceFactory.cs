@@ -1,0 +1,6 @@
+/// <summary>
+/// Makes the instances of visual effects ("vfx" resources) as the prefab factory does.
+/// </summary>
+public class VFXResourceFactory : PrefabResourceFactory
+{
+}
