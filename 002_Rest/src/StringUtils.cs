@@ -1,15 +1,12 @@
 using System;
 
 /// <summary>
-/// String helpers that the framework's string class lacks.
+/// String helpers missing from the framework the game was first built on.
 /// </summary>
 public static class StringUtils
 {
-	/// <summary>
-	/// Whether value occurs in source under the given comparison; a null source or value never does.
-	/// </summary>
-	public static bool Contains(string source, string value, StringComparison comparison)
+	public static bool Contains(string text, string value, StringComparison comparison)
 	{
-		return source != null && value != null && source.IndexOf(value, comparison) >= 0;
+		return text != null && value != null && text.IndexOf(value, comparison) >= 0;
 	}
 }

@@ -90,8 +90,8 @@ namespace UnityEngine
 		/// <summary>The downloaded bundle (blank, see AssetBundle); null until done or after an error.</summary>
 		public AssetBundle assetBundle { get { return done && errorText == null ? (bundle ?? (bundle = new AssetBundle())) : null; } }
 
-		/// <summary>The downloaded image would replace the texture's pixels; art is a placeholder here, so the texture stays as it is.</summary>
-		public void LoadImageIntoTexture(Object tex) { }
+		/// <summary>The downloaded image replaces the texture (Texture2D.LoadImage).</summary>
+		public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
 
 		public void Dispose() { if (!done) cancel.Cancel(); }
 
