@@ -4,9 +4,10 @@
 public class AllyDO : DomainObject
 {
 	/// <summary>
-	/// The other player's ally code, which stands for the player in ally requests.
+	/// The other player's id.
 	/// </summary>
 	public string AllyId { get; set; }
+	public long AllyCode { get; set; }
 	public int TrophyCount { get; set; }
 	public AllyStatus AllyStatus { get; set; }
 }

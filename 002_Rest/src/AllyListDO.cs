@@ -71,7 +71,7 @@ public class AllyListDO : DomainObject
 
 	public AllyDO GetAllyDOInListWithAllyCode(long allyCode)
 	{
-		return Allies.Find(ally => ally.AllyId == allyCode.ToString());
+		return Allies.Find(ally => ally.AllyCode == allyCode);
 	}
 
 	private int CountWithStatus(AllyStatus status)

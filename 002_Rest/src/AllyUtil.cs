@@ -8,9 +8,10 @@ public static class AllyUtil
 	{
 		return new AllyDO
 		{
-			AllyId = ally.AllyId,
-			TrophyCount = ally.TrophyCount,
-			AllyStatus = (AllyStatus)ally.AllyStatus,
+			AllyId = ally.Id,
+			AllyCode = ally.AllyCode,
+			TrophyCount = ally.Trophies,
+			AllyStatus = (AllyStatus)ally.Status,
 		};
 	}
 
