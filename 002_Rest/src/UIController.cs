@@ -197,6 +197,7 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 		}
 		guiView.UIC_SetVisible(true);
 		Refresh();
+		guiView.UIC_SetActive(true);
 		guiView.UIC_Show((v, result) => TellShownOrReady(guiView));
 		guiView.FadeIn(v => guiView.UIC_OnFadeInComplete());
 	}
@@ -269,8 +270,8 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 	}
 
 	/// <summary>
-	/// Puts a view on top of the stack. The type is the kind it is raised among; Unknown keeps its
-	/// own.
+	/// Puts a view on top of the stack, showing it again if it was hidden. The type is the kind it
+	/// is raised among; Unknown keeps its own.
 	/// </summary>
 	public void BringToForeground(IView view, ViewType type = ViewType.Unknown)
 	{
@@ -280,7 +281,14 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 			return;
 		}
 		_views.Add(guiView);
-		Refresh();
+		if (guiView.Visible)
+		{
+			Refresh();
+		}
+		else
+		{
+			Show(guiView);
+		}
 	}
 
 	/// <summary>
