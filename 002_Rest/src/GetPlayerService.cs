@@ -82,7 +82,7 @@ public class GetPlayerService : Service, ILoggable
     private void SendAccountOrphanedTelemetry(string synergyId, string ObverixId)
     {
         _synergyProxy.SendRequiredTelemetryEvent(
-            (int) SynergyEvents.CEVT_ACCOUNT_ORPHANED,
+            (int) CustomSynergyTrackingEventType.CEVT_ACCOUNT_ORPHANED,
             SynergyTrackingEventKey.SynergyId, synergyId,
             SynergyTrackingEventKey.OBVERIX_Id, ObverixId);
     }

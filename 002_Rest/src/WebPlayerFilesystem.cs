@@ -54,7 +54,7 @@ public class WebPlayerFilesystem : MonoBehaviour, ILoggable {
 
   private static Queue<Action> _tasks = new Queue<Action>();
 
-  public static void Write(string fileName, byte[] data, Action<bool, string> callback) {
+  public static void Write(string fileName, byte[] data, Action<bool, string> callback = null) {
     var state = GetState();
     switch (state) {
       case State.NotYetConnected:

@@ -2,6 +2,9 @@
 // as the game calls them, answered here without any network.
 // - Sign-in (Login) always gives one fixed test user: id "100000000000001", name "Test User",
 //   access token "STAND-IN-TEST-TOKEN".
+// - Logout signs the test user out.
+// - An app request (inviting friends) answers that the person closed the dialog without choosing
+//   anyone.
 // - The Graph API answers "/me" (the test user's id, name and currency) and "/me/picture" (no
 //   picture); any other object is unknown and answers an error.
 // - A Canvas payment answers unpaid: the person cancelled (error_code 1383010). Only a test's own
@@ -59,6 +62,23 @@ namespace Facebook
 					{ "user_id", TestUserId },
 					{ "access_token", TestAccessToken }
 				}), null));
+			}
+		}
+
+		public static void Logout()
+		{
+			IsLoggedIn = false;
+			UserId = string.Empty;
+		}
+
+		/// <summary>
+		/// The request dialog answers at once: closed without choosing anyone ("cancelled").
+		/// </summary>
+		public static void AppRequest(string message, FacebookDelegate callback = null)
+		{
+			if (callback != null)
+			{
+				callback(new FBResult(Json.Serialize(new Dictionary<string, object> { { "cancelled", true } }), null));
 			}
 		}
 

@@ -14,9 +14,12 @@ namespace Rest
 			get{ return "en";}
 		}
 
+		/// <summary>
+		/// The game's Synergy sell id, the one SynergyEmulation reports.
+		/// </summary>
 		public int SellID
 		{
-			get{ return 0;}
+			get{ return 869371;}
 		}
 
 		
