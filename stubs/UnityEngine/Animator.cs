@@ -1,5 +1,7 @@
-// Engine stand-in: Unity's Animator, keeping its parameters, layer weights and the state last played (nothing is animated).
+// Engine stand-in: Unity's Animator, keeping its parameters, layer weights and its state: the state last
+// played, or the state its controller's transitions lead to as its parameters and time change (nothing is animated).
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace UnityEngine
@@ -9,9 +11,19 @@ namespace UnityEngine
 		private readonly Dictionary<int, object> m_Parameters = new Dictionary<int, object>();
 		private readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
 		private AnimatorStateInfo m_State;
+		private RuntimeAnimatorController m_Controller;
+		private string m_StateName;
+		private float m_StateTime;
 
 		public float speed { get; set; } = 1f;
 		public int layerCount { get; set; } = 1;
+
+		/// <summary>The state machine followed; setting it enters its default state at the next update.</summary>
+		public RuntimeAnimatorController runtimeAnimatorController
+		{
+			get { return m_Controller; }
+			set { m_Controller = value; m_StateName = null; }
+		}
 
 		/// <summary>A stable hash of the name (CRC-32 of its UTF-8 bytes).</summary>
 		public static int StringToHash(string name)
@@ -25,7 +37,13 @@ namespace UnityEngine
 			return (int)~crc;
 		}
 
-		private T Get<T>(int id) { object v; return m_Parameters.TryGetValue(id, out v) && v is T ? (T)v : default(T); }
+		/// <summary>The value set, else the controller's default.</summary>
+		private T Get<T>(int id)
+		{
+			object v;
+			if (!m_Parameters.TryGetValue(id, out v) && m_Controller != null) m_Controller.defaults.TryGetValue(id, out v);
+			return v is T ? (T)v : default(T);
+		}
 
 		public void SetBool(string name, bool value) { m_Parameters[StringToHash(name)] = value; }
 		public void SetBool(int id, bool value) { m_Parameters[id] = value; }
@@ -53,6 +71,8 @@ namespace UnityEngine
 		{
 			string shortName = stateName.Substring(stateName.LastIndexOf('.') + 1);
 			string fullName = stateName.Contains(".") ? stateName : "Base Layer." + stateName;
+			m_StateName = shortName;
+			m_StateTime = normalizedTime * Length(shortName);
 			m_State = new AnimatorStateInfo(StringToHash(fullName), StringToHash(shortName), normalizedTime);
 		}
 
@@ -60,7 +80,68 @@ namespace UnityEngine
 		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, 0f); }
 		public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
 
-		/// <summary>The state last entered by Play or CrossFade (no state before that).</summary>
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return m_State; }
+		/// <summary>The state entered last, by Play, CrossFade or the controller (no state before that).</summary>
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			if (m_StateName == null && m_Controller != null) Play(m_Controller.defaultState);
+			return m_State;
+		}
+
+		private float Length(string state)
+		{
+			RuntimeAnimatorController.State s;
+			return m_Controller != null && m_Controller.states.TryGetValue(state, out s) && s.length > 0f ? s.length : 1f;
+		}
+
+		/// <summary>
+		/// One frame of the controller: the state's time moves on, then the first transition out of it (or
+		/// out of any state, to another) whose exit time has come and whose conditions hold is taken,
+		/// using up the triggers it tested.
+		/// </summary>
+		internal void Tick(float deltaTime)
+		{
+			if (m_Controller == null) return;
+			if (m_StateName == null) Play(m_Controller.defaultState);
+			else m_StateTime += deltaTime * speed;
+			float normalizedTime = m_StateTime / Length(m_StateName);
+			foreach (RuntimeAnimatorController.Transition t in m_Controller.transitions)
+			{
+				bool fromAny = t.from == RuntimeAnimatorController.AnyState;
+				if (fromAny ? t.to == m_StateName : t.from != m_StateName) continue;
+				if (t.exitTime.HasValue && normalizedTime < t.exitTime.Value) continue;
+				if (!t.conditions.TrueForAll(Holds)) continue;
+				foreach (RuntimeAnimatorController.Condition c in t.conditions)
+					if (m_Controller.triggers.Contains(c.parameter)) m_Parameters[c.parameter] = false;
+				Play(t.to);
+				return;
+			}
+			m_State = new AnimatorStateInfo(m_State.nameHash, StringToHash(m_StateName), normalizedTime);
+		}
+
+		private bool Holds(RuntimeAnimatorController.Condition c)
+		{
+			object v;
+			if (!m_Parameters.TryGetValue(c.parameter, out v)) m_Controller.defaults.TryGetValue(c.parameter, out v);
+			float number = v is bool b ? (b ? 1f : 0f) : v is int i ? i : v is float f ? f : 0f;
+			switch (c.mode)
+			{
+				case "If": return number != 0f;
+				case "IfNot": return number == 0f;
+				case "Greater": return number > c.threshold;
+				case "Less": return number < c.threshold;
+				case "Equals": return number == c.threshold;
+				case "NotEqual": return number != c.threshold;
+				default: return false;
+			}
+		}
+
+		/// <summary>The engine's animation update, once a frame after Update: each active Animator follows its controller.</summary>
+		internal static void UpdateAll(float deltaTime)
+		{
+			foreach (GameObject go in Scene.Objects.ToArray())
+				if (!go.destroyed && go.activeInHierarchy)
+					foreach (Component c in go.components.ToArray())
+						if (c is Animator a && a.enabled && !a.destroyed) a.Tick(deltaTime);
+		}
 	}
 }

@@ -8,7 +8,7 @@ namespace UnityEngine
 	internal static class PlayerLoop
 	{
 		/// <summary>
-		/// Start for scripts that have not started; Update; Invoke calls and coroutines due; LateUpdate;
+		/// Start for scripts that have not started; Update; Invoke calls and coroutines due; the animators; LateUpdate;
 		/// then OnGUI for each queued input event (each after a Layout pass), one Layout and one Repaint pass;
 		/// then WaitForEndOfFrame coroutines and the Destroy calls that are due.
 		/// </summary>
@@ -20,6 +20,7 @@ namespace UnityEngine
 			Message("Update");
 			Invocations.Run();
 			Coroutines.Resume(false);
+			Animator.UpdateAll(Time.deltaTime);
 			Message("LateUpdate");
 			foreach (Event e in events)
 			{

@@ -18,7 +18,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// A prefab (path.prefab.json) gives its template GameObject, which is not in the scene (Instantiate
-		/// puts a clone there); a text file (.txt, .json, .xml, .bytes) a TextAsset; with no file, a type of
+		/// puts a clone there); an animator controller (path.controller.json) a RuntimeAnimatorController;
+		/// a text file (.txt, .json, .xml, .bytes) a TextAsset; with no file, a type of
 		/// art gives a blank placeholder named after the path's last part (an untyped load a Texture2D, art
 		/// being all that is loaded untyped), and a GameObject or TextAsset null. Loads are kept per path and type.
 		/// </summary>
@@ -32,6 +33,8 @@ namespace UnityEngine
 			string name = Path.GetFileName(path);
 			if (prefab)
 				result = PrefabLoader.Load(basePath + ".prefab.json", name);
+			else if (typeof(RuntimeAnimatorController).IsAssignableFrom(systemTypeInstance) && File.Exists(basePath + ".controller.json"))
+				result = RuntimeAnimatorController.Load(basePath + ".controller.json", name);
 			else if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) && textExtensions.Any(x => File.Exists(basePath + x)))
 			{
 				byte[] bytes = File.ReadAllBytes(basePath + textExtensions.First(x => File.Exists(basePath + x)));

@@ -118,6 +118,12 @@ namespace UnityEngine
 						if (!f.IsStatic && !f.FieldType.IsValueType && !(f.GetValue(clone) is string) && !(f.GetValue(clone) is Delegate)) f.SetValue(clone, Copy(f.GetValue(clone), map, depth + 1));
 				return clone;
 			}
+			if (v is IDictionary d && !t.IsArray)
+			{
+				var copy = (IDictionary)Activator.CreateInstance(t);
+				foreach (DictionaryEntry e in d) copy[e.Key] = Copy(e.Value, map, depth + 1);
+				return copy;
+			}
 			if (!IsSerializable(t)) return v;
 			object n = New(t);
 			CopyFields(v, n, map, depth + 1);
