@@ -1,0 +1,147 @@
+// The host's part of the game: the first scene holds the game's start (Main), frames run at 30 a
+// second of game time (paced to real time only while a request is in flight), every outside host
+// the game calls is answered by the local stand-in server, and typed lines drive the input.
+// Standard output carries only the Player's replies; the game's log goes to standard error.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using iGUI;
+using UnityEngine;
+
+public static class Program
+{
+	const string StartClass = "Main";
+	/// <summary>Game time the start gets before the first typed line is read.</summary>
+	const float StartupSeconds = 20f;
+	/// <summary>Game time each command gets to take effect.</summary>
+	const float SettleSeconds = 1f;
+
+	static TextWriter reply;
+
+	/// <summary>Player [PORT]: PORT is where the stand-in server (stubs/GameServer) listens, 8080 by default.</summary>
+	public static int Main(string[] args)
+	{
+		int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
+		reply = System.Console.Out;
+		System.Console.SetOut(System.Console.Error);
+
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		// The start class is looked up by name, as the engine finds a scene's scripts.
+		Type start = typeof(iGUIRoot).Assembly.GetType(StartClass);
+		if (start == null)
+		{
+			reply.WriteLine("error: the game's start class " + StartClass + " is not in the build");
+			return 1;
+		}
+		EngineHost.FirstScene = () => new GameObject(StartClass).AddComponent(start);
+		Application.LoadLevel(0);
+		EngineHost.RunFor(StartupSeconds);
+		reply.WriteLine("ready: tap NAME, type TEXT, key KEYCODE, wait SECONDS, dump, quit");
+
+		string line;
+		while (!EngineHost.QuitRequested && (line = System.Console.In.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0)
+			{
+				continue;
+			}
+			int space = line.IndexOf(' ');
+			string command = space < 0 ? line : line.Substring(0, space);
+			string argument = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+			reply.WriteLine("> " + line);
+			if (command == "quit")
+			{
+				break;
+			}
+			try
+			{
+				Run(command, argument);
+			}
+			catch (Exception e)
+			{
+				reply.WriteLine("error: " + e.Message);
+			}
+		}
+		return 0;
+	}
+
+	static void Run(string command, string argument)
+	{
+		switch (command)
+		{
+			case "tap":
+				iGUIElement element = EnabledElements().Where(e => e.variableName == argument || e.name == argument)
+					.OrderBy(e => e.root == null ? 0 : e.root.depth).FirstOrDefault();
+				if (element == null)
+				{
+					reply.WriteLine("error: no enabled element " + argument);
+					return;
+				}
+				Vector2 centre = element.getAbsoluteRect().center;
+				EngineHost.Tap(centre.x, centre.y);
+				EngineHost.RunFor(SettleSeconds);
+				reply.WriteLine("tapped " + Describe(element));
+				break;
+			case "type":
+				EngineHost.TypeText(argument);
+				EngineHost.RunFor(SettleSeconds);
+				reply.WriteLine("typed " + argument.Length + " characters");
+				break;
+			case "key":
+				EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument, true));
+				EngineHost.RunFor(SettleSeconds);
+				reply.WriteLine("pressed " + argument);
+				break;
+			case "wait":
+				EngineHost.RunFor(float.Parse(argument, CultureInfo.InvariantCulture));
+				reply.WriteLine("waited " + argument + " s");
+				break;
+			case "dump":
+				foreach (iGUIElement e in EnabledElements())
+				{
+					reply.WriteLine(Describe(e));
+				}
+				break;
+			default:
+				reply.WriteLine("error: unknown command " + command + " (tap NAME, type TEXT, key KEYCODE, wait SECONDS, dump, quit)");
+				break;
+		}
+	}
+
+	/// <summary>
+	/// The iGUI elements on screen that are enabled along with every element and root above them,
+	/// the topmost root (lowest depth) first, each root's elements in their order.
+	/// </summary>
+	static IEnumerable<iGUIElement> EnabledElements()
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
+			.SelectMany(o => o.GetComponents<iGUIElement>())
+			.Where(e => !(e is iGUIRoot) && IsEnabled(e))
+			.OrderBy(e => e.root == null ? 0 : e.root.depth);
+	}
+
+	static bool IsEnabled(iGUIElement element)
+	{
+		for (Transform t = element.transform; t != null; t = t.parent)
+		{
+			foreach (iGUIElement e in t.GetComponents<iGUIElement>())
+			{
+				if (!e.enabled)
+				{
+					return false;
+				}
+			}
+		}
+		return true;
+	}
+
+	static string Describe(iGUIElement element)
+	{
+		string name = string.IsNullOrEmpty(element.variableName) ? element.name : element.variableName;
+		string text = element.label == null || string.IsNullOrEmpty(element.label.text) ? string.Empty : " \"" + element.label.text.Replace("\n", "\\n") + "\"";
+		return element.GetType().Name + " " + name + text;
+	}
+}

@@ -1,0 +1,14 @@
+#!/bin/bash
+# Starts the game: the stand-in server (stubs/GameServer) on a free local port, then the Player
+# against it. The Player reads its commands from standard input and writes its replies to standard
+# output; the server's and the game's log go to standard error. The server stops with the Player.
+set -e
+cd "$(dirname "$0")/../.."
+dotnet build stubs/GameServer/GameServer.csproj -v q -nologo >&2
+dotnet build examples/Player/Player.csproj -v q -nologo >&2
+PORT=${PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
+dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll "$PORT" >&2 &
+SERVER=$!
+trap 'kill $SERVER' EXIT
+for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/$PORT) 2>/dev/null && break; sleep 0.1; done
+dotnet examples/Player/bin/Debug/net10.0/Player.dll "$PORT"
