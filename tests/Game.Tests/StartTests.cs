@@ -12,13 +12,36 @@ using Xunit;
 [Collection("Engine")]
 public class StartTests : IDisposable
 {
-	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+	private const float MAX_SECONDS = 120f;
 
+	private readonly string _dataFile = Path.Combine(AppContext.BaseDirectory, "GameData.json");
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public StartTests()
+	{
+		int port = FreePort();
+		_server = new GameServer(_dataFile);
+		_server.Start(port);
+		EngineHost.Reset();
+		EngineHost.DataPath = _dataPath;
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+	}
+
+	/// <summary>
+	/// The program's own reset lets go of what it holds in statics, as before a reboot.
+	/// </summary>
 	public void Dispose()
 	{
+		if (Injector.Instance != null)
+		{
+			Injector.Instance.Get<LifecycleController>().BroadcastReset();
+		}
 		EngineHost.Reset();
 		EngineHost.HostMap.Clear();
 		EngineHost.FirstScene = null;
+		_server.Dispose();
 		if (Directory.Exists(_dataPath))
 		{
 			Directory.Delete(_dataPath, true);
@@ -28,31 +51,49 @@ public class StartTests : IDisposable
 	[Fact]
 	public void TheStartReachesTheMainScreenWithTheSignedInPlayerFromTheServer()
 	{
-		string dataFile = Path.Combine(AppContext.BaseDirectory, "GameData.json");
-		GameDataFile data = GameDataFile.Load(dataFile);
-		int port = FreePort();
-		using (GameServer server = new GameServer(dataFile))
+		GameDataFile data = GameDataFile.Load(_dataFile);
+
+		Assert.True(Start());
+
+		Domain domain = Injector.Instance.Get<Domain>();
+		Assert.False(string.IsNullOrEmpty(domain.Authentication.AuthId));
+		Assert.Equal(data.Player.Id, domain.Player.Id);
+		Assert.Equal(data.Player.Name, domain.Player.Name);
+		foreach (Protos.InventoryItem item in data.Player.Inventory.Item)
 		{
-			server.Start(port);
-			EngineHost.Reset();
-			EngineHost.DataPath = _dataPath;
-			EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-			EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
-			Application.LoadLevel(0);
-
-			Assert.True(EngineHost.RunUntil(() => Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)), 120f));
-
-			Domain domain = Injector.Instance.Get<Domain>();
-			Assert.False(string.IsNullOrEmpty(domain.Authentication.AuthId));
-			Assert.Equal(data.Player.Id, domain.Player.Id);
-			Assert.Equal(data.Player.Name, domain.Player.Name);
-			foreach (Protos.InventoryItem item in data.Player.Inventory.Item)
-			{
-				Assert.Equal(item.Quantity, domain.Player.CurrencyOnHand(item.Id));
-			}
-			Assert.True(UIC.IsVisible<MainScreenView>());
-			Assert.Null(UIC.GetView<LoadingScreenView>(true, false));
+			Assert.Equal(item.Quantity, domain.Player.CurrencyOnHand(item.Id));
 		}
+		Assert.True(UIC.IsVisible<MainScreenView>());
+		Assert.Null(UIC.GetView<LoadingScreenView>(true, false));
+	}
+
+	[Fact]
+	public void ARebootStartsAgainFromTheStartClassWithANewInjector()
+	{
+		Assert.True(Start());
+		Injector first = Injector.Instance;
+
+		first.Get<LifecycleController>().Reboot();
+
+		Assert.True(EngineHost.RunUntil(() => MainScreenShownBy(first), MAX_SECONDS));
+	}
+
+	/// <summary>
+	/// Loads the first scene and runs frames until the main screen shows.
+	/// </summary>
+	private static bool Start()
+	{
+		Injector before = Injector.Instance;
+		Application.LoadLevel(0);
+		return EngineHost.RunUntil(() => MainScreenShownBy(before), MAX_SECONDS);
+	}
+
+	/// <summary>
+	/// The main screen of an injector made after the given one shows.
+	/// </summary>
+	private static bool MainScreenShownBy(Injector before)
+	{
+		return Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
 	}
 
 	private static int FreePort()
