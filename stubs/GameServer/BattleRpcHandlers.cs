@@ -1,0 +1,220 @@
+// Stand-in for the game's server: the battle and map calls (BattleRpc).
+using System.Collections.Generic;
+using System.Linq;
+using Protos;
+
+/// <summary>
+/// A battle is won by the side with more power in total: the player's squad sent against the
+/// opponent (PVP) or the squad that defends every node (PVE). A win pays the award and moves the
+/// map on; each battle is kept for the history and its replay.
+/// </summary>
+public class BattleRpcHandlers
+{
+	private const int REVIVE_POTION = (int)CurrencyEnum.Revive_Potion;
+
+	private readonly GameState _state;
+
+	public BattleRpcHandlers(GameState state)
+	{
+		_state = state;
+	}
+
+	private PlayerResponse Player
+	{
+		get { return _state.Player; }
+	}
+
+	public BattleResponse DoBattle(BattleRequest request)
+	{
+		MatchedPlayer opponent = _state.Data.Opponent;
+		BattleResult result = Fight(request.SquadIndex, opponent.Squad, opponent.SquadUnit);
+		bool won = result.Outcome == Outcome.WIN;
+		if (won)
+		{
+			result.BattleAward.Add(_state.Grant(opponent.GuaranteedAward));
+		}
+		result.TrophiesDelta = won ? opponent.TrophiesGain : -opponent.TrophiesLoss;
+		Player.Trophies += result.TrophiesDelta;
+		_state.History.Add(new BattleRecord
+		{
+			Id = result.Id,
+			UnixTime = result.UnixTime,
+			Outcome = result.Outcome,
+			TargetPlayerId = opponent.Id,
+			TargetPlayerFullName = opponent.FullName,
+			TargetPlayerAvatarRef = opponent.AvatarRef,
+			Initiated = true,
+			ReplayAvailable = true
+		});
+		return Reply(result);
+	}
+
+	/// <summary>
+	/// A PVP battle in an event: a win also earns the event a banner.
+	/// </summary>
+	public BattleResponse DoPVPEvent(BattleRequest request)
+	{
+		PVPEvent gameEvent = _state.Data.GameEvents.PvpEvent.Find(e => e.Id == request.EventId);
+		if (gameEvent == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No event " + request.EventId);
+		}
+		BattleResponse response = DoBattle(request);
+		if (response.Result.Outcome == Outcome.WIN)
+		{
+			gameEvent.Banners++;
+		}
+		gameEvent.PlayerRank = gameEvent.PlayerRank ?? new Rank { Place = 1, Size = 1 };
+		response.Result.PlayerRank = gameEvent.PlayerRank;
+		return response;
+	}
+
+	/// <summary>
+	/// A battle at a node of the current map (of the event's map when an event is named).
+	/// </summary>
+	public BattleResponse DoPVE(BattleRequest request)
+	{
+		MapStatus map = CurrentMap(request.EventId);
+		Node node = map.Node.Find(n => n.Step == request.PveNodeStep);
+		if (node == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No node " + request.PveNodeStep + " on map " + map.Id);
+		}
+		PVESquadResponse defenders = _state.Data.NodeSquad;
+		BattleResult result = Fight(request.SquadIndex, defenders.Squad, defenders.Unit);
+		if (result.Outcome == Outcome.WIN)
+		{
+			PVEAward award = node.Wins == 0 ? node.FirstWinAward : node.DefaultAward;
+			node.Wins++;
+			if (award != null)
+			{
+				result.BattleAward.Add(_state.Grant(award.InventoryDelta));
+				Player.Xp += award.XpGain;
+			}
+			if (node.Step == map.CurrentStep)
+			{
+				map.CurrentStep++;
+				map.Completed = map.CurrentStep > map.TotalSteps;
+				if (map.Completed)
+				{
+					Player.PveStatus.CurrentMapStep++;
+					Player.PlayerPvemapsCompleted++;
+				}
+			}
+		}
+		else
+		{
+			node.Losses++;
+		}
+		return Reply(result);
+	}
+
+	public BattleHistoryResponse GetHistory(BattleHistoryRequest request)
+	{
+		BattleHistoryResponse response = new BattleHistoryResponse();
+		response.Battle.AddRange(_state.History);
+		return response;
+	}
+
+	public BattleReplayResponse GetReplay(BattleReplayRequest request)
+	{
+		BattleReplay replay;
+		if (!_state.Replays.TryGetValue(request.BattleId, out replay))
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No battle " + request.BattleId);
+		}
+		return new BattleReplayResponse { BattleReplay = replay };
+	}
+
+	public PVEStatusResponse GetPVEStatus(PVEStatusRequest request)
+	{
+		PVEStatusResponse response = new PVEStatusResponse { CurrentMapStep = Player.PveStatus.CurrentMapStep };
+		response.MapStatus.AddRange(Player.PveStatus.MapStatus);
+		return response;
+	}
+
+	public PVESquadResponse GetSquadForNode(PVESquadRequest request)
+	{
+		return _state.Data.NodeSquad;
+	}
+
+	/// <summary>
+	/// Continuing the map costs the current node's potions.
+	/// </summary>
+	public PayToContinueResponse PayToContinue(PayToContinueRequest request)
+	{
+		MapStatus map = FindMap(request.MapId);
+		Node node = map.Node.Find(n => n.Step == map.CurrentStep);
+		_state.Take(REVIVE_POTION, node == null ? 0 : node.PotionCost);
+		return new PayToContinueResponse { Inventory = Player.Inventory };
+	}
+
+	public ResetMapProgressResponse ResetMapProgress(ResetMapProgressRequest request)
+	{
+		MapStatus map = FindMap(request.MapId);
+		map.CurrentStep = 1;
+		map.Completed = false;
+		return new ResetMapProgressResponse();
+	}
+
+	private MapStatus CurrentMap(string eventId)
+	{
+		MapStatus map = string.IsNullOrEmpty(eventId)
+			? Player.PveStatus.MapStatus.Find(m => m.Step == Player.PveStatus.CurrentMapStep)
+			: Player.PveStatus.MapStatus.Find(m => m.EventId == eventId);
+		if (map == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No current map" + (string.IsNullOrEmpty(eventId) ? "" : " for event " + eventId));
+		}
+		return map;
+	}
+
+	private MapStatus FindMap(string mapId)
+	{
+		MapStatus map = Player.PveStatus.MapStatus.Find(m => m.Id == mapId);
+		if (map == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No map " + mapId);
+		}
+		return map;
+	}
+
+	/// <summary>
+	/// The squad sent against the enemy: the side with more power in total wins.
+	/// </summary>
+	private BattleResult Fight(int squadIndex, Squad enemySquad, List<Unit> enemyUnits)
+	{
+		Squad squad = _state.FindSquad(squadIndex);
+		List<Unit> units = _state.SquadUnits(squad);
+		BattleResult result = new BattleResult
+		{
+			Id = _state.NewId("battle"),
+			UnixTime = GameState.Now(),
+			EnemySquad = enemySquad,
+			Outcome = units.Sum(u => u.Power) >= enemyUnits.Sum(u => u.Power) ? Outcome.WIN : Outcome.LOSS,
+			OutcomeReason = OutcomeReason.DEATH
+		};
+		result.Unit.AddRange(units);
+		result.EnemyUnit.AddRange(enemyUnits);
+		BattleReplay replay = new BattleReplay { AllySquad = squad, EnemySquad = enemySquad, Outcome = result.Outcome, OutcomeReason = result.OutcomeReason };
+		replay.AllyUnit.AddRange(units);
+		replay.EnemyUnit.AddRange(enemyUnits);
+		_state.Replays[result.Id] = replay;
+		return result;
+	}
+
+	/// <summary>
+	/// The result with the player as the battle left it.
+	/// </summary>
+	private BattleResponse Reply(BattleResult result)
+	{
+		result.PlayerInventory = Player.Inventory;
+		result.PlayerLevel = Player.Level;
+		result.PlayerXp = Player.Xp;
+		result.PlayerCurrentLevelXp = Player.CurrentLevelXp;
+		result.PlayerNextLevelXp = Player.NextLevelXp;
+		result.PlayerTrophies = Player.Trophies;
+		result.CurrentServerTime = GameState.Now();
+		return new BattleResponse { Result = result };
+	}
+}

@@ -1,0 +1,264 @@
+// Stand-in for the game's server: the player calls (PlayerRpc), cheats included.
+using System;
+using System.Collections.Generic;
+using Protos;
+
+/// <summary>
+/// Reads and sets the player's fields; claims add their awards to the player.
+/// </summary>
+public class PlayerRpcHandlers
+{
+	private readonly GameState _state;
+
+	public PlayerRpcHandlers(GameState state)
+	{
+		_state = state;
+	}
+
+	private PlayerResponse Player
+	{
+		get { return _state.Player; }
+	}
+
+	public PlayerResponse GetPlayer(PlayerRequest request)
+	{
+		Player.CurrentServerTime = GameState.Now();
+		return Player;
+	}
+
+	public PlayerResponse Reset(PlayerRequest request)
+	{
+		_state.Reset();
+		return GetPlayer(request);
+	}
+
+	public UpdateFtueStateResponse UpdateFtueState(UpdateFtueStateRequest request)
+	{
+		Player.FtueState = request.FtueState;
+		Player.FtueComplete = request.FtueComplete;
+		Player.FtueCompleteFortify = request.FtueCompleteFortify;
+		Player.FtueCompleteConsume = request.FtueCompleteConsume;
+		return new UpdateFtueStateResponse();
+	}
+
+	public PlayerUpdateResponse UpdatePlayer(PlayerUpdateRequest request)
+	{
+		Player.SynergySellId = request.SynergySellId;
+		return new PlayerUpdateResponse();
+	}
+
+	/// <summary>
+	/// An achieved mission's award goes to the player once.
+	/// </summary>
+	public AchievementResponse ClaimAchievement(ClaimAchievementRequest request)
+	{
+		Achievement achievement = Player.Achievement.Find(a => a.Id == request.AchievementId);
+		if (achievement == null || !achievement.Achieved)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "Achievement not achieved: " + request.AchievementId);
+		}
+		Player.Achievement.Remove(achievement);
+		achievement.Award = _state.Grant(achievement.Award);
+		AchievementResponse response = new AchievementResponse();
+		response.Achievement.Add(achievement);
+		return response;
+	}
+
+	public SetEarlyFeatureAccessResponse SetEarlyFeatureAccess(SetEarlyFeatureAccessRequest request)
+	{
+		Player.EarlyFeatureAccess = request.EarlyFeatureAccess;
+		return new SetEarlyFeatureAccessResponse();
+	}
+
+	public SetAllowPushNotificationsResponse SetAllowPushNotifications(SetAllowPushNotificationsRequest request)
+	{
+		Player.AllowPushNotifications = request.AllowPushNotifications;
+		return new SetAllowPushNotificationsResponse();
+	}
+
+	public ResetPurchaseCounterResponse ResetPurchaseCounter(ResetPurchaseCounterRequest request)
+	{
+		Player.Inventory.Purchased.Clear();
+		return new ResetPurchaseCounterResponse();
+	}
+
+	public FlushSwrveCacheResponse FlushSwrveCache(FlushSwrveCacheRequest request)
+	{
+		return new FlushSwrveCacheResponse();
+	}
+
+	/// <summary>
+	/// Every unit definition becomes owned in the codex.
+	/// </summary>
+	public UnlockFullCodexResponse UnlockFullCodex(UnlockFullCodexRequest request)
+	{
+		foreach (UnitDef def in _state.Data.GameData.Units)
+		{
+			string id = def.Id.ToString();
+			if (!Player.Gallery.GalleryEntry.Exists(e => e.Id == id))
+			{
+				Player.Gallery.GalleryEntry.Add(new GalleryEntry { Id = id, Owned = true });
+			}
+		}
+		return new UnlockFullCodexResponse();
+	}
+
+	public PingResponse Ping(PingRequest request)
+	{
+		return new PingResponse();
+	}
+
+	public HelpResponse SubmitHelpRequest(HelpRequest request)
+	{
+		Console.WriteLine("help request from " + request.Email + ": " + request.Description);
+		return new HelpResponse();
+	}
+
+	public InterstitialMessageResponse InterstitialMessage(InterstitialMessageRequest request)
+	{
+		InterstitialMessageResponse response = new InterstitialMessageResponse();
+		response.Messages.AddRange(Player.InterstitialMessages);
+		return response;
+	}
+
+	/// <summary>
+	/// Cheat: the next level, or the level asked for.
+	/// </summary>
+	public PlayerLevelUpResponse PlayerLevelUp(PlayerLevelUpRequest request)
+	{
+		Player.Level = request.LevelUpNextXp ? Player.Level + 1 : request.Level;
+		Player.CurrentLevelXp = Player.NextLevelXp;
+		Player.Xp = Player.NextLevelXp;
+		Player.NextLevelXp = Player.NextLevelXp * 2;
+		return new PlayerLevelUpResponse
+		{
+			PlayerLevel = Player.Level,
+			PlayerXp = Player.Xp,
+			CurrentLevelXp = Player.CurrentLevelXp,
+			NextLevelXp = Player.NextLevelXp,
+			MaxStamina = Player.StaminaMax,
+			MaxEnergy = Player.EnergyMax
+		};
+	}
+
+	/// <summary>
+	/// Claims a message's items (each Claim's Type is the item, Quantity its amount).
+	/// </summary>
+	public ClaimResponse Claim(ClaimRequest request)
+	{
+		InterstitialMessage message = Player.InterstitialMessages.Find(m => m.Id == request.Id);
+		if (message == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No message " + request.Id);
+		}
+		InventoryDelta delta = new InventoryDelta();
+		foreach (Claim claim in message.Claim)
+		{
+			if (!claim.Claimed)
+			{
+				delta.Item.Add(new InventoryItem { Id = claim.Type, Quantity = claim.Quantity });
+				claim.Claimed = true;
+			}
+		}
+		return new ClaimResponse { Id = request.Id, InventoryDelta = _state.Grant(delta), CurrentServerTime = GameState.Now() };
+	}
+
+	public UnlockNexusEventResponse UnlockNexusEvent(UnlockNexusEventRequest request)
+	{
+		_state.Take(request.InvItemId, request.InvItemQty);
+		return new UnlockNexusEventResponse
+		{
+			NexusEventId = request.NexusEventId,
+			TimeUnlockedUnixTime = GameState.Now(),
+			InvItemId = request.InvItemId,
+			InvItemQty = request.InvItemQty
+		};
+	}
+
+	/// <summary>
+	/// Cheat: the player holds exactly the keys asked for.
+	/// </summary>
+	public GetKeysCheatResponse GetKeysCheat(GetKeysCheatRequest request)
+	{
+		_state.Add(request.KeyId, request.NumKeys - _state.Amount(request.KeyId));
+		return new GetKeysCheatResponse { KeyId = request.KeyId, NumKeys = request.NumKeys };
+	}
+
+	public GetVouchersCheatResponse GetVouchersCheat(GetVouchersCheatRequest request)
+	{
+		_state.Add(request.VoucherId, request.NumVouchers - _state.Amount(request.VoucherId));
+		return new GetVouchersCheatResponse { VoucherId = request.VoucherId, NumVouchers = request.NumVouchers };
+	}
+
+	public GameEventResponse GetGameEvent(GameEventRequest request)
+	{
+		return _state.Data.GameEvents;
+	}
+
+	/// <summary>
+	/// The event's awards for the banners the player won, once.
+	/// </summary>
+	public ClaimGameEventRewardResponse ClaimGameEventReward(ClaimGameEventRewardRequest request)
+	{
+		PVPEvent gameEvent = FindEvent(request.EventId);
+		ClaimGameEventRewardResponse response = new ClaimGameEventRewardResponse();
+		if (!gameEvent.ClaimedReward)
+		{
+			gameEvent.ClaimedReward = true;
+			response.Award.AddRange(GrantAwards(gameEvent.EventAward.FindAll(a => a.Banners <= gameEvent.Banners)));
+		}
+		return response;
+	}
+
+	public ClaimGuildEventRewardResponse ClaimGuildEventReward(ClaimGuildEventRewardRequest request)
+	{
+		PVPEvent gameEvent = FindEvent(request.EventId);
+		ClaimGuildEventRewardResponse response = new ClaimGuildEventRewardResponse();
+		if (!gameEvent.ClaimedGuildReward)
+		{
+			gameEvent.ClaimedGuildReward = true;
+			response.Award.AddRange(GrantAwards(gameEvent.GuildAward));
+		}
+		return response;
+	}
+
+	/// <summary>
+	/// The week's award for the rank the player holds, once.
+	/// </summary>
+	public ClaimProvingGroundsRewardResponse ClaimProvingGroundsReward(ClaimProvingGroundsRewardRequest request)
+	{
+		ProvingGroundsEvent week = Player.ProvingGroundsWeek.Find(w => w.Id == request.EventId);
+		if (week == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No proving grounds week " + request.EventId);
+		}
+		ClaimProvingGroundsRewardResponse response = new ClaimProvingGroundsRewardResponse();
+		if (!week.ClaimedReward)
+		{
+			week.ClaimedReward = true;
+			int place = week.PlayerRank == null ? 0 : week.PlayerRank.Place;
+			response.Award.AddRange(GrantAwards(week.RankedAward.FindAll(a => a.Rank == place)));
+		}
+		return response;
+	}
+
+	private PVPEvent FindEvent(string eventId)
+	{
+		PVPEvent gameEvent = _state.Data.GameEvents.PvpEvent.Find(e => e.Id == eventId);
+		if (gameEvent == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No event " + eventId);
+		}
+		return gameEvent;
+	}
+
+	private List<InventoryDelta> GrantAwards(List<PVPEventAward> awards)
+	{
+		List<InventoryDelta> granted = new List<InventoryDelta>();
+		foreach (PVPEventAward award in awards)
+		{
+			granted.Add(_state.Grant(award.InventoryDelta));
+		}
+		return granted;
+	}
+}

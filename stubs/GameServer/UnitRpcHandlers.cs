@@ -1,0 +1,273 @@
+// Stand-in for the game's server: the roster, squad, rune and gear calls (UnitRpc), cheats included.
+using System;
+using System.Collections.Generic;
+using Protos;
+
+/// <summary>
+/// Changes the player's units, squads, runes and gear as each call asks and answers with what
+/// changed.
+/// </summary>
+public class UnitRpcHandlers
+{
+	private const int TOME = (int)CurrencyEnum.Tome;
+	private const int GOLD = (int)CurrencyEnum.Gold;
+
+	private readonly GameState _state;
+
+	public UnitRpcHandlers(GameState state)
+	{
+		_state = state;
+	}
+
+	private PlayerResponse Player
+	{
+		get { return _state.Player; }
+	}
+
+	public GetRosterResponse GetRoster(GetRosterRequest request)
+	{
+		return _state.Roster();
+	}
+
+	/// <summary>
+	/// The request names no squads, so there is nothing to store.
+	/// </summary>
+	public UpdateSquadResponse UpdateSquad(UpdateSquadRequest request)
+	{
+		return new UpdateSquadResponse();
+	}
+
+	public GetRunesResponse GetRunes(GetRunesRequest request)
+	{
+		GetRunesResponse response = new GetRunesResponse();
+		response.Rune.AddRange(Player.Rune);
+		return response;
+	}
+
+	/// <summary>
+	/// Cheat: one rune of every definition.
+	/// </summary>
+	public GetRunesResponse GrantAllRunes(GetRunesRequest request)
+	{
+		InventoryDelta delta = new InventoryDelta();
+		foreach (RuneDef def in _state.Data.GameData.Runes)
+		{
+			delta.Rune.Add(new Rune { RuneDefId = def.Id, NewlyOwned = true });
+		}
+		_state.Grant(delta);
+		return GetRunes(request);
+	}
+
+	/// <summary>
+	/// Cheat: one unit of every definition.
+	/// </summary>
+	public GetRosterResponse GrantAllUnits(GetRosterRequest request)
+	{
+		InventoryDelta delta = new InventoryDelta();
+		foreach (UnitDef def in _state.Data.GameData.Units)
+		{
+			delta.Unit.Add(new Unit { DefinitionId = def.Id, Level = 1, Power = def.BasePower, Health = def.BaseHealth, CreatedTimeUtc = GameState.Now() });
+		}
+		_state.Grant(delta);
+		return _state.Roster();
+	}
+
+	/// <summary>
+	/// The squad drops the runes to delete and takes the runes applied, which start running now.
+	/// </summary>
+	public ApplyRunesResponse ApplyRunes(ApplyRunesRequest request)
+	{
+		Squad squad = _state.FindSquad(request.SquadIndex);
+		foreach (Rune rune in request.RuneToDelete)
+		{
+			squad.RuneId.Remove(rune.Id);
+		}
+		foreach (Rune applied in request.Rune)
+		{
+			Rune rune = FindRune(applied.Id);
+			RuneDef def = _state.Data.GameData.Runes.Find(d => d.Id == rune.RuneDefId);
+			rune.ExpireTime = GameState.Now() + (def == null ? 0 : def.Duration);
+			squad.RuneId.Add(rune.Id);
+		}
+		ApplyRunesResponse response = new ApplyRunesResponse();
+		response.Rune.AddRange(Player.Rune);
+		return response;
+	}
+
+	/// <summary>
+	/// The request names the unit only, so the unit is answered as it stands.
+	/// </summary>
+	public AssignGearResponse AssignGear(AssignGearRequest request)
+	{
+		return new AssignGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, Unit = _state.FindUnit(request.UnitId) };
+	}
+
+	/// <summary>
+	/// The seeds leave the roster and their training worth goes to the target.
+	/// </summary>
+	public ConsumeUnitsResponse ConsumeUnits(ConsumeUnitsRequest request)
+	{
+		Unit target = _state.FindUnit(request.TargetId);
+		foreach (string seedId in request.SeedId)
+		{
+			Unit seed = _state.FindUnit(seedId);
+			UnitDef def = _state.Def(seed.DefinitionId);
+			target.ConsumeXp += def == null ? 0 : def.TrainingXpWorth;
+			RemoveUnit(seed);
+		}
+		return new ConsumeUnitsResponse { Unit = target };
+	}
+
+	/// <summary>
+	/// The input runes make one rune of what the first one crafts to.
+	/// </summary>
+	public CraftRunesResponse CraftRunes(CraftRunesRequest request)
+	{
+		if (request.InputRunes.Count == 0)
+		{
+			return new CraftRunesResponse { ResponseCode = Protos.RuneCraftingResponseCode.RCRCRUNESNOTFOUND };
+		}
+		Rune first = FindRune(request.InputRunes[0].Id);
+		RuneDef def = _state.Data.GameData.Runes.Find(d => d.Id == first.RuneDefId);
+		if (def == null || string.IsNullOrEmpty(def.CraftToId))
+		{
+			return new CraftRunesResponse { ResponseCode = Protos.RuneCraftingResponseCode.RCRCNOUPGRADE };
+		}
+		foreach (Rune input in request.InputRunes)
+		{
+			Player.Rune.Remove(FindRune(input.Id));
+		}
+		InventoryDelta crafted = new InventoryDelta();
+		crafted.Rune.Add(new Rune { RuneDefId = def.CraftToId, NewlyOwned = true });
+		_state.Grant(crafted);
+		CraftRunesResponse response = new CraftRunesResponse { ResponseCode = Protos.RuneCraftingResponseCode.OK, CraftedRuneCount = 1 };
+		response.RuneInventory.AddRange(Player.Rune);
+		return response;
+	}
+
+	/// <summary>
+	/// A tome turns the unit into the definition it upgrades to.
+	/// </summary>
+	public EvoUpgradeUnitResponse EvoUpgradeUnit(EvoUpgradeUnitRequest request)
+	{
+		Unit unit = _state.FindUnit(request.UnitId);
+		UnitDef def = _state.Def(unit.DefinitionId);
+		int upgrade;
+		if (def == null || !int.TryParse(def.EvoUpgradeId, out upgrade))
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "Unit " + unit.Id + " has no upgrade");
+		}
+		_state.Take(TOME, 1);
+		unit.DefinitionId = upgrade;
+		return new EvoUpgradeUnitResponse { Unit = unit };
+	}
+
+	/// <summary>
+	/// Each slot's unit leaves the roster and its definition fills the parent's slot.
+	/// </summary>
+	public FortifyUnitResponse Fortify(FortifyUnitRequest request)
+	{
+		Unit parent = _state.FindUnit(request.ParentUnitId);
+		FortifyUnitResponse response = new FortifyUnitResponse { ParentUnitId = parent.Id };
+		foreach (FortifySlotInput input in request.Slot)
+		{
+			Unit child = _state.FindUnit(input.UnitId);
+			parent.FortifySlot.RemoveAll(s => s.Index == input.Index);
+			FortifySlot slot = new FortifySlot { Index = input.Index, UnitDefId = child.DefinitionId.ToString() };
+			parent.FortifySlot.Add(slot);
+			response.FortifySlot.Add(slot);
+			RemoveUnit(child);
+		}
+		return response;
+	}
+
+	public RemoveFortifyResponse RemoveFortify(RemoveFortifyRequest request)
+	{
+		_state.FindUnit(request.UnitId).FortifySlot.RemoveAll(s => s.Index == request.FortifyIndex);
+		return new RemoveFortifyResponse { Response = _state.Roster() };
+	}
+
+	/// <summary>
+	/// Cheat: every unit in a squad gains the levels asked for.
+	/// </summary>
+	public GetRosterResponse IncreaseSquadLevel(IncreaseSquadLevelRequest request)
+	{
+		foreach (Squad squad in Player.Squad)
+		{
+			foreach (Unit unit in _state.SquadUnits(squad))
+			{
+				unit.Level += request.LevelDelta;
+			}
+		}
+		return _state.Roster();
+	}
+
+	/// <summary>
+	/// Cheat: the squad's units reach their definitions' top level.
+	/// </summary>
+	public SquadMaxLevelUpResponse SquadMaxLevelUp(SquadMaxLevelUpRequest request)
+	{
+		foreach (Unit unit in _state.SquadUnits(_state.FindSquad(request.SquadIndex)))
+		{
+			UnitDef def = _state.Def(unit.DefinitionId);
+			unit.Level = def == null ? unit.Level : def.MaxLevel;
+		}
+		return new SquadMaxLevelUpResponse { Roster = _state.Roster() };
+	}
+
+	/// <summary>
+	/// Cheat: the units in no squad leave the roster.
+	/// </summary>
+	public PurgeRosterResponse PurgeRoster(PurgeRosterRequest request)
+	{
+		HashSet<string> inSquads = new HashSet<string>();
+		foreach (Squad squad in Player.Squad)
+		{
+			squad.Cell.ForEach(cell => inSquads.Add(cell.UnitId));
+		}
+		Player.Unit.RemoveAll(unit => !inSquads.Contains(unit.Id));
+		PurgeRosterResponse response = new PurgeRosterResponse { Roster = _state.Roster() };
+		response.Rune.AddRange(Player.Rune);
+		return response;
+	}
+
+	/// <summary>
+	/// The gear leaves the player for the gold its rarity is worth.
+	/// </summary>
+	public SellGearResponse SellGear(SellGearRequest request)
+	{
+		Gear gear = Player.Gear.Find(g => g.GearId == request.GearId);
+		if (gear == null)
+		{
+			return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCGEARIDMISSING };
+		}
+		GearDef def = _state.Data.GameData.Gear.Find(d => d.Id == gear.GearDefId);
+		List<int> values = _state.Data.GameData.GearRarityGoldValue;
+		int gold = def != null && def.Rarity < values.Count ? values[def.Rarity] : 0;
+		Player.Gear.Remove(gear);
+		_state.Add(GOLD, gold);
+		return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, GearSold = gear.GearId, AmountGained = gold };
+	}
+
+	private Rune FindRune(string runeId)
+	{
+		Rune rune = Player.Rune.Find(r => r.Id == runeId);
+		if (rune == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No rune " + runeId);
+		}
+		return rune;
+	}
+
+	/// <summary>
+	/// Out of the roster and out of every squad.
+	/// </summary>
+	private void RemoveUnit(Unit unit)
+	{
+		Player.Unit.Remove(unit);
+		foreach (Squad squad in Player.Squad)
+		{
+			squad.Cell.RemoveAll(cell => cell.UnitId == unit.Id);
+		}
+	}
+}
