@@ -26,14 +26,14 @@ public class RequestAllyByAllyCodeService : Service
     {
 		// Runs before actions.Succeeded, so success listeners already see the updated ally, inbox
 		// and roster.
-		domain.AllyList.updateAlly(AllyUtil.CreateAllyDO(response.Ally));
+		_domain.AllyList.updateAlly(AllyUtil.CreateAllyDO(response.Ally));
 		if (response.Award != null) 
 		{
-			domain.InboxMessages.InboxMessages.Add(new InboxMessageDO(response.Award));
+			_domain.InboxMessages.InboxMessages.Add(new InboxMessageDO(response.Award));
 			foreach(Protos.Unit unitProto in response.Award.Unit)
 			{
 				UnitDO unit = UnitUtil.CreateUnitDO(unitProto);
-				domain.Roster.AddUnit(unit, true);
+				_domain.Roster.AddUnit(unit, true);
 			}
 		}
 		if (response.GalleryEntry != null && response.GalleryEntry.Count > 0) 
@@ -91,7 +91,7 @@ public class RequestAllyByAllyCodeService : Service
 
 	private void Failed(AllyListRpc.AllyChangeResponseTask response)
     {
-        serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
+        _serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
     }
 
     private void RetrySucceeded()

@@ -70,7 +70,7 @@ public class RequestAllyByFacebookIdService : Service
 
 	private void Failed(AllyListRpc.FacebookAllyResponseTask response)
     {
-        serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
+        _serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
     }
 
     private void RetrySucceeded()

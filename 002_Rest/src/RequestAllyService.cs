@@ -67,7 +67,7 @@ public class RequestAllyService : Service
 
 	private void Failed(AllyListRpc.AllyChangeResponseTask response)
     {
-        serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
+        _serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
     }
 
     private void RetrySucceeded()

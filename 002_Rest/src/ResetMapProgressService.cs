@@ -69,7 +69,7 @@ public class ResetMapProgressService : Service
     {
         // The handler updates retryCount by reference and calls RetrySucceeded to resend or
         // RetryFailed to report.
-        serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
+        _serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
     }
 
     private void RetrySucceeded()

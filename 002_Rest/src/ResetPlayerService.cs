@@ -26,7 +26,7 @@ public class ResetPlayerService : Service
     {
 		// Shown before actions.Succeeded runs; dismissing the message calls
 		// _lifecycleController.Exit instead of refreshing the domain.
-		messageManager.ShowMessage("Bye Bye", "Your player state has been reset.\nPlease restart your client.", _lifecycleController.Exit, string.Empty, false, false);
+		_messageManager.ShowMessage("Bye Bye", "Your player state has been reset.\nPlease restart your client.", _lifecycleController.Exit, string.Empty, false, false);
     }
 
     ~ResetPlayerService()
@@ -67,7 +67,7 @@ public class ResetPlayerService : Service
 
 	private void Failed(PlayerRpc.PlayerResponseTask response)
     {
-        serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
+        _serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
     }
 
     private void RetrySucceeded()

@@ -26,7 +26,7 @@ public class ResetPurchaseCounterService : Service
     {
 		// No local counters are changed; the user is told to restart and dismissing the message
 		// exits through _lifecycleController.
-		messageManager.ShowMessage("Bye Bye", "You may now purchase limited purchase packs again.\nPlease restart the game.", _lifecycleController.Exit, string.Empty, false, false);
+		_messageManager.ShowMessage("Bye Bye", "You may now purchase limited purchase packs again.\nPlease restart the game.", _lifecycleController.Exit, string.Empty, false, false);
     }
 
     ~ResetPurchaseCounterService()
@@ -70,7 +70,7 @@ public class ResetPurchaseCounterService : Service
     {
         // Retry decisions belong to the shared handler; on giving up, RetryFailed passes its
         // message to the caller.
-        serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
+        _serviceErrorHandler.HandleServiceError(ref retryCount, response, RetrySucceeded, RetryFailed);
     }
 
     private void RetrySucceeded()
