@@ -2,7 +2,7 @@ using Protos;
 using UnityEngine;
 
 /// <summary>
-/// Sends a guild accept-join request and, on a Valid reply, stores the returned guild and refreshes
+/// Sends a guild accept-join request and, on a SUCCESS reply, stores the returned guild and refreshes
 /// its cache timestamp.
 /// </summary>
 public class AcceptJoinService : Service
@@ -33,7 +33,7 @@ public class AcceptJoinService : Service
 		// The response code is recorded for every reply, so callers can read why a join was not
 		// accepted.
 		_domain.LastGuildResponseCode = GuildHelper.GuildResponseProtoToEnum(response.ResponseCode);
-		if (response.ResponseCode == GuildResponseCode.Valid)
+		if (response.ResponseCode == Protos.GuildResponseCode.SUCCESS)
 		{
 			_domain.Player.Guild = GuildHelper.GuildDataToGuildDO(response.GuildData);
 			_domain.Player.GuildCacheTimestamp.Cache();

@@ -26,8 +26,8 @@ public class AssignGearService : Service {
 	/// changes, and the roster and gear list are left as they were.
 	/// </summary>
 	private void UpdateDomain(AssignGearRequest request, AssignGearResponse response, byte[] resultBytes) {
-		m_lastResponseCode = response.ResponseCode;
-		if (m_lastResponseCode != GearResponseCode.Success){
+		m_lastResponseCode = (GearResponseCode)response.ResponseCode;
+		if (m_lastResponseCode != GearResponseCode.RESPONSE_SUCCESS){
 			return;
 		}
 

@@ -104,7 +104,7 @@ public class ConsumeUnitsService : Service {
             // Gallery entry ids arrive as strings and are parsed to the int key of the definitions
             // table; a non-numeric id would throw here.
             UnitDefinitionDO unitDefinition = _domain.UnitDefinitions.UnitDefinitions[int.Parse(entry.Id)];
-            unitDefinition.ProcessGalleryEntry(entry, newlyAssigned: false);
+            unitDefinition.ProcessGalleryEntry(entry, false);
         }
     }
 

@@ -23,7 +23,7 @@ public class CraftRunesService : Service {
     private void UpdateDomain(Protos.CraftRunesRequest request, Protos.CraftRunesResponse response, byte[] resultBytes) {
       // Response code and count are stored for every reply so the UI can show failures as well as
       // successes.
-      _domain.Runes.RuneCraftingResponseCode = response.ResponseCode;
+      _domain.Runes.RuneCraftingResponseCode = (RuneCraftingResponseCode)response.ResponseCode;
       _domain.Runes.CraftedCount = response.CraftedRuneCount;
       // The rune inventory is replaced only on OK; other codes leave the existing runes untouched.
       if(response.ResponseCode == Protos.RuneCraftingResponseCode.OK) {

@@ -24,7 +24,7 @@ public class DoPVEService : Service {
     private void UpdateDomain(Protos.BattleRequest request, Protos.BattleResponse response, byte[] resultBytes) {
       // A request with an empty or null EventId is a campaign battle; any other value is an event
       // battle.
-      _doBattleHelper.UpdateDomain(request, response, (string.IsNullOrEmpty(request.EventId)) ? BattleMode.PVE : BattleMode.EVENT);
+      _doBattleHelper.UpdateDomain(request, response, (string.IsNullOrEmpty(request.EventId)) ? BattleMode.PVE : BattleMode.PVE_NEXUS);
     }
 
     ~DoPVEService() {

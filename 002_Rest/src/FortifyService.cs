@@ -7,7 +7,7 @@ using UnityEngine;
 /// Sends a fortify request for a parent unit and, on success, applies the returned slots to the
 /// local roster: stat deltas, slot contents and deletion of the consumed child units.
 /// </summary>
-public class FortifyService : Service, ILoggable
+public class FortifyService : Service, ILoggable, IService
 {
     public delegate bool ReturnsBoolDelegate();
 

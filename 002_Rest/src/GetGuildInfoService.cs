@@ -1,4 +1,5 @@
 using System;
+using Protos;
 
 /// <summary>
 /// Requests the player's guild from the server; on success the guild is stored in the domain, and
@@ -30,7 +31,7 @@ public class GetGuildInfoService : Service
 		_domain.LastGuildResponseCode = GuildHelper.GuildResponseProtoToEnum (response.ResponseCode);
 		// A failed response code still counts as a completed call, so the last code is recorded
 		// before branching for the UI to read.
-		if(response.ResponseCode == GuildResponseCode.SUCCESS) {
+		if(response.ResponseCode == Protos.GuildResponseCode.SUCCESS) {
 			if(response.GuildData != null) {
 				_domain.Player.Guild = GuildHelper.GuildDataToGuildDO(response.GuildData);
 				// The cache timestamp is refreshed only when real guild data arrived, so a

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Protos;
 
 /// <summary>
 /// Builds two views from one response: the event-wide guild ranking and an XP-ranked list of this

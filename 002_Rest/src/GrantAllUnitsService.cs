@@ -54,7 +54,7 @@ public class GrantAllUnitsService : Service
 		foreach(Protos.Unit unit in response.Unit)
 		{
 			UnitDO unitDO = UnitUtil.CreateUnitDO(unit);
-			_domain.Roster.AddUnit(unitDO, updateHexgridManager:true);
+			_domain.Roster.AddUnit(unitDO, true);
 		}
 		
 		// Squads are built after all units are added because each SquadDO resolves its members
@@ -72,7 +72,7 @@ public class GrantAllUnitsService : Service
 				// Gallery ids arrive as strings; int.Parse throws on a non-numeric id, and the
 				// indexer throws if no definition exists for it.
 				UnitDefinitionDO unitDefinitionDO = _domain.UnitDefinitions.UnitDefinitions[int.Parse(entry.Id)];
-				unitDefinitionDO.ProcessGalleryEntry(entry);
+				unitDefinitionDO.ProcessGalleryEntry(entry, false);
 			}
 		}
 	}

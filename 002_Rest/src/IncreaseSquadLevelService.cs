@@ -52,7 +52,7 @@ public class IncreaseSquadLevelService : Service
 		foreach(Protos.Unit unit in response.Unit)
 		{
 			UnitDO unitDO = UnitUtil.CreateUnitDO(unit);
-			_domain.Roster.AddUnit(unitDO, updateHexgridManager:true);
+			_domain.Roster.AddUnit(unitDO, true);
 		}
 		
 		// Built after all units are added, since SquadDO looks members up in the roster.

@@ -33,11 +33,11 @@ public class SellGearService : Service
 
 	private void UpdateDomain(Protos.SellGearRequest request, Protos.SellGearResponse response, byte[] resultBytes)
 	{
-		m_lastResponseCode = response.ResponseCode;
+		m_lastResponseCode = (GearResponseCode)response.ResponseCode;
 
 		// A non-success code still arrives through Succeeded, so the gear list and wallet stay
 		// untouched and only LastResponseCode tells the caller it was refused.
-		if (m_lastResponseCode != GearResponseCode.GearResponseCodeSuccess)
+		if (m_lastResponseCode != GearResponseCode.RESPONSE_SUCCESS)
 		{
 			return;
 		}

@@ -15,7 +15,7 @@ public class ServiceErrorHandler : ILoggable
 	/// <summary>
 	/// retryCount belongs to the service and counts the sends of its current task.
 	/// </summary>
-	public void HandleServiceError(ref int retryCount, TaskBase task, Action retrySucceeded, Action<string> retryFailed)
+	public void HandleServiceError<T>(ref int retryCount, T task, Action retrySucceeded, Action<string> retryFailed) where T : TaskBase
 	{
 		string message = task.ErrorMessage;
 		this.LogWarning(task.ServiceName + "." + task.MethodName + " failed" + (task.IsConnectionError ? "" : " (" + task.ResponseCode + ")") + ": " + message);

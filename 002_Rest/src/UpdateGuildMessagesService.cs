@@ -37,14 +37,14 @@ public class UpdateGuildMessagesService : Service
 
 	private void UpdateDomain (GuildMessagesRequest request, GuildMessagesResponse response, byte[] resultBytes)
 	{
-		// The response code is stored even when it is not GrcOk; in that case nothing else
+		// The response code is stored even when it is not SUCCESS; in that case nothing else
 		// changes.
 		this._domain.LastGuildResponseCode = GuildHelper.GuildResponseProtoToEnum( response.ResponseCode );
 		int newUnread = 0;
 
 		// Messages are appended without any duplicate check, so the server must send only entries
 		// newer than the stored timestamp.
-		if ( response.ResponseCode == GuildResponseCode.GrcOk )
+		if ( response.ResponseCode == Protos.GuildResponseCode.SUCCESS )
 		{
 			// Add the new chat messages
 			long highestMessageTime = 0;

@@ -71,7 +71,7 @@ public class UpdatePlayerFtueStateService : Service
             // Entry ids are numeric strings. A non-numeric id throws FormatException, and an
             // unknown id throws on the dictionary lookup.
             UnitDefinitionDO definition = this._domain.UnitDefinitions.UnitDefinitions[int.Parse(entry.Id)];
-            definition.ProcessGalleryEntry(entry);
+            definition.ProcessGalleryEntry(entry, false);
         }
 
         // These flags come from the request, not the response. They are only ever set to true,
