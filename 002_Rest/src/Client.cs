@@ -22,8 +22,6 @@ public class Client : ILoggable
 		{ "Content-Type", "application/x-protobuf" }
 	};
 
-	private static Client _instance;
-
 	[Inject]
 	private Domain _domain;
 	[Inject]
@@ -37,11 +35,11 @@ public class Client : ILoggable
 	private int _lastCorrelationId;
 
 	/// <summary>
-	/// Resolved from the injector on first use, for callers that are not injected.
+	/// The injector's client, for callers that are not injected.
 	/// </summary>
 	public static Client Instance
 	{
-		get { return _instance ?? (_instance = Injector.Instance.Get<Client>()); }
+		get { return Injector.Instance.Get<Client>(); }
 	}
 
 	/// <summary>

@@ -23,6 +23,7 @@ public class GameServer : IDisposable
 	private readonly HttpListener _listener = new HttpListener();
 	private readonly Dictionary<string, KeyValuePair<object, MethodInfo>> _handlers = new Dictionary<string, KeyValuePair<object, MethodInfo>>();
 	private readonly GameState _state;
+	private readonly Dictionary<string, int> _calls = new Dictionary<string, int>();
 
 	public GameServer(string dataFile)
 	{
@@ -52,6 +53,19 @@ public class GameServer : IDisposable
 	public void Dispose()
 	{
 		_listener.Close();
+	}
+
+	/// <summary>
+	/// How many times "SERVICE/METHOD" was called.
+	/// </summary>
+	public int Calls(string call)
+	{
+		lock (_calls)
+		{
+			int count;
+			_calls.TryGetValue(call, out count);
+			return count;
+		}
 	}
 
 	private void Serve()
@@ -113,6 +127,10 @@ public class GameServer : IDisposable
 			RpcRefusal refusal = cause as RpcRefusal;
 			response.Code = refusal != null ? refusal.Code : ResponseCode.ERROR_APPLICATION;
 			response.Message = cause.Message;
+		}
+		lock (_calls)
+		{
+			_calls[call] = Calls(call) + 1;
 		}
 		Console.WriteLine(call + " -> " + response.Code + (string.IsNullOrEmpty(response.Message) ? "" : ": " + response.Message));
 		return Encode(response);
