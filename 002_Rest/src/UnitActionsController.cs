@@ -20,6 +20,7 @@ public class UnitActionsController : UnitControllerFSM
         StageProjectileAOE,     // Effect area somewhere near the target
         ConeAOE,                // Effect area somwhere , height meant only for on stage for now
         StageTargetedGround,     // Projectile that targets the ground on Stage
+        Strafe,                 // Named by UnitVFXController among the stage types; no state plays it
     };
 	
     public enum UnitStatus

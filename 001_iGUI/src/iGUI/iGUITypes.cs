@@ -106,7 +106,11 @@ namespace iGUI
 		VerticalDense,
 		HorizontalDense,
 		VerticalDenseFromBottom,
-		HorizontalDenseFromRight
+		HorizontalDenseFromRight,
+		/// <summary>
+		/// No layout of the container's own: the name the game's GridLayout uses for Free.
+		/// </summary>
+		None = Free
 	}
 
 	/// @cond SUPRESS-CODEGEN-ENUMS
