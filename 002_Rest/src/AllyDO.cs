@@ -8,8 +8,6 @@ public class AllyDO : DomainObject
 	/// </summary>
 	public string AllyId { get; set; }
 	public long AllyCode { get; set; }
-	public string Name { get; set; }
-	public int Level { get; set; }
 	public int TrophyCount { get; set; }
 	public AllyStatus AllyStatus { get; set; }
 }

@@ -10,8 +10,6 @@ public static class AllyUtil
 		{
 			AllyId = ally.Id,
 			AllyCode = ally.AllyCode,
-			Name = ally.Name,
-			Level = ally.Level,
 			TrophyCount = ally.Trophies,
 			AllyStatus = (AllyStatus)ally.Status,
 		};
