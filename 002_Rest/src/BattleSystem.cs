@@ -10,10 +10,10 @@ using UnityEngine;
 /// The battle screen reads the teams' health and a summary of the record from it.
 /// </summary>
 /// <remarks>
-/// To play a battle: make a BattleSystem from the record's BattleSystemData and inject it (it then
-/// keeps the missions the battle's reply updates), LoadUnits onto the battle scene's combat grid,
-/// and hand it to the battle screen under BattleScreenView.BATTLE_SYSTEM_KEY; the screen calls
-/// ReplayBattle once it has faded in.
+/// To play a battle: make a BattleSystem from the record's BattleSystemData (CreateData of the
+/// server's result or of a replay) and inject it (it then keeps the missions the battle's reply
+/// updates), LoadUnits onto the battle scene's combat grid, and hand it to the battle screen under
+/// BattleScreenView.BATTLE_SYSTEM_KEY; the screen calls ReplayBattle once it has faded in.
 /// </remarks>
 public class BattleSystem : ILoggable
 {
@@ -98,6 +98,64 @@ public class BattleSystem : ILoggable
 	public BattleSystem(BattleSystemData data)
 	{
 		_data = data;
+	}
+
+	/// <summary>
+	/// The playback data of a battle the player fought: the player's squad and units from the
+	/// roster, the enemy's squad and units, the actions and the outcome from the server's result.
+	/// </summary>
+	public static BattleSystemData CreateData(Protos.BattleResult result, SquadDO playerSquad, RosterDO roster)
+	{
+		return CreateData(result.Id, playerSquad.Cells, playerSquad.GiantUnitId, roster.GetUnitByUuid, result.EnemySquad, result.EnemyUnit,
+			result.Action, result.Outcome, result.OutcomeReason, result.UnitBattleData);
+	}
+
+	/// <summary>
+	/// The playback data of a replay: both squads and their units, the actions and the outcome as the
+	/// replay gives them.
+	/// </summary>
+	public static BattleSystemData CreateData(Protos.BattleReplay replay)
+	{
+		List<UnitDO> allyUnits = replay.AllyUnit.ConvertAll(UnitUtil.CreateUnitDO);
+		return CreateData(null, Cells(replay.AllySquad), replay.AllySquad.GiantUnitId, uuid => allyUnits.Find(unit => unit.UUID == uuid),
+			replay.EnemySquad, replay.EnemyUnit, replay.Action, replay.Outcome, replay.OutcomeReason, replay.UnitBattleData);
+	}
+
+	private static BattleSystemData CreateData(string id, List<SquadCellDO> playerCells, string playerGiantId, BattleSystemData.UnitCellLookup playerLookup,
+		Protos.Squad enemySquad, List<Protos.Unit> enemyUnits, List<Protos.BattleAction> actions, Protos.Outcome outcome, Protos.OutcomeReason outcomeReason,
+		List<Protos.UnitBattleData> unitBattleData)
+	{
+		List<UnitDO> enemies = enemyUnits.ConvertAll(UnitUtil.CreateUnitDO);
+		BattleSystemData.UnitCellLookup enemyLookup = uuid => enemies.Find(unit => unit.UUID == uuid);
+		return new BattleSystemData
+		{
+			Id = id,
+			BattleActions = actions.ConvertAll(action => new BattleActionDO(action)),
+			Result = outcome,
+			ResultReason = outcomeReason,
+			playerSquadCells = playerCells,
+			playerGiantUnit = string.IsNullOrEmpty(playerGiantId) ? null : playerLookup(playerGiantId),
+			enemySquadCells = Cells(enemySquad),
+			enemyGiantUnit = string.IsNullOrEmpty(enemySquad.GiantUnitId) ? null : enemyLookup(enemySquad.GiantUnitId),
+			playerUnitLookup = playerLookup,
+			enemyUnitLookup = enemyLookup,
+			playerUnitBattleDataLookup = uuid => BattleData(unitBattleData, uuid, false),
+			enemyUnitBattleDataLookup = uuid => BattleData(unitBattleData, uuid, true),
+		};
+	}
+
+	private static List<SquadCellDO> Cells(Protos.Squad squad)
+	{
+		return squad.Cell.ConvertAll(cell => new SquadCellDO { UUID = cell.UnitId, x = cell.X, y = cell.Y });
+	}
+
+	/// <summary>
+	/// The health and power the server kept for the unit in this battle, if it kept any.
+	/// </summary>
+	private static UnitBattleDataDO BattleData(List<Protos.UnitBattleData> unitBattleData, string uuid, bool enemy)
+	{
+		Protos.UnitBattleData battleData = unitBattleData.Find(data => data.Id == uuid && data.Enemy == enemy);
+		return battleData != null ? new UnitBattleDataDO(battleData) : null;
 	}
 
 	[PostConstruct]
