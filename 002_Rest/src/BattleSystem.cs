@@ -11,9 +11,9 @@ using UnityEngine;
 /// </summary>
 /// <remarks>
 /// To play a battle: make a BattleSystem from the record's BattleSystemData (CreateData of the
-/// server's result or of a replay) and inject it (it then keeps the missions the battle's reply
-/// updates), LoadUnits onto the battle scene's combat grid, and hand it to the battle screen under
-/// BattleScreenView.BATTLE_SYSTEM_KEY; the screen calls ReplayBattle once it has faded in.
+/// server's result or of a replay), LoadUnits onto the battle scene's combat grid, and hand it to
+/// the battle screen under BattleScreenView.BATTLE_SYSTEM_KEY; the screen calls ReplayBattle once
+/// it has faded in.
 /// </remarks>
 public class BattleSystem : ILoggable
 {
@@ -64,7 +64,6 @@ public class BattleSystem : ILoggable
 		public UnitStats Stats;
 		public UnitResource Resource;
 		public int StartingHealth;
-		public List<StatusAilments> Ailments = new List<StatusAilments>();
 		public ResourceCollection Effects;
 		public Dictionary<string, Queue<GameObject>> FreeEffects = new Dictionary<string, Queue<GameObject>>();
 		public Dictionary<GameObject, string> EffectNames = new Dictionary<GameObject, string>();
@@ -76,12 +75,10 @@ public class BattleSystem : ILoggable
 	public BattleScreenView view;
 
 	/// <summary>
-	/// The missions the battle's reply updated, for the results to unlock.
+	/// The missions the battle's reply updated (as MissionStatus reported them to whoever fetched
+	/// the reply), for the results to unlock.
 	/// </summary>
 	public List<string> UpdatedMissonsIds;
-
-	[Inject]
-	private Domain _domain;
 
 	private BattleSystemData _data;
 	private List<BattleUnit> _units = new List<BattleUnit>();
@@ -156,17 +153,6 @@ public class BattleSystem : ILoggable
 	{
 		Protos.UnitBattleData battleData = unitBattleData.Find(data => data.Id == uuid && data.Enemy == enemy);
 		return battleData != null ? new UnitBattleDataDO(battleData) : null;
-	}
-
-	[PostConstruct]
-	private void ListenForMissions()
-	{
-		_domain.MissionStatus.MissionStatusUpdatedEvent += MissionsUpdated;
-	}
-
-	private void MissionsUpdated(List<string> updatedMissionIds)
-	{
-		UpdatedMissonsIds = updatedMissionIds;
 	}
 
 	public TeamHealth TeamHealthValue
@@ -282,7 +268,8 @@ public class BattleSystem : ILoggable
 
 	/// <summary>
 	/// Loads the effects the unit's abilities show, as many copies as its VFX controller lists, so
-	/// they can be handed out while the battle plays.
+	/// they can be handed out while the battle plays. A unit whose effects fail plays without them;
+	/// loaded is called once either way.
 	/// </summary>
 	private void LoadEffects(BattleUnit battleUnit, Action loaded)
 	{
@@ -293,6 +280,7 @@ public class BattleSystem : ILoggable
 			return;
 		}
 
+		bool failed = false;
 		ResourceCache.Instance.GetResources(effectNames, (ResourceCollection effects, List<object> payload) =>
 		{
 			battleUnit.Effects = effects;
@@ -315,7 +303,11 @@ public class BattleSystem : ILoggable
 		}, null, (ResourceError error, List<object> payload) =>
 		{
 			this.LogError("Could not load the effects of " + battleUnit.Unit.UnitDef.DefaultName + ": " + error);
-			loaded();
+			if (!failed)
+			{
+				failed = true;
+				loaded();
+			}
 		});
 	}
 
@@ -388,8 +380,9 @@ public class BattleSystem : ILoggable
 	}
 
 	/// <summary>
-	/// Plays the record's actions one after the other on the view's battle; replayFinished is
-	/// called after the last, or once the battle is stopped.
+	/// Plays the record's actions one after the other at the screen's time scale (the battle asks
+	/// for no other through setTimeScaleFactor); replayFinished is called after the last, or once
+	/// the battle is stopped.
 	/// </summary>
 	public void ReplayBattle(BattleScreenView battleView, Action<float> setTimeScaleFactor, Action replayFinished)
 	{
@@ -516,18 +509,13 @@ public class BattleSystem : ILoggable
 	}
 
 	/// <summary>
-	/// An odd ailment sets the ailment, the even one after it clears it.
+	/// An odd ailment sets the ailment, the even one after it clears it. A stun shows on the unit;
+	/// poison and burning show only through the health they take, which the record gives.
 	/// </summary>
 	private void ApplyAilment(BattleUnit battleUnit, StatusAilments ailment)
 	{
 		bool set = ((int)ailment % 2) == 1;
 		StatusAilments setAilment = set ? ailment : ailment - 1;
-		battleUnit.Ailments.Remove(setAilment);
-		if (set)
-		{
-			battleUnit.Ailments.Add(setAilment);
-		}
-
 		if (setAilment == StatusAilments.STUNNED)
 		{
 			battleUnit.Controller.SetStatusState(UnitActionsController.UnitStatus.Stunned, set);
@@ -706,9 +694,5 @@ public class BattleSystem : ILoggable
 			_replayCore = null;
 		}
 		CleanupUnits();
-		if (_domain != null)
-		{
-			_domain.MissionStatus.MissionStatusUpdatedEvent -= MissionsUpdated;
-		}
 	}
 }
