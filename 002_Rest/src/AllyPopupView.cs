@@ -241,7 +241,7 @@ public class AllyPopupView : PopupView
             viralIncentiveEnumerator.MoveNext();
             int incentiveKey = viralIncentiveEnumerator.Current.Key;
 
-            this._resourceCache.GetResource( CurrencyEnumHelper.GetIconFromInventoryId(incentiveKey, large:true),
+            this._resourceCache.GetResource( CurrencyEnumHelper.GetIconFromInventoryId(incentiveKey, smallIcon:false),
                 (ResourceHandle handle, List<object> extraPayload) =>
                 { 
                     _inviteIncentive = handle;

@@ -155,7 +155,7 @@ public class GuildCommonFooter : PopupView
 	{
 		// A succeeded service call can still carry a guild-level refusal, so the response code
 		// decides whether the player actually left.
-		if (this._domain.LastGuildResponseCode == GuildResponseCode.OK)
+		if (this._domain.LastGuildResponseCode == GuildResponseCode.SUCCESS)
 		{
 			// Guild event state is persisted before this view is destroyed and the find view
 			// replaces it.

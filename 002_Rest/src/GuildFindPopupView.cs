@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using iGUI;
 
 
 /// <summary>
@@ -383,7 +384,7 @@ public class GuildFindPopupView : PopupView
     private void OnLeaveConfirm()
     {
         // cancel pending request
-        AsyncBlockInput().Invoke();
+        AsyncBlockInput().Invoke(null);
         _leaveGuildService.Call(
             new ServiceActions(null, null, null, true, true, true) { 
                 Succeeded = LeaveSuccess,
@@ -397,7 +398,7 @@ public class GuildFindPopupView : PopupView
     {
         // A successful transport can still carry a guild-level error code. Any code other than
         // SUCCESS shows the guild error message, whose action is a soft reboot.
-        if (_domain.LastGuildResponseCode == Protos.GuildResponseCode.SUCCESS)
+        if (_domain.LastGuildResponseCode == GuildResponseCode.SUCCESS)
         {
             // After cancelling, the view returns to recommended guilds. ChangeDisplayState
             // re-evaluates ShowApplicationsButton, so the applications button and badge follow the
@@ -484,7 +485,7 @@ public class GuildFindPopupView : PopupView
         if (_domain.GuildListDO.CacheTimestamp.IsCacheStale())
         {
             CleanGuildListItems();
-            AsyncBlockInput().Invoke();
+            AsyncBlockInput().Invoke(null);
             _getRecommendedGuildsService.Call(
                 new ServiceActions(null, null, null, true, true, true) { 
                     Succeeded = RecommendedGuildsSuccess,
@@ -501,7 +502,7 @@ public class GuildFindPopupView : PopupView
 
     private void RecommendedGuildsSuccess()
     {
-        if (_domain.LastGuildResponseCode == Protos.GuildResponseCode.SUCCESS)
+        if (_domain.LastGuildResponseCode == GuildResponseCode.SUCCESS)
         {
             PopulateGuildList();
         }
@@ -514,7 +515,7 @@ public class GuildFindPopupView : PopupView
 
     private void FindGuild(string guildName)
     {
-        AsyncBlockInput().Invoke();
+        AsyncBlockInput().Invoke(null);
         _getGuildByNameService.Call(
             new ServiceActions(null, null, null, true, true, true) { 
                 Succeeded = FindGuildSuccess,
