@@ -67,6 +67,7 @@ public class GameServer : IDisposable
 			{
 				return;
 			}
+			if (AssetFiles.Answer(context)) { continue; }
 			using (HttpListenerResponse response = context.Response)
 			{
 				byte[] reply = Answer(context.Request);
