@@ -67,6 +67,10 @@ public class GameServer : IDisposable
 			{
 				return;
 			}
+			if (SynergyEndpoints.Answer(context))
+			{
+				continue;
+			}
 			using (HttpListenerResponse response = context.Response)
 			{
 				byte[] reply = Answer(context.Request);
