@@ -81,14 +81,11 @@ public class GameServer : IDisposable
 			{
 				return;
 			}
-<<<<<<< HEAD
 			if (AssetFiles.Answer(context)) { continue; }
-=======
 			if (SynergyEndpoints.Answer(context))
 			{
 				continue;
 			}
->>>>>>> synergy
 			using (HttpListenerResponse response = context.Response)
 			{
 				byte[] reply = Answer(context.Request);
