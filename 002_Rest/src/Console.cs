@@ -8,7 +8,7 @@ using UnityEngine;
 /// engine's log comes in through Logger), and the view that shows that history and takes a typed
 /// line. Initialize installs the module bound to IConsoleModule.
 /// </summary>
-public class Console : IConsole, ILoggable
+public class Console : IConsole
 {
 	private const int MAX_LOG_HISTORY = 500;
 	private static readonly char[] ARGUMENT_SEPARATORS = new char[] { ' ', '\t' };

@@ -38,7 +38,7 @@ public class ConsoleCommand
 	{
 		if (arguments.Length > _parameters.Length)
 		{
-			throw new ArgumentException(Name + " takes " + _parameters.Length + " argument(s): " + ArgumentHint);
+			throw new ArgumentException(Name + " takes " + _parameters.Length + " argument(s)" + (string.IsNullOrEmpty(ArgumentHint) ? string.Empty : ": " + ArgumentHint));
 		}
 		object[] values = new object[_parameters.Length];
 		for (int i = 0; i < _parameters.Length; i++)
