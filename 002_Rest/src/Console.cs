@@ -155,9 +155,12 @@ public class Console : IConsole
 		}
 	}
 
+	/// <summary>
+	/// Shows the console's view unless it is already up (a reset may have taken it away).
+	/// </summary>
 	public void Show()
 	{
-		if (_view == null)
+		if (_view == null || UIC.GetView<ConsoleView>() != _view)
 		{
 			_view = UIC.ShowView<ConsoleView>();
 		}
