@@ -8,7 +8,7 @@ using UnityEngine;
 /// engine's log comes in through Logger), and the view that shows that history and takes a typed
 /// line. Initialize installs the module bound to IConsoleModule.
 /// </summary>
-public class Console : IConsole, ILoggable
+public class Console : IConsole
 {
 	private const int MAX_LOG_HISTORY = 500;
 	private static readonly char[] ARGUMENT_SEPARATORS = new char[] { ' ', '\t' };
@@ -155,9 +155,12 @@ public class Console : IConsole, ILoggable
 		}
 	}
 
+	/// <summary>
+	/// Shows the console's view unless it is already up (a reset may have taken it away).
+	/// </summary>
 	public void Show()
 	{
-		if (_view == null)
+		if (_view == null || UIC.GetView<ConsoleView>() != _view)
 		{
 			_view = UIC.ShowView<ConsoleView>();
 		}
