@@ -523,7 +523,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		}
 		// Counters advance before the null check so a missing handle does not shift later cards
 		// onto the wrong prefab.
-		ResourceHandle resourceHandle = _imageObjects["ui.AnnouncementUnitCardSmart"][_announcementUnitCardPrefabIndex];
+		ResourceHandle resourceHandle = _imageObjects.Get("ui.AnnouncementUnitCardSmart")[_announcementUnitCardPrefabIndex];
 		_announcementUnitCardPrefabIndex++;
 		if (resourceHandle == null)
 		{
@@ -531,7 +531,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 			return;
 		}
 		GameObject gameObject = (GameObject)resourceHandle.Get();
-		ResourceHandle resourceHandle2 = _imageObjects["ui.UnitDetailsSmart"][_unitDetailsPrefabIndex];
+		ResourceHandle resourceHandle2 = _imageObjects.Get("ui.UnitDetailsSmart")[_unitDetailsPrefabIndex];
 		_unitDetailsPrefabIndex++;
 		if (resourceHandle2 == null)
 		{
@@ -565,7 +565,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		{
 			return;
 		}
-		ResourceHandle resourceHandle = _imageObjects["ui.AnnouncementGearCardSmart"][_announcementGearCardPrefabIndex];
+		ResourceHandle resourceHandle = _imageObjects.Get("ui.AnnouncementGearCardSmart")[_announcementGearCardPrefabIndex];
 		_announcementGearCardPrefabIndex++;
 		if (resourceHandle == null)
 		{
@@ -573,7 +573,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 			return;
 		}
 		GameObject gameObject = (GameObject)resourceHandle.Get();
-		ResourceHandle resourceHandle2 = _imageObjects["ui.GearDetailsSmart"][_gearDetailsPrefabIndex];
+		ResourceHandle resourceHandle2 = _imageObjects.Get("ui.GearDetailsSmart")[_gearDetailsPrefabIndex];
 		_gearDetailsPrefabIndex++;
 		if (resourceHandle2 == null)
 		{
@@ -606,7 +606,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		{
 			return;
 		}
-		ResourceHandle resourceHandle = _imageObjects["ui.AnnouncementTwoColumnSmart"][_announcementTwoColumnPrefabIndex];
+		ResourceHandle resourceHandle = _imageObjects.Get("ui.AnnouncementTwoColumnSmart")[_announcementTwoColumnPrefabIndex];
 		_announcementTwoColumnPrefabIndex++;
 		if (resourceHandle == null)
 		{

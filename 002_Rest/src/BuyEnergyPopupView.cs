@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Protos;
 using UnityEngine;
+using iGUI;
 
 /// <summary>
 /// Lets the player refill energy with currency 1 or, when short, open the gems store. It shows a

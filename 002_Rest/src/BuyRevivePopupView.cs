@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
+using iGUI;
 
 /// <summary>
 /// Buys a revive using the StoreItemDO passed as transition info under ITEM_TO_PURCHASE_TRANSITION.

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Protos;
 using UnityEngine;
+using iGUI;
 
 /// <summary>
 /// Buys the next squad slot with currency 1, or opens the gems store when short.

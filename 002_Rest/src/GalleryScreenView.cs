@@ -202,7 +202,7 @@ public class GalleryScreenView : ScreenView
 			_displayedUnit.UnitActionController.interactionHandler.SwipeRotationEnabled = true;
 		}
 		// The nav bar is only shown again when no other view or popup is still on top.
-		if(this == UIController.Instance.TopMostView(ViewType.Any, show:true, openPopup:true, excludeDialog:false))
+		if(this == UIController.Instance.TopMostView(ViewType.Any, onlyFullyVisible:true, onlyIfInteractable:true, checkCustomContainers:false))
 		{
 			_navBar.ShowHeroScreenNavBar(true);
 			_navBar.ShowGalleryBadge(_domain.UnitDefinitions.GetNumberOfNewUnitsToShowOnBadgeString());
@@ -304,14 +304,14 @@ public class GalleryScreenView : ScreenView
 	
 	void ShowUnit()
 	{
-		List<UnitDefinitionDO> unitsInGroup = _domain.UnitDefinitions.GetUnitsForPromotionGroup(_selectedPromotionGroup, ignoreOldDeprecated:true);
+		List<UnitDefinitionDO> unitsInGroup = _domain.UnitDefinitions.GetUnitsForPromotionGroup(_selectedPromotionGroup, filterObtainable:true);
 		// A group with a single unit ignores the selected tier and always shows that unit.
 		bool showFixedDisplayIfPromotable = unitsInGroup.Count == 1;
 		UnitDefinitionDO unitToShow = (showFixedDisplayIfPromotable ? unitsInGroup[0] : _domain.UnitDefinitions.GetUnitAtPromotionLevelForPromotionGroup(_selectedPromotionGroup, _selectedPromotionLevel));
 		
 		// Viewing a hero clears the new flags for every unit in its promotion group, which feeds
 		// the gallery badge count.
-		foreach(UnitDefinitionDO unitDefinition in _domain.UnitDefinitions.GetUnitsForPromotionGroup(unitToShow.PromoteGroup, ignoreOldDeprecated:true))
+		foreach(UnitDefinitionDO unitDefinition in _domain.UnitDefinitions.GetUnitsForPromotionGroup(unitToShow.PromoteGroup, filterObtainable:true))
 		{
 			unitDefinition.NewlyOwned = false;
 			unitDefinition.NewlyFought = false;

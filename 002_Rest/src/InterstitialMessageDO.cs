@@ -71,7 +71,7 @@ public class InterstitialMessageDO : DomainObject, ILoggable
 	public List<string> Data { get; } = new List<string>();
 	public List<string> TextureKeys { get; } = new List<string>();
 	public List<GuaranteeDO> Guarantees { get; } = new List<GuaranteeDO>();
-	public List<AnnouncementElement> AnnouncementContent { get; } = new List<AnnouncementElement>();
+	public List<AnnouncementElement> AnnouncementContent { get; set; } = new List<AnnouncementElement>();
 	public string AnnouncementFooterText { get; set; }
 	public string AnnouncementButtonText { get; set; }
 

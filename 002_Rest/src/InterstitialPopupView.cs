@@ -541,7 +541,7 @@ public class InterstitialPopupView : PopupView
                 InterstitialPopupView.AddInterstitialGuarantee(current.uiIcon, current.textKey, interstitialMessageDO);
             }
         }
-        UIC.ShowView<InterstitialPopupView>(transitionInfo, true, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
+        global::UIC.ShowView<InterstitialPopupView>(transitionInfo, true, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
     }
 
     private static void AddInterstitialGuarantee(string icon, string textKey, InterstitialMessageDO interstitialMessageInfo)

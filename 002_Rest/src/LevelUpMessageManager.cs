@@ -29,17 +29,15 @@ public class LevelUpMessageManager
 	}
 
 	/// <summary>
-	/// Shows the message; skipping it, or having no message to show, calls onDone.
+	/// Shows the message. Skipping it, or having no message to show, calls onDone with false; going
+	/// to the screen it names calls onDone with true, since the message then changes the scene.
 	/// </summary>
-	public void ShowLevelUpMessage(Action onDone)
+	public void ShowLevelUpMessage(Action<bool> onDone)
 	{
 		LevelUpTutorialMessage message = FindMessage();
 		if (message == null)
 		{
-			if (onDone != null)
-			{
-				onDone();
-			}
+			Done(onDone, false);
 			return;
 		}
 		string title = _localizationManager.Localize(LEVEL_UP_TITLE_KEY);
@@ -47,11 +45,25 @@ public class LevelUpMessageManager
 		string goKey = string.IsNullOrEmpty(message.ButtonLocString) ? "CONFIRM_DIALOG_YES" : message.ButtonLocString;
 		if (message.HideSkipButton)
 		{
-			_messageManager.ShowMessage(title, text, () => GoTo(message.GameStateToGoTo), goKey);
+			_messageManager.ShowMessage(title, text, () => Go(message.GameStateToGoTo, onDone), goKey);
 		}
 		else
 		{
-			_messageManager.ShowConfirmMessage(title, text, () => GoTo(message.GameStateToGoTo), onDone, goKey, LEVEL_UP_SKIP_KEY);
+			_messageManager.ShowConfirmMessage(title, text, () => Go(message.GameStateToGoTo, onDone), () => Done(onDone, false), goKey, LEVEL_UP_SKIP_KEY);
+		}
+	}
+
+	private void Go(LevelUpTransitionScreen screen, Action<bool> onDone)
+	{
+		Done(onDone, true);
+		GoTo(screen);
+	}
+
+	private static void Done(Action<bool> onDone, bool changingScene)
+	{
+		if (onDone != null)
+		{
+			onDone(changingScene);
 		}
 	}
 

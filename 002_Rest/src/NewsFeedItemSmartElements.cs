@@ -170,7 +170,7 @@ public class NewsFeedItemSmartElements : NewsFeedBaseSmartElements
 				LocalizationManager.Instance.LocalizeAndFormat(_interstitial.TitleKey),
 					LocalizationManager.Instance.Localize(TITLE_EXPIRED_LOC_KEY));
 		}
-		else if (_eventTimeCategory == EventTimeCategory.WaitingToStart)
+		else if (_eventTimeCategory == EventTimeCategory.NotStartedYet)
 		{
 			message = string.Format( TITLE_WITH_WORD_FORMAT,
 				LocalizationManager.Instance.LocalizeAndFormat(_interstitial.TitleKey),
@@ -247,7 +247,7 @@ public class NewsFeedItemSmartElements : NewsFeedBaseSmartElements
 		{
 			NewsFeed_SubTitle.label.text = LocalizationManager.Instance.Localize("ALLY_EXPIRED");
 		}
-		else if (_eventTimeCategory == EventTimeCategory.WaitingToStart)
+		else if (_eventTimeCategory == EventTimeCategory.NotStartedYet)
 		{
 			NewsFeed_SubTitle.setEnabled(false);
 		}
@@ -272,7 +272,7 @@ public class NewsFeedItemSmartElements : NewsFeedBaseSmartElements
 
 				NewsFeed_TimerLabel.label.text = TimeUtil.RelativeTimeStringPastTenseMediumFormat(timeRemainingUntilEvent);
 			}
-			else if (_eventTimeCategory == EventTimeCategory.WaitingToStart)
+			else if (_eventTimeCategory == EventTimeCategory.NotStartedYet)
 			{
 				long timeRemainingUntilEvent = System.Math.Abs(_domain.DeviceInfo.ServerAdjustedCurrentTime - _interstitial.StartTime);
 

@@ -394,7 +394,7 @@ public class PackOpeningScreenView : ScreenView
 			Elements.SquadButtonsContainer.enabled = true;
 
 			GearDO gear = _domain.PackContents.Gear[_gearShown];
-			ResourceCacheUtil.LoadTextureIntoIGUICompositeLayer(RarityUtils.GetGearRarityFrame((Rarity)gear.Rarity), Elements.GearImage, 0, _textureHandles);
+			ResourceCacheUtil.LoadTextureIntoIGUICompositeLayer(RarityUtils.GetGearRarityFrame((Protos.Rarity)gear.Rarity), Elements.GearImage, 0, _textureHandles);
 			ResourceCacheUtil.LoadTextureIntoIGUIImage(gear.Icon, Elements.GearImage, _textureHandles);
 
 			Elements.GearImage.enabled = true;

@@ -102,7 +102,7 @@ public class PlayerLevelUpPopupView : PopupView
 		if(_domain.Leveling.AnyUnitsLevelingUp())
 		{
 			Hide();
-			_stateController.EnterState<LevelUpScreenState>( TransitionInfo, priorityQueueLockName: "CLICKCATCHER_WAIT" );
+			_stateController.EnterState<LevelUpScreenState>( TransitionInfo, sticky: "CLICKCATCHER_WAIT" );
 		}
 		else
 		{
@@ -150,7 +150,7 @@ public class PlayerLevelUpPopupView : PopupView
 			if(!shouldNotTransitionToPVENodeCompletionScreen && !isNexusBattle && (_battleTransitionInfo.FirstWin || _battleTransitionInfo.MasteredNode))
 			{
 				popViewTransitionInfo.Add(PVENodeCompletionScreenView.BATTLE_TRANSITION_INFO, _battleTransitionInfo);
-				_stateController.EnterState<PVENodeCompletionScreenState>(popViewTransitionInfo, priorityQueueLockName: "CLICKCATCHER_WAIT");
+				_stateController.EnterState<PVENodeCompletionScreenState>(popViewTransitionInfo, sticky: "CLICKCATCHER_WAIT");
 			}
 			else if(_battleTransitionInfo.BattleMode == BattleMode.PVP_EVENT)
 			{

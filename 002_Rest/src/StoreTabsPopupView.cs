@@ -576,7 +576,7 @@ public class StoreTabsPopupView : PopupView
 	public void SwitchToLandingPage(bool playUISound = false)
 	{
 		ChangeGridLayout(LANDING_PAGE_AMOUNT_PER_ROW, STORE_CATEGORY_LANDING);
-		Elements.PackListBox.direction = iGUIListDirection.Off;
+		Elements.PackListBox.direction = iGUIListDirection.None;
 		FilterPage(STORE_CATEGORY_LANDING, playUISound);
 
 		Elements.StoreTitleLabel.label.text = _localizationManager.Localize(STORE_TITLE_KEY);
@@ -617,7 +617,7 @@ public class StoreTabsPopupView : PopupView
 	public void SwitchToGemsPage(bool playUISound = false)
 	{
 		ChangeGridLayout(GEMS_PAGE_AMOUNT_PER_ROW, STORE_CATEGORY_GEMS);
-		Elements.PackListBox.direction = iGUIListDirection.Off;
+		Elements.PackListBox.direction = iGUIListDirection.None;
 		FilterPage(STORE_CATEGORY_GEMS, playUISound, true);
 
 		//make the text region visible
@@ -651,7 +651,7 @@ public class StoreTabsPopupView : PopupView
 	public void SwitchToFeaturedPage(bool playUISound = false)
 	{
 		ChangeGridLayout(NON_GEMS_PAGE_AMOUNT_PER_ROW, STORE_CATEGORY_FEATURED);
-		Elements.PackListBox.direction = iGUIListDirection.Off;
+		Elements.PackListBox.direction = iGUIListDirection.None;
 		FilterPage(STORE_CATEGORY_FEATURED, playUISound);
 
 		// only on gems page

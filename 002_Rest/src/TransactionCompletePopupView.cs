@@ -33,7 +33,7 @@ public class TransactionCompletePopupView : PopupView
 	/// </summary>
 	public void InitPopup(List<InterstitialMessageDO> messageList)
 	{
-		_ = LogExtensions.Log(this, "TransactionCompletePopupView.InitPopup called");
+		LogExtensions.Log(this, "TransactionCompletePopupView.InitPopup called");
 		_messageList = messageList;
 		_messageListEnumerator = _messageList.GetEnumerator();
 		_ = _messageListEnumerator.MoveNext();
@@ -94,7 +94,7 @@ public class TransactionCompletePopupView : PopupView
 					Elements.CurrencyIconImage.image = (UnityEngine.Texture2D)handle.Get();
 				}, null, delegate(ResourceError error, List<object> extraPayload)
 				{
-					_ = LogExtensions.LogError(this, "Couldn't get transaction complete reward texture " + error);
+					LogExtensions.LogError(this, "Couldn't get transaction complete reward texture " + error);
 					// If the icon cannot be loaded the popup is left by returning to the main
 					// screen.
 					_stateController.EnterState<MainScreenState>(null, BusyOverlay.BusyOverlayMode.darkenedScreen, 0f, "CLICKCATCHER_WAIT");
@@ -185,7 +185,7 @@ public class TransactionCompletePopupView : PopupView
 	private void OnClaimRpcCallSucceeded()
 	{
 		AudioPoolSystem.Instance.PlayStaminaRefreshSound();
-		_ = LogExtensions.Log(this, "TransactionCompletePopupView ClaimDelayedPurchase OnSucceeded");
+		LogExtensions.Log(this, "TransactionCompletePopupView ClaimDelayedPurchase OnSucceeded");
 		// The message is dropped from the domain before the type is re-read; the enumerator still
 		// holds it, so Current remains valid.
 		_ = _domain.InterstitialMessages.InterstitialMessages.Remove(_messageListEnumerator.Current);
@@ -220,7 +220,7 @@ public class TransactionCompletePopupView : PopupView
 
 	private void OnClaimRpcCallFailed(string s)
 	{
-		_ = LogExtensions.Log(this, "TransactionCompletePopupView ClaimDelayedPurchase OnFailed: " + s);
+		LogExtensions.Log(this, "TransactionCompletePopupView ClaimDelayedPurchase OnFailed: " + s);
 		// A failed claim removes the message only when its item was unknown, so known items can be
 		// claimed later.
 		if (string.IsNullOrEmpty(_currentItemId))

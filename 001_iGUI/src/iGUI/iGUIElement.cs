@@ -43,6 +43,14 @@ namespace iGUI
 		/// GameObject's children.
 		/// </summary>
 		public int order;
+		/// <summary>
+		/// The order under its other name: an element of a higher layer draws over its lower
+		/// siblings.
+		/// </summary>
+		public int layer {
+			get { return order; }
+			set { order = value; }
+		}
 		public bool passive;
 		public float opacity = 1f;
 		public Color backgroundColor = Color.white;
@@ -563,6 +571,10 @@ namespace iGUI
 			if (refresh) {
 				container.refreshRect();
 			}
+		}
+
+		public void setLayer(int layer) {
+			this.layer = layer;
 		}
 
 		public void setVariableName(string variableName) {

@@ -51,6 +51,13 @@ namespace iGUI {
 			overlayLayer[layer] = texture;
 		}
 
+		/// <summary>
+		/// The width to height ratio the image is drawn at; 0 takes the texture's own.
+		/// </summary>
+		public void setAspectRatio(float aspectRatio) {
+			this.aspectRatio = aspectRatio;
+		}
+
 		public override void onCreate () {
 			base.onCreate ();
 

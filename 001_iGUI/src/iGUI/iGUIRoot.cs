@@ -66,6 +66,14 @@ namespace iGUI
 		[NonSerialized, HideInInspector]
 		public bool showTooltip;
 		/// <summary>
+		/// Called with the root each time it is enabled.
+		/// </summary>
+		public iGUIEventCallback enableCallback;
+		/// <summary>
+		/// Asked whether tooltips may show now; null lets them.
+		/// </summary>
+		public System.Func<bool> IsTooltipShouldBeShown;
+		/// <summary>
 		/// The code component whose fields and handlers are named after the elements'
 		/// variableName.
 		/// </summary>
@@ -272,6 +280,12 @@ namespace iGUI
 		/// </summary>
 		void Start() {
 			refreshRect();
+		}
+
+		void OnEnable() {
+			if (enableCallback != null) {
+				enableCallback(this);
+			}
 		}
 
 		void OnDestroy() {
