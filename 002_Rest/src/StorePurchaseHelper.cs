@@ -3,7 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Buys store items: items priced in gems or gold through the game server, items priced in real
-/// money through the store service. The helper callback runs once a purchase has been credited.
+/// money through the store service. The helper callback runs once a purchase has been credited;
+/// without one, a purchase that gave units opens them on the pack opening screen.
 /// </summary>
 public class StorePurchaseHelper : IStorePurchaseHelper
 {
@@ -86,7 +87,7 @@ public class StorePurchaseHelper : IStorePurchaseHelper
 			{
 				if (result == PrototypeSynergyService.PurchaseResult.SUCCESS)
 				{
-					CallHelperCallback();
+					Purchased();
 				}
 			};
 			_synergyProxy.PurchaseItem(offer.ProductId.ToString());
@@ -98,7 +99,7 @@ public class StorePurchaseHelper : IStorePurchaseHelper
 			_messageManager.ShowMessage(_localizationManager.Localize(CANT_AFFORD_TITLE_KEY), _localizationManager.Localize(CANT_AFFORD_MESSAGE_KEY));
 			return;
 		}
-		Services.BuyItem(new ServiceActions(succeeded: CallHelperCallback), new Protos.StoreTransactionRequest
+		Services.BuyItem(new ServiceActions(succeeded: Purchased), new Protos.StoreTransactionRequest
 		{
 			ItemId = storeItem.Id,
 			PaymentCurrency = offer.CurrencyType,
@@ -107,11 +108,16 @@ public class StorePurchaseHelper : IStorePurchaseHelper
 		});
 	}
 
-	private void CallHelperCallback()
+	private void Purchased()
 	{
 		if (_helperCallback != null)
 		{
 			_helperCallback();
+		}
+		else if (_domain.PackContents.Units.Count > 0)
+		{
+			UIC.DestroyAllPopups();
+			StateController.Instance.EnterState<PackOpeningScreenState>(null, BusyOverlay.BusyOverlayMode.rotatingTips);
 		}
 	}
 }
