@@ -1053,6 +1053,14 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
       }
     }
+    {
+      string tmp = value.GearId;
+      if(tmp != null && tmp != "")
+      {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+      }
+    }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
   }
 
@@ -1068,6 +1076,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         {
           string item = reader.ReadString();
           if (item != null) value.UnitId = item;
+          break;
+        }
+        case 2:
+        {
+          string item = reader.ReadString();
+          if (item != null) value.GearId = item;
           break;
         }
         default:

@@ -940,6 +940,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
   {
     if((object)value.GetType() != typeof(global::Protos.UpdateSquadRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.UpdateSquadRequest), value.GetType());
+    {
+      global::System.Collections.Generic.List<global::Protos.Squad> list = value.Squad;
+      if(list != null)
+      {
+        foreach (global::Protos.Squad item in list)
+        {
+          global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+          Write(item, writer);
+          global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
+      }
+    }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
   }
 
@@ -951,6 +964,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       if (value == null) { value = new global::Protos.UpdateSquadRequest(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
       switch (field)
       {
+        case 1:
+        {
+          int fieldNumber = reader.FieldNumber;
+          do
+          {
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+            global::Protos.Squad item = Read((global::Protos.Squad)null, reader);
+            global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            value.Squad.Add(item);
+          }
+          while (reader.TryReadFieldHeader(fieldNumber));
+          break;
+        }
         default:
           reader.AppendExtensionData(value);
           break;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Screen state that runs the fortify screen view.
+/// </summary>
+public class FortifyScreenState : ScreenState<FortifyScreenView>
+{
+}
