@@ -48,11 +48,6 @@ public class FortifySlotSmartElements : Elements
 		FortifySlotButton.clickDownCallback = OnSlotClickedDown;
 	}
 
-	public FortifySlotDO Slot
-	{
-		get { return _slot; }
-	}
-
 	/// <summary>
 	/// Shows the slot and drops any unconfirmed child unit.
 	/// </summary>

@@ -422,14 +422,14 @@ public class GearRevealPopupView : PopupView
 	/// </summary>
 	public static void Show(bool hideBuyAnother = false)
 	{
-		GearRevealPopupView popupView = UIC.GetView<GearRevealPopupView>();
+		GearRevealPopupView popupView = global::UIC.GetView<GearRevealPopupView>();
 
 		if (popupView != null)
 		{
 			popupView.Destroy();
 		}
 
-		popupView = UIC.ShowView<GearRevealPopupView>();
+		popupView = global::UIC.ShowView<GearRevealPopupView>();
 		// Set after ShowView returns; it is read in UIC_OnReadyToShow and UIC_Show.
 		popupView.hideBuyAnother = hideBuyAnother;
 	}

@@ -377,11 +377,11 @@ public class RuneRevealPopupView : PopupView
 
     public static void Show()
     {
-        RuneRevealPopupView purchasingView = UIC.GetView<RuneRevealPopupView>();
+        RuneRevealPopupView purchasingView = global::UIC.GetView<RuneRevealPopupView>();
         if (purchasingView != null)
         {
             purchasingView.Destroy();
         }
-        UIC.ShowView<RuneRevealPopupView>(null, true, null);
+        global::UIC.ShowView<RuneRevealPopupView>(null, true, null);
     }
 }
