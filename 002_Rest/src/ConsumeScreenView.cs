@@ -104,10 +104,17 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		_navBar.ShowHeroScreenNavBar(true);
 	}
 
-	public override bool UIC_Destroy(UIC_Callback callback)
+	/// <summary>
+	/// The nav bar goes as the screen starts to hide, before the next hero screen shows it again.
+	/// </summary>
+	public override bool UIC_Hide(UIC_Callback callback)
 	{
 		_navBar.ShowHeroScreenNavBar(false);
-		_navBar = null;
+		return base.UIC_Hide(callback);
+	}
+
+	public override bool UIC_Destroy(UIC_Callback callback)
+	{
 		_roster.Clear();
 		ResourceCacheUtil.ReleaseAndClearResourceHandles(_textureHandles);
 		return base.UIC_Destroy(callback);

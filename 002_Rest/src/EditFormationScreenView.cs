@@ -122,14 +122,19 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 	}
 
 	/// <summary>
-	/// However the screen is left, squads changed here are saved first.
+	/// However the screen is left, squads changed here are saved first. The nav bar goes as the
+	/// screen starts to hide, before the next hero screen shows it again.
 	/// </summary>
+	public override bool UIC_Hide(UIC_Callback callback)
+	{
+		SaveSquads();
+		_navBar.ShowHeroScreenNavBar(false);
+		return base.UIC_Hide(callback);
+	}
+
 	public override bool UIC_Destroy(UIC_Callback callback)
 	{
 		SaveSquads();
-
-		_navBar.ShowHeroScreenNavBar(false);
-		_navBar = null;
 
 		_domain.GearList.FilterSorter.OnCheckCanEquip = null;
 		Elements.SquadCollectionView.SquadButtonClicked -= OnSquadButtonClicked;

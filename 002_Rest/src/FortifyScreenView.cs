@@ -143,10 +143,17 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 	/// <summary>
 	/// The slot elements go back to their pool, which the confirmation screen uses next.
 	/// </summary>
-	public override bool UIC_Destroy(UIC_Callback callback)
+	/// <summary>
+	/// The nav bar goes as the screen starts to hide, before the next hero screen shows it again.
+	/// </summary>
+	public override bool UIC_Hide(UIC_Callback callback)
 	{
 		_navBar.ShowHeroScreenNavBar(false);
-		_navBar = null;
+		return base.UIC_Hide(callback);
+	}
+
+	public override bool UIC_Destroy(UIC_Callback callback)
+	{
 		_slots.Clear();
 		_roster.Clear();
 		ResourceCacheUtil.ReleaseAndClearResourceHandles(_textureHandles);

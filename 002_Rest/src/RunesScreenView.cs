@@ -40,18 +40,15 @@ public class RunesScreenView : ScreenView, IItemEquipPopupParentController
 		return base.UIC_Show(callback);
 	}
 
-	public override bool UIC_Destroy(UIC_Callback callback)
+	/// <summary>
+	/// The popup and the nav bar go as the screen starts to hide, before the next hero screen shows
+	/// the nav bar again.
+	/// </summary>
+	public override bool UIC_Hide(UIC_Callback callback)
 	{
+		_equipPopup.Destroy();
 		_navBar.ShowHeroScreenNavBar(false);
-		_navBar = null;
-
-		if (_equipPopup != null)
-		{
-			_equipPopup.Destroy();
-			_equipPopup = null;
-		}
-
-		return base.UIC_Destroy(callback);
+		return base.UIC_Hide(callback);
 	}
 
 	/// <summary>
