@@ -81,7 +81,11 @@ public class GameServer : IDisposable
 			{
 				return;
 			}
-			if (AssetFiles.Answer(context) || SynergyEndpoints.Answer(context)) { continue; }
+			if (AssetFiles.Answer(context)) { continue; }
+			if (SynergyEndpoints.Answer(context))
+			{
+				continue;
+			}
 			using (HttpListenerResponse response = context.Response)
 			{
 				byte[] reply = Answer(context.Request);
