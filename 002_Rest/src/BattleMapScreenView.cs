@@ -292,7 +292,7 @@ public partial class BattleMapScreenView : ScreenView, INodeInputHelperContext {
          Camera.main.transform.position = _currentMapCamera.transform.position;
          Camera.main.transform.rotation = _currentMapCamera.transform.rotation;
       }
-      _audioSystem.StartUIMusic(overrideLoopOutro:true);
+      _audioSystem.StartUIMusic(true);
       UIC.DestroyView<LoadingScreenView>();
 
       _audioSystem.PlayPVEMapSound();
@@ -592,7 +592,7 @@ public partial class BattleMapScreenView : ScreenView, INodeInputHelperContext {
       foreach (MapStatusDO mapStatus in _domain.PVEStatus.MapStatuses) {
          // One MAP_BUTTON_SMART copy is requested per map, so instance Step-1 is this map's own
          // button. Step must therefore run 1..Count in list order.
-         GameObject buttonGO = (GameObject) _mapTrayResources[MAP_BUTTON_SMART][mapStatus.Step - 1].Get();
+         GameObject buttonGO = (GameObject) _mapTrayResources.Get(MAP_BUTTON_SMART)[mapStatus.Step - 1].Get();
          MapButtonSmartElements mapButtonSmartElements = SmartObjectUtil.PushListItemWithAllocatedElement<MapButtonSmartElements>(Elements.MapSelectListBox, buttonGO);
          iGUIButton button = mapButtonSmartElements.MapButton;
          mapButtonSmartElements.MapImage.image = (Texture2D) _mapTrayResources.GetFirst(MAP_BUTTON_TEXTURE_PREFIX + mapStatus.Id).Get();

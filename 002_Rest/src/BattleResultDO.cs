@@ -12,6 +12,11 @@ public class BattleResultDO : DomainObject
 	public OutcomeReason ResultReason { get; set; }
 
 	/// <summary>
+	/// The result as the server sent it, whose actions the battle screen plays.
+	/// </summary>
+	public BattleResult Record { get; set; }
+
+	/// <summary>
 	/// The opponent fought, with the currency the battle gave: plain awards in CurrencyRewards and
 	/// the bonuses for critical hits, opposing-faction hits and surviving units.
 	/// </summary>

@@ -90,7 +90,7 @@ public class BattleResultsPopupView : PopupView
 		_battleTransitionInfo = GetTransitionInfoItem(BATTLE_TRANSITION_INFO) as BattleTransitionInfo;
 		_currentMode = _battleTransitionInfo.BattleMode;
 		_map = _battleTransitionInfo.Map;
-        _isVictory = (_battleTransitionInfo.Outcome == Protos.Outcome.Win);
+        _isVictory = (_battleTransitionInfo.Outcome == Protos.Outcome.WIN);
 		
 		return base.UIC_LoadState(callback);
 	}
@@ -285,9 +285,9 @@ public class BattleResultsPopupView : PopupView
             _battleTransitionInfo.BattleScreen._battleSystem.UpdatedMissonsIds = null;
         }
 
-        // With BattleMode.None no resources or pool are requested, so neither waiter step is ever
+        // With BattleMode.NONE no resources or pool are requested, so neither waiter step is ever
         // called and the show callback above never fires.
-        if(_currentMode != BattleMode.None)
+        if(_currentMode != BattleMode.NONE)
         {
             List<string> itemKeys = new List<string>();
 
@@ -1313,12 +1313,11 @@ public class BattleResultsPopupView : PopupView
         _showingAddAllyWindow = true;
         _messageManager.ShowConfirmMessage(_localizationManager.Localize("ALLY_SEND_REQUEST_HEADER"),
                                            _localizationManager.Localize("ALLY_SEND_REQUEST_MESSAGE"),
-                                           () => { _showingAddAllyWindow = false; AllyRequestConfirmed(); },
-                                           () => { _showingAddAllyWindow = false; },
+                                           // Input stays blocked until the dialog is answered; a click outside it answers no.
+                                           () => { _showingAddAllyWindow = false; UnblockInput(); AllyRequestConfirmed(); },
+                                           () => { _showingAddAllyWindow = false; UnblockInput(); },
                                            "CONFIRM_DIALOG_YES",
-                                           "CONFIRM_DIALOG_NO",
-                                           dismissWhenClickedOutside : false, // prevents the user from clicking off of the dialog and initiating the ally request during a popup transition
-                                           viewClosedCallback : (IView view, bool result) => { UnblockInput(); }); // don't show passive input until the modal is closed
+                                           "CONFIRM_DIALOG_NO");
     }
 
 	//----------------------------------------------------------------------------------------------
@@ -1537,7 +1536,7 @@ public class BattleResultsPopupView : PopupView
     {
         AudioPoolSystem.Instance.PlayUIButtonClick();
 
-        if(_currentMode == BattleMode.None)
+        if(_currentMode == BattleMode.NONE)
         {
             this.LogError("Battle results missing battle mode in transition data.");
             return;

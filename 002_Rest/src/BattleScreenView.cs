@@ -904,16 +904,16 @@ public class BattleScreenView : ScreenView
                 // popup. A loss on a node with a potion cost offers revive.
                 if (nexusMap != null && _domain.BattleResult.Result == Outcome.LOSS && !nexusMap.NexusEvent.CurrentlyActive)
                 {
-                    transitionInfo.Add(NexusQuitMapPopupView.NEXUS_MAP, nexusMap);
-                    transitionInfo.Add(NexusQuitMapPopupView.QUIT_MODE, NexusQuitMapPopupView.QuitMode.EXPIRED);
+                    transitionInfo.Add(NexusQuitMapPopupView.NEXUS_MAP_KEY, nexusMap);
+                    transitionInfo.Add(NexusQuitMapPopupView.QUIT_MODE_KEY, NexusQuitMapPopupView.QuitMode.EXPIRED);
                     transitionInfo.Add(NexusQuitMapPopupView.CONTINUE_CALLBACK_KEY, _nexusTimeoutHelper.DefaultContinueCallback());
                     UIC.ShowView<NexusQuitMapPopupView>(transitionInfo);
                 }
                 else if (nexusMap != null && nexusMap.SelectedNode.PotionCost > 0 && _domain.BattleResult.Result == Outcome.LOSS)
                 {
                     transitionInfo.Add(PlayerLevelUpPopupView.BATTLE_TRANSITION_INFO, _battleTransitionInfo);
-                    transitionInfo.Add(NexusQuitMapPopupView.NEXUS_MAP, nexusMap);
-                    transitionInfo.Add(NexusQuitMapPopupView.QUIT_MODE, NexusQuitMapPopupView.QuitMode.REVIVE);
+                    transitionInfo.Add(NexusQuitMapPopupView.NEXUS_MAP_KEY, nexusMap);
+                    transitionInfo.Add(NexusQuitMapPopupView.QUIT_MODE_KEY, NexusQuitMapPopupView.QuitMode.REVIVE);
                     UIC.ShowView<NexusQuitMapPopupView>(transitionInfo);
                 }
                 else if (ShowNewPackUnlockedInterstitial(transitionInfo) == false)

@@ -72,6 +72,7 @@ public class DoBattleHelper : ILoggable
 			Id = result.Id,
 			Result = result.Outcome,
 			ResultReason = result.OutcomeReason,
+			Record = result,
 			TrophyDelta = result.TrophiesDelta,
 			XpRuneBonus = result.XpRuneBonus,
 			XpBannerAwardBonus = result.XpBannerAwardBonus,
@@ -130,12 +131,14 @@ public class DoBattleHelper : ILoggable
 	}
 
 	/// <summary>
-	/// Sets the outcome of a fetched replay.
+	/// Keeps a fetched replay with its outcome and plays it.
 	/// </summary>
 	public void UpdateReplayDomain(BattleReplayRequest request, BattleReplayResponse response)
 	{
 		_domain.BattleReplay.Result = response.BattleReplay.Outcome;
 		_domain.BattleReplay.ResultReason = response.BattleReplay.OutcomeReason;
+		_domain.BattleReplay.Replay = response.BattleReplay;
+		UIC.ShowView<BattleReplayScreenView>();
 	}
 
 	private LevelingDO CreateLeveling(BattleResult result)

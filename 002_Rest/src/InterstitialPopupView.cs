@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using iGUI;
+using Zeus.UI;
 
 /// <summary>
 /// Timed promotional popup. It updates a countdown, switches between not started, active and

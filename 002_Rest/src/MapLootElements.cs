@@ -476,7 +476,7 @@ public class MapLootElements : MonoBehaviour
 		if ( oldValue.HasValue && oldValue.Value != newValue )
 		{
 			var funcDelegate = new UIUtils.TextEasingDelegate(Mathf.RoundToInt);
-			yield return StartCoroutine( UIUtils.AnimateText( label, oldValue.Value, newValue, EAnimateTextNumberFormat.Comma, TEXT_HOLD_TIME_BEFORE_CYCLING, funcDelegate) );
+			yield return StartCoroutine( UIUtils.AnimateText( label, oldValue.Value, newValue, -1, TEXT_HOLD_TIME_BEFORE_CYCLING, funcDelegate) );
 		}
 		else
 		{

@@ -199,7 +199,7 @@ public class MapNodesFactory : ILoggable
             // effect and the second marker the first.
             if (mapDefinition.IsNexus)
             {
-                transitionObject = (GameObject)this._mapResources[NEXUS_MAP_TRANSIT_PREFAB][i].Get();
+                transitionObject = (GameObject)this._mapResources.Get(NEXUS_MAP_TRANSIT_PREFAB)[i].Get();
                 EffectController[] effects = transitionObject.GetComponentsInChildren<EffectController>(true);
 
                 if (i == 0)
@@ -213,7 +213,7 @@ public class MapNodesFactory : ILoggable
             }
             else
             {
-                transitionObject = (GameObject)this._mapResources[MAP_TRANSIT_PREFAB][i].Get();
+                transitionObject = (GameObject)this._mapResources.Get(MAP_TRANSIT_PREFAB)[i].Get();
             }
         
             transitionObject.transform.parent = currentMapController.MapTransitionObjectLocationMarkers[i].transform;
@@ -255,7 +255,7 @@ public class MapNodesFactory : ILoggable
                 loadedNodePrefabIndex.Add(currentPrefinabString, 0);
             }
 
-            GameObject newNodeGameObject = (GameObject)this._mapResources[currentPrefinabString][prefabIndex].Get();
+            GameObject newNodeGameObject = (GameObject)this._mapResources.Get(currentPrefinabString)[prefabIndex].Get();
             newNodeGameObject.transform.parent = currentMapController.Nodes[i].transform;
             ResetNodeScale(newNodeGameObject);
 

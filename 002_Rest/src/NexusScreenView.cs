@@ -734,7 +734,7 @@ public class NexusScreenView : ScreenView, INodeInputHelperContext
         }
 
         Elements.PotionLabel.label.text = string.Format("{0} / {1}",
-                                                       _domain.Player.CurrencyOnHand(CurrencyEnum.Revive_Potion),
+                                                       _domain.Player.CurrencyOnHand((int)CurrencyEnum.Revive_Potion),
                                                        _domain.NexusMapEventCollection.PotionMaxCap);
 
         _coroutineCreator.StartCoroutine(UpdateRemainingTimeHelper());

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Zeus.UI;
+using iGUI;
 
 /// <summary>
 /// One event tile in the adventure hub. It shows either a locked state with the item needed to

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using iGUI;
 
 /// <summary>
 /// One map entry in the hub: title, enter button and total energy cost.

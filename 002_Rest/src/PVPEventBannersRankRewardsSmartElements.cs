@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using iGUI;
 
 /// <summary>
 /// One rank bracket row in the competition rewards list, highlighted when the player's rank falls

@@ -320,7 +320,7 @@ public class PVPHubPopupView : PopupView
 			Hashtable transInfo = new Hashtable();
 			transInfo.Add("battleMode", BattleMode.PVP);
 
-			_stateController.EnterState<BattleMatchmakingScreenState>(transInfo, BusyOverlay.BusyOverlayMode.rotatingTips, priorityQueueLockName: "CLICKCATCHER_WAIT");
+			_stateController.EnterState<BattleMatchmakingScreenState>(transInfo, BusyOverlay.BusyOverlayMode.rotatingTips, sticky: "CLICKCATCHER_WAIT");
 		}
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 using iGUI;
 
-public class SmartObjectUtil
+public static class SmartObjectUtil
 {
 
 	/// <summary>
@@ -45,7 +45,7 @@ public class SmartObjectUtil
 	/// Takes an existing object and no prefab. A null instancedObject with the null prefab reaches
 	/// Instantiate(null).
 	/// </summary>
-	public static TElements PushListItemWithAllocatedElement<TElements>(iGUI.iGUIElement containerElement, UnityEngine.GameObject instancedObject=null, int insertIdx = INSERT_AT_TAIL) where TElements : Elements
+	public static TElements PushListItemWithAllocatedElement<TElements>(this iGUI.iGUIElement containerElement, UnityEngine.GameObject instancedObject=null, int insertIdx = INSERT_AT_TAIL) where TElements : Elements
 	{
 		return PushListItemSilent<TElements>(containerElement, null, instancedObject, insertIdx);
 	}
