@@ -81,6 +81,12 @@ public partial class Injector : IInjector, IInstantiator, IBinder
 			{
 				throw new InvalidOperationException("No binding of " + type + " named " + name);
 			}
+			// An interface or abstract class nothing is bound to is absent: callers such as
+			// NotificationManager check for null where a platform binds no plugin.
+			if (type.IsInterface || type.IsAbstract)
+			{
+				return null;
+			}
 			binding = new Binding(type);
 			_bindingsByKey[Tuple.Create(type, name)] = binding;
 		}
