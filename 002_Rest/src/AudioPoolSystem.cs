@@ -288,8 +288,15 @@ public class AudioPoolSystem : MonoBehaviour, ILoggable, ILifecycleAware
 			Application.isWebPlayer);
 	}
 
+	/// <summary>
+	/// Asks the Android activity; other platforms have no Java to ask, and report none.
+	/// </summary>
 	public bool OtherAudioIsPlaying()
 	{
+		if (Application.platform != RuntimePlatform.Android)
+		{
+			return false;
+		}
 		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		using (var activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 		{

@@ -39,7 +39,6 @@ public class GalleryPageSmartElements : Elements
 			portrait.Initialize(() => {});
 			_portraits.Add(portrait);
 		}
-		GalleryPage_PortraitPanel.refreshRect();
 	}
 
 	/// <summary>

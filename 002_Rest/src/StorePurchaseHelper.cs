@@ -116,7 +116,7 @@ public class StorePurchaseHelper : IStorePurchaseHelper
 		}
 		else if (_domain.PackContents.Units.Count > 0)
 		{
-			UIC.DestroyAllPopups();
+			UIController.Instance.DestroyAllPopups();
 			StateController.Instance.EnterState<PackOpeningScreenState>(null, BusyOverlay.BusyOverlayMode.rotatingTips);
 		}
 	}

@@ -504,8 +504,9 @@ namespace iGUI
                 controls[i].x = controlRect.x + (controls[i].width * i);
             }
 
-            // recalculate the counts
-            this.m_itemCount = items.Length;
+            // recalculate the counts, from the panels there are now (one added since the last
+            // layout counts too)
+            fetchItems(ignoreDisabledElements);
             // All panels side by side. For example, 3 panels 400 wide give a scroll width of 1200.
             scrollArea.width = this.itemCount * panelRect.width;
             scrollArea.height = panelRect.height;
