@@ -5,7 +5,7 @@ using iGUI;
 
 /// <summary>
 /// One currency slot of the nexus reward celebration: the currency it shows, its icon and amount,
-/// and its entrance, a fade in after a delay.
+/// its entrance, a fade in after a delay, and where the currency flies to the top bar from.
 /// </summary>
 public class NexusCurrencyRewardElements : MonoBehaviour
 {
@@ -15,6 +15,10 @@ public class NexusCurrencyRewardElements : MonoBehaviour
 	public iGUIContainer MainContainer;
 	public iGUIImage CurrencyIcon;
 	public iGUILabel CurrencyAmount;
+	/// <summary>
+	/// Where the currency flies from to the top bar.
+	/// </summary>
+	public iGUIElement CurrencySpawnPoint;
 
 	public void Configure(int amount)
 	{

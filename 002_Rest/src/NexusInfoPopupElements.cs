@@ -86,7 +86,7 @@ public class NexusInfoPopupElements : Elements
             else
             {
                 ResourceCacheUtil.LoadTextureIntoIGUIImage(nexusMap.GameChangerTextureKey, _bonusWithoutRewardIcon,
-                    _textureHandles, enabled: true);
+                    _textureHandles);
             }
 
             _infoWithRewardContainer.enabled = false;
@@ -112,7 +112,7 @@ public class NexusInfoPopupElements : Elements
                 else
                 {
                     ResourceCacheUtil.LoadTextureIntoIGUIImage(nexusMap.GameChangerTextureKey, _bonusWithRewardIcon,
-                        _textureHandles, enabled: true);
+                        _textureHandles);
                 }
                 _bonusWithRewardContainer.enabled = true;
             }
@@ -142,9 +142,9 @@ public class NexusInfoPopupElements : Elements
             // The thumbnail and frame share the same image, with the frame loaded into composite
             // layer 0.
             ResourceCacheUtil.LoadTextureIntoIGUIImage(unitDef.ThumbImage, _portrait,
-                _textureHandles, enabled: true);
+                _textureHandles);
             ResourceCacheUtil.LoadTextureIntoIGUICompositeLayer(unitDef.FrameImage, _portrait,
-                0, _textureHandles, enabled: true);
+                0, _textureHandles);
 
             // The lambda captures unitDef, so a later Setup replaces the handler with one for the
             // new unit.

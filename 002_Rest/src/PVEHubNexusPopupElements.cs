@@ -71,7 +71,7 @@ public class PVEHubNexusPopupElements : Elements
         // Needs _nexusEvent to be set first, so the assignment above must stay ahead of this call.
         UpdateTimerLabel();
         ResourceCacheUtil.LoadTextureIntoIGUIImage(_nexusEvent.HubImageName, PVEHubNexusPopupElements_EventImage,
-            _resourceHandles, enabled: true);
+            _resourceHandles);
     }
 
     /// <summary>

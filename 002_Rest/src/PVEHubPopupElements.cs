@@ -118,7 +118,7 @@ public class PVEHubPopupElements : Elements
         else
         {
             ResourceCacheUtil.LoadTextureIntoIGUIImage(CURRENT_QUEST_TEXTURE_PREFIX + pveStatus.HighestUnlockedMap.Id,
-                PVEHubPopupElements_CurrentQuestMapImage, _resourceHandles, enabled: true);
+                PVEHubPopupElements_CurrentQuestMapImage, _resourceHandles);
             PVEHubPopupElements_CurrentQuestMapContainer.setEnabled(true);
         }
     }

@@ -157,7 +157,7 @@ public class PVPHubPopupView : PopupView
 	/// A failed texture still counts as complete so a missing icon cannot stall the popup's load
 	/// callback.
 	/// </summary>
-	private void TextureLoadFailed(string error)
+	private void TextureLoadFailed()
 	{
 		TextureLoadComplete();
 	}

@@ -7,6 +7,10 @@ namespace iGUI{
 		
 		public UnityEngine.RectOffset padding		= new RectOffset();
 		public UnityEngine.RectOffset itemsMargin	= new RectOffset();
+		/// <summary>
+		/// The space the container keeps around itself among its siblings.
+		/// </summary>
+		public UnityEngine.RectOffset margin		= new RectOffset();
 		public iGUILayout layout;
 		public bool reverseOrder;
 		public bool ignoreDisabledElements;
