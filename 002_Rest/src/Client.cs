@@ -160,6 +160,14 @@ public class Client : ILoggable
 	}
 
 	/// <summary>
+	/// The description of this client that help and abuse reports carry.
+	/// </summary>
+	public Protos.ClientSpecs GetClientSpecs()
+	{
+		return new Protos.ClientSpecs();
+	}
+
+	/// <summary>
 	/// Posts the task's request on a coroutine; the task hears of the reply on a later frame.
 	/// </summary>
 	public void Send(TaskBase task)

@@ -16,6 +16,11 @@ public static class LogExtensions
 		Debug.Log(Line(loggable, message));
 	}
 
+	public static void LogOutput(this ILoggable loggable, object message, Object context = null)
+	{
+		Debug.Log(Line(loggable, message));
+	}
+
 	public static void LogWarning(this ILoggable loggable, object message, Object context = null)
 	{
 		Debug.LogWarning(Line(loggable, message));

@@ -15,6 +15,10 @@ public class UnitDetailsSmartElements : Elements
 	[HideInInspector] public iGUILabel UnitLevelLabel;
 	[HideInInspector] public iGUILabel UnitPowerLabel;
 	[HideInInspector] public iGUILabel UnitHealthLabel;
+	/// <summary>
+	/// Set where the unit is only shown (pack opening): its slots take no input.
+	/// </summary>
+	[HideInInspector] public bool ReadOnlySlots;
 
 	private readonly List<ResourceHandle> _textureHandles = new List<ResourceHandle>();
 

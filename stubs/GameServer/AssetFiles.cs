@@ -62,7 +62,7 @@ public static class AssetFiles
 				response.OutputStream.Write(body, 0, body.Length);
 			}
 		}
-		Console.WriteLine("GET " + path + " -> " + (body == null ? "404" : body.Length + " bytes"));
+		System.Console.WriteLine("GET " + path + " -> " + (body == null ? "404" : body.Length + " bytes"));
 		return true;
 	}
 

@@ -34,7 +34,7 @@ public class GameRpcHandlers
 	{
 		foreach (ClientLog log in request.Log)
 		{
-			Console.WriteLine("client " + log.Level + ": " + log.Message);
+			System.Console.WriteLine("client " + log.Level + ": " + log.Message);
 		}
 		return new ClientLogResponse();
 	}

@@ -137,7 +137,7 @@ public class GameServer : IDisposable
 		{
 			_calls[call] = Calls(call) + 1;
 		}
-		Console.WriteLine(call + " -> " + response.Code + (string.IsNullOrEmpty(response.Message) ? "" : ": " + response.Message));
+		System.Console.WriteLine(call + " -> " + response.Code + (string.IsNullOrEmpty(response.Message) ? "" : ": " + response.Message));
 		return Encode(response);
 	}
 

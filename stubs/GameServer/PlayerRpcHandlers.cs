@@ -110,7 +110,7 @@ public class PlayerRpcHandlers
 
 	public HelpResponse SubmitHelpRequest(HelpRequest request)
 	{
-		Console.WriteLine("help request from " + request.Email + ": " + request.Description);
+		System.Console.WriteLine("help request from " + request.Email + ": " + request.Description);
 		return new HelpResponse();
 	}
 

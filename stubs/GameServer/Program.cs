@@ -17,7 +17,7 @@ public static class Program
 		string dataFile = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "GameData.json");
 		GameServer server = new GameServer(dataFile);
 		server.Start(port);
-		Console.WriteLine("Game server stand-in on http://127.0.0.1:" + port + "/ with " + dataFile);
+		System.Console.WriteLine("Game server stand-in on http://127.0.0.1:" + port + "/ with " + dataFile);
 		Thread.Sleep(Timeout.Infinite);
 	}
 }

@@ -90,7 +90,7 @@ public static class SynergyEndpoints
 			response.KeepAlive = false;
 			response.OutputStream.Write(body, 0, body.Length);
 		}
-		Console.WriteLine(request.HttpMethod + " " + path + " -> " + (answer == null ? "400" : Encoding.UTF8.GetString(body)));
+		System.Console.WriteLine(request.HttpMethod + " " + path + " -> " + (answer == null ? "400" : Encoding.UTF8.GetString(body)));
 		return true;
 	}
 
