@@ -56,6 +56,7 @@ public class GameDataLoader : ILoggable
 			};
 		}
 
+		Dictionary<string, GearDefinitionDO> gearDefinitions = new Dictionary<string, GearDefinitionDO>();
 		foreach (GearDef gear in response.Gear)
 		{
 			GearDefinitionDO gearDO = new GearDefinitionDO
@@ -74,8 +75,9 @@ public class GameDataLoader : ILoggable
 			{
 				gearDO.Categories.Add(new GearDefinitionDO.CategoryFilter { Type = GearDefinitionDO.ParseEnum(category.Type), Value = category.Value });
 			}
-			_domain.GearDefinitions.GearDefinitions[gear.Id] = gearDO;
+			gearDefinitions[gear.Id] = gearDO;
 		}
+		_domain.GearDefinitions.GearDefinitions = gearDefinitions;
 		_domain.GearRarityGoldValues = response.GearRarityGoldValue.ToArray();
 
 		foreach (Key key in response.KeyDef)
