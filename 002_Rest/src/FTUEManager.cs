@@ -44,10 +44,15 @@ public class FTUEManager : ILoggable
 		get { return _instance ?? Injector.Instance.Get<FTUEManager>(); }
 	}
 
+	/// <summary>
+	/// The overlay is loaded when the manager is made, with its panels hidden, so the screens can
+	/// read its elements before the first step shows.
+	/// </summary>
 	[PostConstruct]
 	private void PostConstruct()
 	{
 		_instance = this;
+		ShowView(HideAllScreens);
 	}
 
 	/// <summary>
@@ -66,7 +71,7 @@ public class FTUEManager : ILoggable
 	public FtueScriptEvents LastEventReceived { get; private set; }
 
 	/// <summary>
-	/// The tutorial's overlay, once it has been shown.
+	/// The tutorial's overlay, once it has loaded.
 	/// </summary>
 	public FTUEView View { get; private set; }
 
@@ -246,7 +251,7 @@ public class FTUEManager : ILoggable
 	}
 
 	/// <summary>
-	/// Shows the about tabs again with the content they last had.
+	/// Shows the about tabs again with the content they last had, until their close button hides them.
 	/// </summary>
 	public void ShowMostRecentAboutScreen()
 	{
@@ -260,6 +265,7 @@ public class FTUEManager : ILoggable
 			_pveAboutContent(View.Elements);
 			View.Elements.ReactivePVE.setEnabled(true);
 			View.Elements.AboutTabsContainer.setEnabled(true);
+			View.Elements.AboutCloseButton.clickUpCallback = caller => HideAllScreens();
 		});
 	}
 

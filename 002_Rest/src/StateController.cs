@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Enters the program's states. A popup state opens over the others; any other state takes the
-/// place of the active states that are not popups, which are left first.
+/// place of the active states that are not popups, which are left first with the popups open.
 /// </summary>
 public class StateController : ILoggable, ILifecycleAware
 {
@@ -29,6 +29,8 @@ public class StateController : ILoggable, ILifecycleAware
 		_states.RemoveAll(s => !s.IsActive);
 		if (!IsPopupState(typeof(T)))
 		{
+			// The popups over the screen being left go with it.
+			UIController.Instance.DestroyAllPopups();
 			foreach (State active in _states.ToArray())
 			{
 				if (!IsPopupState(active.GetType()))
