@@ -2,7 +2,7 @@
 /// The interface that stays over every screen: the top bar, shown as soon as this is first
 /// needed, and the particle effects that fly to it.
 /// </summary>
-public class GlobalUi
+public class GlobalUi : ILifecycleAware
 {
 	private static GlobalUi _instance;
 
@@ -26,5 +26,13 @@ public class GlobalUi
 	{
 		_instance = this;
 		Top = UIC.ShowView<GlobalTopUiView>();
+	}
+
+	/// <summary>
+	/// A reset lets go of this instance: after a reboot the new injector makes the next one.
+	/// </summary>
+	public void Reset()
+	{
+		_instance = null;
 	}
 }
