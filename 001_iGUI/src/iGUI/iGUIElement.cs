@@ -84,7 +84,25 @@ namespace iGUI
 		public bool isDisableAnimRunning;
 
 		[NonSerialized, HideInInspector]
-		public iGUIRoot root;
+		private iGUIRoot _root;
+
+		/// <summary>
+		/// The root the element is drawn under: set when its container places it, or, for an
+		/// element hung under another that its container has not placed yet (a list item just
+		/// pushed), the root of the element above it.
+		/// </summary>
+		public iGUIRoot root {
+			get {
+				if (_root == null && transform.parent != null) {
+					iGUIElement above = transform.parent.GetComponent<iGUIElement>();
+					if (above != null) {
+						_root = above.root;
+					}
+				}
+				return _root;
+			}
+			set { _root = value; }
+		}
 		[NonSerialized, HideInInspector]
 		public iGUIElement container;
 		[NonSerialized, HideInInspector]
