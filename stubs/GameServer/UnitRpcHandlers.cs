@@ -30,10 +30,15 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The request names no squads, so there is nothing to store.
+	/// Each squad sent takes the place of the player's squad of its index.
 	/// </summary>
 	public UpdateSquadResponse UpdateSquad(UpdateSquadRequest request)
 	{
+		foreach (Squad squad in request.Squad)
+		{
+			Player.Squad.RemoveAll(s => s.SquadIndex == squad.SquadIndex);
+			Player.Squad.Add(squad);
+		}
 		return new UpdateSquadResponse();
 	}
 
