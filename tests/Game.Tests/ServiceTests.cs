@@ -62,10 +62,12 @@ public class ServiceTests : IDisposable
 	}
 
 	/// <summary>
-	/// Signs in as a guest and loads the player as the main init does.
+	/// Loads the game data as the initial load does, signs in as a guest and loads the player as
+	/// the main init does.
 	/// </summary>
 	private void SignInAndLoadPlayer()
 	{
+		Assert.Null(Complete(a => Services.GetGameData(a, new GameDataRequest())));
 		Assert.Null(Complete(a => Services.DoAuthGuest(a, new AuthGuestRequest { Uid = "device" })));
 		Assert.Null(Complete(a => Services.GetPlayer(a, new PlayerRequest { Combined = true })));
 	}
@@ -94,7 +96,7 @@ public class ServiceTests : IDisposable
 	{
 		SignInAndLoadPlayer();
 		UpdateSquadRequest request = new UpdateSquadRequest();
-		request.Squad.Add(new Squad { SquadIndex = 0, Cell = { new SquadCell { UnitId = "unit-c", X = 2, Y = 1 } } });
+		request.Squad.Add(new Squad { SquadIndex = 0, Cell = { new SquadCell { UnitId = "unit-c", X = 1, Y = 1 } } });
 
 		Assert.Null(Complete(a => Services.UpdateSquad(a, request)));
 		Assert.Null(Complete(a => Services.GetPlayer(a, new PlayerRequest { Combined = true })));
