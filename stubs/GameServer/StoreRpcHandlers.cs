@@ -1,5 +1,6 @@
 // Stand-in for the game's server: the store calls (StoreRpc), cheats included.
 using System;
+using System.Collections.Generic;
 using Protos;
 
 /// <summary>
@@ -11,6 +12,7 @@ public class StoreRpcHandlers
 	private const int GEMS = (int)CurrencyEnum.Gems;
 	private const int GOLD = (int)CurrencyEnum.Gold;
 	private const int REAL_MONEY = (int)CurrencyEnum.Real_World_Currency;
+	private const int PACK = (int)CurrencyEnum.Units_And_Consumables;
 	private const int RICHES = 1000000;
 
 	private readonly GameState _state;
@@ -34,7 +36,7 @@ public class StoreRpcHandlers
 
 	/// <summary>
 	/// Takes the offer's price in its currency and gives the item (ItemType, Quantity), within
-	/// the item's purchase limit.
+	/// the item's purchase limit. A pack gives Quantity units of the obtainable definitions, in their order.
 	/// </summary>
 	public StoreTransactionResponse BuyItem(StoreTransactionRequest request)
 	{
@@ -65,7 +67,19 @@ public class StoreRpcHandlers
 			Player.AmountSpent += offer.Price;
 		}
 		InventoryDelta bought = new InventoryDelta();
-		bought.Item.Add(new InventoryItem { Id = item.ItemType, Quantity = item.Quantity });
+		if (item.ItemType == PACK)
+		{
+			List<UnitDef> defs = _state.Data.GameData.Units.FindAll(u => u.Obtainable);
+			for (int i = 0; i < item.Quantity; i++)
+			{
+				UnitDef def = defs[i % defs.Count];
+				bought.Unit.Add(new Unit { DefinitionId = def.Id, Level = 1, Power = def.BasePower, Health = def.BaseHealth, CreatedTimeUtc = GameState.Now() });
+			}
+		}
+		else
+		{
+			bought.Item.Add(new InventoryItem { Id = item.ItemType, Quantity = item.Quantity });
+		}
 		return new StoreTransactionResponse
 		{
 			Inventory = Player.Inventory,
