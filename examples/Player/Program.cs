@@ -119,7 +119,7 @@ public static class Program
 	{
 		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
 			.SelectMany(o => o.GetComponents<iGUIElement>())
-			.Where(e => !(e is iGUIRoot) && IsEnabled(e))
+			.Where(e => !(e is iGUIRoot) && e.root != null && IsEnabled(e))
 			.OrderBy(e => e.root == null ? 0 : e.root.depth);
 	}
 
