@@ -232,7 +232,7 @@ public class MainScreenView : ScreenView
 	private void OnGallery(iGUIElement caller)
 	{
 		AudioPoolSystem.Instance.PlayUIBigButtonClick();
-		_stateController.EnterState<GalleryScreenState>(null, BusyOverlay.BusyOverlayMode.rotatingTips);
+		UIC.ShowView<GalleryPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
 	}
 
 	private void OnPve(iGUIElement caller)
