@@ -2,38 +2,70 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Protos;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The domain's rules as the services use them, through the program's own injector (BootModule):
-/// the refill updaters, the roster and squads from a roster reply, the events and their award
-/// brackets from an event reply, the roster's unit filters.
+/// The domain as the start fills it from the stand-in server on a free local port, and its rules as
+/// the services use them, through the program's own injector (BootModule): the refill updaters, the
+/// roster and squads from a roster reply, the events and their award brackets from an event reply,
+/// the roster's unit filters.
 /// </summary>
 [Collection("Engine")]
 public class DomainTests : IDisposable
 {
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "domain-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
 	private readonly Injector _injector;
 	private readonly Domain _domain;
 
 	public DomainTests()
 	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
+		_server.Start(port);
 		EngineHost.Reset();
 		EngineHost.DataPath = _dataPath;
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
 		_injector = new Injector(new BootModule());
 		_domain = _injector.Get<Domain>();
 	}
 
 	public void Dispose()
 	{
-		_injector.Get<LifecycleController>().BroadcastReset();
+		Injector.Instance.Get<LifecycleController>().BroadcastReset();
 		EngineHost.Reset();
+		EngineHost.HostMap.Clear();
+		EngineHost.FirstScene = null;
+		_server.Dispose();
 		if (Directory.Exists(_dataPath))
 		{
 			Directory.Delete(_dataPath, true);
 		}
+	}
+
+	// The stand-in's player: three units, squad 0 with two of them, squad 1 with the third; stamina
+	// full (no full time); one event running.
+	[Fact]
+	public void TheStartFillsTheDomainFromTheServersReplies()
+	{
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != _injector && StateController.Instance.IsStateActive(typeof(MainScreenState)), 120f));
+
+		Domain domain = Injector.Instance.Get<Domain>();
+		Assert.Equal(3, domain.Roster.NumberOfUnits);
+		Assert.Equal(2, domain.Squads.MainSquad.NumberOfUnitsInSquad);
+		Assert.True(domain.Squads.GetSquadAtIndex(1).IsUnitInSquad("unit-c"));
+		Assert.Equal(domain.Player.StaminaMax, domain.Player.Stamina);
+		Assert.Equal(0f, Injector.Instance.Get<StaminaUpdater>().SecondsUntilNextRefill());
+		Assert.Equal(GameEventDO.EventStatus.ACTIVE, domain.GameEvents.CurrentActiveEvent.Status);
 	}
 
 	// As GetPlayerService: the updaters take the reply's server time and full times, then the
