@@ -9,6 +9,8 @@ dotnet build examples/Player/Player.csproj -v q -nologo >&2
 PORT=${PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
 dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll "$PORT" >&2 &
 SERVER=$!
-trap 'kill $SERVER' EXIT
+# The server starts with a new player each time, so the device starts empty too.
+DEVICE=$(mktemp -d)
+trap 'kill $SERVER; rm -rf "$DEVICE"' EXIT
 for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/$PORT) 2>/dev/null && break; sleep 0.1; done
-dotnet examples/Player/bin/Debug/net10.0/Player.dll "$PORT"
+TMPDIR="$DEVICE" dotnet examples/Player/bin/Debug/net10.0/Player.dll "$PORT"
