@@ -163,15 +163,22 @@ public class PlayerRpcHandlers
 		return new ClaimResponse { Id = request.Id, InventoryDelta = _state.Grant(delta), CurrentServerTime = GameState.Now() };
 	}
 
+	/// <summary>
+	/// Takes the items the unlock costs; the reply carries what remains of them.
+	/// </summary>
 	public UnlockNexusEventResponse UnlockNexusEvent(UnlockNexusEventRequest request)
 	{
+		if (!Player.NexusMapEvent.Exists(e => e.Id == request.NexusEventId))
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No event " + request.NexusEventId);
+		}
 		_state.Take(request.InvItemId, request.InvItemQty);
 		return new UnlockNexusEventResponse
 		{
 			NexusEventId = request.NexusEventId,
 			TimeUnlockedUnixTime = GameState.Now(),
 			InvItemId = request.InvItemId,
-			InvItemQty = request.InvItemQty
+			InvItemQty = _state.Amount(request.InvItemId)
 		};
 	}
 
