@@ -13,6 +13,7 @@ public class BattleRpcHandlers
 	private const int REVIVE_POTION = (int)CurrencyEnum.Revive_Potion;
 
 	private readonly GameState _state;
+	private string _lastBattleId;
 
 	public BattleRpcHandlers(GameState state)
 	{
@@ -116,10 +117,13 @@ public class BattleRpcHandlers
 		return response;
 	}
 
+	/// <summary>
+	/// The battle named, or the last one fought when none is named.
+	/// </summary>
 	public BattleReplayResponse GetReplay(BattleReplayRequest request)
 	{
 		BattleReplay replay;
-		if (!_state.Replays.TryGetValue(request.BattleId, out replay))
+		if (!_state.Replays.TryGetValue(string.IsNullOrEmpty(request.BattleId) ? _lastBattleId ?? "" : request.BattleId, out replay))
 		{
 			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No battle " + request.BattleId);
 		}
@@ -196,11 +200,36 @@ public class BattleRpcHandlers
 		};
 		result.Unit.AddRange(units);
 		result.EnemyUnit.AddRange(enemyUnits);
+		bool won = result.Outcome == Outcome.WIN;
+		result.Action.AddRange(Strikes(won ? units : enemyUnits, won ? enemyUnits : units));
 		BattleReplay replay = new BattleReplay { AllySquad = squad, EnemySquad = enemySquad, Outcome = result.Outcome, OutcomeReason = result.OutcomeReason };
 		replay.AllyUnit.AddRange(units);
 		replay.EnemyUnit.AddRange(enemyUnits);
+		replay.Action.AddRange(result.Action);
 		_state.Replays[result.Id] = replay;
+		_lastBattleId = result.Id;
 		return result;
+	}
+
+	/// <summary>
+	/// The battle's record: the winners strike in turn, each the first loser still standing, for
+	/// its power (at least 1), until every loser is down.
+	/// </summary>
+	private static List<BattleAction> Strikes(List<Unit> winners, List<Unit> losers)
+	{
+		List<BattleAction> actions = new List<BattleAction>();
+		Dictionary<string, int> health = losers.ToDictionary(u => u.Id, u => u.Health);
+		for (int turn = 0; winners.Count > 0 && health.Values.Any(h => h > 0); turn++)
+		{
+			Unit striker = winners[turn % winners.Count];
+			Unit struck = losers.First(u => health[u.Id] > 0);
+			int damage = System.Math.Min(System.Math.Max(striker.Power, 1), health[struck.Id]);
+			health[struck.Id] -= damage;
+			BattleAction action = new BattleAction { UnitId = striker.Id, AbilityId = "strike" };
+			action.Target.Add(new Target { TargetUnitId = struck.Id, HealthDelta = -damage });
+			actions.Add(action);
+		}
+		return actions;
 	}
 
 	/// <summary>

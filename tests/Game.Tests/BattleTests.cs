@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A battle the stand-in server fought, played by the battle system on the world scene's combat
+/// grid after the program's start: the units go through their states and take the record's damage.
+/// </summary>
+[Collection("Engine")]
+public class BattleTests : IDisposable
+{
+	private const float MAX_SECONDS = 120f;
+
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public BattleTests()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
+		_server.Start(port);
+		EngineHost.Reset();
+		EngineHost.DataPath = _dataPath;
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+	}
+
+	public void Dispose()
+	{
+		if (Injector.Instance != null)
+		{
+			Injector.Instance.Get<LifecycleController>().BroadcastReset();
+		}
+		EngineHost.Reset();
+		EngineHost.HostMap.Clear();
+		EngineHost.FirstScene = null;
+		_server.Dispose();
+		if (Directory.Exists(_dataPath))
+		{
+			Directory.Delete(_dataPath, true);
+		}
+	}
+
+	[Fact]
+	public void ARecordedActionMovesItsUnitThroughItsStatesAndAppliesTheRecordedDamage()
+	{
+		Domain domain = FightOnTheServer();
+		BattleSystem battle = LoadBattle(domain);
+		Protos.BattleAction first = domain.BattleResult.Record.Action[0];
+		UnitActionsController actor = Controller(first.UnitId);
+		UnitStats target = Controller(first.Target[0].TargetUnitId).GetComponent<UnitStats>();
+		float health = target.Health;
+		Vector3 start = actor.StartingPosition;
+		List<string> states = new List<string>();
+
+		battle.ReplayBattle(null, scale => { }, () => { });
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			string state = StateOf(actor);
+			if (states.Count == 0 || states[states.Count - 1] != state)
+			{
+				states.Add(state);
+			}
+			return state == "UCS_Idle" && states.Count > 1;
+		}, MAX_SECONDS));
+
+		Assert.Equal(new[] { "UCS_MoveToStageProjectile", "UCS_StageProjectileAbility", "UCS_MoveToStartingPosition", "UCS_Idle" }, states);
+		Assert.Equal(health + first.Target[0].HealthDelta, target.Health);
+		Assert.Equal(start, actor.transform.position);
+	}
+
+	[Fact]
+	public void ABattleRecordPlayedToTheEndGivesTheSummarysWinnerAndCounts()
+	{
+		Domain domain = FightOnTheServer();
+		BattleSystem battle = LoadBattle(domain);
+		bool finished = false;
+
+		battle.ReplayBattle(null, scale => { }, () => finished = true);
+		Assert.True(EngineHost.RunUntil(() => finished, MAX_SECONDS));
+
+		BattleSystem.BattleSummaryData summary = battle.ComputeBattleSummaryData();
+		Assert.True(summary.playerWon);
+		Assert.Equal(100, summary.playerDamageDealt);
+		Assert.Equal(0, summary.opponentDamageDealt);
+		Assert.Equal(180, summary.playerStartingHealth);
+		Assert.Equal(2, summary.playerSurvivors);
+		Assert.Equal(0, summary.opponentSurvivors);
+	}
+
+	private static Domain FightOnTheServer()
+	{
+		Injector before = Injector.Instance;
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		Domain domain = Injector.Instance.Get<Domain>();
+		bool fought = false;
+		Services.DoBattle(new ServiceActions(() => fought = true, error => { }), new Protos.BattleRequest { SquadIndex = domain.Squads.CurrentSquadIndex });
+		Assert.True(EngineHost.RunUntil(() => fought, MAX_SECONDS));
+		return domain;
+	}
+
+	private static BattleSystem LoadBattle(Domain domain)
+	{
+		BattleSystem battle = new BattleSystem(BattleSystem.CreateData(domain.BattleResult.Record, domain.Squads.CurrentSquad, domain.Roster));
+		bool loaded = false;
+		battle.LoadUnits(WorldSceneSystem.Instance.RosterGrid, () => loaded = true);
+		Assert.True(EngineHost.RunUntil(() => loaded, MAX_SECONDS));
+		battle.InitializeTeamHealth();
+		return battle;
+	}
+
+	private static UnitActionsController Controller(string uuid)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(UnitStats)).Cast<UnitStats>().First(stats => stats.uuid == uuid).GetComponent<UnitActionsController>();
+	}
+
+	private static string StateOf(UnitActionsController controller)
+	{
+		object state = typeof(UnitControllerFSM).GetField("CurrentState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(controller);
+		return state == null ? "none" : state.GetType().Name;
+	}
+}
