@@ -20,12 +20,17 @@ public static class Program
 
 	static TextWriter reply;
 
-	/// <summary>Player [PORT]: PORT is where the stand-in server (stubs/GameServer) listens, 8080 by default.</summary>
+	/// <summary>
+	/// Player [PORT]: PORT is where the stand-in server (stubs/GameServer) listens, 8080 by default.
+	/// With WEB_PLAYER=1 in the environment the engine runs as a web player (Application.isWebPlayer),
+	/// else as the editor.
+	/// </summary>
 	public static int Main(string[] args)
 	{
 		int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
 		reply = System.Console.Out;
 		System.Console.SetOut(System.Console.Error);
+		EngineHost.IsWebPlayer = Environment.GetEnvironmentVariable("WEB_PLAYER") == "1";
 
 		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
 		// The start class is looked up by name, as the engine finds a scene's scripts.
