@@ -30,9 +30,13 @@ public class FacebookGameServicePlugin : GameServicePlugin
 		get { return FB.IsLoggedIn; }
 	}
 
+	/// <summary>
+	/// Facebook is this platform's game service: the game server is signed in to as well only when
+	/// asked, as the other plugins sign in to Facebook.
+	/// </summary>
 	public override void DoGameServicesAuthentication(Action<bool> successCallback = null, Action failureCallback = null, bool shouldAuthFacebook = false)
 	{
-		DoFacebookAuthentication(successCallback, failureCallback);
+		DoFacebookAuthentication(successCallback, failureCallback, shouldAuthFacebook);
 	}
 
 	public override void DoServerAuthenticationRPC(Action successCallback = null, Action<string> failureCallback = null)

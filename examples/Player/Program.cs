@@ -117,15 +117,16 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The iGUI elements on screen that are enabled along with every element and root above them,
-	/// the topmost root (lowest depth) first, each root's elements in their order.
+	/// The iGUI elements on screen (under a root, which draws them) that are enabled along with every
+	/// element and root above them, the topmost root (lowest depth) first, each root's elements in
+	/// their order.
 	/// </summary>
 	static IEnumerable<iGUIElement> EnabledElements()
 	{
 		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
 			.SelectMany(o => o.GetComponents<iGUIElement>())
-			.Where(e => !(e is iGUIRoot) && IsEnabled(e))
-			.OrderBy(e => e.root == null ? 0 : e.root.depth);
+			.Where(e => !(e is iGUIRoot) && e.root != null && IsEnabled(e))
+			.OrderBy(e => e.root.depth);
 	}
 
 	static bool IsEnabled(iGUIElement element)
