@@ -480,9 +480,10 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 		if (modalUp != _modalUp)
 		{
 			_modalUp = modalUp;
+			// Views still loading have no elements to make passive yet.
 			foreach (IGUIView view in _views.ToArray())
 			{
-				if (!view.Modal)
+				if (!view.Modal && view.ReadyToShow)
 				{
 					view.SetPassiveInputMode(modalUp);
 				}

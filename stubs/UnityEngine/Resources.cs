@@ -58,7 +58,9 @@ namespace UnityEngine
 			else
 			{
 				ConstructorInfo size = type.GetConstructor(new[] { typeof(int), typeof(int) });
-				o = size != null ? (Object)size.Invoke(new object[] { 64, 64 }) : (Object)RuntimeHelpers.GetUninitializedObject(type);
+				ConstructorInfo shader = type.GetConstructor(new[] { typeof(Shader) });
+				o = size != null ? (Object)size.Invoke(new object[] { 64, 64 })
+					: shader != null ? (Object)shader.Invoke(new object[] { null }) : (Object)RuntimeHelpers.GetUninitializedObject(type);
 			}
 			o.name = Path.GetFileName(path);
 			return o;

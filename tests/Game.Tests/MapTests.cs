@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using iGUI;
@@ -73,6 +74,7 @@ public class MapTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => map.CurrentNodeStep == 2, MAX_SECONDS));
 		Assert.Equal(1, map.GetNodeAtIndex(0).Wins);
 		Assert.Equal(gold + 100, Domain.Player.CurrencyOnHand(GOLD));
+		FinishBattle(() => UIC.IsVisible<PVENodeCompletionScreenView>());
 	}
 
 	[Fact]
@@ -87,6 +89,7 @@ public class MapTests : IDisposable
 
 		Assert.True(EngineHost.RunUntil(() => Domain.Player.Trophies == 10, MAX_SECONDS));
 		Assert.Equal(gold + 50, Domain.Player.CurrencyOnHand(GOLD));
+		FinishBattle(() => UIC.IsVisible<BattleResultsPopupView>());
 	}
 
 	[Fact]
@@ -94,6 +97,7 @@ public class MapTests : IDisposable
 	{
 		UIC.ShowView<PVEHubPopupView>();
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
+		EngineHost.RunFor(1f);
 		NexusMapEventDO nexus = Domain.NexusMapEventCollection.FindNexusMapEvent("nexus-1");
 		Assert.True(nexus.IsLocked);
 		Assert.Equal(1, Domain.Player.CurrencyOnHand(KEY));
@@ -106,18 +110,40 @@ public class MapTests : IDisposable
 	}
 
 	/// <summary>
-	/// The enabled element of that name on screen, found as the Player finds it.
+	/// The battle plays to its summary, where a tap on the continue button leads on: to the results of
+	/// a PVP battle, to the node completion screen of a PVE battle. The main screen then closes them
+	/// while the top bar they restore is still there.
 	/// </summary>
+	private static void FinishBattle(Func<bool> shown)
+	{
+		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+		Tap("ContinueButton");
+		Assert.True(EngineHost.RunUntil(shown, MAX_SECONDS));
+		StateController.Instance.EnterState<MainScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+	}
+
+	/// <summary>
+	/// The topmost enabled element of that name on screen, found as the Player finds it.
+	/// </summary>
+	private static iGUIElement Find(string name)
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
+			.SelectMany(o => o.GetComponents<iGUIElement>())
+			.Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
+			.OrderBy(e => e.root.depth).FirstOrDefault();
+	}
+
 	private static iGUIElement Element(string name)
 	{
-		foreach (iGUIElement element in UnityEngine.Object.FindObjectsOfType<iGUIElement>())
-		{
-			if (element.variableName == name && element.enabled && element.root != null && element.root.enabled)
-			{
-				return element;
-			}
-		}
-		throw new InvalidOperationException("No element " + name + " on screen");
+		iGUIElement found = Find(name);
+		Assert.True(found != null, "No element " + name + " on screen");
+		return found;
+	}
+
+	private static bool Enabled(Transform t)
+	{
+		return t == null || (t.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(t.parent));
 	}
 
 	private static string Label(string name)
@@ -125,8 +151,12 @@ public class MapTests : IDisposable
 		return Element(name).label.text;
 	}
 
+	/// <summary>
+	/// Taps the element once it shows.
+	/// </summary>
 	private static void Tap(string name)
 	{
+		EngineHost.RunUntil(() => Find(name) != null, MAX_SECONDS);
 		Rect rect = Element(name).getAbsoluteRect();
 		EngineHost.Tap(rect.center.x, rect.center.y);
 		EngineHost.RunFor(1f);
