@@ -141,7 +141,9 @@ public static class Program
 	static string Describe(iGUIElement element)
 	{
 		string name = string.IsNullOrEmpty(element.variableName) ? element.name : element.variableName;
-		string text = element.label == null || string.IsNullOrEmpty(element.label.text) ? string.Empty : " \"" + element.label.text.Replace("\n", "\\n") + "\"";
+		// A text field or text area shows what is typed or written into it, its value.
+		string shown = element is iGUITextfield ? ((iGUITextfield)element).value : element is iGUITextarea ? ((iGUITextarea)element).value : element.label == null ? null : element.label.text;
+		string text = string.IsNullOrEmpty(shown) ? string.Empty : " \"" + shown.Replace("\n", "\\n") + "\"";
 		return element.GetType().Name + " " + name + text;
 	}
 }

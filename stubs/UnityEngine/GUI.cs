@@ -34,6 +34,7 @@ namespace UnityEngine
 		private static bool s_Enabled = true, s_Changed;
 		private static int s_Depth;
 		private static string s_Tooltip = string.Empty;
+		private static string s_FocusedName;
 		private static Vector2 s_ScreenMouse;
 		private static Vector2 s_DragStart, s_DragRectStart;
 
@@ -234,11 +235,14 @@ namespace UnityEngine
 
 		public static void SetNextControlName(string name) { GUIUtility.SetNextControlName(name); }
 
-		/// <summary>Gives keyboard focus to the control of that name; a name no control has removes focus.</summary>
-		public static void FocusControl(string name) { GUIUtility.keyboardControl = GUIUtility.IdOfName(name); }
+		/// <summary>
+		/// Gives keyboard focus to the control of that name; a name no control has takes focus from every
+		/// control and stays the focused name (iGUI's fields drop focus by moving it to "__root__").
+		/// </summary>
+		public static void FocusControl(string name) { GUIUtility.keyboardControl = GUIUtility.IdOfName(name); s_FocusedName = GUIUtility.keyboardControl == 0 ? name : null; }
 
-		/// <summary>The name of the control with keyboard focus, or the empty string.</summary>
-		public static string GetNameOfFocusedControl() { return GUIUtility.NameOfId(GUIUtility.keyboardControl); }
+		/// <summary>The name of the control with keyboard focus, else the name focus last moved to, or the empty string.</summary>
+		public static string GetNameOfFocusedControl() { return GUIUtility.keyboardControl == 0 && s_FocusedName != null ? s_FocusedName : GUIUtility.NameOfId(GUIUtility.keyboardControl); }
 
 		// ---- sliders ----
 
