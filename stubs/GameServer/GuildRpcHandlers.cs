@@ -70,7 +70,7 @@ public class GuildRpcHandlers
 				Icon = request.Icon,
 				Status = request.Status,
 				RequiredPlayerLevel = request.RequiredLevel,
-				CreationDate = GameState.Now(),
+				CreationDate = Millis(),
 				MaxMembers = MAX_MEMBERS
 			};
 			guild.Members.Add(Member(Protos.GuildRank.LEADER));
@@ -97,7 +97,7 @@ public class GuildRpcHandlers
 		}
 		else
 		{
-			guild.PendingRequests.Add(new GuildPendingJoinRequest { Id = Player.Id, Name = Player.Name, PlayerLevel = Player.Level, RequestDate = GameState.Now(), ApplicationText = request.ApplicationText });
+			guild.PendingRequests.Add(new GuildPendingJoinRequest { Id = Player.Id, Name = Player.Name, PlayerLevel = Player.Level, RequestDate = Millis(), ApplicationText = request.ApplicationText });
 		}
 		return new JoinGuildResponse { ResponseCode = Protos.GuildResponseCode.SUCCESS, GuildData = guild };
 	}
@@ -125,7 +125,7 @@ public class GuildRpcHandlers
 			return new AcceptJoinResponse { ResponseCode = Protos.GuildResponseCode.PLAYERNOTFOUND, GuildData = guild };
 		}
 		guild.PendingRequests.Remove(pending);
-		guild.Members.Add(new GuildMember { Id = pending.Id, Name = pending.Name, PlayerLevel = pending.PlayerLevel, Rank = Protos.GuildRank.MEMBER, JoinDate = GameState.Now() });
+		guild.Members.Add(new GuildMember { Id = pending.Id, Name = pending.Name, PlayerLevel = pending.PlayerLevel, Rank = Protos.GuildRank.MEMBER, JoinDate = Millis() });
 		return new AcceptJoinResponse { ResponseCode = Protos.GuildResponseCode.SUCCESS, GuildData = guild };
 	}
 
@@ -172,12 +172,21 @@ public class GuildRpcHandlers
 		if (!string.IsNullOrEmpty(request.NewChatText))
 		{
 			GuildMember self = guild.Members.Find(m => m.Id == Player.Id);
-			messages.ChatMessages.Add(new GuildPlayerChat { Text = request.NewChatText, Time = GameState.Now(), PlayerName = Player.Name, PlayerLevel = Player.Level, PlayerRank = self == null ? Protos.GuildRank.MEMBER : self.Rank });
-			guild.LastMessageTime = GameState.Now();
+			messages.ChatMessages.Add(new GuildPlayerChat { Text = request.NewChatText, Time = Millis(), PlayerName = Player.Name, PlayerLevel = Player.Level, PlayerRank = self == null ? Protos.GuildRank.MEMBER : self.Rank });
+			guild.LastMessageTime = Millis();
 		}
 		GuildMessagesResponse response = new GuildMessagesResponse { ResponseCode = Protos.GuildResponseCode.SUCCESS };
 		response.ChatMessages.AddRange(messages.ChatMessages.FindAll(m => m.Time > request.LastKnownMessageTime));
 		return response;
+	}
+
+	/// <summary>
+	/// The guild's times (creation, joins, logins, applications, chat) are in milliseconds, as the
+	/// client divides them by 1000 against the server time in seconds.
+	/// </summary>
+	private static long Millis()
+	{
+		return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 	}
 
 	private GuildData OwnGuild()
@@ -191,6 +200,6 @@ public class GuildRpcHandlers
 
 	private GuildMember Member(Protos.GuildRank rank)
 	{
-		return new GuildMember { Id = Player.Id, Name = Player.Name, Rank = rank, PlayerLevel = Player.Level, JoinDate = GameState.Now(), LastLoginDate = GameState.Now() };
+		return new GuildMember { Id = Player.Id, Name = Player.Name, Rank = rank, PlayerLevel = Player.Level, JoinDate = Millis(), LastLoginDate = Millis() };
 	}
 }
