@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using iGUI;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Guilds, allies and the developer console as a person uses them from the main screen, against
+/// the stand-in server on a free local port: taps and typing on the game's own views.
+/// </summary>
+[Collection("Engine")]
+public class SocialTests : IDisposable
+{
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "social-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public SocialTests()
+	{
+		int port = FreePort();
+		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
+		_server.Start(port);
+		EngineHost.Reset();
+		EngineHost.DataPath = _dataPath;
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		Injector before = Injector.Instance;
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), 120f));
+	}
+
+	public void Dispose()
+	{
+		Injector.Instance.Get<LifecycleController>().BroadcastReset();
+		EngineHost.Reset();
+		EngineHost.HostMap.Clear();
+		EngineHost.FirstScene = null;
+		_server.Dispose();
+		if (Directory.Exists(_dataPath))
+		{
+			Directory.Delete(_dataPath, true);
+		}
+	}
+
+	private static Domain Domain
+	{
+		get { return Injector.Instance.Get<Domain>(); }
+	}
+
+	[Fact]
+	public void AGuildIsFoundByNameJoinedChattedInAndLeft()
+	{
+		UIC.ShowView<GuildFindPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+		EngineHost.RunFor(2f);
+		TapAndType("GuildNameTextfield", "open");
+		Tap("FindGuildButton");
+		Assert.Equal(1, _server.Calls("GuildRpc/GetGuildByName"));
+		Assert.Equal("Open Guild", Text("NameLabel"));
+
+		Tap("SelectButton");
+		Tap("JoinGuildButton");
+		Assert.Equal("Open Guild", Domain.Player.Guild.Name);
+
+		Tap("FanfareMessageButton");
+		Tap("ChatButton");
+		TapAndType("ChatTextfield", "Hello guild");
+		Tap("SendButton");
+		Assert.Equal("Hello guild", Text("MessageLabel"));
+		Assert.Matches(@"^\d+s ago$", Text("TimeLabel"));
+
+		Tap("LeaveGuildButton");
+		Tap("ConfirmButtonYes");
+		Assert.Null(Domain.Player.Guild);
+		Assert.True(UIC.IsVisible<GuildFindPopupView>());
+	}
+
+	[Fact]
+	public void ACreatedGuildHasThePlayerAsLeaderForItsCostInGold()
+	{
+		int gold = Domain.Player.CurrencyOnHand((int)CurrencyEnum.Gold);
+		UIC.ShowView<GuildFindPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+		EngineHost.RunFor(2f);
+		Tap("CreateGuildButton");
+		TapAndType("GuildNameTextfield", "My Guild");
+		Tap("CreateGuildButton");
+
+		Assert.Equal("My Guild", Domain.Player.Guild.Name);
+		Assert.Equal(GuildRank.LEADER, Domain.Player.Guild.Members.Single().Rank);
+		Assert.Equal(gold - 10000, Domain.Player.CurrencyOnHand((int)CurrencyEnum.Gold));
+		Assert.True(UIC.IsVisible<GuildHomePopupView>());
+	}
+
+	[Fact]
+	public void TheAllyPopupListsAlliesRequestsOneByAllyCodeAndRemovesOne()
+	{
+		Tap("BuiAllyButtonElement");
+		Assert.Equal("friend-1", Text("NameLabel"));
+
+		Tap("AllyPopup_AddAlliesButton");
+		Tap("AllyPopup_AddAlliesMoreInviteOptionsButton");
+		TapAndType("AllyPopup_EnterAllyCodeBox", "987654321");
+		Tap("AllyPopup_RedeemAllyCodeButton");
+		Assert.Contains(Domain.AllyList.Allies, a => a.AllyId == "987654321" && a.AllyStatus == AllyStatus.REQUEST_SENT);
+
+		Tap("MainMessageButton");
+		Tap("AllyPopup_AllyListButton");
+		Tap("RemoveButton");
+		Tap("ConfirmButtonYes");
+		Assert.DoesNotContain(Domain.AllyList.Allies, a => a.AllyId == "friend-1");
+	}
+
+	/// <summary>
+	/// The console opens from the debug options screen; each typed line runs, a later one too.
+	/// </summary>
+	[Fact]
+	public void TheConsoleFromTheDebugOptionsRunsTypedLinesAndAnswersAnUnknownOneWithHelp()
+	{
+		Tap("DebugMenuButton");
+		Assert.True(StateController.Instance.IsStateActive(typeof(DebugOptionsScreenState)));
+		Tap("HistoryButton");
+		Assert.True(UIC.IsVisible<ConsoleView>());
+
+		TypeLine("playerlevel 5 false");
+		TypeLine("nosuch");
+
+		Assert.Equal(5, Domain.Player.Level);
+		Assert.Equal(Domain.Player.LevelMinXp, Domain.Player.Xp);
+		List<string> lines = Injector.Instance.Get<IConsole>().GetLogHistory().Select(e => e.message).ToList();
+		int unknown = lines.IndexOf("Unknown command: nosuch");
+		Assert.True(unknown >= 0);
+		Assert.Contains(lines.Skip(unknown), line => line.StartsWith("help [command name (optional)] - Display help output"));
+		Assert.Contains("playerlevel [level]", Text("ConsoleBox"));
+	}
+
+	private static void TypeLine(string line)
+	{
+		TapAndType("InputBox", line);
+		EngineHost.PressKey(KeyCode.Return);
+		EngineHost.RunFor(2f);
+	}
+
+	private static void TapAndType(string name, string text)
+	{
+		Tap(name);
+		EngineHost.TypeText(text);
+		EngineHost.RunFor(0.5f);
+	}
+
+	/// <summary>
+	/// Taps the centre of the topmost enabled element of that name, then lets 2 seconds pass.
+	/// </summary>
+	private static void Tap(string name)
+	{
+		Vector2 centre = Element(name).getAbsoluteRect().center;
+		EngineHost.Tap(centre.x, centre.y);
+		EngineHost.RunFor(2f);
+	}
+
+	/// <summary>
+	/// The label text, or a text field's or text area's value, of the topmost enabled element of that name.
+	/// </summary>
+	private static string Text(string name)
+	{
+		iGUIElement element = Element(name);
+		return element is iGUITextarea ? ((iGUITextarea)element).value : element.label.text;
+	}
+
+	private static iGUIElement Element(string name)
+	{
+		iGUIElement element = EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIElement>())
+			.Where(e => e.variableName == name && Enabled(e.transform))
+			.OrderBy(e => e.root == null ? 0 : e.root.depth).FirstOrDefault();
+		Assert.True(element != null, "no enabled element " + name);
+		return element;
+	}
+
+	private static bool Enabled(Transform transform)
+	{
+		return transform == null || (transform.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(transform.parent));
+	}
+
+	private static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+}
