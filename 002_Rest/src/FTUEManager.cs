@@ -24,6 +24,8 @@ public class FTUEManager : ILoggable
 	private LocalPrefs _localPrefs;
 	[Inject]
 	private CoroutineCreator _coroutineCreator;
+	[Inject]
+	private LocalizationManager _localizationManager;
 
 	private readonly List<FtueScriptStep> _steps = new List<FtueScriptStep>();
 	private int _stepIndex;
@@ -335,7 +337,27 @@ public class FTUEManager : ILoggable
 		{
 			return;
 		}
-		ShowView(() => View.Elements.FTUE_MainContainer.setEnabled(true));
+		ShowView(() => ShowStep(step));
+	}
+
+	/// <summary>
+	/// The step's text in the guide's text bar at the step's place; a step that shows the continue
+	/// button passes when the guide is tapped.
+	/// </summary>
+	private void ShowStep(FtueScriptStep step)
+	{
+		FtueElements elements = View.Elements;
+		elements.FTUE_MainContainer.setEnabled(true);
+		elements.GuideTextContainerTop.setEnabled(step.TextBarLocation == FtueTextBarLocation.Top);
+		elements.GuideTextContainerBottom.setEnabled(step.TextBarLocation == FtueTextBarLocation.Bottom);
+		elements.GuideTextContainerRight.setEnabled(step.TextBarLocation == FtueTextBarLocation.Right);
+		elements.GuideTextContainerLeft.setEnabled(step.TextBarLocation == FtueTextBarLocation.Left);
+		iGUI.iGUILabel label = step.TextBarLocation == FtueTextBarLocation.Top ? elements.GuideLabelTop
+			: step.TextBarLocation == FtueTextBarLocation.Bottom ? elements.GuideLabelBottom
+			: step.TextBarLocation == FtueTextBarLocation.Right ? elements.GuideLabelRight : elements.GuideLabelLeft;
+		label.label.text = _localizationManager.Localize(step.LocalizedString);
+		elements.GuideBackgroundButton.setEnabled(step.ShowContinueButton);
+		elements.GuideBackgroundButton.clickUpCallback = caller => NextStep();
 	}
 
 	private void ShowView(Action onShown)

@@ -135,6 +135,25 @@ public class SocialTests : IDisposable
 		Assert.Contains("playerlevel [level]", Text("ConsoleBox"));
 	}
 
+	/// <summary>
+	/// A new player's consume tutorial, as the consume screen's state starts it: the script's
+	/// steps one after the other as the guide is tapped, then the overlay goes.
+	/// </summary>
+	[Fact]
+	public void ANewPlayerIsLedThroughTheConsumeTutorialStepByStep()
+	{
+		Assert.False(Domain.Player.FtueCompleteConsume);
+		FTUEManager.Instance.StartConsumeFTUE();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<FTUEView>(), 10f));
+
+		Assert.Equal("FTUE_CONSUME_STEP_1", Text("GuideLabelBottom"));
+		Tap("GuideBackgroundButton");
+		Assert.Equal("FTUE_CONSUME_STEP_2", Text("GuideLabelTop"));
+		Tap("GuideBackgroundButton");
+		Assert.True(FTUEManager.Instance.IsLastFTUEStepFinished());
+		Assert.False(FTUEManager.Instance.View.Elements.FTUE_MainContainer.enabled);
+	}
+
 	private static void TypeLine(string line)
 	{
 		TapAndType("InputBox", line);
