@@ -4,7 +4,7 @@ using System;
 /// A store that buys nothing, for the tutorial and for testing: each purchase succeeds or fails as
 /// StoreMode says, without the server or the store service.
 /// </summary>
-public class MockStorePurchaseHelper : IStorePurchaseHelper
+public class MockStorePurchaseHelper : IStorePurchaseHelper, ILifecycleAware
 {
 	private const string PURCHASE_FAILED_TITLE_KEY = "ERROR_SERVICE_CALL_FAILED_TITLE";
 	private const string PURCHASE_FAILED_MESSAGE_KEY = "ERROR_SERVICE_CALL_FAILED_MESSAGE";
@@ -36,6 +36,7 @@ public class MockStorePurchaseHelper : IStorePurchaseHelper
 
 	public void Reset()
 	{
+		_instance = null;
 		_helperCallback = null;
 	}
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// money through the store service. The helper callback runs once a purchase has been credited;
 /// without one, a purchase that gave units opens them on the pack opening screen.
 /// </summary>
-public class StorePurchaseHelper : IStorePurchaseHelper
+public class StorePurchaseHelper : IStorePurchaseHelper, ILifecycleAware
 {
 	private const string CANT_AFFORD_TITLE_KEY = "MESSAGE_CANT_AFFORD_HEADER";
 	private const string CANT_AFFORD_MESSAGE_KEY = "MESSAGE_CANT_AFFORD_BODY";
@@ -31,6 +31,7 @@ public class StorePurchaseHelper : IStorePurchaseHelper
 
 	public void Reset()
 	{
+		_instance = null;
 		_helperCallback = null;
 	}
 
