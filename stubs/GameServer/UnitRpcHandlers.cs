@@ -30,10 +30,22 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The request names no squads, so there is nothing to store.
+	/// Each squad sent takes the place of the player's squad of its index.
 	/// </summary>
 	public UpdateSquadResponse UpdateSquad(UpdateSquadRequest request)
 	{
+		foreach (Squad squad in request.Squad)
+		{
+			int at = Player.Squad.FindIndex(s => s.SquadIndex == squad.SquadIndex);
+			if (at < 0)
+			{
+				Player.Squad.Add(squad);
+			}
+			else
+			{
+				Player.Squad[at] = squad;
+			}
+		}
 		return new UpdateSquadResponse();
 	}
 
