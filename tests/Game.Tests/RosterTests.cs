@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using iGUI;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The hero screens (squads, consume, runes and gear, fortify) as a player uses them from the
+/// main screen, against the stand-in server on a free local port.
+/// </summary>
+[Collection("Engine")]
+public class RosterTests : IDisposable
+{
+	private const float MAX_SECONDS = 120f;
+
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "roster-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public RosterTests()
+	{
+		int port = FreePort();
+		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
+		_server.Start(port);
+		EngineHost.Reset();
+		EngineHost.DataPath = _dataPath;
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(MainScreenShown, MAX_SECONDS));
+	}
+
+	public void Dispose()
+	{
+		Injector.Instance.Get<LifecycleController>().BroadcastReset();
+		EngineHost.Reset();
+		EngineHost.HostMap.Clear();
+		EngineHost.FirstScene = null;
+		_server.Dispose();
+		if (Directory.Exists(_dataPath))
+		{
+			Directory.Delete(_dataPath, true);
+		}
+	}
+
+	[Fact]
+	public void AHeroTappedIntoTheSquadIsSavedOnLeavingAndComesBackAfterARestart()
+	{
+		Injector before = Injector.Instance;
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+
+		TapUnit("unit-c");
+		Tap("HomeButton");
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/UpdateSquad") == 1, 10));
+		Injector.Instance.Get<LifecycleController>().Reboot();
+
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && MainScreenShown(), MAX_SECONDS));
+		Assert.Equal(new[] { "unit-a", "unit-b", "unit-c" }, Injector.Instance.Get<Domain>().Squads.GetSquadAtIndex(0).UnitUUIDs.OrderBy(id => id));
+	}
+
+	private static bool MainScreenShown()
+	{
+		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
+	}
+
+	private static void Open<TView>(string button) where TView : class, IView
+	{
+		Tap(button);
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<TView>(), 10));
+		EngineHost.RunFor(1);
+	}
+
+	private static void TapUnit(string unitId)
+	{
+		Tap(Shown<UnitSmartElements>().First(u => u.UnitId == unitId).UnitButton);
+	}
+
+	private static IEnumerable<T> Shown<T>() where T : Behaviour
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).Where(e => e.enabled);
+	}
+
+	private static void Tap(string name)
+	{
+		Tap(Shown<iGUIElement>().Where(e => e.variableName == name || e.name == name).OrderBy(e => e.root == null ? 0 : e.root.depth).First());
+	}
+
+	private static void Tap(iGUIElement element)
+	{
+		Vector2 centre = element.getAbsoluteRect().center;
+		EngineHost.Tap(centre.x, centre.y);
+		EngineHost.RunFor(1);
+	}
+
+	private static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+}
