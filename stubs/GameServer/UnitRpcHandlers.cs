@@ -115,7 +115,8 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The seeds leave the roster and their training worth goes to the target.
+	/// The seeds leave the roster and their training worth goes to the target, whose consume level
+	/// is then the number of its consume table's thresholds reached.
 	/// </summary>
 	public ConsumeUnitsResponse ConsumeUnits(ConsumeUnitsRequest request)
 	{
@@ -126,6 +127,12 @@ public class UnitRpcHandlers
 			UnitDef def = _state.Def(seed.DefinitionId);
 			target.ConsumeXp += def == null ? 0 : def.TrainingXpWorth;
 			RemoveUnit(seed);
+		}
+		UnitDef targetDef = _state.Def(target.DefinitionId);
+		XpTable levels = targetDef == null ? null : _state.Data.GameData.XpTable.Find(t => t.Name == targetDef.ConsumeLevelTableRef);
+		if (levels != null)
+		{
+			target.ConsumeLevel = levels.Row.FindAll(row => row.Xp <= target.ConsumeXp).Count;
 		}
 		return new ConsumeUnitsResponse { Unit = target };
 	}

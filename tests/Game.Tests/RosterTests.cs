@@ -61,6 +61,22 @@ public class RosterTests : IDisposable
 		Assert.Equal(new[] { "unit-a", "unit-b", "unit-c" }, Injector.Instance.Get<Domain>().Squads.GetSquadAtIndex(0).UnitUUIDs.OrderBy(id => id));
 	}
 
+	[Fact]
+	public void TrainingAHeroConsumesTheChosenHeroesAndTakesTheConsumeLevelFromTheReply()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<ConsumeScreenView>("ConsumeButton");
+
+		TapUnit("unit-a");
+		TapUnit("unit-d");
+		Tap("ConsumeScreen_trainButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ConsumeUnits") == 1 && Shown<iGUIElement>().Any(e => e.variableName == "ConsumeScreen_TrainSuccessContainer"), 10));
+		RosterDO roster = Injector.Instance.Get<Domain>().Roster;
+		Assert.Equal(2, roster.GetUnitByUuid("unit-a").ConsumeLevel);
+		Assert.Null(roster.GetUnitByUuid("unit-d"));
+	}
+
 	private static bool MainScreenShown()
 	{
 		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
