@@ -70,6 +70,7 @@ public class GameDataLoader : ILoggable
 				RuneOverride = gear.RuneLocOverride,
 				CategoryOverride = gear.CategoryLocOverride,
 				CategoriesSemanticAnd = gear.CatgeoriesSemanticAnd,
+				Categories = new List<GearDefinitionDO.CategoryFilter>(),
 			};
 			foreach (Protos.CategoryFilter category in gear.Categories)
 			{

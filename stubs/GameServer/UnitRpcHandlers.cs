@@ -107,11 +107,20 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The request names the unit only, so the unit is answered as it stands.
+	/// A piece of the player's gear of the definition the request names (the client sends gear by
+	/// its definition id) goes from the player to the unit.
 	/// </summary>
 	public AssignGearResponse AssignGear(AssignGearRequest request)
 	{
-		return new AssignGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, Unit = _state.FindUnit(request.UnitId) };
+		Unit unit = _state.FindUnit(request.UnitId);
+		Gear gear = Player.Gear.Find(g => g.GearDefId == request.GearId);
+		if (gear == null)
+		{
+			return new AssignGearResponse { ResponseCode = Protos.GearResponseCode.GRCGEARIDMISSING };
+		}
+		Player.Gear.Remove(gear);
+		unit.Gear.Add(gear);
+		return new AssignGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, Unit = unit, GearUsed = gear.GearDefId };
 	}
 
 	/// <summary>
@@ -251,21 +260,23 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The gear leaves the player for the gold its rarity is worth.
+	/// A piece of the player's gear of the definition the request names leaves the player for the
+	/// gold its rarity is worth.
 	/// </summary>
 	public SellGearResponse SellGear(SellGearRequest request)
 	{
-		Gear gear = Player.Gear.Find(g => g.GearId == request.GearId);
+		Gear gear = Player.Gear.Find(g => g.GearDefId == request.GearId);
 		if (gear == null)
 		{
 			return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCGEARIDMISSING };
 		}
 		GearDef def = _state.Data.GameData.Gear.Find(d => d.Id == gear.GearDefId);
 		List<int> values = _state.Data.GameData.GearRarityGoldValue;
-		int gold = def != null && def.Rarity < values.Count ? values[def.Rarity] : 0;
+		// Rarities count from 1 (Common), the values from the first rarity.
+		int gold = def != null && def.Rarity >= 1 && def.Rarity <= values.Count ? values[def.Rarity - 1] : 0;
 		Player.Gear.Remove(gear);
 		_state.Add(GOLD, gold);
-		return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, GearSold = gear.GearId, AmountGained = gold };
+		return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, GearSold = gear.GearDefId, AmountGained = gold };
 	}
 
 	private Rune FindRune(string runeId)

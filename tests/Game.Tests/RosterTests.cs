@@ -77,6 +77,27 @@ public class RosterTests : IDisposable
 		Assert.Null(roster.GetUnitByUuid("unit-d"));
 	}
 
+	[Fact]
+	public void TheGearPanelEquipsAPieceOnTheTappedHeroAndSellsAnother()
+	{
+		Domain domain = Injector.Instance.Get<Domain>();
+		int gold = domain.Player.CurrencyOnHand((int)CurrencyType.Gold);
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Tap("EditFormation_GearInventoryButton");
+		TapUnit("unit-a");
+
+		Tap("EditFormation_EquipButton");
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/AssignGear") == 1, 10));
+		EngineHost.RunFor(1);
+		Tap("EditFormation_SellButton");
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/SellGear") == 1, 10));
+		EngineHost.RunFor(1);
+
+		Assert.Equal("gear_shield", domain.Roster.GetUnitByUuid("unit-a").GearSlots.Single(g => g != null).DefinitionId);
+		Assert.Empty(domain.GearList.FindGearForFilter(GearCategories.ALL_GEAR));
+		Assert.Equal(gold + 50, domain.Player.CurrencyOnHand((int)CurrencyType.Gold));
+	}
+
 	private static bool MainScreenShown()
 	{
 		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
