@@ -36,15 +36,8 @@ public class UnitRpcHandlers
 	{
 		foreach (Squad squad in request.Squad)
 		{
-			int at = Player.Squad.FindIndex(s => s.SquadIndex == squad.SquadIndex);
-			if (at < 0)
-			{
-				Player.Squad.Add(squad);
-			}
-			else
-			{
-				Player.Squad[at] = squad;
-			}
+			Player.Squad.RemoveAll(s => s.SquadIndex == squad.SquadIndex);
+			Player.Squad.Add(squad);
 		}
 		return new UpdateSquadResponse();
 	}
