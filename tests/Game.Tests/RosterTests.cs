@@ -98,6 +98,22 @@ public class RosterTests : IDisposable
 		Assert.Equal(gold + 50, domain.Player.CurrencyOnHand((int)CurrencyType.Gold));
 	}
 
+	[Fact]
+	public void AFortifyIsConfirmedAndCelebratedAndFillsTheSlotWithTheChosenHero()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<FortifyScreenView>("FortifyButton");
+		TapUnit("unit-a");
+		TapUnit("unit-d");
+
+		Open<FortifyConfirmView>("FortifyScreen_FortifyButton");
+		Open<FortifyCelebrationView>("FortifyConfirmPopup_ConfirmButton");
+
+		FortifySlotDO slot = Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-a").FortifyTable.FindSlotAtIndex(0);
+		Assert.Equal(1, slot.ChildUnitDefId);
+		Assert.Null(Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-d"));
+	}
+
 	private static bool MainScreenShown()
 	{
 		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
