@@ -114,6 +114,36 @@ public class RosterTests : IDisposable
 		Assert.Null(Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-d"));
 	}
 
+	[Fact]
+	public void ARuneDraggedIntoASlotAndAppliedIsActiveFromTheReply()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<ItemEquipPopupView>("RunesButton");
+
+		Drag(Shown<RuneRosterSmartElements>().First(r => (string)r.RuneButton.userData == "rune-a").RuneButton, Shown<iGUIElement>().First(e => e.variableName == "RunesScreen_ActiveRuneDropLocation1"));
+		Tap("RunesScreen_ApplyButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ApplyRunes") == 1, 10));
+		EngineHost.RunFor(1);
+		Assert.Equal(new[] { "rune-a" }, Injector.Instance.Get<Domain>().Runes.GetActiveRunes().Select(r => r.UUID));
+	}
+
+	[Fact]
+	public void TwoLikeRunesCraftedInCraftModeBecomeTheRuneTheyCraftTo()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<ItemEquipPopupView>("RunesButton");
+		Tap("RunesScreen_InactiveCraftModeButton");
+
+		Drag(Shown<RuneRosterSmartElements>().First(r => (string)r.RuneButton.userData == "rune-a").RuneButton, Shown<iGUIElement>().First(e => e.variableName == "RunesScreen_ActiveRuneDropLocation1"));
+		Tap("RunesScreen_CraftButton");
+		Tap("RunesScreen_ConfirmationCraftButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/CraftRunes") == 1, 10));
+		EngineHost.RunFor(1);
+		Assert.Equal(new[] { "rune_power_2" }, Injector.Instance.Get<Domain>().Runes.Runes.Select(r => r.DefinitionId));
+	}
+
 	private static bool MainScreenShown()
 	{
 		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
@@ -145,6 +175,25 @@ public class RosterTests : IDisposable
 	{
 		Vector2 centre = element.getAbsoluteRect().center;
 		EngineHost.Tap(centre.x, centre.y);
+		EngineHost.RunFor(1);
+	}
+
+	/// <summary>
+	/// Presses on one element, moves the mouse over to the other in steps and lets go there.
+	/// </summary>
+	private static void Drag(iGUIElement from, iGUIElement to)
+	{
+		Vector2 start = from.getAbsoluteRect().center;
+		Vector2 end = to.getAbsoluteRect().center;
+		EngineHost.MouseDown(start.x, start.y);
+		EngineHost.RunFrame();
+		for (int step = 1; step <= 5; step++)
+		{
+			Vector2 at = Vector2.Lerp(start, end, step / 5f);
+			EngineHost.MoveMouse(at.x, at.y);
+			EngineHost.RunFrame();
+		}
+		EngineHost.MouseUp(end.x, end.y);
 		EngineHost.RunFor(1);
 	}
 
