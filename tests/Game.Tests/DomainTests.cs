@@ -60,7 +60,7 @@ public class DomainTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => Injector.Instance != _injector && StateController.Instance.IsStateActive(typeof(MainScreenState)), 120f));
 
 		Domain domain = Injector.Instance.Get<Domain>();
-		Assert.Equal(3, domain.Roster.NumberOfUnits);
+		Assert.Equal(4, domain.Roster.NumberOfUnits);
 		Assert.Equal(2, domain.Squads.MainSquad.NumberOfUnitsInSquad);
 		Assert.True(domain.Squads.GetSquadAtIndex(1).IsUnitInSquad("unit-c"));
 		Assert.Equal(domain.Player.StaminaMax, domain.Player.Stamina);

@@ -88,7 +88,7 @@ public class ServiceTests : IDisposable
 
 		Assert.Equal("player-1", _domain.Player.Id);
 		Assert.Equal(20000, _domain.Player.CurrencyOnHand(4));
-		Assert.Equal(3, _domain.Roster.NumberOfUnits);
+		Assert.Equal(4, _domain.Roster.NumberOfUnits);
 	}
 
 	[Fact]
