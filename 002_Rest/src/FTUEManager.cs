@@ -32,6 +32,7 @@ public class FTUEManager : ILoggable
 	private Action _reactiveCallback;
 	private bool _aboutTabOnScreen;
 	private Action<FtueElements> _pveAboutContent;
+	private Protos.UpdateFtueStateRequest _scriptCompleteRequest;
 
 	/// <summary>
 	/// True once the injector has made the manager.
@@ -149,6 +150,7 @@ public class FTUEManager : ILoggable
 		GameObject scriptNode = GameObject.Find(CONSUME_SCRIPT_NODE);
 		_steps.Clear();
 		_stepIndex = 0;
+		_scriptCompleteRequest = new Protos.UpdateFtueStateRequest { FtueCompleteConsume = true };
 		if (scriptNode == null)
 		{
 			this.LogWarning("No tutorial script " + CONSUME_SCRIPT_NODE + " in the scene");
@@ -331,6 +333,12 @@ public class FTUEManager : ILoggable
 		if (step == null)
 		{
 			HideAllScreens();
+			// The server keeps that the script was played to its end.
+			if (_scriptCompleteRequest != null && IsLastFTUEStepFinished())
+			{
+				Services.UpdatePlayerFtueState(new ServiceActions(), _scriptCompleteRequest);
+				_scriptCompleteRequest = null;
+			}
 			return;
 		}
 		if (Suspended || !FtueStepVisible)

@@ -137,13 +137,15 @@ public class SocialTests : IDisposable
 
 	/// <summary>
 	/// A new player's consume tutorial, as the consume screen's state starts it: the script's
-	/// steps one after the other as the guide is tapped, then the overlay goes.
+	/// steps one after the other as the guide is tapped, then the overlay goes and the server
+	/// keeps that the tutorial is done.
 	/// </summary>
 	[Fact]
 	public void ANewPlayerIsLedThroughTheConsumeTutorialStepByStep()
 	{
 		Assert.False(Domain.Player.FtueCompleteConsume);
-		FTUEManager.Instance.StartConsumeFTUE();
+		Tap("BuiHeroesButtonElement");
+		Tap("ConsumeButton");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<FTUEView>(), 10f));
 
 		Assert.Equal("FTUE_CONSUME_STEP_1", Text("GuideLabelBottom"));
@@ -152,6 +154,7 @@ public class SocialTests : IDisposable
 		Tap("GuideBackgroundButton");
 		Assert.True(FTUEManager.Instance.IsLastFTUEStepFinished());
 		Assert.False(FTUEManager.Instance.View.Elements.FTUE_MainContainer.enabled);
+		Assert.True(EngineHost.RunUntil(() => Domain.Player.FtueCompleteConsume, 10f));
 	}
 
 	private static void TypeLine(string line)

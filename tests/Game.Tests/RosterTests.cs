@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using iGUI;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The hero screens (squads, consume, runes and gear, fortify) as a player uses them from the
+/// main screen, against the stand-in server on a free local port.
+/// </summary>
+[Collection("Engine")]
+public class RosterTests : IDisposable
+{
+	private const float MAX_SECONDS = 120f;
+
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "roster-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public RosterTests()
+	{
+		int port = FreePort();
+		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
+		_server.Start(port);
+		EngineHost.Reset();
+		EngineHost.DataPath = _dataPath;
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(MainScreenShown, MAX_SECONDS));
+	}
+
+	public void Dispose()
+	{
+		Injector.Instance.Get<LifecycleController>().BroadcastReset();
+		EngineHost.Reset();
+		EngineHost.HostMap.Clear();
+		EngineHost.FirstScene = null;
+		_server.Dispose();
+		if (Directory.Exists(_dataPath))
+		{
+			Directory.Delete(_dataPath, true);
+		}
+	}
+
+	[Fact]
+	public void AHeroTappedIntoTheSquadIsSavedOnLeavingAndComesBackAfterARestart()
+	{
+		Injector before = Injector.Instance;
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+
+		TapUnit("unit-c");
+		Tap("HomeButton");
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/UpdateSquad") == 1, 10));
+		Injector.Instance.Get<LifecycleController>().Reboot();
+
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && MainScreenShown(), MAX_SECONDS));
+		Assert.Equal(new[] { "unit-a", "unit-b", "unit-c" }, Injector.Instance.Get<Domain>().Squads.GetSquadAtIndex(0).UnitUUIDs.OrderBy(id => id));
+	}
+
+	[Fact]
+	public void TrainingAHeroConsumesTheChosenHeroesAndTakesTheConsumeLevelFromTheReply()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<ConsumeScreenView>("ConsumeButton");
+		// A new player is first led through the consume tutorial.
+		Tap("GuideBackgroundButton");
+		Tap("GuideBackgroundButton");
+
+		TapUnit("unit-a");
+		TapUnit("unit-d");
+		Tap("ConsumeScreen_trainButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ConsumeUnits") == 1 && Shown<iGUIElement>().Any(e => e.variableName == "ConsumeScreen_TrainSuccessContainer"), 10));
+		RosterDO roster = Injector.Instance.Get<Domain>().Roster;
+		Assert.Equal(2, roster.GetUnitByUuid("unit-a").ConsumeLevel);
+		Assert.Null(roster.GetUnitByUuid("unit-d"));
+	}
+
+	[Fact]
+	public void TheGearPanelEquipsAPieceOnTheTappedHeroAndSellsAnother()
+	{
+		Domain domain = Injector.Instance.Get<Domain>();
+		int gold = domain.Player.CurrencyOnHand((int)CurrencyType.Gold);
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Tap("EditFormation_GearInventoryButton");
+		TapUnit("unit-a");
+
+		Tap("EditFormation_EquipButton");
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/AssignGear") == 1, 10));
+		EngineHost.RunFor(1);
+		Tap("EditFormation_SellButton");
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/SellGear") == 1, 10));
+		EngineHost.RunFor(1);
+
+		Assert.Equal("gear_shield", domain.Roster.GetUnitByUuid("unit-a").GearSlots.Single(g => g != null).DefinitionId);
+		Assert.Empty(domain.GearList.FindGearForFilter(GearCategories.ALL_GEAR));
+		Assert.Equal(gold + 50, domain.Player.CurrencyOnHand((int)CurrencyType.Gold));
+	}
+
+	[Fact]
+	public void AFortifyIsConfirmedAndCelebratedAndFillsTheSlotWithTheChosenHero()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<FortifyScreenView>("FortifyButton");
+		TapUnit("unit-a");
+		TapUnit("unit-d");
+
+		Open<FortifyConfirmView>("FortifyScreen_FortifyButton");
+		Open<FortifyCelebrationView>("FortifyConfirmPopup_ConfirmButton");
+
+		FortifySlotDO slot = Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-a").FortifyTable.FindSlotAtIndex(0);
+		Assert.Equal(1, slot.ChildUnitDefId);
+		Assert.Null(Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-d"));
+	}
+
+	[Fact]
+	public void ARuneDraggedIntoASlotAndAppliedIsActiveFromTheReply()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<ItemEquipPopupView>("RunesButton");
+
+		Drag(Shown<RuneRosterSmartElements>().First(r => (string)r.RuneButton.userData == "rune-a").RuneButton, Shown<iGUIElement>().First(e => e.variableName == "RunesScreen_ActiveRuneDropLocation1"));
+		Tap("RunesScreen_ApplyButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ApplyRunes") == 1, 10));
+		EngineHost.RunFor(1);
+		Assert.Equal(new[] { "rune-a" }, Injector.Instance.Get<Domain>().Runes.GetActiveRunes().Select(r => r.UUID));
+	}
+
+	[Fact]
+	public void TwoLikeRunesCraftedInCraftModeBecomeTheRuneTheyCraftTo()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<ItemEquipPopupView>("RunesButton");
+		Tap("RunesScreen_InactiveCraftModeButton");
+
+		Drag(Shown<RuneRosterSmartElements>().First(r => (string)r.RuneButton.userData == "rune-a").RuneButton, Shown<iGUIElement>().First(e => e.variableName == "RunesScreen_ActiveRuneDropLocation1"));
+		Tap("RunesScreen_CraftButton");
+		Tap("RunesScreen_ConfirmationCraftButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/CraftRunes") == 1, 10));
+		EngineHost.RunFor(1);
+		Assert.Equal(new[] { "rune_power_2" }, Injector.Instance.Get<Domain>().Runes.Runes.Select(r => r.DefinitionId));
+	}
+
+	private static bool MainScreenShown()
+	{
+		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
+	}
+
+	private static void Open<TView>(string button) where TView : class, IView
+	{
+		Tap(button);
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<TView>(), 10));
+		EngineHost.RunFor(1);
+	}
+
+	private static void TapUnit(string unitId)
+	{
+		Tap(Shown<UnitSmartElements>().First(u => u.UnitId == unitId).UnitButton);
+	}
+
+	private static IEnumerable<T> Shown<T>() where T : Behaviour
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).Where(e => e.enabled);
+	}
+
+	private static void Tap(string name)
+	{
+		Tap(Shown<iGUIElement>().Where(e => e.variableName == name || e.name == name).OrderBy(e => e.root == null ? 0 : e.root.depth).First());
+	}
+
+	private static void Tap(iGUIElement element)
+	{
+		Vector2 centre = element.getAbsoluteRect().center;
+		EngineHost.Tap(centre.x, centre.y);
+		EngineHost.RunFor(1);
+	}
+
+	/// <summary>
+	/// Presses on one element, moves the mouse over to the other in steps and lets go there.
+	/// </summary>
+	private static void Drag(iGUIElement from, iGUIElement to)
+	{
+		Vector2 start = from.getAbsoluteRect().center;
+		Vector2 end = to.getAbsoluteRect().center;
+		EngineHost.MouseDown(start.x, start.y);
+		EngineHost.RunFrame();
+		for (int step = 1; step <= 5; step++)
+		{
+			Vector2 at = Vector2.Lerp(start, end, step / 5f);
+			EngineHost.MoveMouse(at.x, at.y);
+			EngineHost.RunFrame();
+		}
+		EngineHost.MouseUp(end.x, end.y);
+		EngineHost.RunFor(1);
+	}
+
+	private static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+}
