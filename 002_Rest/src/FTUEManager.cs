@@ -24,12 +24,15 @@ public class FTUEManager : ILoggable
 	private LocalPrefs _localPrefs;
 	[Inject]
 	private CoroutineCreator _coroutineCreator;
+	[Inject]
+	private LocalizationManager _localizationManager;
 
 	private readonly List<FtueScriptStep> _steps = new List<FtueScriptStep>();
 	private int _stepIndex;
 	private Action _reactiveCallback;
 	private bool _aboutTabOnScreen;
 	private Action<FtueElements> _pveAboutContent;
+	private Protos.UpdateFtueStateRequest _scriptCompleteRequest;
 
 	/// <summary>
 	/// True once the injector has made the manager.
@@ -152,6 +155,7 @@ public class FTUEManager : ILoggable
 		GameObject scriptNode = GameObject.Find(CONSUME_SCRIPT_NODE);
 		_steps.Clear();
 		_stepIndex = 0;
+		_scriptCompleteRequest = new Protos.UpdateFtueStateRequest { FtueCompleteConsume = true };
 		if (scriptNode == null)
 		{
 			this.LogWarning("No tutorial script " + CONSUME_SCRIPT_NODE + " in the scene");
@@ -335,13 +339,39 @@ public class FTUEManager : ILoggable
 		if (step == null)
 		{
 			HideAllScreens();
+			// The server keeps that the script was played to its end.
+			if (_scriptCompleteRequest != null && IsLastFTUEStepFinished())
+			{
+				Services.UpdatePlayerFtueState(new ServiceActions(), _scriptCompleteRequest);
+				_scriptCompleteRequest = null;
+			}
 			return;
 		}
 		if (Suspended || !FtueStepVisible)
 		{
 			return;
 		}
-		ShowView(() => View.Elements.FTUE_MainContainer.setEnabled(true));
+		ShowView(() => ShowStep(step));
+	}
+
+	/// <summary>
+	/// The step's text in the guide's text bar at the step's place; a step that shows the continue
+	/// button passes when the guide is tapped.
+	/// </summary>
+	private void ShowStep(FtueScriptStep step)
+	{
+		FtueElements elements = View.Elements;
+		elements.FTUE_MainContainer.setEnabled(true);
+		elements.GuideTextContainerTop.setEnabled(step.TextBarLocation == FtueTextBarLocation.Top);
+		elements.GuideTextContainerBottom.setEnabled(step.TextBarLocation == FtueTextBarLocation.Bottom);
+		elements.GuideTextContainerRight.setEnabled(step.TextBarLocation == FtueTextBarLocation.Right);
+		elements.GuideTextContainerLeft.setEnabled(step.TextBarLocation == FtueTextBarLocation.Left);
+		iGUI.iGUILabel label = step.TextBarLocation == FtueTextBarLocation.Top ? elements.GuideLabelTop
+			: step.TextBarLocation == FtueTextBarLocation.Bottom ? elements.GuideLabelBottom
+			: step.TextBarLocation == FtueTextBarLocation.Right ? elements.GuideLabelRight : elements.GuideLabelLeft;
+		label.label.text = _localizationManager.Localize(step.LocalizedString);
+		elements.GuideBackgroundButton.setEnabled(step.ShowContinueButton);
+		elements.GuideBackgroundButton.clickUpCallback = caller => NextStep();
 	}
 
 	private void ShowView(Action onShown)
