@@ -88,13 +88,16 @@ public class BattleTests : IDisposable
 		battle.ReplayBattle(null, scale => { }, () => finished = true);
 		Assert.True(EngineHost.RunUntil(() => finished, MAX_SECONDS));
 
+		// The stand-in's squad outpowers the opponent, whose units the record strikes down one by one.
+		Protos.BattleResult record = domain.BattleResult.Record;
 		BattleSystem.BattleSummaryData summary = battle.ComputeBattleSummaryData();
 		Assert.True(summary.playerWon);
-		Assert.Equal(100, summary.playerDamageDealt);
+		Assert.Equal(record.EnemyUnit.Sum(unit => unit.Health), summary.playerDamageDealt);
 		Assert.Equal(0, summary.opponentDamageDealt);
-		Assert.Equal(180, summary.playerStartingHealth);
-		Assert.Equal(2, summary.playerSurvivors);
+		Assert.Equal(record.Unit.Sum(unit => unit.Health), summary.playerStartingHealth);
+		Assert.Equal(record.Unit.Count, summary.playerSurvivors);
 		Assert.Equal(0, summary.opponentSurvivors);
+		Assert.Equal(0f, battle.TeamHealthValue.PlayerTwoPercentageHealth);
 	}
 
 	private static Domain FightOnTheServer()
