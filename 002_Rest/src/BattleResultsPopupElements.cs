@@ -99,6 +99,12 @@ public class BattleResultsPopupElements : Elements
 		PREMIUM
 	}
 
+	private void Awake()
+	{
+		// Fills _domain, which the tally sounds read.
+		this.Inject();
+	}
+
 	/// <summary>
 	/// Restarts the reveal from scratch. The coroutine is started by name so that StopCoroutine by
 	/// the same name can cancel a reveal already running.
