@@ -5,7 +5,7 @@ using Protos;
 
 /// <summary>
 /// A battle is won by the side with more power in total: the player's squad sent against the
-/// opponent (PVP) or the squad that defends every node (PVE). A win pays the award and moves the
+/// opponent (PVP) or the squad that defends the node (PVE). A win pays the award and moves the
 /// map on; each battle is kept for the history and its replay.
 /// </summary>
 public class BattleRpcHandlers
@@ -75,6 +75,11 @@ public class BattleRpcHandlers
 	/// </summary>
 	public BattleResponse DoPVE(BattleRequest request)
 	{
+		NexusMapStatus nexusMap = FindNexusMap(request.EventId, request.TargetId);
+		if (nexusMap != null)
+		{
+			return DoNexus(request, nexusMap);
+		}
 		MapStatus map = CurrentMap(request.EventId);
 		Node node = map.Node.Find(n => n.Step == request.PveNodeStep);
 		if (node == null)
@@ -110,6 +115,44 @@ public class BattleRpcHandlers
 		return Reply(result);
 	}
 
+	/// <summary>
+	/// A battle at a node of a nexus event's map: the first battle starts the run; a win moves the
+	/// run on, a loss on a node that costs potions waits for a revive (PayToContinue) or a quit.
+	/// </summary>
+	private BattleResponse DoNexus(BattleRequest request, NexusMapStatus map)
+	{
+		List<Node> nodes = NexusNodes(map.MapId);
+		Node node = nodes.Find(n => n.Step == request.PveNodeStep);
+		if (node == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No node " + request.PveNodeStep + " on map " + map.MapId);
+		}
+		PVESquadResponse defenders = Defenders(node);
+		BattleResult result = Fight(request.SquadIndex, defenders.Squad, defenders.Unit);
+		NexusNodeStatus status = map.NexusNodeStatus.Find(s => s.NodeStep == node.Step);
+		if (status == null)
+		{
+			status = new NexusNodeStatus { NodeStep = node.Step };
+			map.NexusNodeStatus.Add(status);
+		}
+		map.Committed = true;
+		if (result.Outcome == Outcome.WIN)
+		{
+			status.PreviousWins = status.Wins;
+			status.Wins++;
+			if (node.Step == map.MapStep && node.Step < nodes.Count)
+			{
+				map.MapStep++;
+			}
+		}
+		else
+		{
+			status.Losses++;
+			map.Reset = node.PotionCost > 0;
+		}
+		return Reply(result);
+	}
+
 	public BattleHistoryResponse GetHistory(BattleHistoryRequest request)
 	{
 		BattleHistoryResponse response = new BattleHistoryResponse();
@@ -139,7 +182,9 @@ public class BattleRpcHandlers
 
 	public PVESquadResponse GetSquadForNode(PVESquadRequest request)
 	{
-		return _state.Data.NodeSquad;
+		NexusMapStatus nexusMap = FindNexusMap(request.EventId, request.MapId);
+		Node node = nexusMap == null ? null : NexusNodes(nexusMap.MapId).Find(n => n.Step == request.Step);
+		return node == null ? _state.Data.NodeSquad : Defenders(node);
 	}
 
 	/// <summary>
@@ -147,6 +192,14 @@ public class BattleRpcHandlers
 	/// </summary>
 	public PayToContinueResponse PayToContinue(PayToContinueRequest request)
 	{
+		NexusMapStatus nexusMap = FindNexusMap(request.EventId, request.MapId);
+		if (nexusMap != null)
+		{
+			Node nexusNode = NexusNodes(nexusMap.MapId).Find(n => n.Step == nexusMap.MapStep);
+			_state.Take(REVIVE_POTION, nexusNode == null ? 0 : nexusNode.PotionCost);
+			nexusMap.Reset = false;
+			return new PayToContinueResponse { Inventory = Player.Inventory };
+		}
 		MapStatus map = FindMap(request.MapId);
 		Node node = map.Node.Find(n => n.Step == map.CurrentStep);
 		_state.Take(REVIVE_POTION, node == null ? 0 : node.PotionCost);
@@ -155,6 +208,15 @@ public class BattleRpcHandlers
 
 	public ResetMapProgressResponse ResetMapProgress(ResetMapProgressRequest request)
 	{
+		NexusMapStatus nexusMap = FindNexusMap(request.EventId, request.MapId);
+		if (nexusMap != null)
+		{
+			nexusMap.Committed = false;
+			nexusMap.Reset = false;
+			nexusMap.MapStep = 1;
+			nexusMap.NexusNodeStatus.Clear();
+			return new ResetMapProgressResponse();
+		}
 		MapStatus map = FindMap(request.MapId);
 		map.CurrentStep = 1;
 		map.Completed = false;
@@ -171,6 +233,38 @@ public class BattleRpcHandlers
 			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No current map" + (string.IsNullOrEmpty(eventId) ? "" : " for event " + eventId));
 		}
 		return map;
+	}
+
+	/// <summary>
+	/// The player's run on that map of the nexus event, or null when the event is no nexus event.
+	/// </summary>
+	private NexusMapStatus FindNexusMap(string eventId, string mapId)
+	{
+		NexusMapEvent nexusEvent = string.IsNullOrEmpty(eventId) ? null : Player.NexusMapEvent.Find(e => e.Id == eventId);
+		if (nexusEvent == null)
+		{
+			return null;
+		}
+		NexusMapStatus map = nexusEvent.NexusMapStatus.Find(m => m.MapId == mapId);
+		if (map == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No map " + mapId + " in event " + eventId);
+		}
+		return map;
+	}
+
+	private List<Node> NexusNodes(string mapId)
+	{
+		PveMap map = _state.Data.GameData.NexusMap.Find(m => m.Id == mapId);
+		return map == null ? new List<Node>() : map.Node;
+	}
+
+	/// <summary>
+	/// The boss squad defends a nexus map's boss node, the node squad every other node.
+	/// </summary>
+	private PVESquadResponse Defenders(Node node)
+	{
+		return node.Boss ? _state.Data.BossSquad : _state.Data.NodeSquad;
 	}
 
 	private MapStatus FindMap(string mapId)

@@ -34,9 +34,13 @@ public class GameDataFile
 	/// </summary>
 	public MatchedPlayer Opponent { get; set; }
 	/// <summary>
-	/// The squad that defends every map node.
+	/// The squad that defends the map nodes (but a nexus map's boss node).
 	/// </summary>
 	public PVESquadResponse NodeSquad { get; set; }
+	/// <summary>
+	/// The squad that defends the boss node of a nexus map.
+	/// </summary>
+	public PVESquadResponse BossSquad { get; set; }
 	public List<GuildData> Guilds { get; set; }
 	public AllyList Allies { get; set; }
 	public List<LeaderboardPlayer> Leaderboard { get; set; }
