@@ -93,7 +93,7 @@ public class MapTests : IDisposable
 	}
 
 	[Fact]
-	public void UnlockingANexusEventFromTheHubSpendsItsKey()
+	public void UnlockingANexusEventFromTheHubSpendsItsKeyAndItsMapsFirstBattleStartsTheRun()
 	{
 		UIC.ShowView<PVEHubPopupView>();
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
@@ -107,6 +107,17 @@ public class MapTests : IDisposable
 
 		Assert.True(EngineHost.RunUntil(() => nexus.IsUnlocked, MAX_SECONDS));
 		Assert.Equal(0, Domain.Player.CurrencyOnHand(KEY));
+
+		Tap("NexusEvent_enter");
+		Tap("NexusMap_enter");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<NexusScreenView>(), MAX_SECONDS));
+		Tap("EnterButton");
+		Tap("FightButton");
+
+		NexusMapDO map = nexus.Maps.First();
+		Assert.True(EngineHost.RunUntil(() => map.CurrentNodeStep == 2, MAX_SECONDS));
+		Assert.True(map.ShouldAppearAsCommitted());
+		FinishBattle(() => UIC.IsVisible<BattleResultsPopupView>());
 	}
 
 	/// <summary>
