@@ -90,7 +90,7 @@ public class BattleRpcHandlers
 			if (award != null)
 			{
 				result.BattleAward.Add(_state.Grant(award.InventoryDelta));
-				Player.Xp += award.XpGain;
+				GainXp(award.XpGain);
 			}
 			if (node.Step == map.CurrentStep)
 			{
@@ -108,6 +108,21 @@ public class BattleRpcHandlers
 			node.Losses++;
 		}
 		return Reply(result);
+	}
+
+	/// <summary>
+	/// Experience won: each time it reaches the next level's mark the player goes up a level, the
+	/// mark doubling as on the level-up cheat.
+	/// </summary>
+	private void GainXp(int xp)
+	{
+		Player.Xp += xp;
+		while (Player.NextLevelXp > 0 && Player.Xp >= Player.NextLevelXp)
+		{
+			Player.Level++;
+			Player.CurrentLevelXp = Player.NextLevelXp;
+			Player.NextLevelXp *= 2;
+		}
 	}
 
 	public BattleHistoryResponse GetHistory(BattleHistoryRequest request)

@@ -122,14 +122,19 @@ public class PlayerRpcHandlers
 	}
 
 	/// <summary>
-	/// Cheat: the next level, or the level asked for.
+	/// Cheat: the level asked for, or (LevelUpNextXp) the level below it with one experience short
+	/// of it, so that the next experience won goes up to it.
 	/// </summary>
 	public PlayerLevelUpResponse PlayerLevelUp(PlayerLevelUpRequest request)
 	{
-		Player.Level = request.LevelUpNextXp ? Player.Level + 1 : request.Level;
+		Player.Level = request.LevelUpNextXp ? request.Level - 1 : request.Level;
 		Player.CurrentLevelXp = Player.NextLevelXp;
 		Player.Xp = Player.NextLevelXp;
 		Player.NextLevelXp = Player.NextLevelXp * 2;
+		if (request.LevelUpNextXp)
+		{
+			Player.Xp = Player.NextLevelXp - 1;
+		}
 		return new PlayerLevelUpResponse
 		{
 			PlayerLevel = Player.Level,
