@@ -277,10 +277,12 @@ namespace iGUI
 
 		/// <summary>
 		/// The offset from rect to root coordinates: with self true for this element's own rect,
-		/// with self false for the rects of its children.
+		/// with self false for the rects of its children. A plain element adds nothing of its own,
+		/// so it takes its container's offset even when static (a list box lays items out with
+		/// direction None in its scrolled area, keeping its own isRectStatic on them).
 		/// </summary>
 		public virtual Vector2 getXYDiff(bool self) {
-			if (isRectStatic || container == null) {
+			if (container == null) {
 				return Vector2.zero;
 			}
 			return container.getXYDiff(false);
