@@ -34,10 +34,14 @@ public class PlayerRpcHandlers
 
 	public UpdateFtueStateResponse UpdateFtueState(UpdateFtueStateRequest request)
 	{
-		Player.FtueState = request.FtueState;
-		Player.FtueComplete = request.FtueComplete;
-		Player.FtueCompleteFortify = request.FtueCompleteFortify;
-		Player.FtueCompleteConsume = request.FtueCompleteConsume;
+		// A request names the steps it reports; what it leaves out stays as it was.
+		if (request.FtueState != 0)
+		{
+			Player.FtueState = request.FtueState;
+		}
+		Player.FtueComplete |= request.FtueComplete;
+		Player.FtueCompleteFortify |= request.FtueCompleteFortify;
+		Player.FtueCompleteConsume |= request.FtueCompleteConsume;
 		return new UpdateFtueStateResponse();
 	}
 

@@ -100,15 +100,25 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The request names the unit only, so the unit is answered as it stands.
+	/// A piece of the player's gear of the definition the request names (the client sends gear by
+	/// its definition id) goes from the player to the unit.
 	/// </summary>
 	public AssignGearResponse AssignGear(AssignGearRequest request)
 	{
-		return new AssignGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, Unit = _state.FindUnit(request.UnitId) };
+		Unit unit = _state.FindUnit(request.UnitId);
+		Gear gear = Player.Gear.Find(g => g.GearDefId == request.GearId);
+		if (gear == null)
+		{
+			return new AssignGearResponse { ResponseCode = Protos.GearResponseCode.GRCGEARIDMISSING };
+		}
+		Player.Gear.Remove(gear);
+		unit.Gear.Add(gear);
+		return new AssignGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, Unit = unit, GearUsed = gear.GearDefId };
 	}
 
 	/// <summary>
-	/// The seeds leave the roster and their training worth goes to the target.
+	/// The seeds leave the roster and their training worth goes to the target, whose consume level
+	/// is then the number of its consume table's thresholds reached.
 	/// </summary>
 	public ConsumeUnitsResponse ConsumeUnits(ConsumeUnitsRequest request)
 	{
@@ -119,6 +129,12 @@ public class UnitRpcHandlers
 			UnitDef def = _state.Def(seed.DefinitionId);
 			target.ConsumeXp += def == null ? 0 : def.TrainingXpWorth;
 			RemoveUnit(seed);
+		}
+		UnitDef targetDef = _state.Def(target.DefinitionId);
+		XpTable levels = targetDef == null ? null : _state.Data.GameData.XpTable.Find(t => t.Name == targetDef.ConsumeLevelTableRef);
+		if (levels != null)
+		{
+			target.ConsumeLevel = levels.Row.FindAll(row => row.Xp <= target.ConsumeXp).Count;
 		}
 		return new ConsumeUnitsResponse { Unit = target };
 	}
@@ -237,21 +253,23 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The gear leaves the player for the gold its rarity is worth.
+	/// A piece of the player's gear of the definition the request names leaves the player for the
+	/// gold its rarity is worth.
 	/// </summary>
 	public SellGearResponse SellGear(SellGearRequest request)
 	{
-		Gear gear = Player.Gear.Find(g => g.GearId == request.GearId);
+		Gear gear = Player.Gear.Find(g => g.GearDefId == request.GearId);
 		if (gear == null)
 		{
 			return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCGEARIDMISSING };
 		}
 		GearDef def = _state.Data.GameData.Gear.Find(d => d.Id == gear.GearDefId);
 		List<int> values = _state.Data.GameData.GearRarityGoldValue;
-		int gold = def != null && def.Rarity < values.Count ? values[def.Rarity] : 0;
+		// Rarities count from 1 (Common), the values from the first rarity.
+		int gold = def != null && def.Rarity >= 1 && def.Rarity <= values.Count ? values[def.Rarity - 1] : 0;
 		Player.Gear.Remove(gear);
 		_state.Add(GOLD, gold);
-		return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, GearSold = gear.GearId, AmountGained = gold };
+		return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, GearSold = gear.GearDefId, AmountGained = gold };
 	}
 
 	private Rune FindRune(string runeId)
