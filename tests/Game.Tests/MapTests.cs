@@ -1,0 +1,164 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using iGUI;
+using UnityEngine;
+using Xunit;
+using Zeus.UI;
+
+/// <summary>
+/// The PVE map, matchmaking and the Nexus hub, from the program's start against the stand-in server
+/// on a free local port, tapped as a person would.
+/// </summary>
+[Collection("Engine")]
+public class MapTests : IDisposable
+{
+	private const float MAX_SECONDS = 120f;
+	private const int GOLD = (int)CurrencyEnum.Gold;
+	private const int KEY = (int)CurrencyEnum.Key;
+
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "map-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public MapTests()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
+		_server.Start(port);
+		EngineHost.Reset();
+		EngineHost.DataPath = _dataPath;
+		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+	}
+
+	public void Dispose()
+	{
+		Injector.Instance.Get<LifecycleController>().BroadcastReset();
+		EngineHost.Reset();
+		EngineHost.HostMap.Clear();
+		EngineHost.FirstScene = null;
+		_server.Dispose();
+		if (Directory.Exists(_dataPath))
+		{
+			Directory.Delete(_dataPath, true);
+		}
+	}
+
+	private static Domain Domain
+	{
+		get { return Injector.Instance.Get<Domain>(); }
+	}
+
+	[Fact]
+	public void APveNodeBattleSendsTheSquadAndItsFirstWinUpdatesTheMapAndPaysItsAward()
+	{
+		int gold = Domain.Player.CurrencyOnHand(GOLD);
+		StateController.Instance.EnterState<BattleMapScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>(), MAX_SECONDS));
+		Assert.Equal("MAP_MAP1_NODE_1_NAME", Label("NodeTitleLabel"));
+		Tap("AboutCloseButton");
+
+		Tap("BMGoButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMatchmakingScreenView>(), MAX_SECONDS));
+		Tap("FightButton");
+
+		MapStatusDO map = Domain.PVEStatus.CurrentMap;
+		Assert.True(EngineHost.RunUntil(() => map.CurrentNodeStep == 2, MAX_SECONDS));
+		Assert.Equal(1, map.GetNodeAtIndex(0).Wins);
+		Assert.Equal(gold + 100, Domain.Player.CurrencyOnHand(GOLD));
+		FinishBattle(() => UIC.IsVisible<PVENodeCompletionScreenView>());
+	}
+
+	[Fact]
+	public void AProvingGroundsBattleAgainstTheMatchedOpponentWinsItsTrophiesAndAward()
+	{
+		int gold = Domain.Player.CurrencyOnHand(GOLD);
+		StateController.Instance.EnterState<BattleMatchmakingScreenState>(new Hashtable { { BattleMatchmakingScreenView.BATTLE_MODE_INFO_KEY, BattleMode.PVP } });
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMatchmakingScreenView>(), MAX_SECONDS));
+		Assert.Equal("Rival", Label("OpponentNameLabel"));
+
+		Tap("FightButton");
+
+		Assert.True(EngineHost.RunUntil(() => Domain.Player.Trophies == 10, MAX_SECONDS));
+		Assert.Equal(gold + 50, Domain.Player.CurrencyOnHand(GOLD));
+		FinishBattle(() => UIC.IsVisible<BattleResultsPopupView>());
+	}
+
+	[Fact]
+	public void UnlockingANexusEventFromTheHubSpendsItsKey()
+	{
+		UIC.ShowView<PVEHubPopupView>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
+		EngineHost.RunFor(1f);
+		NexusMapEventDO nexus = Domain.NexusMapEventCollection.FindNexusMapEvent("nexus-1");
+		Assert.True(nexus.IsLocked);
+		Assert.Equal(1, Domain.Player.CurrencyOnHand(KEY));
+
+		Tap("NexusEvent_unlockEventButton");
+		Tap("ConfirmButtonYes");
+
+		Assert.True(EngineHost.RunUntil(() => nexus.IsUnlocked, MAX_SECONDS));
+		Assert.Equal(0, Domain.Player.CurrencyOnHand(KEY));
+	}
+
+	/// <summary>
+	/// The battle plays to its summary, where a tap on the continue button leads on: to the results of
+	/// a PVP battle, to the node completion screen of a PVE battle. The main screen then closes them
+	/// while the top bar they restore is still there.
+	/// </summary>
+	private static void FinishBattle(Func<bool> shown)
+	{
+		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+		Tap("ContinueButton");
+		Assert.True(EngineHost.RunUntil(shown, MAX_SECONDS));
+		StateController.Instance.EnterState<MainScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+	}
+
+	/// <summary>
+	/// The topmost enabled element of that name on screen, found as the Player finds it.
+	/// </summary>
+	private static iGUIElement Find(string name)
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
+			.SelectMany(o => o.GetComponents<iGUIElement>())
+			.Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
+			.OrderBy(e => e.root.depth).FirstOrDefault();
+	}
+
+	private static iGUIElement Element(string name)
+	{
+		iGUIElement found = Find(name);
+		Assert.True(found != null, "No element " + name + " on screen");
+		return found;
+	}
+
+	private static bool Enabled(Transform t)
+	{
+		return t == null || (t.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(t.parent));
+	}
+
+	private static string Label(string name)
+	{
+		return Element(name).label.text;
+	}
+
+	/// <summary>
+	/// Taps the element once it shows.
+	/// </summary>
+	private static void Tap(string name)
+	{
+		EngineHost.RunUntil(() => Find(name) != null, MAX_SECONDS);
+		Rect rect = Element(name).getAbsoluteRect();
+		EngineHost.Tap(rect.center.x, rect.center.y);
+		EngineHost.RunFor(1f);
+	}
+}
