@@ -95,7 +95,7 @@ public class BattleRpcHandlers
 			if (award != null)
 			{
 				result.BattleAward.Add(_state.Grant(award.InventoryDelta));
-				Player.Xp += award.XpGain;
+				GainXp(award.XpGain);
 			}
 			if (node.Step == map.CurrentStep)
 			{
@@ -151,6 +151,21 @@ public class BattleRpcHandlers
 			map.Reset = node.PotionCost > 0;
 		}
 		return Reply(result);
+	}
+
+	/// <summary>
+	/// Experience won: each time it reaches the next level's mark the player goes up a level, the
+	/// mark doubling as on the level-up cheat.
+	/// </summary>
+	private void GainXp(int xp)
+	{
+		Player.Xp += xp;
+		while (Player.NextLevelXp > 0 && Player.Xp >= Player.NextLevelXp)
+		{
+			Player.Level++;
+			Player.CurrentLevelXp = Player.NextLevelXp;
+			Player.NextLevelXp *= 2;
+		}
 	}
 
 	public BattleHistoryResponse GetHistory(BattleHistoryRequest request)
