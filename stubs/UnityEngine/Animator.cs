@@ -61,6 +61,9 @@ namespace UnityEngine
 		public void SetLayerWeight(int layerIndex, float weight) { m_LayerWeights[layerIndex] = weight; }
 		public float GetLayerWeight(int layerIndex) { float w; return m_LayerWeights.TryGetValue(layerIndex, out w) ? w : (layerIndex == 0 ? 1f : 0f); }
 
+		/// <summary>As in Unity, an Animator whose object is deactivated forgets its parameters and state: it starts over from the default state.</summary>
+		internal void Reset() { m_Parameters.Clear(); m_StateName = null; }
+
 		/// <summary>
 		/// Enters the state: a name without a layer ("Idle") is taken in the base layer ("Base Layer.Idle").
 		/// </summary>

@@ -35,6 +35,7 @@ namespace UnityEngine
 			foreach (GameObject g in Subtree(go).ToList())
 				foreach (Component c in g.components.ToList())
 					if (c is MonoBehaviour b) LifeCycle.Refresh(b);
+					else if (c is Animator a && !g.activeInHierarchy) a.Reset();
 		}
 
 		public static void DestroyLater(Object obj, float due)

@@ -100,6 +100,31 @@ public class BattleTests : IDisposable
 		Assert.Equal(0f, battle.TeamHealthValue.PlayerTwoPercentageHealth);
 	}
 
+	/// <summary>
+	/// The units of a battle come from the pool, where the last battle's fallen lay dead: an enemy
+	/// that fell before strikes in a lost battle, which plays to its end.
+	/// </summary>
+	[Fact]
+	public void ALostBattleAfterAWonOnePlaysToTheEnd()
+	{
+		Domain domain = FightOnTheServer();
+		BattleSystem battle = LoadBattle(domain);
+		bool finished = false;
+		battle.ReplayBattle(null, scale => { }, () => finished = true);
+		Assert.True(EngineHost.RunUntil(() => finished, MAX_SECONDS));
+		battle.Destroy();
+
+		// The boss squad defends the nexus map's boss node.
+		bool fought = false;
+		Services.DoPVE(new ServiceActions(() => fought = true, error => { }), new Protos.BattleRequest { SquadIndex = domain.Squads.CurrentSquadIndex, EventId = "nexus-1", TargetId = "nexus-map1", PveNodeStep = 3 });
+		Assert.True(EngineHost.RunUntil(() => fought, MAX_SECONDS));
+		Assert.Equal(Protos.Outcome.LOSS, domain.BattleResult.Record.Outcome);
+		battle = LoadBattle(domain);
+		finished = false;
+		battle.ReplayBattle(null, scale => { }, () => finished = true);
+		Assert.True(EngineHost.RunUntil(() => finished, MAX_SECONDS));
+	}
+
 	private static Domain FightOnTheServer()
 	{
 		Injector before = Injector.Instance;
