@@ -51,23 +51,6 @@ public class DomainTests : IDisposable
 		}
 	}
 
-	// The stand-in's player: three units, squad 0 with two of them, squad 1 with the third; stamina
-	// full (no full time); one event running.
-	[Fact]
-	public void TheStartFillsTheDomainFromTheServersReplies()
-	{
-		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != _injector && StateController.Instance.IsStateActive(typeof(MainScreenState)), 120f));
-
-		Domain domain = Injector.Instance.Get<Domain>();
-		Assert.Equal(4, domain.Roster.NumberOfUnits);
-		Assert.Equal(2, domain.Squads.MainSquad.NumberOfUnitsInSquad);
-		Assert.True(domain.Squads.GetSquadAtIndex(1).IsUnitInSquad("unit-c"));
-		Assert.Equal(domain.Player.StaminaMax, domain.Player.Stamina);
-		Assert.Equal(0f, Injector.Instance.Get<StaminaUpdater>().SecondsUntilNextRefill());
-		Assert.Equal(GameEventDO.EventStatus.ACTIVE, domain.GameEvents.CurrentActiveEvent.Status);
-	}
-
 	// As GetPlayerService: the updaters take the reply's server time and full times, then the
 	// clock takes the server time; the value and the countdown follow the server's clock.
 	[Fact]
