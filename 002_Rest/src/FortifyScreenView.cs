@@ -141,9 +141,6 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 	}
 
 	/// <summary>
-	/// The slot elements go back to their pool, which the confirmation screen uses next.
-	/// </summary>
-	/// <summary>
 	/// The nav bar goes as the screen starts to hide, before the next hero screen shows it again.
 	/// </summary>
 	public override bool UIC_Hide(UIC_Callback callback)
