@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Protos;
 using UnityEngine;
 using Xunit;
@@ -22,30 +20,13 @@ public class AssetTests : IDisposable
 
 	public AssetTests()
 	{
-		int port = FreePort();
-		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 	}
 
 	public void Dispose()
 	{
 		Application.RegisterLogCallback(null);
-		if (Injector.Instance != null)
-		{
-			Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		}
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	[Fact]
@@ -137,14 +118,5 @@ public class AssetTests : IDisposable
 		Injector before = Injector.Instance;
 		Application.LoadLevel(0);
 		return EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS);
-	}
-
-	private static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 }

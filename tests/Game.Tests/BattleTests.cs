@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -22,32 +20,12 @@ public class BattleTests : IDisposable
 
 	public BattleTests()
 	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 	}
 
 	public void Dispose()
 	{
-		if (Injector.Instance != null)
-		{
-			Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		}
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	[Fact]

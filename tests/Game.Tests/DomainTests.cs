@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Protos;
 using UnityEngine;
 using Xunit;
@@ -24,31 +22,14 @@ public class DomainTests : IDisposable
 
 	public DomainTests()
 	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 		_injector = new Injector(new BootModule());
 		_domain = _injector.Get<Domain>();
 	}
 
 	public void Dispose()
 	{
-		Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	// As GetPlayerService: the updaters take the reply's server time and full times, then the

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using iGUI;
 using UnityEngine;
 using Xunit;
@@ -25,31 +23,14 @@ public class MapTests : IDisposable
 
 	public MapTests()
 	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 		Application.LoadLevel(0);
 		Assert.True(EngineHost.RunUntil(() => Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
 	}
 
 	public void Dispose()
 	{
-		Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	private static Domain Domain

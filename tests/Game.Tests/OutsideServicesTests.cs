@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -16,39 +14,18 @@ public class OutsideServicesTests : IDisposable
 {
 	private const float MAX_SECONDS = 120f;
 
-	private readonly string _dataFile = Path.Combine(AppContext.BaseDirectory, "GameData.json");
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "outside-services-tests-" + Guid.NewGuid().ToString("N"));
 	private readonly GameServer _server;
 
 	public OutsideServicesTests()
 	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		_server = new GameServer(_dataFile);
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 	}
 
 	public void Dispose()
 	{
-		if (Injector.Instance != null)
-		{
-			Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		}
-		EngineHost.Reset();
+		TestGame.Stop(_server, _dataPath);
 		EngineHost.IsWebPlayer = false;
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
 	}
 
 	// The web player asks the director for the hosts, the user server for its device id, and posts
@@ -62,7 +39,7 @@ public class OutsideServicesTests : IDisposable
 		Assert.True(Start());
 
 		Domain domain = Injector.Instance.Get<Domain>();
-		Assert.Equal(GameDataFile.Load(_dataFile).Player.SynergyId, domain.Player.SynergyId);
+		Assert.Equal(GameDataFile.Load(TestGame.DATA_FILE).Player.SynergyId, domain.Player.SynergyId);
 		Assert.True(EngineHost.RunUntil(() => SynergyEndpoints.Events.Skip(before).Any(e => e["uid"] == domain.Player.SynergyId && e["deviceId"] != null), MAX_SECONDS));
 	}
 

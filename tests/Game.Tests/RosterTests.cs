@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using iGUI;
 using UnityEngine;
 using Xunit;
@@ -22,28 +20,14 @@ public class RosterTests : IDisposable
 
 	public RosterTests()
 	{
-		int port = FreePort();
-		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 		Application.LoadLevel(0);
 		Assert.True(EngineHost.RunUntil(MainScreenShown, MAX_SECONDS));
 	}
 
 	public void Dispose()
 	{
-		Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	[Fact]
@@ -198,14 +182,5 @@ public class RosterTests : IDisposable
 		}
 		EngineHost.MouseUp(end.x, end.y);
 		EngineHost.RunFor(1);
-	}
-
-	private static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 }

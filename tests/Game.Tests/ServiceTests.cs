@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Protos;
 using UnityEngine;
 using Xunit;
@@ -23,12 +21,7 @@ public class ServiceTests : IDisposable
 
 	public ServiceTests()
 	{
-		int port = FreePort();
-		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
+		_server = TestGame.StartServer(_dataPath);
 		_injector = new Injector(new BootModule());
 		_domain = _injector.Get<Domain>();
 		// The facade the boot loader is injected with.
@@ -37,14 +30,7 @@ public class ServiceTests : IDisposable
 
 	public void Dispose()
 	{
-		_injector.Get<LifecycleController>().BroadcastReset();
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	/// <summary>
@@ -204,14 +190,5 @@ public class ServiceTests : IDisposable
 		Assert.Null(failure);
 		Assert.Equal(0, secondCompleted);
 		Assert.Equal(1, _server.Calls("AllyListRpc/GetAllyList"));
-	}
-
-	private static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using iGUI;
 using UnityEngine;
 using Xunit;
@@ -20,13 +18,7 @@ public class SocialTests : IDisposable
 
 	public SocialTests()
 	{
-		int port = FreePort();
-		_server = new GameServer(Path.Combine(AppContext.BaseDirectory, "GameData.json"));
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 		Injector before = Injector.Instance;
 		Application.LoadLevel(0);
 		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), 120f));
@@ -34,15 +26,7 @@ public class SocialTests : IDisposable
 
 	public void Dispose()
 	{
-		Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	private static Domain Domain
@@ -202,14 +186,5 @@ public class SocialTests : IDisposable
 	private static bool Enabled(Transform transform)
 	{
 		return transform == null || (transform.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(transform.parent));
-	}
-
-	private static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 }

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -14,19 +12,12 @@ public class StartTests : IDisposable
 {
 	private const float MAX_SECONDS = 120f;
 
-	private readonly string _dataFile = Path.Combine(AppContext.BaseDirectory, "GameData.json");
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
 	private readonly GameServer _server;
 
 	public StartTests()
 	{
-		int port = FreePort();
-		_server = new GameServer(_dataFile);
-		_server.Start(port);
-		EngineHost.Reset();
-		EngineHost.DataPath = _dataPath;
-		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
-		EngineHost.FirstScene = () => new GameObject("Main").AddComponent<Main>();
+		_server = TestGame.StartServer(_dataPath);
 	}
 
 	/// <summary>
@@ -34,24 +25,13 @@ public class StartTests : IDisposable
 	/// </summary>
 	public void Dispose()
 	{
-		if (Injector.Instance != null)
-		{
-			Injector.Instance.Get<LifecycleController>().BroadcastReset();
-		}
-		EngineHost.Reset();
-		EngineHost.HostMap.Clear();
-		EngineHost.FirstScene = null;
-		_server.Dispose();
-		if (Directory.Exists(_dataPath))
-		{
-			Directory.Delete(_dataPath, true);
-		}
+		TestGame.Stop(_server, _dataPath);
 	}
 
 	[Fact]
 	public void TheStartReachesTheMainScreenWithTheSignedInPlayerFromTheServer()
 	{
-		GameDataFile data = GameDataFile.Load(_dataFile);
+		GameDataFile data = GameDataFile.Load(TestGame.DATA_FILE);
 
 		Assert.True(Start());
 
@@ -94,14 +74,5 @@ public class StartTests : IDisposable
 	private static bool MainScreenShownBy(Injector before)
 	{
 		return Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
-	}
-
-	private static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 }
