@@ -17,6 +17,8 @@ public static class Program
 	const float StartupSeconds = 20f;
 	/// <summary>Game time each command gets to take effect.</summary>
 	const float SettleSeconds = 1f;
+	/// <summary>Frames a drag takes to move from its start to its end.</summary>
+	const int DragSteps = 5;
 
 	static TextWriter reply;
 
@@ -43,7 +45,7 @@ public static class Program
 		EngineHost.FirstScene = () => new GameObject(StartClass).AddComponent(start);
 		Application.LoadLevel(0);
 		EngineHost.RunFor(StartupSeconds);
-		reply.WriteLine("ready: tap NAME, type TEXT, key KEYCODE, wait SECONDS, dump, quit");
+		reply.WriteLine("ready: tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, dump, quit");
 
 		string line;
 		while (!EngineHost.QuitRequested && (line = System.Console.In.ReadLine()) != null)
@@ -78,17 +80,24 @@ public static class Program
 		switch (command)
 		{
 			case "tap":
-				iGUIElement element = EnabledElements().Where(e => e.variableName == argument || e.name == argument)
-					.OrderBy(e => e.root == null ? 0 : e.root.depth).FirstOrDefault();
-				if (element == null)
-				{
-					reply.WriteLine("error: no enabled element " + argument);
-					return;
-				}
+				string[] words = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				iGUIElement element = Find(words.Length > 0 ? words[0] : argument, words.Length > 1 ? int.Parse(words[1]) : 1);
 				Vector2 centre = element.getAbsoluteRect().center;
 				EngineHost.Tap(centre.x, centre.y);
 				EngineHost.RunFor(SettleSeconds);
 				reply.WriteLine("tapped " + Describe(element));
+				break;
+			case "drag":
+				string[] names = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				if (names.Length != 2)
+				{
+					reply.WriteLine("error: drag NAME TARGET");
+					return;
+				}
+				iGUIElement from = Find(names[0], 1), to = Find(names[1], 1);
+				Drag(from.getAbsoluteRect().center, to.getAbsoluteRect().center);
+				EngineHost.RunFor(SettleSeconds);
+				reply.WriteLine("dragged " + Describe(from) + " to " + Describe(to));
 				break;
 			case "type":
 				EngineHost.TypeText(argument);
@@ -111,9 +120,39 @@ public static class Program
 				}
 				break;
 			default:
-				reply.WriteLine("error: unknown command " + command + " (tap NAME, type TEXT, key KEYCODE, wait SECONDS, dump, quit)");
+				reply.WriteLine("error: unknown command " + command + " (tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, dump, quit)");
 				break;
 		}
+	}
+
+	/// <summary>
+	/// The Nth (from 1) enabled element whose name or variableName is NAME, in dump order.
+	/// </summary>
+	static iGUIElement Find(string name, int n)
+	{
+		iGUIElement element = EnabledElements().Where(e => e.variableName == name || e.name == name).Skip(n - 1).FirstOrDefault();
+		if (element == null)
+		{
+			throw new InvalidOperationException("no enabled element " + name + (n > 1 ? " " + n : string.Empty));
+		}
+		return element;
+	}
+
+	/// <summary>
+	/// Presses at one point, moves the mouse to the other over a few frames and lets go there.
+	/// </summary>
+	static void Drag(Vector2 start, Vector2 end)
+	{
+		EngineHost.MouseDown(start.x, start.y);
+		EngineHost.RunFrame();
+		for (int step = 1; step <= DragSteps; step++)
+		{
+			Vector2 at = Vector2.Lerp(start, end, (float)step / DragSteps);
+			EngineHost.MoveMouse(at.x, at.y);
+			EngineHost.RunFrame();
+		}
+		EngineHost.MouseUp(end.x, end.y);
+		EngineHost.RunFrame();
 	}
 
 	/// <summary>

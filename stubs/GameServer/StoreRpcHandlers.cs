@@ -13,6 +13,8 @@ public class StoreRpcHandlers
 	private const int GOLD = (int)CurrencyEnum.Gold;
 	private const int REAL_MONEY = (int)CurrencyEnum.Real_World_Currency;
 	private const int PACK = (int)CurrencyEnum.Units_And_Consumables;
+	private const int RUNE = (int)CurrencyEnum.Rune;
+	private const int GEAR = (int)CurrencyEnum.Gear;
 	private const int RICHES = 1000000;
 
 	private readonly GameState _state;
@@ -36,7 +38,8 @@ public class StoreRpcHandlers
 
 	/// <summary>
 	/// Takes the offer's price in its currency and gives the item (ItemType, Quantity), within
-	/// the item's purchase limit. A pack gives Quantity units of the obtainable definitions, in their order.
+	/// the item's purchase limit. A pack gives Quantity units of the obtainable definitions, in their order;
+	/// a rune or gear item Quantity runes or pieces of gear of the game data's definitions, in their order.
 	/// </summary>
 	public StoreTransactionResponse BuyItem(StoreTransactionRequest request)
 	{
@@ -74,6 +77,21 @@ public class StoreRpcHandlers
 			{
 				UnitDef def = defs[i % defs.Count];
 				bought.Unit.Add(new Unit { DefinitionId = def.Id, Level = 1, Power = def.BasePower, Health = def.BaseHealth, CreatedTimeUtc = GameState.Now() });
+			}
+		}
+		else if (item.ItemType == RUNE)
+		{
+			for (int i = 0; i < item.Quantity; i++)
+			{
+				RuneDef def = _state.Data.GameData.Runes[i % _state.Data.GameData.Runes.Count];
+				bought.Rune.Add(new Rune { RuneDefId = def.Id, NewlyOwned = true });
+			}
+		}
+		else if (item.ItemType == GEAR)
+		{
+			for (int i = 0; i < item.Quantity; i++)
+			{
+				bought.Gear.Add(new Gear { GearDefId = _state.Data.GameData.Gear[i % _state.Data.GameData.Gear.Count].Id });
 			}
 		}
 		else

@@ -78,7 +78,8 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The squad drops the runes to delete and takes the runes applied, which start running now.
+	/// The squad drops the runes to delete and takes the runes applied, which start running now for
+	/// their definition's Duration (minutes).
 	/// </summary>
 	public ApplyRunesResponse ApplyRunes(ApplyRunesRequest request)
 	{
@@ -91,7 +92,7 @@ public class UnitRpcHandlers
 		{
 			Rune rune = FindRune(applied.Id);
 			RuneDef def = _state.Data.GameData.Runes.Find(d => d.Id == rune.RuneDefId);
-			rune.ExpireTime = GameState.Now() + (def == null ? 0 : def.Duration);
+			rune.ExpireTime = GameState.Now() + (def == null ? 0 : def.Duration * 60);
 			squad.RuneId.Add(rune.Id);
 		}
 		ApplyRunesResponse response = new ApplyRunesResponse();

@@ -113,6 +113,21 @@ public class RosterTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ApplyRunes") == 1, 10));
 		EngineHost.RunFor(1);
 		Assert.Equal(new[] { "rune-a" }, Injector.Instance.Get<Domain>().Runes.GetActiveRunes().Select(r => r.UUID));
+		// The definition's Duration is in minutes.
+		Assert.InRange(Injector.Instance.Get<Domain>().Runes.GetActiveRunes().Single().RemainingSeconds, 3500, 3700);
+	}
+
+	[Fact]
+	public void ARuneTappedInTheTrayShowsItsDurationAndTheDaysToItsExpiry()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<ItemEquipPopupView>("RunesButton");
+		RuneRosterSmartElements rune = Shown<RuneRosterSmartElements>().First(r => (string)r.RuneButton.userData == "rune-a");
+		Tap(rune.RuneButton);
+
+		RuneDO runeDO = Injector.Instance.Get<Domain>().Runes.Runes.Find(r => r.UUID == "rune-a");
+		Assert.Equal("01:00:00", Shown<iGUILabel>().First(l => l.variableName == "DurationLabel").label.text);
+		Assert.StartsWith(runeDO.RemainingSecondsInInventory / 86400 + "d ", Shown<iGUILabel>().First(l => l.variableName == "ExpirationLabel").label.text);
 	}
 
 	[Fact]
