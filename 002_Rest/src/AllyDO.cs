@@ -7,6 +7,7 @@ public class AllyDO : DomainObject
 	/// The other player's id.
 	/// </summary>
 	public string AllyId { get; set; }
+	public string Name { get; set; }
 	public long AllyCode { get; set; }
 	public int TrophyCount { get; set; }
 	public AllyStatus AllyStatus { get; set; }

@@ -101,6 +101,11 @@ public class AllyListController
 			}
 		}
 		_rows.Clear();
+		// The list lets go of the rows it held, which a later removeAll would destroy in the pool.
+		if (_listBox != null)
+		{
+			_listBox.refreshRect();
+		}
 	}
 
 	private static int CompareAllies(AllyDO a, AllyDO b)

@@ -2,7 +2,7 @@ using iGUI;
 using UnityEngine;
 
 /// <summary>
-/// One row of the ally list: the ally's rank, id and trophies, and the buttons that fit the
+/// One row of the ally list: the ally's rank, name and trophies, and the buttons that fit the
 /// ally's status. Each button carries the ally in its userData, the battle button the ally's id.
 /// </summary>
 public class AllyListSmartElements : Elements
@@ -27,7 +27,7 @@ public class AllyListSmartElements : Elements
 	{
 		bool allied = ally.AllyStatus == AllyStatus.ALLIED;
 		RankLabel.label.text = allied ? rank.ToString() : string.Empty;
-		NameLabel.label.text = ally.AllyId;
+		NameLabel.label.text = ally.Name;
 		TrophyCountLabel.label.text = ally.TrophyCount.ToString();
 		Bind(BattleButton, allied, ally.AllyId, onBattle);
 		Bind(RemoveButton, true, ally, onRemove);

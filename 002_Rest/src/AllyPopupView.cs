@@ -116,6 +116,10 @@ public class AllyPopupView : PopupView
     private IGameServicePlugin _gameServicePlugin;
     [Inject]
     private IPlatformSupportPlugin _platformSupportPlugin;
+    [Inject]
+    private RequestAllyByFacebookIdService _requestAllyByFacebookIdService;
+    [Inject]
+    private FinalizeFacebookAlliancesService _finalizeFacebookAlliancesService;
 
 
     private ResourceCollection _resources;
@@ -345,6 +349,7 @@ public class AllyPopupView : PopupView
         Elements.AllyPopup_CloseButton.clickUpCallback = Back;
         Elements.AllyPopup_InviteEmailButton.clickUpCallback = OnInviteButtonClicked;
         Elements.AllyPopup_InviteSMSButton.clickUpCallback = OnInviteButtonClicked;
+        Elements.button1.clickUpCallback = OnInviteBannerClicked;
         Elements.AllyPopup_AllyListButton.clickUpCallback = OnAllyListTabHit;
         Elements.AllyPopup_AddAlliesButton.clickUpCallback = OnAddAllyTabHit;
         Elements.AllyPopup_AllyRequestButton.clickUpCallback = OnAllyRequestTabHit;
@@ -408,6 +413,7 @@ public class AllyPopupView : PopupView
         Elements.AllyPopup_TitleTrophiesLabel.label.text = _localizationManager.Localize(ALLY_TROPHIES_LOC_STRING);
         Elements.AllyPopup_InviteEmailButton.label.text = _localizationManager.Localize(ALLY_INVITE_EMAIL_BUTTON_LOC_STRING);
         Elements.AllyPopup_InviteSMSButton.label.text = _localizationManager.Localize(ALLY_INVITE_SMS_BUTTON_LOC_STRING);
+        ShowInviteBanner();
 
         long playerAllyCode = _domain.Player.AllyCode;
         string playerAllyCodeString = GetAllyCodeAsString(playerAllyCode);
@@ -440,6 +446,25 @@ public class AllyPopupView : PopupView
 
         Profile.EndProfile(this.GetType().Name);
         return base.UIC_Show(callback);
+    }
+
+    /// <summary>
+    /// The invite banner asks for invitations, with the first viral incentive's icon and quantity
+    /// when the player has one.
+    /// </summary>
+    private void ShowInviteBanner()
+    {
+        bool hasIncentive = _inviteIncentive != null;
+        Elements.image1.setEnabled(hasIncentive);
+        if (hasIncentive)
+        {
+            Elements.image1.image = _inviteIncentive.Get() as Texture;
+            Elements.AllyPopup_InviteCTALabel.label.text = _localizationManager.LocalizeAndFormat(ALLY_INVITE_CTA_WITH_INCENTIVES_LOC_STRING, string.Format(INCENTIVE_REWARD_FORMAT, _domain.Player.ViralIncentives.Values.First()));
+        }
+        else
+        {
+            Elements.AllyPopup_InviteCTALabel.label.text = _localizationManager.Localize(ALLY_CODE_INVITE_CTA_WITHOUT_INCENTIVES_LOC_STRING);
+        }
     }
 
     private void SetAddAlliesPage(int page = 0)
@@ -693,9 +718,24 @@ public class AllyPopupView : PopupView
         ShowPostInvitePopup(false);
     }
 
+    /// <summary>
+    /// The invited Facebook friends are asked as allies and the alliances finalized; the ally list
+    /// is then fetched again.
+    /// </summary>
     public void AllyRequestSuccess(string[] alliesList)
     {
         this.Log("Ally Request Successfully Completed!");
+        _requestAllyByFacebookIdService.Call(new ServiceActions(succeeded: FinalizeFacebookAlliances), new FacebookAllyRequest());
+    }
+
+    private void FinalizeFacebookAlliances()
+    {
+        _finalizeFacebookAlliancesService.Call(new ServiceActions(succeeded: () => Services.GetAllyList(new ServiceActions(succeeded: FacebookAlliancesFinalized))),
+            new FinalizeFacebookAlliancesRequest());
+    }
+
+    private void FacebookAlliancesFinalized()
+    {
         this.UpdateUI();
         ShowPostInvitePopup(true);
     }
@@ -744,7 +784,15 @@ public class AllyPopupView : PopupView
         }
     }
 
+    /// <summary>
+    /// The server hears the reward is claimed, then it is handed out.
+    /// </summary>
     private void ClaimWaitingIncentiveReward()
+    {
+        Services.ClaimAllyCodeIncentive(new ServiceActions(succeeded: HandOutWaitingIncentiveReward), new Protos.ClaimAllyCodeIncentiveRequest());
+    }
+
+    private void HandOutWaitingIncentiveReward()
     {
         // Get all units that were sent in the inbox.
         List<UnitDO> units = _domain.InboxMessages.AggregateClaimableUnitsInInbox();

@@ -9,6 +9,7 @@ public static class AllyUtil
 		return new AllyDO
 		{
 			AllyId = ally.Id,
+			Name = ally.Name,
 			AllyCode = ally.AllyCode,
 			TrophyCount = ally.Trophies,
 			AllyStatus = (AllyStatus)ally.Status,

@@ -17,9 +17,9 @@ public class AuthenticationDO : DomainObject
 	public bool BindChallenge { get; set; }
 
 	/// <summary>
-	/// The answer given to the bind challenge.
+	/// The answer given to the bind challenge; none before it.
 	/// </summary>
-	public BindOption UserBindOption { get; set; }
+	public BindOption UserBindOption { get; set; } = BindOption.BIND_NONE;
 
 	/// <summary>
 	/// Cleared by the social sign-ins; a guest sign-in leaves it set.

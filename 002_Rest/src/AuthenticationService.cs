@@ -71,10 +71,10 @@ public class AuthenticationService : ILoggable
 		_domain.Authentication.BindChallenge = false;
 		_domain.Authentication.UserBindOption = bindOption;
 				
-		loginServiceActions = serviceActions;
-		// Only Succeeded and Failed go to the plugin, so Completed is not raised on this path.
-		// serviceActions must be non-null here, unlike on the failure path.
-		_gameServicePlugin.DoServerAuthenticationRPC(loginServiceActions.Succeeded, loginServiceActions.Failed);
+		// The answer goes by the sign-in that raised the challenge (a Facebook sign-in by Facebook,
+		// whatever the platform's game service). serviceActions must be non-null here, unlike on
+		// the failure path.
+		AuthenticateUser(serviceActions);
 	}
 
 	/// <summary>

@@ -194,8 +194,15 @@ public class DefaultPlatformSupportPlugin : ILoggable, IPlatformSupportPlugin
                     (int)GameAuthenticationHandler.AuthState.AUTHED_SYNERGY);
             }
 
-            FacebookRestartApplication();
+            // The Facebook account is linked to the player, whose link reward the server pays
+            // once; the restart follows either way.
+            _gameServicePlugin.LinkAccount(ClaimFacebookLinkIncentive, message => FacebookRestartApplication(), _domain.Player.Id, null);
         }
+    }
+
+    void ClaimFacebookLinkIncentive()
+    {
+        Services.ClaimFacebookLinkIncentive(new ServiceActions(completed: FacebookRestartApplication), new Protos.ClaimFacebookLinkIncentiveRequest());
     }
 
     void FacebookRestartApplication()

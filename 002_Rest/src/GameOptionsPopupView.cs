@@ -6,6 +6,9 @@ using UnityEngine;
 /// encyclopedia and to the pages of help, game settings (music, sound effects, push and local
 /// notifications), legal information (about and the legal texts) and contact us, which sends the
 /// player's question to the game server; each page's close button goes back to the first page.
+/// The account buttons show where the running platform's plugins stand behind them: Facebook's
+/// connect or logout, Google Play's page (leaderboard, achievements, sign-out) or sign-in, and
+/// Game Center's achievements.
 /// </summary>
 public class GameOptionsPopupView : PopupView
 {
@@ -16,6 +19,10 @@ public class GameOptionsPopupView : PopupView
 	private NotificationManager _notificationManager;
 	[Inject]
 	private LocalPrefs _localPrefs;
+	[Inject]
+	private IPlatformSupportPlugin _platformSupportPlugin;
+	[Inject]
+	private IGameServicePlugin _gameServicePlugin;
 
 	private GameOptionsPopupElements Elements
 	{
@@ -58,11 +65,22 @@ public class GameOptionsPopupView : PopupView
 		Elements.LocalNotificationsToggleButton.clickUpCallback += OnLocalNotificationsToggle;
 
 		Elements.SubmitButton.clickUpCallback = AsyncBlockInput(OnSubmitQuestion, BusyOverlay.BusyOverlayMode.rotatingTips);
+
+		Elements.FBConnectButton.clickUpCallback = caller => _platformSupportPlugin.DoFacebookLogin();
+		Elements.FBLogoutButton.clickUpCallback = caller => _platformSupportPlugin.DoFacebookLogout();
+		Elements.GPGSButton.clickUpCallback = caller => ShowPage(Elements.GPGSContainer);
+		Elements.GPGSLeaderboardButton.clickUpCallback = caller => _gameServicePlugin.ShowLeaderboard(LeaderboardType.Trophies);
+		Elements.GPGSAchievementsButton.clickUpCallback = caller => _gameServicePlugin.ShowAchievements();
+		Elements.GPGSSignOutButton.clickUpCallback = OnGameServiceSignOut;
+		Elements.GPGSCloseButton.clickUpCallback = OnBackToMore;
+		Elements.GPGSSignInButton.clickUpCallback = caller => _gameServicePlugin.DoGameServicesAuthentication(userChanged => ShowAccountButtons());
+		Elements.GCAchievementsButton.clickUpCallback = caller => _gameServicePlugin.ShowAchievements();
 	}
 
 	public override bool UIC_Show(UIC_Callback callback)
 	{
 		ShowSettings();
+		ShowAccountButtons();
 		ShowPage(Elements.MoreContainer);
 		return base.UIC_Show(callback);
 	}
@@ -91,7 +109,7 @@ public class GameOptionsPopupView : PopupView
 	private void ShowPage(iGUIContainer page)
 	{
 		AudioPoolSystem.Instance.PlayUIButtonClick();
-		foreach (iGUIContainer container in new[] { Elements.MoreContainer, Elements.HelpContainer, Elements.GameSettingsContainer, Elements.LegalInformationContainer, Elements.AboutContainer, Elements.SharedUsageContainer, Elements.ContactUsContainer })
+		foreach (iGUIContainer container in new[] { Elements.MoreContainer, Elements.HelpContainer, Elements.GameSettingsContainer, Elements.LegalInformationContainer, Elements.AboutContainer, Elements.SharedUsageContainer, Elements.ContactUsContainer, Elements.GPGSContainer })
 		{
 			container.setEnabled(container == page);
 		}
@@ -106,6 +124,17 @@ public class GameOptionsPopupView : PopupView
 		ShowToggle(Elements.SoundFXToggleButton, Elements.SoundFXOnLabel, Elements.SoundFXOffLabel, !AudioPoolSystem.Instance.GetMuteSFX());
 		ShowToggle(Elements.PushNotificationsToggleButton, Elements.PushNotificationsOnLabel, Elements.PushNotificationsOffLabel, _domain.Player.AllowPushNotifications);
 		ShowToggle(Elements.LocalNotificationsToggleButton, Elements.LocalNotificationsOnLabel, Elements.LocalNotificationsOffLabel, _notificationManager.GetLocalNotificationsEnabled());
+	}
+
+	private void ShowAccountButtons()
+	{
+		bool facebook = _gameServicePlugin.HasFacebookBeenAuthenticated;
+		bool google = _gameServicePlugin.ServiceAuthType == AuthenticationService.AuthType.Google;
+		Elements.FBConnectButton.setEnabled(!facebook);
+		Elements.FBLogoutButton.setEnabled(facebook);
+		Elements.GPGSButton.setEnabled(google && _gameServicePlugin.HasBeenAuthenticated);
+		Elements.GPGSSignInButton.setEnabled(google && !_gameServicePlugin.HasBeenAuthenticated);
+		Elements.GCAchievementsButton.setEnabled(_gameServicePlugin.ServiceAuthType == AuthenticationService.AuthType.Apple);
 	}
 
 	private static void ShowToggle(iGUIToggleButton toggle, iGUILabel onLabel, iGUILabel offLabel, bool on)
@@ -124,6 +153,13 @@ public class GameOptionsPopupView : PopupView
 	private void OnBackToMore(iGUIElement caller = null)
 	{
 		ShowPage(Elements.MoreContainer);
+	}
+
+	private void OnGameServiceSignOut(iGUIElement caller)
+	{
+		_gameServicePlugin.LogOut();
+		ShowAccountButtons();
+		OnBackToMore();
 	}
 
 	private void OnEncyclopedia(iGUIElement caller)

@@ -281,8 +281,10 @@ public class GuildHomePopupView : GuildCommonFooter
 		// GetOrCreateSmartObjectPool may invoke its callback at once if the pool already exists.
 		// If it were armed afterwards, that early Called would be missed and savedCallback would
 		// never fire.
-		_smartObjectPoolsWaiter.Wait(SmartObjectPoolReady).OnFinished(SmartObjectPoolsLoaded);
+		// The guild's data is refreshed from the server (GetGuildInfo) before the view shows it.
+		_smartObjectPoolsWaiter.Wait(SmartObjectPoolReady).Wait(GuildDataRefreshed).OnFinished(SmartObjectPoolsLoaded);
 		CreateSmartObjectPool("GuildMemberSmart", SmartObjectPoolReady);
+		UpdateGuildData();
 		return true;
 	}
 

@@ -74,9 +74,17 @@ public class MainScreenView : ScreenView
 
 	public override bool UIC_Show(UIC_Callback callback)
 	{
+		// The guild buttons follow the player, who may join a guild or reach its level meanwhile.
+		_domain.Player.OnChange += UpdateGuildButtons;
 		UIC.DestroyView<LoadingScreenView>();
 		_ftueManager.OnFTUESignal(FtueSignals.MainScreenState.ToString());
 		return base.UIC_Show(callback);
+	}
+
+	public override bool UIC_Hide(UIC_Callback callback)
+	{
+		_domain.Player.OnChange -= UpdateGuildButtons;
+		return base.UIC_Hide(callback);
 	}
 
 	public override void UIC_OnFadeInComplete()
@@ -123,6 +131,9 @@ public class MainScreenView : ScreenView
 			break;
 		case "NewsFeedPopupView":
 			UIC.ShowView<NewsFeedPopupView>(TransitionInfo, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+			break;
+		case "AllyScreenView":
+			UIC.ShowView<AllyPopupView>(TransitionInfo, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
 			break;
 		default:
 			this.LogWarning("No main screen popup " + popup);
@@ -197,6 +208,10 @@ public class MainScreenView : ScreenView
 	/// </summary>
 	private void UpdateGuildButtons()
 	{
+		if (!ViewHasElements)
+		{
+			return;
+		}
 		bool guildUnlocked = _domain.Player.Level >= _domain.Player.GuildFeatureUnlockLevel;
 		bool inGuild = _domain.Player.Guild != null;
 		Elements.EnabledGuildButtonContainer.setEnabled(guildUnlocked);

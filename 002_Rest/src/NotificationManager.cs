@@ -440,7 +440,8 @@ public class NotificationManager : MonoBehaviour, ILoggable, IInitializable, ILi
     {
         _localNotificationsEnabled = enabled;
 
-        if (!_localNotificationsEnabled)
+        // The web player has no local notifications plugin, so nothing is pending there.
+        if (!_localNotificationsEnabled && _localNotificationPlugin != null)
         {
             _localNotificationPlugin.ClearAllNotifications();
         }

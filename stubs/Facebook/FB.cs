@@ -3,8 +3,8 @@
 // - Sign-in (Login) always gives one fixed test user: id "100000000000001", name "Test User",
 //   access token "STAND-IN-TEST-TOKEN".
 // - Logout signs the test user out.
-// - An app request (inviting friends) answers that the person closed the dialog without choosing
-//   anyone.
+// - An app request (inviting friends) answers that it was sent to the test user's friends:
+//   "100000000000002" (Second Friend) and "100000000000003" (Third Friend).
 // - The Graph API answers "/me" (the test user's id, name and currency) and "/me/picture" (no
 //   picture); any other object is unknown and answers an error.
 // - A Canvas payment answers unpaid: the person cancelled (error_code 1383010). Only a test's own
@@ -23,6 +23,8 @@ namespace Facebook
 		private const string TestUserId = "100000000000001";
 		private const string TestUserName = "Test User";
 		private const string TestAccessToken = "STAND-IN-TEST-TOKEN";
+		private static readonly string[] TestFriendIds = { "100000000000002", "100000000000003" };
+		private static long _lastRequestId;
 
 		/// <summary>
 		/// The page the game runs in: the stand-in's games are not opened from a link.
@@ -72,13 +74,17 @@ namespace Facebook
 		}
 
 		/// <summary>
-		/// The request dialog answers at once: closed without choosing anyone ("cancelled").
+		/// The request dialog answers at once: the request's id and the friends it was sent to ("to").
 		/// </summary>
 		public static void AppRequest(string message, FacebookDelegate callback = null)
 		{
 			if (callback != null)
 			{
-				callback(new FBResult(Json.Serialize(new Dictionary<string, object> { { "cancelled", true } }), null));
+				callback(new FBResult(Json.Serialize(new Dictionary<string, object>
+				{
+					{ "request", Interlocked.Increment(ref _lastRequestId).ToString() },
+					{ "to", new List<object>(TestFriendIds) }
+				}), null));
 			}
 		}
 

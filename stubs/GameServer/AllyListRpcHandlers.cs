@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using Protos;
 
 /// <summary>
-/// The player's ally list: a request is sent, an approval allies, a removal drops; the sign-up
-/// incentive pays the data file's award.
+/// The player's ally list: a request is sent, an approval allies, a removal drops, Facebook
+/// friends are asked and allied; the sign-up incentive pays the data file's award.
 /// </summary>
 public class AllyListRpcHandlers
 {
@@ -40,11 +40,18 @@ public class AllyListRpcHandlers
 	}
 
 	/// <summary>
-	/// The ally code stands where the ally id does.
+	/// The ally code stands where the ally id does. The player's first code pays the data file's
+	/// award.
 	/// </summary>
 	public AllyChangeResponse RequestAllyByAllyCode(AllyChangeRequest request)
 	{
-		return RequestAlly(request);
+		AllyChangeResponse response = RequestAlly(request);
+		if (_state.Player.IsIncentiveForAllyCodeEntryAvailable)
+		{
+			_state.Player.IsIncentiveForAllyCodeEntryAvailable = false;
+			response.Award = _state.Grant(_state.Data.IncentiveAward);
+		}
+		return response;
 	}
 
 	public AllyChangeResponse ApproveAlly(AllyChangeRequest request)
@@ -73,20 +80,45 @@ public class AllyListRpcHandlers
 		return GetAllyList(request);
 	}
 
+	/// <summary>
+	/// Pays one of the awards still to claim (the player's code used by others), if any.
+	/// </summary>
 	public ClaimAllyCodeIncentiveResponse ClaimAllyCodeIncentive(ClaimAllyCodeIncentiveRequest request)
 	{
+		if (_state.Player.NumberOfAllyIncentiveAwardsAvailable == 0)
+		{
+			return new ClaimAllyCodeIncentiveResponse { Award = new InventoryDelta() };
+		}
+		_state.Player.NumberOfAllyIncentiveAwardsAvailable--;
 		return new ClaimAllyCodeIncentiveResponse { Award = _state.Grant(_state.Data.IncentiveAward) };
 	}
 
+	/// <summary>
+	/// Asks the players of the Facebook friends as allies.
+	/// </summary>
 	public FacebookAllyResponse RequestAllyByFacebookId(FacebookAllyRequest request)
 	{
+		foreach (Ally friend in _state.Data.FacebookFriends)
+		{
+			if (!Allies.Exists(a => a.Id == friend.Id))
+			{
+				Allies.Add(new Ally { Id = friend.Id, Name = friend.Name, Level = friend.Level, Trophies = friend.Trophies, Status = Protos.AllyStatus.REQUESTSENT });
+			}
+		}
 		return new FacebookAllyResponse();
 	}
 
+	/// <summary>
+	/// The requests to Facebook friends become alliances.
+	/// </summary>
 	public FinalizeFacebookAlliancesResponse FinalizeFacebookAlliances(FinalizeFacebookAlliancesRequest request)
 	{
 		FinalizeFacebookAlliancesResponse response = new FinalizeFacebookAlliancesResponse();
-		response.Ally.AddRange(Allies);
+		foreach (Ally ally in Allies.FindAll(a => _state.Data.FacebookFriends.Exists(f => f.Id == a.Id)))
+		{
+			ally.Status = Protos.AllyStatus.ALLIED;
+			response.Ally.Add(ally);
+		}
 		return response;
 	}
 

@@ -3,7 +3,7 @@ using Protos;
 
 /// <summary>
 /// Every sign-in mints a fresh id and token for the one player; the social ones take the
-/// provider's token as given.
+/// provider's token as given. A link binds the Facebook account to the player.
 /// </summary>
 public class AuthRpcHandlers
 {
@@ -36,12 +36,34 @@ public class AuthRpcHandlers
 		return new AuthGameCenterResponse { AuthId = _state.AuthId, AuthToken = _state.AuthToken };
 	}
 
+	/// <summary>
+	/// The Facebook account signs in to its player. When the game data binds it to another player
+	/// than this one, a sign-in that has not chosen (BIND_OPTION_NULL) gets the bind challenge with
+	/// both players, this one first; BIND keeps this player and binds the account to it, DONTBIND
+	/// takes the account's player in its place.
+	/// </summary>
 	public AuthFacebookResponse DoAuthFacebook(AuthFacebookRequest request)
 	{
 		_state.SignIn();
-		bool first = !_state.FacebookLinked;
-		_state.FacebookLinked = true;
-		return new AuthFacebookResponse { AuthId = _state.AuthId, AuthToken = _state.AuthToken, IsFirstFacebookLogin = first };
+		AuthFacebookResponse response = new AuthFacebookResponse { AuthId = _state.AuthId, AuthToken = _state.AuthToken, IsFirstFacebookLogin = !_state.FacebookLinked };
+		PlayerResponse bound = _state.Data.FacebookPlayer;
+		if (bound != null)
+		{
+			if (request.BindOption == BindOption.BINDOPTIONNULL)
+			{
+				response.BindChallenge = true;
+				response.ConflictingPlayer.Add(_state.Player);
+				response.ConflictingPlayer.Add(bound);
+				return response;
+			}
+			if (request.BindOption == BindOption.DONTBIND)
+			{
+				_state.TakePlayer(bound);
+			}
+			_state.Data.FacebookPlayer = null;
+			_state.FacebookLinked = true;
+		}
+		return response;
 	}
 
 	public AuthLogoutResponse DoLogout(AuthLogoutRequest request)
@@ -56,8 +78,13 @@ public class AuthRpcHandlers
 		return new LinkFacebookResponse { AuthId = _state.AuthId, AuthToken = _state.AuthToken };
 	}
 
+	/// <summary>
+	/// The link pays the data file's award once.
+	/// </summary>
 	public ClaimFacebookLinkIncentiveResponse ClaimFacebookLinkIncentive(ClaimFacebookLinkIncentiveRequest request)
 	{
-		return new ClaimFacebookLinkIncentiveResponse { Award = _state.Grant(_state.Data.IncentiveAward) };
+		bool pays = _state.FacebookLinked && !_state.FacebookLinkIncentivePaid;
+		_state.FacebookLinkIncentivePaid |= pays;
+		return new ClaimFacebookLinkIncentiveResponse { Award = pays ? _state.Grant(_state.Data.IncentiveAward) : new InventoryDelta() };
 	}
 }

@@ -48,6 +48,14 @@ public class GameDataFile
 	/// The award of the sign-up incentives (ally code, Facebook link).
 	/// </summary>
 	public InventoryDelta IncentiveAward { get; set; }
+	/// <summary>
+	/// Another player the Facebook test user's account is already bound to; none when left out.
+	/// </summary>
+	public PlayerResponse FacebookPlayer { get; set; }
+	/// <summary>
+	/// The players of the Facebook test user's friends (those the Facebook stand-in names).
+	/// </summary>
+	public List<Ally> FacebookFriends { get; set; }
 	public int GuildCreationCost { get; set; }
 
 	public static GameDataFile Load(string path)

@@ -27,6 +27,7 @@ public class GameState
 	public string AuthId { get; private set; }
 	public string AuthToken { get; private set; }
 	public bool FacebookLinked { get; set; }
+	public bool FacebookLinkIncentivePaid { get; set; }
 
 	public static long Now()
 	{
@@ -39,13 +40,21 @@ public class GameState
 	public void Reset()
 	{
 		Data = GameDataFile.Load(_dataFile);
-		Player = Data.Player;
-		// The player's events are the game's events.
-		Player.PvpEvent.AddRange(Data.GameEvents.PvpEvent);
-		Player.NexusMapEvent.AddRange(Data.GameEvents.NexusMapEvent);
+		TakePlayer(Data.Player);
 		Allies = Data.Allies;
 		History = new List<BattleRecord>();
 		Replays = new Dictionary<string, BattleReplay>();
+	}
+
+	/// <summary>
+	/// The player the calls after it read and change.
+	/// </summary>
+	public void TakePlayer(PlayerResponse player)
+	{
+		Player = player;
+		// The player's events are the game's events.
+		Player.PvpEvent.AddRange(Data.GameEvents.PvpEvent);
+		Player.NexusMapEvent.AddRange(Data.GameEvents.NexusMapEvent);
 	}
 
 	/// <summary>

@@ -5,7 +5,7 @@ using Protos;
 
 /// <summary>
 /// The data file's guilds and the player's own: create, find, join (at once when open, as an
-/// application otherwise), leave, manage members and settings, and chat.
+/// application otherwise), leave, manage members and settings, and chat with the guild's events.
 /// </summary>
 public class GuildRpcHandlers
 {
@@ -76,6 +76,7 @@ public class GuildRpcHandlers
 			guild.Members.Add(Member(Protos.GuildRank.LEADER));
 			Guilds.Add(guild);
 			Player.GuildData = guild;
+			AddEvent("GUILD_CHAT_EVENT_GUILD_CREATION_MESSAGE");
 		}
 		return new CreateGuildResponse { ResponseCode = code, GuildData = Player.GuildData, PlayerRemainingGold = _state.Amount(GOLD) };
 	}
@@ -94,6 +95,7 @@ public class GuildRpcHandlers
 		{
 			guild.Members.Add(Member(Protos.GuildRank.MEMBER));
 			Player.GuildData = guild;
+			AddEvent("GUILD_CHAT_EVENT_MEMBER_JOINED_MESSAGE");
 		}
 		else
 		{
@@ -163,12 +165,13 @@ public class GuildRpcHandlers
 	}
 
 	/// <summary>
-	/// Posts the player's chat line, if any, and answers the lines after the last one known.
+	/// Posts the player's chat line, if any, and answers the lines and events after the last one
+	/// known.
 	/// </summary>
 	public GuildMessagesResponse UpdateGuildMessages(GuildMessagesRequest request)
 	{
 		GuildData guild = OwnGuild();
-		GuildMessagesResponse messages = Player.GuildMessages ?? (Player.GuildMessages = new GuildMessagesResponse());
+		GuildMessagesResponse messages = Messages;
 		if (!string.IsNullOrEmpty(request.NewChatText))
 		{
 			GuildMember self = guild.Members.Find(m => m.Id == Player.Id);
@@ -177,7 +180,24 @@ public class GuildRpcHandlers
 		}
 		GuildMessagesResponse response = new GuildMessagesResponse { ResponseCode = Protos.GuildResponseCode.SUCCESS };
 		response.ChatMessages.AddRange(messages.ChatMessages.FindAll(m => m.Time > request.LastKnownMessageTime));
+		response.EventMessages.AddRange(messages.EventMessages.FindAll(m => m.Time > request.LastKnownMessageTime));
 		return response;
+	}
+
+	private GuildMessagesResponse Messages
+	{
+		get { return Player.GuildMessages ?? (Player.GuildMessages = new GuildMessagesResponse()); }
+	}
+
+	/// <summary>
+	/// An event of the player's guild for its chat's event log: the text's key, the player's name
+	/// its parameter.
+	/// </summary>
+	private void AddEvent(string textKey)
+	{
+		GuildEventMessage message = new GuildEventMessage { Title = Player.GuildData.Name, Text = textKey, Time = Millis() };
+		message.Params.Add(new GuildEventMessageParam { Text = Player.Name });
+		Messages.EventMessages.Add(message);
 	}
 
 	/// <summary>
