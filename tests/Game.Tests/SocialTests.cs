@@ -34,9 +34,14 @@ public class SocialTests : IDisposable
 		get { return Injector.Instance.Get<Domain>(); }
 	}
 
+	/// <summary>
+	/// The main screen's guild chat button works as soon as the player joins, and the chat's
+	/// event log tells of the join.
+	/// </summary>
 	[Fact]
 	public void AGuildIsFoundByNameJoinedChattedInAndLeft()
 	{
+		Domain.Player.Level = Domain.Player.GuildFeatureUnlockLevel;
 		UIC.ShowView<GuildFindPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
 		EngineHost.RunFor(2f);
 		TapAndType("GuildNameTextfield", "open");
@@ -49,10 +54,14 @@ public class SocialTests : IDisposable
 		Assert.Equal("Open Guild", Domain.Player.Guild.Name);
 
 		Tap("FanfareMessageButton");
-		Tap("ChatButton");
+		Tap("CloseButton");
+		Tap("EnabledGuildChatButtonElement");
+		Tap("EventModeButton");
+		Assert.Equal("GUILD_CHAT_EVENT_MEMBER_JOINED_MESSAGE", Text("MessageLabel"));
+		Tap("ChatModeButton");
 		TapAndType("ChatTextfield", "Hello guild");
 		Tap("SendButton");
-		Assert.Equal("Hello guild", Text("MessageLabel"));
+		Assert.Equal("Hello guild", Texts("MessageLabel").Last());
 		Assert.Matches(@"^\d+s ago$", Text("TimeLabel"));
 
 		Tap("LeaveGuildButton");
@@ -68,20 +77,27 @@ public class SocialTests : IDisposable
 		UIC.ShowView<GuildFindPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
 		EngineHost.RunFor(2f);
 		Tap("CreateGuildButton");
+		Tap("RightArrow");
 		TapAndType("GuildNameTextfield", "My Guild");
 		Tap("CreateGuildButton");
 
 		Assert.Equal("My Guild", Domain.Player.Guild.Name);
+		Assert.Equal(1, Domain.Player.Guild.Icon);
+		Assert.Equal(1, _server.Calls("GuildRpc/GetGuildInfo"));
 		Assert.Equal(GuildRank.LEADER, Domain.Player.Guild.Members.Single().Rank);
 		Assert.Equal(gold - 10000, Domain.Player.CurrencyOnHand((int)CurrencyEnum.Gold));
 		Assert.True(UIC.IsVisible<GuildHomePopupView>());
 	}
 
+	/// <summary>
+	/// The first ally code pays its award (a hero) through the incentive popup, whose claim shows
+	/// it in the pack opening and comes back to the ally popup.
+	/// </summary>
 	[Fact]
-	public void TheAllyPopupListsAlliesRequestsOneByAllyCodeAndRemovesOne()
+	public void TheAllyPopupListsAlliesRequestsOneByAllyCodeWithItsIncentiveAndRemovesOne()
 	{
 		Tap("BuiAllyButtonElement");
-		Assert.Equal("friend-1", Text("NameLabel"));
+		Assert.Equal("Friend", Text("NameLabel"));
 
 		Tap("AllyPopup_AddAlliesButton");
 		Tap("AllyPopup_AddAlliesMoreInviteOptionsButton");
@@ -89,11 +105,28 @@ public class SocialTests : IDisposable
 		Tap("AllyPopup_RedeemAllyCodeButton");
 		Assert.Contains(Domain.AllyList.Allies, a => a.AllyId == "987654321" && a.AllyStatus == AllyStatus.REQUEST_SENT);
 
-		Tap("MainMessageButton");
+		Tap("AddAllyIncentivePopup_OkButton");
+		Assert.Equal(1, _server.Calls("AllyListRpc/ClaimAllyCodeIncentive"));
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PackOpeningScreenView>(), 30f));
+		Assert.Equal(4, Domain.PackContents.Units.Single().UnitDefinitionId);
+		Tap("SkipButton");
+		Tap("nextButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<AllyPopupView>(), 30f));
 		Tap("AllyPopup_AllyListButton");
 		Tap("RemoveButton");
 		Tap("ConfirmButtonYes");
 		Assert.DoesNotContain(Domain.AllyList.Allies, a => a.AllyId == "friend-1");
+	}
+
+	[Fact]
+	public void TheInviteBannerShowsTheIncentiveAndOpensTheSocialIncentivePopup()
+	{
+		Tap("BuiAllyButtonElement");
+		Assert.NotNull(((iGUIImage)Element("image1")).image);
+
+		Tap("button1");
+		Assert.True(UIC.IsVisible<SocialIncentivePopupView>());
+		Assert.Equal("+5", Text("SocialIncentivePopup_IncentiveQuantityLabel"));
 	}
 
 	/// <summary>
@@ -172,6 +205,15 @@ public class SocialTests : IDisposable
 	{
 		iGUIElement element = Element(name);
 		return element is iGUITextarea ? ((iGUITextarea)element).value : element.label.text;
+	}
+
+	/// <summary>
+	/// The label texts of the enabled elements of that name, in their order.
+	/// </summary>
+	private static IEnumerable<string> Texts(string name)
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIElement>())
+			.Where(e => e.variableName == name && Enabled(e.transform)).Select(e => e.label.text);
 	}
 
 	private static iGUIElement Element(string name)
