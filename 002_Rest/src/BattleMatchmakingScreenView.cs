@@ -14,7 +14,11 @@ using UnityEngine;
 public class BattleMatchmakingScreenView : ScreenView
 {
 	public const string BATTLE_MODE_INFO_KEY = "battleMode";
-	private const string OPPONENT_ID_INFO_KEY = "opponentId";
+	public const string OPPONENT_ID_INFO_KEY = "opponentId";
+	/// <summary>
+	/// Set (true) with the opponent's id: the battle is revenge on that opponent.
+	/// </summary>
+	public const string REVENGE_INFO_KEY = "revenge";
 	private const string RETRY_COUNT_INFO_KEY = "retryCount";
 	private const string MAP_INFO_KEY = "map";
 	private const string BATTLE_PROFILE = "BattleMatchmakingScreenView.Fight";
@@ -25,6 +29,7 @@ public class BattleMatchmakingScreenView : ScreenView
 	private IQuestMapDO _map;
 	private GameEventDO _gameEvent;
 	private string _opponentId;
+	private bool _revenge;
 	private int _retryCount;
 	private ResourceCollection _victoryDefeatResources;
 	private List<string> _updatedMissionIds;
@@ -52,6 +57,7 @@ public class BattleMatchmakingScreenView : ScreenView
 		_battleMode = HasTransitionInfoItem(BATTLE_MODE_INFO_KEY) ? (BattleMode)GetTransitionInfoItem(BATTLE_MODE_INFO_KEY) : BattleMode.PVP;
 		_gameEvent = GetTransitionInfoItem(GameEventDO.CURRENT_GAME_EVENT_KEY) as GameEventDO;
 		_opponentId = GetTransitionInfoItem(OPPONENT_ID_INFO_KEY) as string;
+		_revenge = HasTransitionInfoItem(REVENGE_INFO_KEY);
 		_retryCount = HasTransitionInfoItem(RETRY_COUNT_INFO_KEY) ? (int)GetTransitionInfoItem(RETRY_COUNT_INFO_KEY) : 0;
 		_map = _battleMode == BattleMode.PVE_NEXUS ? (IQuestMapDO)GetTransitionInfoItem(MAP_INFO_KEY) : _domain.PVEStatus.CurrentMap;
 		return base.UIC_LoadState(callback);
@@ -108,7 +114,11 @@ public class BattleMatchmakingScreenView : ScreenView
 				Services.GetSquadForNode(actions, new PVESquadRequest { MapId = _map.Id, Step = _map.SelectedStep, EventId = ((NexusMapDO)_map).NexusEvent.Id });
 				break;
 			default:
-				if (string.IsNullOrEmpty(_opponentId))
+				if (_revenge)
+				{
+					Services.InitiateRevenge(actions, new MatchMakingRequest { EnemyPlayerId = _opponentId });
+				}
+				else if (string.IsNullOrEmpty(_opponentId))
 				{
 					Services.FindPlayer(actions, new MatchMakingRequest { EventId = _gameEvent == null ? null : _gameEvent.Id });
 				}

@@ -148,26 +148,7 @@ public class GetGameEventHelper : ILoggable
                     newGameEventRankAward.GearAwards.Add(GearUtil.CreateGearDO(gear));
                 }
 
-                // DisplayItemId is parsed as an int for unit and currency types but passed as a
-                // string for rune and gear; other types set no top award.
-                switch (rankedEventAward.DisplayItemType)
-                {
-                    case DisplayItemType.DISPLAY_ITEM_TYPE_UNIT:
-                        // A non-numeric id throws here for unit and currency display types.
-                        newGameEventRankAward.SetTopUnitAward(int.Parse(rankedEventAward.DisplayItemId));
-                        break;
-                    case DisplayItemType.DISPLAY_ITEM_TYPE_RUNE:
-                        newGameEventRankAward.SetTopRuneAward(rankedEventAward.DisplayItemId);
-                        break;
-                    case DisplayItemType.DISPLAY_ITEM_TYPE_GEAR:
-                        newGameEventRankAward.SetTopGearAward(rankedEventAward.DisplayItemId);
-                        break;
-                    case DisplayItemType.DISPLAY_ITEM_TYPE_CURRENCY:
-                        newGameEventRankAward.SetTopCurrencyAward(int.Parse(rankedEventAward.DisplayItemId));
-                        break;
-                    default:
-                        break;
-                }
+                SetTopAward(newGameEventRankAward, rankedEventAward);
 
                 newGameEvent.RankAwards.Add(newGameEventRankAward);
             }
@@ -204,6 +185,8 @@ public class GetGameEventHelper : ILoggable
                     {
                         newGameEventGuildRankAward.GearAwards.Add(GearUtil.CreateGearDO(gear));
                     }
+
+                    SetTopAward(newGameEventGuildRankAward, rankedGuildAward);
 
                     newGameEvent.GuildRankAwards.Add(newGameEventGuildRankAward);
                 }
@@ -297,6 +280,33 @@ public class GetGameEventHelper : ILoggable
     }
 
     /// <summary>
+    /// The award's top reward, the one its rows show, as the event names it.
+    /// </summary>
+    private static void SetTopAward(GameEventRankAwardDO rankAward, PVPEventAward eventAward)
+    {
+        // DisplayItemId is parsed as an int for unit and currency types but passed as a
+        // string for rune and gear; other types set no top award.
+        switch (eventAward.DisplayItemType)
+        {
+            case DisplayItemType.DISPLAY_ITEM_TYPE_UNIT:
+                // A non-numeric id throws here for unit and currency display types.
+                rankAward.SetTopUnitAward(int.Parse(eventAward.DisplayItemId));
+                break;
+            case DisplayItemType.DISPLAY_ITEM_TYPE_RUNE:
+                rankAward.SetTopRuneAward(eventAward.DisplayItemId);
+                break;
+            case DisplayItemType.DISPLAY_ITEM_TYPE_GEAR:
+                rankAward.SetTopGearAward(eventAward.DisplayItemId);
+                break;
+            case DisplayItemType.DISPLAY_ITEM_TYPE_CURRENCY:
+                rankAward.SetTopCurrencyAward(int.Parse(eventAward.DisplayItemId));
+                break;
+            default:
+                break;
+        }
+    }
+
+    /// <summary>
     /// Proving grounds events carry only rank awards, so the type is fixed and no banner, guild or
     /// range data is built.
     /// </summary>
@@ -347,6 +357,8 @@ public class GetGameEventHelper : ILoggable
                 {
                     newGameEventRankAward.GearAwards.Add(GearUtil.CreateGearDO(gear));
                 }
+
+                SetTopAward(newGameEventRankAward, rankedEventAward);
 
                 newGameEvent.RankAwards.Add(newGameEventRankAward);
             }

@@ -2,9 +2,9 @@ using UnityEngine;
 using iGUI;
 
 /// <summary>
-/// Holds the leaderboard popup's iGUI elements: the leaderboard and missions tabs, the player's
-/// rank and trophies, the list of players with the row each is copied from, and the missions list
-/// with its row and the count of claimed missions.
+/// Holds the leaderboard popup's iGUI elements: the leaderboard, missions and history tabs, the
+/// player's rank and trophies, the list of players with the row each is copied from, the missions
+/// list with its row and the count of claimed missions, and the battle history with its row.
 /// </summary>
 public class LeaderboardPopupElements : Elements
 {
@@ -14,6 +14,8 @@ public class LeaderboardPopupElements : Elements
 	public iGUIButton LeaderboardTabButton;
 	[HideInInspector]
 	public iGUIButton MissionsTabButton;
+	[HideInInspector]
+	public iGUIButton HistoryTabButton;
 
 	[HideInInspector]
 	public iGUIContainer LeaderboardContainer;
@@ -32,4 +34,11 @@ public class LeaderboardPopupElements : Elements
 	public iGUIListBox MissionsList;
 	[HideInInspector]
 	public GameObject MissionLineTemplate;
+
+	[HideInInspector]
+	public iGUIContainer HistoryContainer;
+	[HideInInspector]
+	public iGUIListBox HistoryList;
+	[HideInInspector]
+	public GameObject HistoryLineTemplate;
 }

@@ -3,7 +3,7 @@ using iGUI;
 
 /// <summary>
 /// Holds the PVP hub's iGUI elements: the event side on the left, the proving grounds side with
-/// its weekly rank rewards on the right.
+/// its weekly rank rewards and the claim of an ended week's reward on the right.
 /// </summary>
 public class PVPHubPopupElements : Elements
 {
@@ -47,6 +47,8 @@ public class PVPHubPopupElements : Elements
 	public iGUIListBox RewardsList;
 	[HideInInspector]
 	public iGUIButton ProvingGroundsButton;
+	[HideInInspector]
+	public iGUIButton WeeklyRewardsClaimButton;
 
 	[HideInInspector]
 	public iGUIContainer BottomLineSizingContainer;

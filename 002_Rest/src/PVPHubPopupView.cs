@@ -19,6 +19,7 @@ public class PVPHubPopupView : PopupView
 	private const string PVP_HUB_WEEKLY_REWARDS_STRING = "PVP_HUB_WEEKLY_REWARDS";
 	private const string PVP_HUB_STAMINA_STRING = "PVP_HUB_STAMINA";
 	private const string PVP_HUB_DEFENSE_STRING = "UI_PVP_HUB_DEFENSE";
+	private const string PVP_HUB_CLAIM_WEEKLY_REWARD_STRING = "PVP_HUB_CLAIM_WEEKLY_REWARD";
 
 	private const string PVP_HUB_BANNER_ICON = "tex.banner";
 	private const string PVP_HUB_TROPHY_ICON = "tex.trophy";
@@ -28,6 +29,9 @@ public class PVPHubPopupView : PopupView
 
 	private const string REWARD_LIST_ITEM_SMART = "ProvingGroundsRankRewardsSmart";
 	
+	[Inject]
+	private ClaimProvingGroundsRewardService _claimProvingGroundsRewardService;
+
 	private SmartObjectPool _rewardListSmartObjectPool;
 
 	private GameEventDO _currentGameEvent;
@@ -123,6 +127,11 @@ public class PVPHubPopupView : PopupView
 		}
 
 		Elements.WeeklyRewardsTitle.label.text = _localizationManager.Localize(PVP_HUB_WEEKLY_REWARDS_STRING) + " <color=orange>(" + TimeUtil.ShortTimeString(weeklyRewardsTimeRemaining) + ")</color>";
+
+		// An ended week's reward still to claim is claimed here.
+		Elements.WeeklyRewardsClaimButton.label.text = _localizationManager.Localize(PVP_HUB_CLAIM_WEEKLY_REWARD_STRING);
+		Elements.WeeklyRewardsClaimButton.clickUpCallback = OnClaimWeeklyReward;
+		Elements.WeeklyRewardsClaimButton.enabled = _domain.ProvingGroundsEventsDO.GetUnclaimedEvents().Count > 0;
 
 		Injector.Instance.Get<IPlatformSupportPlugin>().PrepareVerticalScrollbarCommonStyle(this);
 	}
@@ -322,6 +331,22 @@ public class PVPHubPopupView : PopupView
 
 			_stateController.EnterState<BattleMatchmakingScreenState>(transInfo, BusyOverlay.BusyOverlayMode.rotatingTips, sticky: "CLICKCATCHER_WAIT");
 		}
+	}
+
+	/// <summary>
+	/// Claims the reward of the first ended week still to claim; the button stays while another
+	/// one waits.
+	/// </summary>
+	private void OnClaimWeeklyReward(iGUI.iGUIElement caller)
+	{
+		AudioPoolSystem.Instance.PlayUIButtonClick();
+		GameEventDO week = _domain.ProvingGroundsEventsDO.GetUnclaimedEvents()[0];
+		Elements.WeeklyRewardsClaimButton.enabled = false;
+		_claimProvingGroundsRewardService.Call(new ServiceActions(() =>
+		{
+			week.IsRankAwardClaimed = true;
+			Elements.WeeklyRewardsClaimButton.enabled = _domain.ProvingGroundsEventsDO.GetUnclaimedEvents().Count > 0;
+		}, error => Elements.WeeklyRewardsClaimButton.enabled = true), new Protos.ClaimProvingGroundsRewardRequest { EventId = week.Id });
 	}
 
 	/// <summary>

@@ -43,6 +43,11 @@ public class GameDataFile
 	public PVESquadResponse BossSquad { get; set; }
 	public List<GuildData> Guilds { get; set; }
 	public AllyList Allies { get; set; }
+	/// <summary>
+	/// The battles others fought against the player before it signed in (its defences), which its
+	/// history starts with.
+	/// </summary>
+	public List<BattleRecord> History { get; set; }
 	public List<LeaderboardPlayer> Leaderboard { get; set; }
 	/// <summary>
 	/// The award of the sign-up incentives (ally code, Facebook link).

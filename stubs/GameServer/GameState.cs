@@ -44,7 +44,7 @@ public class GameState
 		Player.PvpEvent.AddRange(Data.GameEvents.PvpEvent);
 		Player.NexusMapEvent.AddRange(Data.GameEvents.NexusMapEvent);
 		Allies = Data.Allies;
-		History = new List<BattleRecord>();
+		History = Data.History ?? new List<BattleRecord>();
 		Replays = new Dictionary<string, BattleReplay>();
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for the game's server: the player calls (PlayerRpc), cheats included.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Protos;
 
 /// <summary>
@@ -212,7 +213,7 @@ public class PlayerRpcHandlers
 	}
 
 	/// <summary>
-	/// The event's awards for the banners the player won, once.
+	/// The event's award for the rank the player ended on, once.
 	/// </summary>
 	public ClaimGameEventRewardResponse ClaimGameEventReward(ClaimGameEventRewardRequest request)
 	{
@@ -221,11 +222,14 @@ public class PlayerRpcHandlers
 		if (!gameEvent.ClaimedReward)
 		{
 			gameEvent.ClaimedReward = true;
-			response.Award.AddRange(GrantAwards(gameEvent.EventAward.FindAll(a => a.Banners <= gameEvent.Banners)));
+			response.Award.AddRange(GrantAwards(RankAward(gameEvent.RankedEventAward, gameEvent.PlayerRank)));
 		}
 		return response;
 	}
 
+	/// <summary>
+	/// The guild event's award for the rank the player's guild ended on, once.
+	/// </summary>
 	public ClaimGuildEventRewardResponse ClaimGuildEventReward(ClaimGuildEventRewardRequest request)
 	{
 		PVPEvent gameEvent = FindEvent(request.EventId);
@@ -233,7 +237,7 @@ public class PlayerRpcHandlers
 		if (!gameEvent.ClaimedGuildReward)
 		{
 			gameEvent.ClaimedGuildReward = true;
-			response.Award.AddRange(GrantAwards(gameEvent.GuildAward));
+			response.Award.AddRange(GrantAwards(RankAward(gameEvent.GuildAward, gameEvent.GuildRank)));
 		}
 		return response;
 	}
@@ -252,8 +256,7 @@ public class PlayerRpcHandlers
 		if (!week.ClaimedReward)
 		{
 			week.ClaimedReward = true;
-			int place = week.PlayerRank == null ? 0 : week.PlayerRank.Place;
-			response.Award.AddRange(GrantAwards(week.RankedAward.FindAll(a => a.Rank == place)));
+			response.Award.AddRange(GrantAwards(RankAward(week.RankedAward, week.PlayerRank)));
 		}
 		return response;
 	}
@@ -266,6 +269,17 @@ public class PlayerRpcHandlers
 			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No event " + eventId);
 		}
 		return gameEvent;
+	}
+
+	/// <summary>
+	/// The award of the rank's bracket: each award's Rank is the lowest place (from 0) of its
+	/// bracket, which starts after the one before it. None when the rank is past them all.
+	/// </summary>
+	private static List<PVPEventAward> RankAward(List<PVPEventAward> awards, Rank rank)
+	{
+		int place = rank == null ? 0 : rank.Place;
+		PVPEventAward award = awards.OrderBy(a => a.Rank).FirstOrDefault(a => place <= a.Rank);
+		return award == null ? new List<PVPEventAward>() : new List<PVPEventAward> { award };
 	}
 
 	private List<InventoryDelta> GrantAwards(List<PVPEventAward> awards)

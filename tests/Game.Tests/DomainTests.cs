@@ -117,6 +117,22 @@ public class DomainTests : IDisposable
 		Assert.Null(past.EarnedRankAward);
 	}
 
+	// A guild event's rank awards name their top reward as the player's rank awards do, which their
+	// rows show.
+	[Fact]
+	public void AGuildEventsRankAwardsHaveTheTopRewardTheEventNames()
+	{
+		long now = _domain.DeviceInfo.ServerAdjustedCurrentTime;
+		PVPEvent guildEvent = Event("guild", now - 200, now - 100, 0);
+		guildEvent.GuildAward.Add(new PVPEventAward { Rank = 0, DisplayItemType = DisplayItemType.DISPLAY_ITEM_TYPE_CURRENCY, DisplayItemId = "4", InventoryDelta = new InventoryDelta { Item = { new InventoryItem { Id = 4, Quantity = 3000 } } } });
+		_injector.Get<GetGameEventHelper>().UpdateDomain(new List<PVPEvent> { guildEvent });
+		string icon, frame;
+		int quantity;
+
+		Assert.True(_domain.GameEvents.GetGameEventUsingId("guild").GuildRankAwards.Single().GetTopRewardAsset(out icon, out quantity, out frame));
+		Assert.Equal(3000, quantity);
+	}
+
 	/// <summary>
 	/// Unit and gear definitions as the game data gives them (units 1 to 4, no gear), then a roster reply: a common red
 	/// unit, a common blue one with gear, a rare giant and a newer uncommon red one; squad 0 holds

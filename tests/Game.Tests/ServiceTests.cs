@@ -151,7 +151,7 @@ public class ServiceTests : IDisposable
 
 		Assert.Null(Complete(a => Services.GetGameEvent(a)));
 
-		Assert.Equal("event-1", _domain.GameEvents.AllGameEvents.Single().Id);
+		Assert.Equal(new[] { "event-1", "event-0", "guild-event-0" }, _domain.GameEvents.AllGameEvents.Select(e => e.Id));
 	}
 
 	[Fact]

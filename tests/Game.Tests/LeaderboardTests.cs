@@ -1,0 +1,168 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using iGUI;
+using Protos;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The leaderboard popup the main screen's history button opens, from the program's start against
+/// the stand-in server on a free local port, tapped as a person would: its claims of ended events'
+/// rewards, its missions, its battle history with the replays and revenge.
+/// </summary>
+[Collection("Engine")]
+public class LeaderboardTests : IDisposable
+{
+	private const float MAX_SECONDS = 120f;
+	private const int GOLD = (int)CurrencyEnum.Gold;
+	private const int GEMS = (int)CurrencyEnum.Gems;
+
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "leaderboard-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public LeaderboardTests()
+	{
+		_server = TestGame.StartServer(_dataPath);
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+	}
+
+	public void Dispose()
+	{
+		TestGame.Stop(_server, _dataPath);
+	}
+
+	private static Domain Domain
+	{
+		get { return Injector.Instance.Get<Domain>(); }
+	}
+
+	[Fact]
+	public void AnEndedEventsEarnedRewardIsClaimedOnceAndLeavesThePvpBadge()
+	{
+		int gems = Domain.Player.CurrencyOnHand(GEMS);
+		Assert.Equal("1", Element("PvpBadgeLabel").label.text);
+		OpenPopup();
+		Assert.Equal(2, All("ClaimButton").Count);
+
+		Tap("ClaimButton");
+
+		Assert.True(EngineHost.RunUntil(() => Domain.Player.CurrencyOnHand(GEMS) == gems + 100, MAX_SECONDS));
+		Assert.Null(Find("PvpBadgeLabel"));
+		Assert.Single(All("ClaimButton"));
+		Assert.Equal(1, _server.Calls("PlayerRpc/ClaimGameEventReward"));
+	}
+
+	/// <summary>
+	/// The tabs lie clear of the list, so the row's claim button takes the tap.
+	/// </summary>
+	[Fact]
+	public void AnAchievedMissionIsClaimedFromItsRowWhileAnUnfinishedOneOffersNoClaim()
+	{
+		int gold = Domain.Player.CurrencyOnHand(GOLD);
+		OpenPopup();
+		Tap("MissionsTabButton");
+		Assert.Single(All("MissionClaimButton"));
+
+		Tap("MissionClaimButton");
+
+		Assert.True(EngineHost.RunUntil(() => Domain.Player.CurrencyOnHand(GOLD) == gold + 100, MAX_SECONDS));
+		Assert.Empty(All("MissionClaimButton"));
+		Assert.Null(Find("LeaderboardMissionBadgeLabel"));
+	}
+
+	[Fact]
+	public void ABattleFoughtShowsInTheHistoryAboveTheLostDefenceAndReplays()
+	{
+		Injector.Instance.Get<StateController>().EnterState<BattleMatchmakingScreenState>(new Hashtable { { BattleMatchmakingScreenView.BATTLE_MODE_INFO_KEY, BattleMode.PVP } });
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMatchmakingScreenView>(), MAX_SECONDS));
+		Tap("FightButton");
+		FinishBattle(() => UIC.IsVisible<BattleResultsPopupView>());
+		Injector.Instance.Get<StateController>().EnterState<MainScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		OpenPopup();
+		Tap("HistoryTabButton");
+		Assert.Equal(new[] { "HISTORY_ATTACK_WON", "HISTORY_DEFENCE_LOST" }, All("DescriptionLabel").Select(l => l.label.text));
+		Assert.Equal(new[] { "HISTORY_REPLAY", "HISTORY_REVENGE" }, All("BattleButton").Select(b => b.label.text));
+
+		Tap("BattleButton");
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleScreenView>() && Find("ContinueButton") != null, MAX_SECONDS));
+		Assert.Equal(1, _server.Calls("BattleRpc/GetReplay"));
+		Assert.Equal(Outcome.WIN, Domain.BattleReplay.Result);
+		Tap("ContinueButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleScreenView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+	}
+
+	[Fact]
+	public void ALostDefencesRevengeStartsABattleWithItsAttacker()
+	{
+		OpenPopup();
+		Tap("HistoryTabButton");
+
+		Tap("BattleButton");
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMatchmakingScreenView>(), MAX_SECONDS));
+		Assert.Equal(1, _server.Calls("MatchMakingRpc/initiateRevenge"));
+		Assert.Equal("Rival", Element("OpponentNameLabel").label.text);
+		Assert.Null(Find("NextButton"));
+	}
+
+	/// <summary>
+	/// The battle plays to its end, where a tap on the continue button leads on.
+	/// </summary>
+	private static void FinishBattle(Func<bool> shown)
+	{
+		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+		Tap("ContinueButton");
+		Assert.True(EngineHost.RunUntil(shown, MAX_SECONDS));
+	}
+
+	private static void OpenPopup()
+	{
+		Tap("BuiLeaderboardButtonElement");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<LeaderboardPopupView>(), MAX_SECONDS));
+	}
+
+	/// <summary>
+	/// The enabled elements of that name on screen, the topmost view's first, each view's in order.
+	/// </summary>
+	private static List<iGUIElement> All(string name)
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
+			.SelectMany(o => o.GetComponents<iGUIElement>())
+			.Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
+			.OrderBy(e => e.root.depth).ToList();
+	}
+
+	private static iGUIElement Find(string name)
+	{
+		return All(name).FirstOrDefault();
+	}
+
+	private static iGUIElement Element(string name)
+	{
+		iGUIElement found = Find(name);
+		Assert.True(found != null, "No element " + name + " on screen");
+		return found;
+	}
+
+	private static bool Enabled(Transform t)
+	{
+		return t == null || (t.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(t.parent));
+	}
+
+	/// <summary>
+	/// Taps the element once it shows.
+	/// </summary>
+	private static void Tap(string name)
+	{
+		EngineHost.RunUntil(() => Find(name) != null, MAX_SECONDS);
+		Rect rect = Element(name).getAbsoluteRect();
+		EngineHost.Tap(rect.center.x, rect.center.y);
+		EngineHost.RunFor(1f);
+	}
+}
