@@ -42,7 +42,7 @@ public class GameState
 		Data = GameDataFile.Load(_dataFile);
 		TakePlayer(Data.Player);
 		Allies = Data.Allies;
-		History = new List<BattleRecord>();
+		History = Data.History ?? new List<BattleRecord>();
 		Replays = new Dictionary<string, BattleReplay>();
 	}
 
