@@ -7,16 +7,22 @@ using UnityEngine;
 /// <summary>
 /// The consume (training) screen. The player first taps the hero to train, then taps the heroes to
 /// consume into it (heroes in a squad cannot be consumed); the preview shows the consume XP they
-/// would add, and the train button sends them to the server, which returns the trained hero. After
-/// training the player can train again or go on to the squad, PVE or PVP.
+/// would add, and the train button sends them to the server, which returns the trained hero. The
+/// train several button consumes in one go the heroes of a kind the player picks. After training
+/// the player can train again or go on to the squad, PVE or PVP. After the info button a tapped
+/// hero's details open instead, where the hero can evolve.
 /// </summary>
 public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 {
 	private const string UNIT_SMART = "UnitSmart";
+	private const string UNIT_DETAILS_SMART = "UnitDetailsSmart";
 	private const int UNITS_PER_PAGE = 40;
 
 	private HeroesScreensNavSmartElements _navBar;
 	private SmartObjectPool _unitSmartPool;
+	private SmartObjectPool _unitDetailsPool;
+	private UnitDetailsSmartElements _unitDetails;
+	private bool _infoMode;
 	private readonly DragUnitCollection _roster = new DragUnitCollection();
 	private bool _reverseSort;
 
@@ -54,7 +60,11 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_SMART, pool =>
 		{
 			_unitSmartPool = pool;
-			callback(this, true);
+			SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_DETAILS_SMART, detailsPool =>
+			{
+				_unitDetailsPool = detailsPool;
+				callback(this, true);
+			});
 		});
 
 		return base.UIC_LoadState(null);
@@ -75,7 +85,11 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		Elements.ConsumeScreen_TrainingHeroesButton.clickUpCallback = AsyncBlockInput(caller => GotoState<EditFormationScreenState>(), BusyOverlay.BusyOverlayMode.rotatingTips);
 		Elements.ConsumeScreen_TrainingPVEButton.clickUpCallback = AsyncBlockInput(caller => GotoState<BattleMapScreenState>(), BusyOverlay.BusyOverlayMode.rotatingTips);
 		Elements.ConsumeScreen_TrainingPVPButton.clickUpCallback = AsyncBlockInput(OnPVP);
-		Elements.ConsumeScreen_trainMultipleButton.setEnabled(false);
+		Elements.ConsumeScreen_trainMultipleButton.clickUpCallback = BlockInput(OnTrainMultiple);
+		Elements.ConsumeScreen_InfoButton.clickUpCallback = caller => OnInfo(!_infoMode);
+		Elements.ConsumeScreen_UnitDetailsCloseButton.clickUpCallback = caller => OnInfo(false);
+		Elements.ConsumeScreen_TapForInfoLabel.label.text = _localizationManager.Localize("TAP_FOR_INFO");
+		ShowInfoMode(false);
 
 		_roster.SetContext(this);
 		Elements.PaginatedGrid.SetCollection(_roster);
@@ -116,6 +130,10 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 	public override bool UIC_Destroy(UIC_Callback callback)
 	{
 		_roster.Clear();
+		if (_unitDetails != null)
+		{
+			_unitDetailsPool.CleanElement(_unitDetails.gameObject);
+		}
 		ResourceCacheUtil.ReleaseAndClearResourceHandles(_textureHandles);
 		return base.UIC_Destroy(callback);
 	}
@@ -193,12 +211,18 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 	/// </summary>
 	private void OnUnitClicked(string uuid)
 	{
+		UnitDO unit = _domain.Roster.GetUnitByUuid(uuid);
+		if (_infoMode)
+		{
+			ShowUnitDetails(unit);
+			return;
+		}
+
 		if (Elements.ConsumeScreen_TrainSuccessContainer.enabled)
 		{
 			return;
 		}
 
-		UnitDO unit = _domain.Roster.GetUnitByUuid(uuid);
 		if (_target == null)
 		{
 			AudioPoolSystem.Instance.PlayUnitPickup();
@@ -219,6 +243,35 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		{
 			AudioPoolSystem.Instance.PlayUnitPlaceFail();
 		}
+	}
+
+	private void OnInfo(bool infoMode)
+	{
+		AudioPoolSystem.Instance.PlayUIButtonClick();
+		ShowInfoMode(infoMode);
+	}
+
+	/// <summary>
+	/// In info mode the tap-for-info hint shows and a tapped hero's details open; out of it the
+	/// details close.
+	/// </summary>
+	private void ShowInfoMode(bool infoMode)
+	{
+		_infoMode = infoMode;
+		Elements.ConsumeScreen_TapForInfoLabel.setEnabled(infoMode);
+		Elements.ConsumeScreen_UnitDetailsContainer.setEnabled(false);
+	}
+
+	private void ShowUnitDetails(UnitDO unit)
+	{
+		if (_unitDetails == null)
+		{
+			_unitDetails = SmartObjectUtil.PushListItemWithAllocatedElement<UnitDetailsSmartElements>(Elements.ConsumeScreen_UnitDetailsContainer, _unitDetailsPool.GetElement());
+			_unitDetails.Evolved = evolved => ShowTarget();
+		}
+		_unitDetails.ShowUnit(unit);
+		Elements.ConsumeScreen_UnitDetailsContainer.setEnabled(true);
+		Elements.ConsumeScreen_UnitDetailsContainer.refreshRect();
 	}
 
 	#endregion
@@ -358,6 +411,63 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		Elements.ConsumeScreen_levelXpIncreasedLabel.label.text = _localizationManager.LocalizeAndFormat("CONSUME_LEVEL_REACHED", _target.ConsumeLevel);
 		Elements.ActionButtons.Enabled = false;
 		Elements.ConsumeScreen_TrainSuccessContainer.setEnabled(true);
+	}
+
+	/// <summary>
+	/// The kinds of heroes to consume in one go; each takes the heroes the target could consume
+	/// (not in a squad) that are identical to it, of its rarity or of one of its factions.
+	/// </summary>
+	private void OnTrainMultiple(iGUIElement caller)
+	{
+		AudioPoolSystem.Instance.PlayUIButtonClick();
+		_messageManager.ShowConsumeMultipleTypeMessage(
+			() => ConfirmTrainMultiple(MessageView.ConsumeMultipleType.Identical, seed => seed.UnitDefinitionId == _target.UnitDefinitionId),
+			() => ConfirmTrainMultiple(MessageView.ConsumeMultipleType.Rarity, seed => seed.UnitDef.Rarity == _target.UnitDef.Rarity),
+			() => ConfirmTrainMultiple(MessageView.ConsumeMultipleType.Faction, seed => seed.UnitDef.Faction.SharesAnyFactionWith(_target.UnitDef.Faction)));
+	}
+
+	/// <summary>
+	/// The confirmation shows one of each kind of hero chosen, with how many of it; consume sends
+	/// them all, view all shows them chosen on the screen with their preview.
+	/// </summary>
+	private void ConfirmTrainMultiple(MessageView.ConsumeMultipleType type, System.Predicate<UnitDO> ofKind)
+	{
+		List<UnitDO> seeds = new List<UnitDO>(_domain.Roster.Units).FindAll(seed => seed.UUID != _target.UUID && !_domain.Squads.IsInAnySquad(seed) && ofKind(seed));
+		if (seeds.Count == 0)
+		{
+			AudioPoolSystem.Instance.PlayUnitPlaceFail();
+			return;
+		}
+		List<UnitDO> shown = new List<UnitDO>();
+		List<int> counts = new List<int>();
+		foreach (UnitDO seed in seeds)
+		{
+			int index = shown.FindIndex(unit => unit.UnitDefinitionId == seed.UnitDefinitionId);
+			if (index < 0)
+			{
+				shown.Add(seed);
+				counts.Add(1);
+			}
+			else
+			{
+				counts[index]++;
+			}
+		}
+		_messageManager.ShowConsumeMultipleConfirmMessage(type, shown.ToArray(), counts.ToArray(),
+			() =>
+			{
+				ChooseSeeds(seeds);
+				AsyncBlockInput(OnTrain, BusyOverlay.BusyOverlayMode.darkenedScreen)(null);
+			},
+			null,
+			() => ChooseSeeds(seeds));
+	}
+
+	private void ChooseSeeds(List<UnitDO> seeds)
+	{
+		_seedIds.Clear();
+		_seedIds.AddRange(seeds.ConvertAll(seed => seed.UUID));
+		ShowTarget();
 	}
 
 	private void OnTrainAgain(iGUIElement caller)

@@ -9,11 +9,13 @@ using UnityEngine;
 /// buttons. Tapping a hero puts it in the first free cell of the selected squad (a giant in the
 /// giant's place) or takes it out again; the changed squads are sent to the server as the screen
 /// closes. With the gear panel open a tapped hero is the one gear is equipped on instead, and the
-/// panel steps through the player's gear to equip or sell it.
+/// panel steps through the player's gear to equip or sell it. After the info button a tapped hero's
+/// details open instead, where the hero can evolve.
 /// </summary>
 public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 {
 	private const string UNIT_SMART = "UnitSmart";
+	private const string UNIT_DETAILS_SMART = "UnitDetailsSmart";
 	private const int UNITS_PER_PAGE = 40;
 
 	[Inject]
@@ -23,6 +25,9 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 
 	private HeroesScreensNavSmartElements _navBar;
 	private SmartObjectPool _unitSmartPool;
+	private SmartObjectPool _unitDetailsPool;
+	private UnitDetailsSmartElements _unitDetails;
+	private bool _infoMode;
 	private readonly DragUnitCollection _roster = new DragUnitCollection();
 	private bool _squadsChanged;
 
@@ -61,7 +66,11 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 		SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_SMART, pool =>
 		{
 			_unitSmartPool = pool;
-			callback(this, true);
+			SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_DETAILS_SMART, detailsPool =>
+			{
+				_unitDetailsPool = detailsPool;
+				callback(this, true);
+			});
 		});
 
 		return base.UIC_LoadState(null);
@@ -74,6 +83,10 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 		Elements.TitleLabel.label.text = _localizationManager.Localize("SQUAD_BUTTON_LABEL");
 		Elements.StoreButton.clickUpCallback = AsyncBlockInput(OnStore);
 		Elements.EditFormationBattleButton.clickUpCallback = AsyncBlockInput(OnBattle, BusyOverlay.BusyOverlayMode.rotatingTips);
+		Elements.InfoButton.clickUpCallback = caller => OnInfo(!_infoMode);
+		Elements.EditFormation_UnitDetailsCloseButton.clickUpCallback = caller => OnInfo(false);
+		Elements.TapForInfoLabel.label.text = _localizationManager.Localize("TAP_FOR_INFO");
+		ShowInfoMode(false);
 
 		_roster.SetContext(this);
 		Elements.PaginatedGrid.SetCollection(_roster);
@@ -141,6 +154,10 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 		Elements.SquadCollectionView.SquadButtonLockedClicked -= OnSquadButtonLockedClicked;
 		Elements.SquadCollectionView.ClearBoundItem();
 		_roster.Clear();
+		if (_unitDetails != null)
+		{
+			_unitDetailsPool.CleanElement(_unitDetails.gameObject);
+		}
 		ResourceCacheUtil.ReleaseAndClearResourceHandles(_textureHandles);
 
 		return base.UIC_Destroy(callback);
@@ -210,6 +227,12 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 
 	private void OnUnitClicked(string uuid)
 	{
+		if (_infoMode)
+		{
+			ShowUnitDetails(_domain.Roster.GetUnitByUuid(uuid));
+			return;
+		}
+
 		if (Elements.EditFormation_GearPanel.enabled)
 		{
 			SelectGearHero(_domain.Roster.GetUnitByUuid(uuid));
@@ -263,6 +286,35 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 			}
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// In info mode the tap-for-info hint shows and a tapped hero's details open; out of it the
+	/// details close.
+	/// </summary>
+	private void OnInfo(bool infoMode)
+	{
+		AudioPoolSystem.Instance.PlayUIButtonClick();
+		ShowInfoMode(infoMode);
+	}
+
+	private void ShowInfoMode(bool infoMode)
+	{
+		_infoMode = infoMode;
+		Elements.TapForInfoLabel.setEnabled(infoMode);
+		Elements.EditFormation_UnitDetailsContainer.setEnabled(false);
+	}
+
+	private void ShowUnitDetails(UnitDO unit)
+	{
+		if (_unitDetails == null)
+		{
+			_unitDetails = SmartObjectUtil.PushListItemWithAllocatedElement<UnitDetailsSmartElements>(Elements.EditFormation_UnitDetailsContainer, _unitDetailsPool.GetElement());
+			_unitDetails.Evolved = evolved => ShowRoster();
+		}
+		_unitDetails.ShowUnit(unit);
+		Elements.EditFormation_UnitDetailsContainer.setEnabled(true);
+		Elements.EditFormation_UnitDetailsContainer.refreshRect();
 	}
 
 	#endregion

@@ -7,7 +7,8 @@ using UnityEngine;
 /// The fortify screen. The player taps the hero to fortify (its fortify slots appear), then taps
 /// heroes to put them in its free slots, unconfirmed, or taps a filled slot to empty it again. The
 /// fortify button goes on to the confirmation screen with the request and the slot pool; that
-/// screen sends the request, or comes back here with it so the choices are kept.
+/// screen sends the request, or comes back here with it so the choices are kept. A tapped fortified
+/// slot offers to remove its fortification, or all of the hero's, for their gems.
 /// </summary>
 public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortifySlotSmartElementCollectionContext
 {
@@ -18,6 +19,8 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 
 	[Inject]
 	private IGameContext _gameContext;
+	[Inject]
+	private RemoveFortifyService _removeFortifyService;
 
 	private HeroesScreensNavSmartElements _navBar;
 	private SmartObjectPool _unitSmartPool;
@@ -311,6 +314,10 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 		_slotPool.CleanElement(elements.gameObject);
 	}
 
+	/// <summary>
+	/// A slot filled here empties again; with nothing chosen, a fortified slot offers its removal,
+	/// or the removal of all the hero's fortifications, each for the gems its child's rarity costs.
+	/// </summary>
 	private void OnSlotClickedDown(FortifySlotSmartElements slot)
 	{
 		if (slot.HasUnconfirmedChanges)
@@ -319,6 +326,64 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 			slot.SetChildUnit(null);
 			ShowParent();
 		}
+		else if (slot.CurrentChildUnitDef != null && !_slots.HasChanged)
+		{
+			AudioPoolSystem.Instance.PlayUIButtonClick();
+			List<int> index = new List<int> { _slots.FindIndexForSlot(slot) };
+			int cost = Config.Instance.GetRemoveFortifyGemCostByRarity()[slot.CurrentChildUnitDef.Rarity - 1];
+			_messageManager.ShowUnfortifyMessage(slot.CurrentChildUnitDef, () => RemoveFortifications(index, cost), null, ConfirmRemoveAll);
+		}
+	}
+
+	private void ConfirmRemoveAll()
+	{
+		List<int> fortified = new List<int>();
+		for (int i = 0; i < _slots.Count; i++)
+		{
+			if (_slots.FindSLotAtIndex(i).CurrentChildUnitDef != null)
+			{
+				fortified.Add(i);
+			}
+		}
+		int cost = _slots.TotalUnfortificationCost();
+		_messageManager.ShowUnfortifyAllMessage(cost.ToString(), () => RemoveFortifications(fortified, cost));
+	}
+
+	/// <summary>
+	/// Refused as other purchases are, with the gems store, when the player's gems don't reach the
+	/// cost; else the slots' fortifications go one after the other.
+	/// </summary>
+	private void RemoveFortifications(List<int> indices, int cost)
+	{
+		if (_domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems) < cost)
+		{
+			Hashtable transitionInfo = new Hashtable();
+			transitionInfo.Add(StoreTabsPopupView.OPEN_TAB_KEY, StoreTabsPopupView.STORE_CATEGORY_GEMS);
+			UIC.ShowView<StoreTabsPopupView>(transitionInfo, true, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
+			return;
+		}
+		RemoveNextFortification(indices);
+	}
+
+	/// <summary>
+	/// The roster comes back with each removal, so the hero is shown again from it once all went.
+	/// </summary>
+	private void RemoveNextFortification(List<int> indices)
+	{
+		if (indices.Count == 0)
+		{
+			SelectParent(_domain.Roster.GetUnitByUuid(_parent.UUID));
+			return;
+		}
+		Protos.RemoveFortifyRequest request = new Protos.RemoveFortifyRequest();
+		request.UnitId = _parent.UUID;
+		request.FortifyIndex = indices[0];
+		indices.RemoveAt(0);
+		bool removed = false;
+		_removeFortifyService.Call(new ServiceActions(
+			succeeded: () => removed = true,
+			failed: error => _messageManager.ShowGeneralErrorMessage(),
+			completed: () => RemoveNextFortification(removed ? indices : new List<int>())), request);
 	}
 
 	#endregion

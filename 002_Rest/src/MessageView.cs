@@ -178,6 +178,7 @@ public class MessageView : IGUIView
 	{
 		Open(Elements.UnfortifyMessageContainer, noCallback, true);
 		ResourceCacheUtil.LoadTextureIntoIGUIImage(unfortifiedUnitDef.ThumbImage, Elements.Unfortify_UnitIcon, _textureHandles, null, null, true);
+		SetText(Elements.Unfortify_PurchaseCostLabel, Config.Instance.GetRemoveFortifyGemCostByRarity()[unfortifiedUnitDef.Rarity - 1].ToString());
 		Wire(Elements.Unfortify_RemoveOkButton, yesCallback);
 		Wire(Elements.Unfortify_PurchaseCancelButton, noCallback);
 		Wire(Elements.Unfortify_RemoveAllButton, allCallback);

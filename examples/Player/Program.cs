@@ -78,8 +78,20 @@ public static class Program
 		switch (command)
 		{
 			case "tap":
-				iGUIElement element = EnabledElements().Where(e => e.variableName == argument || e.name == argument)
-					.OrderBy(e => e.root == null ? 0 : e.root.depth).FirstOrDefault();
+				// "tap NAME N" takes the Nth enabled element of that name, counted as dump lists them.
+				int nth;
+				int space = argument.LastIndexOf(' ');
+				string name = argument;
+				if (space > 0 && int.TryParse(argument.Substring(space + 1), out nth))
+				{
+					name = argument.Substring(0, space);
+				}
+				else
+				{
+					nth = 1;
+				}
+				iGUIElement element = EnabledElements().Where(e => e.variableName == name || e.name == name)
+					.OrderBy(e => e.root == null ? 0 : e.root.depth).Skip(nth - 1).FirstOrDefault();
 				if (element == null)
 				{
 					reply.WriteLine("error: no enabled element " + argument);

@@ -11,12 +11,15 @@ public class UnitRpcHandlers
 {
 	private const int TOME = (int)CurrencyEnum.Tome;
 	private const int GOLD = (int)CurrencyEnum.Gold;
+	private const int GEMS = (int)CurrencyEnum.Gems;
 
 	private readonly GameState _state;
+	private readonly HeroReckoning _reckoning;
 
 	public UnitRpcHandlers(GameState state)
 	{
 		_state = state;
+		_reckoning = new HeroReckoning(state);
 	}
 
 	private PlayerResponse Player
@@ -117,20 +120,17 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// The seeds leave the roster and their training worth goes to the target, whose consume level
-	/// is then the number of its consume table's thresholds reached.
+	/// The seeds leave the roster and their consume worth (as the consume screen reckons it) goes
+	/// to the target, whose consume level is then the number of its consume table's thresholds
+	/// reached.
 	/// </summary>
 	public ConsumeUnitsResponse ConsumeUnits(ConsumeUnitsRequest request)
 	{
 		Unit target = _state.FindUnit(request.TargetId);
-		foreach (string seedId in request.SeedId)
-		{
-			Unit seed = _state.FindUnit(seedId);
-			UnitDef def = _state.Def(seed.DefinitionId);
-			target.ConsumeXp += def == null ? 0 : def.TrainingXpWorth;
-			RemoveUnit(seed);
-		}
 		UnitDef targetDef = _state.Def(target.DefinitionId);
+		List<Unit> seeds = request.SeedId.ConvertAll(_state.FindUnit);
+		target.ConsumeXp += targetDef == null ? 0 : _reckoning.ConsumeXpGain(targetDef, seeds);
+		seeds.ForEach(RemoveUnit);
 		XpTable levels = targetDef == null ? null : _state.Data.GameData.XpTable.Find(t => t.Name == targetDef.ConsumeLevelTableRef);
 		if (levels != null)
 		{
@@ -167,24 +167,30 @@ public class UnitRpcHandlers
 	}
 
 	/// <summary>
-	/// A tome turns the unit into the definition it upgrades to.
+	/// A tome (the one the client takes) turns the unit into the definition it upgrades to, its
+	/// stats moved by the difference of the two definitions' base stats.
 	/// </summary>
 	public EvoUpgradeUnitResponse EvoUpgradeUnit(EvoUpgradeUnitRequest request)
 	{
 		Unit unit = _state.FindUnit(request.UnitId);
 		UnitDef def = _state.Def(unit.DefinitionId);
 		int upgrade;
-		if (def == null || !int.TryParse(def.EvoUpgradeId, out upgrade))
+		UnitDef next = def != null && int.TryParse(def.EvoUpgradeId, out upgrade) ? _state.Def(upgrade) : null;
+		if (next == null)
 		{
 			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "Unit " + unit.Id + " has no upgrade");
 		}
 		_state.Take(TOME, 1);
-		unit.DefinitionId = upgrade;
+		unit.DefinitionId = next.Id;
+		unit.Health += next.BaseHealth - def.BaseHealth;
+		unit.Power += next.BasePower - def.BasePower;
 		return new EvoUpgradeUnitResponse { Unit = unit };
 	}
 
 	/// <summary>
-	/// Each slot's unit leaves the roster and its definition fills the parent's slot.
+	/// Each slot's unit leaves the roster and fills the parent's slot (merged with the child there
+	/// as the fortify screen shows); the parent's stat of the slot's type takes the change in the
+	/// slot's bonus.
 	/// </summary>
 	public FortifyUnitResponse Fortify(FortifyUnitRequest request)
 	{
@@ -193,8 +199,10 @@ public class UnitRpcHandlers
 		foreach (FortifySlotInput input in request.Slot)
 		{
 			Unit child = _state.FindUnit(input.UnitId);
+			UnitDef slotted = _reckoning.Slotted(SlottedDef(parent, input.Index), _state.Def(child.DefinitionId));
+			AddFortifyBonus(parent, input.Index, _reckoning.FortifyBonus(_state.Def(parent.DefinitionId), slotted, input.Index));
 			parent.FortifySlot.RemoveAll(s => s.Index == input.Index);
-			FortifySlot slot = new FortifySlot { Index = input.Index, UnitDefId = child.DefinitionId.ToString() };
+			FortifySlot slot = new FortifySlot { Index = input.Index, UnitDefId = slotted.Id.ToString() };
 			parent.FortifySlot.Add(slot);
 			response.FortifySlot.Add(slot);
 			RemoveUnit(child);
@@ -202,10 +210,23 @@ public class UnitRpcHandlers
 		return response;
 	}
 
+	/// <summary>
+	/// The slot empties for the gems its child's rarity costs, refused when the player has too
+	/// few, and the parent loses the slot's bonus.
+	/// </summary>
 	public RemoveFortifyResponse RemoveFortify(RemoveFortifyRequest request)
 	{
-		_state.FindUnit(request.UnitId).FortifySlot.RemoveAll(s => s.Index == request.FortifyIndex);
-		return new RemoveFortifyResponse { Response = _state.Roster() };
+		Unit unit = _state.FindUnit(request.UnitId);
+		UnitDef child = SlottedDef(unit, request.FortifyIndex);
+		if (child == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "Unit " + unit.Id + " has no fortification " + request.FortifyIndex);
+		}
+		int cost = _reckoning.RemoveFortifyCost(child);
+		_state.Take(GEMS, cost);
+		AddFortifyBonus(unit, request.FortifyIndex, 0);
+		unit.FortifySlot.RemoveAll(s => s.Index == request.FortifyIndex);
+		return new RemoveFortifyResponse { Response = _state.Roster(), GemsChange = cost };
 	}
 
 	/// <summary>
@@ -270,6 +291,33 @@ public class UnitRpcHandlers
 		Player.Gear.Remove(gear);
 		_state.Add(GOLD, gold);
 		return new SellGearResponse { ResponseCode = Protos.GearResponseCode.GRCSUCCESS, GearSold = gear.GearDefId, AmountGained = gold };
+	}
+
+	/// <summary>
+	/// The definition of the child in the unit's slot, or null.
+	/// </summary>
+	private UnitDef SlottedDef(Unit unit, int index)
+	{
+		FortifySlot slot = unit.FortifySlot.Find(s => s.Index == index);
+		int defId;
+		return slot != null && int.TryParse(slot.UnitDefId, out defId) ? _state.Def(defId) : null;
+	}
+
+	/// <summary>
+	/// The unit's stat of the slot's type goes from the slot's present bonus to the new one.
+	/// </summary>
+	private void AddFortifyBonus(Unit unit, int index, int bonus)
+	{
+		UnitDef def = _state.Def(unit.DefinitionId);
+		int delta = bonus - _reckoning.FortifyBonus(def, SlottedDef(unit, index), index);
+		if (_reckoning.SlotType(def, index) == (int)FortifySlotType.Health)
+		{
+			unit.Health += delta;
+		}
+		else
+		{
+			unit.Power += delta;
+		}
 	}
 
 	private Rune FindRune(string runeId)
