@@ -29,6 +29,7 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 	private readonly DragUnitCollection _roster = new DragUnitCollection();
 	private readonly FortifySlotSmartElementCollection _slots = new FortifySlotSmartElementCollection();
 	private UnitDO _parent;
+	private FortifySlotSmartElements _pressedFortifiedSlot;
 	private readonly List<ResourceHandle> _textureHandles = new List<ResourceHandle>();
 
 	private FortifyScreenElements Elements
@@ -305,21 +306,25 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 		slot.AllowHighlight(false);
 		slot.ToggleBonusDeltaMode(FortifySlotSmartElements.BonusDeltaMode.Top);
 		slot.ClickedDown = OnSlotClickedDown;
+		slot.Clicked = OnSlotClicked;
 		return slot;
 	}
 
 	public void ReleaseSmartElementToPool(FortifySlotSmartElements elements)
 	{
 		elements.ClickedDown = null;
+		elements.Clicked = null;
 		_slotPool.CleanElement(elements.gameObject);
 	}
 
 	/// <summary>
-	/// A slot filled here empties again; with nothing chosen, a fortified slot offers its removal,
-	/// or the removal of all the hero's fortifications, each for the gems its child's rarity costs.
+	/// A slot filled here empties again; with nothing chosen, a fortified slot pressed offers, once
+	/// released, its removal or the removal of all the hero's fortifications, each for the gems its
+	/// child's rarity costs.
 	/// </summary>
 	private void OnSlotClickedDown(FortifySlotSmartElements slot)
 	{
+		_pressedFortifiedSlot = null;
 		if (slot.HasUnconfirmedChanges)
 		{
 			AudioPoolSystem.Instance.PlayUIButtonClick();
@@ -327,6 +332,14 @@ public class FortifyScreenView : ScreenView, IDragUnitCollectionContext, IFortif
 			ShowParent();
 		}
 		else if (slot.CurrentChildUnitDef != null && !_slots.HasChanged)
+		{
+			_pressedFortifiedSlot = slot;
+		}
+	}
+
+	private void OnSlotClicked(FortifySlotSmartElements slot)
+	{
+		if (slot == _pressedFortifiedSlot)
 		{
 			AudioPoolSystem.Instance.PlayUIButtonClick();
 			List<int> index = new List<int> { _slots.FindIndexForSlot(slot) };

@@ -36,6 +36,10 @@ public class FortifySlotSmartElements : Elements
 	/// Called with this slot when its button is pressed.
 	/// </summary>
 	public Action<FortifySlotSmartElements> ClickedDown;
+	/// <summary>
+	/// Called with this slot when its button is released after a press on it.
+	/// </summary>
+	public Action<FortifySlotSmartElements> Clicked;
 
 	private FortifySlotDO _slot;
 	private UnitDO _childUnit;
@@ -46,6 +50,13 @@ public class FortifySlotSmartElements : Elements
 	private void Awake()
 	{
 		FortifySlotButton.clickDownCallback = OnSlotClickedDown;
+		FortifySlotButton.clickUpCallback = caller =>
+		{
+			if (Clicked != null)
+			{
+				Clicked(this);
+			}
+		};
 	}
 
 	/// <summary>

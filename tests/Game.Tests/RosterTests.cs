@@ -46,7 +46,7 @@ public class RosterTests : IDisposable
 	}
 
 	[Fact]
-	public void TrainingAHeroConsumesTheChosenHeroesAndTakesTheConsumeLevelFromTheReply()
+	public void TrainingAHeroConsumesTheChosenHeroesForTheConsumeXpThePreviewShowed()
 	{
 		Open<EditFormationScreenView>("BuiHeroesButtonElement");
 		Open<ConsumeScreenView>("ConsumeButton");
@@ -56,12 +56,58 @@ public class RosterTests : IDisposable
 
 		TapUnit("unit-a");
 		TapUnit("unit-d");
+		string preview = Label("ConsumeScreen_XPLabel");
 		Tap("ConsumeScreen_trainButton");
 
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ConsumeUnits") == 1 && Shown<iGUIElement>().Any(e => e.variableName == "ConsumeScreen_TrainSuccessContainer"), 10));
 		RosterDO roster = Injector.Instance.Get<Domain>().Roster;
+		Assert.Equal("0 (+" + roster.GetUnitByUuid("unit-a").ConsumeXP + ")", preview);
 		Assert.Equal(2, roster.GetUnitByUuid("unit-a").ConsumeLevel);
 		Assert.Null(roster.GetUnitByUuid("unit-d"));
+	}
+
+	[Fact]
+	public void ConsumeSeveralConsumesTheHeroesIdenticalToTheTrainedOneInOneGo()
+	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		FreeUnitC();
+		Open<ConsumeScreenView>("ConsumeButton");
+		Tap("GuideBackgroundButton");
+		Tap("GuideBackgroundButton");
+
+		TapUnit("unit-a");
+		Tap("ConsumeScreen_trainMultipleButton");
+		Tap("ConsumeMultipleType_IdenticalButton");
+		Assert.Equal("2", Label("ConsumeMultipleConfirm_UnitNumber_1"));
+		Tap("ConsumeMultipleConfirm_ConsumeButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ConsumeUnits") == 1, 10));
+		EngineHost.RunFor(1);
+		Assert.Equal(new[] { "unit-a", "unit-b" }, Injector.Instance.Get<Domain>().Roster.Units.Select(u => u.UUID).OrderBy(id => id));
+	}
+
+	[Fact]
+	public void AHeroEvolvesFromItsDetailsForItsTomeAndTheNextIsRefusedWithoutOne()
+	{
+		Domain domain = Injector.Instance.Get<Domain>();
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Tap("InfoButton");
+		TapUnit("unit-a");
+		Tap("UnitEvolveButton");
+		Assert.Equal("1", Label("AscendTomeCount"));
+		Tap("AscendOkButton");
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/EvoUpgradeUnit") == 1, 10));
+		EngineHost.RunFor(1);
+
+		TapUnit("unit-c");
+		Tap("UnitEvolveButton");
+		Tap("AscendOkButton");
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<MessageView>() && Label("MainMessageTitle") == "ERROR_GENERAL_TITLE", 30));
+		Assert.Equal(2, domain.Roster.GetUnitByUuid("unit-a").UnitDefinitionId);
+		Assert.Equal(150, domain.Roster.GetUnitByUuid("unit-a").Health);
+		Assert.Equal(1, domain.Roster.GetUnitByUuid("unit-c").UnitDefinitionId);
+		Assert.Equal(0, domain.Player.CurrencyOnHand((int)CurrencyEnum.Tome));
 	}
 
 	[Fact]
@@ -86,19 +132,51 @@ public class RosterTests : IDisposable
 	}
 
 	[Fact]
-	public void AFortifyIsConfirmedAndCelebratedAndFillsTheSlotWithTheChosenHero()
+	public void AFortifyWithTwoHeroesTakesBothAndTheServerGivesTheGainTheSlotsShowed()
 	{
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		FreeUnitC();
+		Open<FortifyScreenView>("FortifyButton");
+		TapUnit("unit-a");
+		TapUnit("unit-c");
+		TapUnit("unit-d");
+		Assert.Equal("100 (+10)", Label("FortifyScreen_ParentHealthLabel"));
+		Assert.Equal("10 (+1)", Label("FortifyScreen_ParentPowerLabel"));
+
+		Open<FortifyConfirmView>("FortifyScreen_FortifyButton");
+		Open<FortifyCelebrationView>("FortifyConfirmPopup_ConfirmButton");
+		bool reloaded = false;
+		Services.GetPlayer(new ServiceActions(() => reloaded = true), new Protos.PlayerRequest { Combined = true });
+		Assert.True(EngineHost.RunUntil(() => reloaded, 10));
+
+		UnitDO parent = Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-a");
+		Assert.Equal(new int?[] { 1, 1 }, new[] { parent.FortifyTable.FindSlotAtIndex(0).ChildUnitDefId, parent.FortifyTable.FindSlotAtIndex(1).ChildUnitDefId });
+		Assert.Equal(new[] { 110, 11 }, new[] { parent.Health, parent.Power });
+		Assert.Equal(new[] { "unit-a", "unit-b" }, Injector.Instance.Get<Domain>().Roster.Units.Select(u => u.UUID).OrderBy(id => id));
+	}
+
+	[Fact]
+	public void ARemovedFortificationCostsItsGemsAndTakesItsBonusOffTheHero()
+	{
+		Domain domain = Injector.Instance.Get<Domain>();
 		Open<EditFormationScreenView>("BuiHeroesButtonElement");
 		Open<FortifyScreenView>("FortifyButton");
 		TapUnit("unit-a");
 		TapUnit("unit-d");
-
 		Open<FortifyConfirmView>("FortifyScreen_FortifyButton");
 		Open<FortifyCelebrationView>("FortifyConfirmPopup_ConfirmButton");
+		Open<FortifyScreenView>("FortifyCelebrationPopup_Background");
 
-		FortifySlotDO slot = Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-a").FortifyTable.FindSlotAtIndex(0);
-		Assert.Equal(1, slot.ChildUnitDefId);
-		Assert.Null(Injector.Instance.Get<Domain>().Roster.GetUnitByUuid("unit-d"));
+		Tap(Shown<FortifySlotSmartElements>().First(slot => slot.CurrentChildUnitDef != null).FortifySlotButton);
+		Assert.Equal("20", Label("Unfortify_PurchaseCostLabel"));
+		Tap("Unfortify_RemoveOkButton");
+
+		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/RemoveFortify") == 1, 10));
+		EngineHost.RunFor(1);
+		UnitDO parent = domain.Roster.GetUnitByUuid("unit-a");
+		Assert.False(parent.FortifyTable.HasAnyFortifySlotsWithChildren);
+		Assert.Equal(100, parent.Health);
+		Assert.Equal(80, domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems));
 	}
 
 	[Fact]
@@ -129,6 +207,20 @@ public class RosterTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/CraftRunes") == 1, 10));
 		EngineHost.RunFor(1);
 		Assert.Equal(new[] { "rune_power_2" }, Injector.Instance.Get<Domain>().Runes.Runes.Select(r => r.DefinitionId));
+	}
+
+	/// <summary>
+	/// On the squad screen: unit-c leaves the second squad, free to be consumed or fortified.
+	/// </summary>
+	private static void FreeUnitC()
+	{
+		Tap("SquadSlotButton2");
+		TapUnit("unit-c");
+	}
+
+	private static string Label(string name)
+	{
+		return Shown<iGUILabel>().First(l => l.variableName == name).label.text;
 	}
 
 	private static bool MainScreenShown()
