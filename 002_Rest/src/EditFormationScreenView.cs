@@ -288,16 +288,16 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 		return false;
 	}
 
-	/// <summary>
-	/// In info mode the tap-for-info hint shows and a tapped hero's details open; out of it the
-	/// details close.
-	/// </summary>
 	private void OnInfo(bool infoMode)
 	{
 		AudioPoolSystem.Instance.PlayUIButtonClick();
 		ShowInfoMode(infoMode);
 	}
 
+	/// <summary>
+	/// In info mode the tap-for-info hint shows and a tapped hero's details open; out of it the
+	/// details close.
+	/// </summary>
 	private void ShowInfoMode(bool infoMode)
 	{
 		_infoMode = infoMode;
