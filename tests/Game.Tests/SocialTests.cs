@@ -97,6 +97,21 @@ public class SocialTests : IDisposable
 	}
 
 	/// <summary>
+	/// A tap on the ally popup's title stays with the popup; a tap beside its elements reaches the
+	/// scrim behind it, which closes it.
+	/// </summary>
+	[Fact]
+	public void ATapInsideAPopupLeavesItOpenAndATapOutsideClosesIt()
+	{
+		Tap("BuiAllyButtonElement");
+		Tap("AllyPopup_TitleLabel");
+		Assert.True(UIC.IsVisible<AllyPopupView>());
+
+		Tap("BackgroundImage");
+		Assert.False(UIC.IsVisible<AllyPopupView>());
+	}
+
+	/// <summary>
 	/// The console opens from the debug options screen; each typed line runs, a later one too.
 	/// </summary>
 	[Fact]

@@ -91,6 +91,10 @@ namespace iGUI
 		GUIContent tooltipContent = new GUIContent();
 		Rect tooltipRect;
 		float lastRealtime = -1f;
+		/// <summary>
+		/// The control id this root holds a press with, until its release; 0 for none.
+		/// </summary>
+		int pressId;
 		int lastScreenWidth;
 		int lastScreenHeight;
 
@@ -358,6 +362,8 @@ namespace iGUI
 		}
 
 		internal override void draw() {
+			// Taken first, so the root's id is the same in every pass.
+			int id = GUIUtility.GetControlID(FocusType.Passive);
 			beforeDraw();
 			base.draw();
 			foreach (iGUIElement item in _itemsToDrawLater) {
@@ -366,6 +372,36 @@ namespace iGUI
 				}
 			}
 			_itemsToDrawLater.Clear();
+			// A press that none of the elements took but that lies on one of them (a label, a
+			// passive button) stays with this root, as on the panel a popup's elements lie on: the
+			// root holds it to its release, and the roots behind, such as a popup's scrim, see
+			// neither.
+			if (e.type == EventType.MouseDown && GUIUtility.hotControl == 0 && liesOnElement(this, e.mousePosition)) {
+				GUIUtility.hotControl = pressId = id;
+				curGUIHotControlRootDepth = depth;
+				e.Use();
+			} else if (e.type == EventType.MouseUp && pressId != 0) {
+				if (GUIUtility.hotControl == pressId) {
+					GUIUtility.hotControl = 0;
+				}
+				pressId = 0;
+				e.Use();
+			}
+		}
+
+		/// <summary>
+		/// Whether the point lies on one of the drawn elements under this one, containers aside.
+		/// </summary>
+		static bool liesOnElement(iGUIElement element, Vector2 point) {
+			foreach (iGUIElement item in element.items) {
+				if (item == null || !item.enabled || !item.gameObject.activeSelf) {
+					continue;
+				}
+				if ((!(item is iGUIContainer) && item.getAbsoluteRect().Contains(point)) || liesOnElement(item, point)) {
+					return true;
+				}
+			}
+			return false;
 		}
 	}
 }
