@@ -67,6 +67,7 @@ public class StorePurchaseHelper : IStorePurchaseHelper, ILifecycleAware
 		if (itemId == null || !_domain.Store.StoreItems.TryGetValue(itemId, out storeItem))
 		{
 			this.LogError("Cannot buy unknown store item " + itemId + " from " + purchaseLocation);
+			Ended();
 			return;
 		}
 		OfferDO offer = storeItem.Offer;
@@ -90,6 +91,7 @@ public class StorePurchaseHelper : IStorePurchaseHelper, ILifecycleAware
 				{
 					Purchased();
 				}
+				Ended();
 			};
 			_synergyProxy.PurchaseItem(offer.ProductId.ToString());
 			return;
@@ -98,9 +100,10 @@ public class StorePurchaseHelper : IStorePurchaseHelper, ILifecycleAware
 		if (_domain.Player.CurrencyOnHand(offer.CurrencyType) < offer.Price)
 		{
 			_messageManager.ShowMessage(_localizationManager.Localize(CANT_AFFORD_TITLE_KEY), _localizationManager.Localize(CANT_AFFORD_MESSAGE_KEY));
+			Ended();
 			return;
 		}
-		Services.BuyItem(new ServiceActions(succeeded: Purchased), new Protos.StoreTransactionRequest
+		Services.BuyItem(new ServiceActions(succeeded: Purchased, completed: Ended), new Protos.StoreTransactionRequest
 		{
 			ItemId = storeItem.Id,
 			PaymentCurrency = offer.CurrencyType,
@@ -119,6 +122,19 @@ public class StorePurchaseHelper : IStorePurchaseHelper, ILifecycleAware
 		{
 			UIController.Instance.DestroyAllPopups();
 			StateController.Instance.EnterState<PackOpeningScreenState>(null, BusyOverlay.BusyOverlayMode.rotatingTips);
+		}
+	}
+
+	/// <summary>
+	/// Each purchase ends here, bought or not: the store, whose purchase buttons block its input
+	/// until then, takes input again.
+	/// </summary>
+	private void Ended()
+	{
+		StoreTabsPopupView store = UIC.GetView<StoreTabsPopupView>();
+		if (store != null)
+		{
+			store.UnblockInput();
 		}
 	}
 }
