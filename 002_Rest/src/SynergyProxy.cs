@@ -71,23 +71,35 @@ public class SynergyProxy : PrototypeSynergyService
 	}
 
 	/// <summary>
-	/// The bridge's store gives no catalog of localized prices, so the store keeps its own.
+	/// The bridge's store catalog is loaded with the store items sold for real money, each by its
+	/// product id at its price.
 	/// </summary>
 	public override void LoadMTXCatalog(UserLoadMTXCatalogCallback userLoadMTXCatalogCallback)
 	{
-		_mtxCatalogLoaded = true;
-		if (userLoadMTXCatalogCallback != null)
+		Dictionary<string, decimal> prices = new Dictionary<string, decimal>();
+		foreach (StoreItemDO storeItem in _domain.Store.StoreItems.Values)
 		{
-			userLoadMTXCatalogCallback();
+			if (storeItem.Offer.CurrencyType == (int)StoreManager.RealMoney)
+			{
+				prices[storeItem.Offer.ProductId.ToString()] = storeItem.Offer.Price / 100m;
+			}
 		}
+		NimbleBridge_MTX.GetComponent().RefreshAvailableCatalogItems(prices, delegate
+		{
+			_mtxCatalogLoaded = true;
+			if (userLoadMTXCatalogCallback != null)
+			{
+				userLoadMTXCatalogCallback();
+			}
+		});
 	}
 
 	/// <summary>
-	/// Empty: there is no localized price (see LoadMTXCatalog).
+	/// The price the bridge's store catalog holds for the product; empty for one it lacks.
 	/// </summary>
 	public override string GetFormattedItemPrice(string sku)
 	{
-		return string.Empty;
+		return NimbleBridge_MTX.GetComponent().GetFormattedPrice(sku);
 	}
 
 	public override void OnApplicationFocus(bool focus)

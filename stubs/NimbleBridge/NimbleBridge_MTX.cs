@@ -1,8 +1,11 @@
 // Stand-in for the Nimble native SDK bridge's MTX (real-money store) purchases. A purchase answers
 // unpaid: the person cancelled (error code NimbleBridge_MTX.PurchaseCancelled). Only a test's own
 // code may set NimbleBridge_MTX.TestNextPurchasePaid to have the next purchase answer paid;
-// nothing in the game or the host may set it.
+// nothing in the game or the host may set it. The store's catalog holds the products the game
+// sells for real money at their prices in US dollars, as the game's store items name them.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Threading;
 
 public class NimbleBridge_MTX
@@ -13,6 +16,8 @@ public class NimbleBridge_MTX
 
 	private static long _lastTransactionId;
 
+	private readonly Dictionary<string, decimal> _catalog = new Dictionary<string, decimal>();
+
 	/// <summary>
 	/// For a test's own code only: the next purchase answers paid (then this is false again).
 	/// </summary>
@@ -21,6 +26,29 @@ public class NimbleBridge_MTX
 	public static NimbleBridge_MTX GetComponent()
 	{
 		return _component;
+	}
+
+	/// <summary>
+	/// Fills the catalog with each product's sku and price in US dollars; the callback runs once
+	/// the store has it, later as a purchase's does.
+	/// </summary>
+	public void RefreshAvailableCatalogItems(IDictionary<string, decimal> prices, Action callback)
+	{
+		foreach (KeyValuePair<string, decimal> price in prices)
+		{
+			_catalog[price.Key] = price.Value;
+		}
+		Answer(callback);
+	}
+
+	/// <summary>
+	/// The catalog's price of the product as the store shows it ("$4.99"); empty for a product the
+	/// catalog lacks.
+	/// </summary>
+	public string GetFormattedPrice(string sku)
+	{
+		decimal price;
+		return sku != null && _catalog.TryGetValue(sku, out price) ? price.ToString("C2", CultureInfo.GetCultureInfo("en-US")) : string.Empty;
 	}
 
 	/// <summary>
@@ -41,14 +69,22 @@ public class NimbleBridge_MTX
 		{
 			transaction = new NimbleBridge_MTXTransaction(sku, transactionId, null, new NimbleBridge_Error(PurchaseCancelled, "The purchase was cancelled."));
 		}
+		Answer(delegate { callback(transaction); });
+	}
+
+	/// <summary>
+	/// On a later turn of the calling thread's SynchronizationContext when there is one, else at once.
+	/// </summary>
+	private static void Answer(Action answer)
+	{
 		SynchronizationContext context = SynchronizationContext.Current;
 		if (context == null)
 		{
-			callback(transaction);
+			answer();
 		}
 		else
 		{
-			context.Post(delegate { callback(transaction); }, null);
+			context.Post(delegate { answer(); }, null);
 		}
 	}
 }
