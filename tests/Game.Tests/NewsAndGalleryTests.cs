@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using iGUI;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The news feed's interstitial and the gallery's hero pages, opened from the main screen against
+/// the stand-in server on a free local port: taps on the views' own elements.
+/// </summary>
+[Collection("Engine")]
+public class NewsAndGalleryTests : IDisposable
+{
+	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "news-gallery-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly GameServer _server;
+
+	public NewsAndGalleryTests()
+	{
+		_server = TestGame.StartServer(_dataPath);
+		Injector before = Injector.Instance;
+		Application.LoadLevel(0);
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), 120f));
+	}
+
+	public void Dispose()
+	{
+		TestGame.Stop(_server, _dataPath);
+	}
+
+	/// <summary>
+	/// The featured news opens its interstitial; the announcement's scroll view runs only in the
+	/// popup, under its root, where it has what its frames need.
+	/// </summary>
+	[Fact]
+	public void AnInterstitialsAnnouncementRunsOnlyInThePopup()
+	{
+		Tap("NewsFeedButtonElement");
+		Tap("FeaturedNews_Button");
+		Assert.True(UIC.IsVisible<InterstitialPopupView>());
+
+		Assert.All(EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIScrollView>()), s => Assert.NotNull(s.root));
+	}
+
+	/// <summary>
+	/// A hero's page loads the hero at the gallery's marker, each tier button shows the hero of its
+	/// promotion level in the group, and Home leaves for the main screen.
+	/// </summary>
+	[Fact]
+	public void AHerosGalleryPageShowsTheHeroOfEachTierAndHomeGoesBack()
+	{
+		Tap("BuiGalleryButtonElement");
+		Tap("GalleryPopup_CategoryRightButton");
+		Tap("PortraitButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<GalleryScreenView>(), 10f));
+		Assert.True(EngineHost.RunUntil(() => GameObject.Find(GalleryScreenView.GALLERY_UNIT_MARKER_NAME).transform.childCount == 1, 10f));
+
+		Tap("GalleryScreen_Tier2Button");
+		Assert.Equal("Knight", Element("GalleryScreen_NameLabel").label.text);
+		Tap("GalleryScreen_Tier4Button");
+		Assert.Equal("Giant", Element("GalleryScreen_NameLabel").label.text);
+
+		Tap("HomeButton");
+		Assert.True(EngineHost.RunUntil(() => StateController.Instance.IsStateActive(typeof(MainScreenState)), 10f));
+	}
+
+	/// <summary>
+	/// Taps the centre of the topmost enabled element of that name, then lets 2 seconds pass.
+	/// </summary>
+	private static void Tap(string name)
+	{
+		Vector2 centre = Element(name).getAbsoluteRect().center;
+		EngineHost.Tap(centre.x, centre.y);
+		EngineHost.RunFor(2f);
+	}
+
+	private static iGUIElement Element(string name)
+	{
+		iGUIElement element = EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIElement>())
+			.Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
+			.OrderBy(e => e.root.depth).FirstOrDefault();
+		Assert.True(element != null, "no enabled element " + name);
+		return element;
+	}
+
+	private static bool Enabled(Transform transform)
+	{
+		return transform == null || (transform.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(transform.parent));
+	}
+}
