@@ -77,6 +77,28 @@ public class SocialTests : IDisposable
 		Assert.True(UIC.IsVisible<GuildHomePopupView>());
 	}
 
+	/// <summary>
+	/// A guild's abuse report with nothing chosen asks for a choice; with one chosen it goes to the
+	/// server.
+	/// </summary>
+	[Fact]
+	public void AGuildIsReportedForTheAbuseChosenAndNotWithNothingChosen()
+	{
+		UIC.ShowView<GuildFindPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+		EngineHost.RunFor(2f);
+		Tap("CreateGuildButton");
+		TapAndType("GuildNameTextfield", "My Guild");
+		Tap("CreateGuildButton");
+		Tap("ReportAbuseButton");
+
+		Tap("SubmitButton");
+		Assert.Equal(Injector.Instance.Get<LocalizationManager>().Localize("REPORT_ABUSE_ERROR_NOTHING_SELECTED_MESSAGE"), Text("MainMessageBody"));
+		Tap("MainMessageButton");
+		Tap("GuildAbuseSexualButton");
+		Tap("SubmitButton");
+		Assert.Equal(1, _server.Calls("PlayerRpc/SubmitHelpRequest"));
+	}
+
 	[Fact]
 	public void TheAllyPopupListsAlliesRequestsOneByAllyCodeAndRemovesOne()
 	{
