@@ -90,6 +90,28 @@ public class SocialTests : IDisposable
 	}
 
 	/// <summary>
+	/// A guild's abuse report with nothing chosen asks for a choice; with one chosen it goes to the
+	/// server.
+	/// </summary>
+	[Fact]
+	public void AGuildIsReportedForTheAbuseChosenAndNotWithNothingChosen()
+	{
+		UIC.ShowView<GuildFindPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+		EngineHost.RunFor(2f);
+		Tap("CreateGuildButton");
+		TapAndType("GuildNameTextfield", "My Guild");
+		Tap("CreateGuildButton");
+		Tap("ReportAbuseButton");
+
+		Tap("SubmitButton");
+		Assert.Equal(Injector.Instance.Get<LocalizationManager>().Localize("REPORT_ABUSE_ERROR_NOTHING_SELECTED_MESSAGE"), Text("MainMessageBody"));
+		Tap("MainMessageButton");
+		Tap("GuildAbuseSexualButton");
+		Tap("SubmitButton");
+		Assert.Equal(1, _server.Calls("PlayerRpc/SubmitHelpRequest"));
+	}
+
+	/// <summary>
 	/// The first ally code pays its award (a hero) through the incentive popup, whose claim shows
 	/// it in the pack opening and comes back to the ally popup.
 	/// </summary>
@@ -127,6 +149,21 @@ public class SocialTests : IDisposable
 		Tap("button1");
 		Assert.True(UIC.IsVisible<SocialIncentivePopupView>());
 		Assert.Equal("+5", Text("SocialIncentivePopup_IncentiveQuantityLabel"));
+	}
+
+	/// <summary>
+	/// A tap on the ally popup's title stays with the popup; a tap beside its elements reaches the
+	/// scrim behind it, which closes it.
+	/// </summary>
+	[Fact]
+	public void ATapInsideAPopupLeavesItOpenAndATapOutsideClosesIt()
+	{
+		Tap("BuiAllyButtonElement");
+		Tap("AllyPopup_TitleLabel");
+		Assert.True(UIC.IsVisible<AllyPopupView>());
+
+		Tap("BackgroundImage");
+		Assert.False(UIC.IsVisible<AllyPopupView>());
 	}
 
 	/// <summary>
