@@ -770,8 +770,12 @@ public class IGUIView : IView
 		return TransitionInfo != null ? TransitionInfo[key] : null;
 	}
 
+	/// <summary>
+	/// The item's text, whatever its type (a node step is stored as an int); null when it is missing.
+	/// </summary>
 	public string GetTransitionInfoItemString(string key)
 	{
-		return GetTransitionInfoItem(key) as string;
+		object item = GetTransitionInfoItem(key);
+		return item == null ? null : item.ToString();
 	}
 }

@@ -7,10 +7,11 @@ cd "$(dirname "$0")/../.."
 dotnet build stubs/GameServer/GameServer.csproj -v q -nologo >&2
 dotnet build examples/Player/Player.csproj -v q -nologo >&2
 PORT=${PORT:-$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
-dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll "$PORT" >&2 &
-SERVER=$!
 # The server starts with a new player each time, so the device starts empty too.
 DEVICE=$(mktemp -d)
+dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll "$PORT" > >(tee "$DEVICE/server.log" >&2) &
+SERVER=$!
 trap 'kill $SERVER; rm -rf "$DEVICE"' EXIT
-for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/$PORT) 2>/dev/null && break; sleep 0.1; done
+# The server's own line says it listens: a connection made while it starts to listen can stop it.
+for i in $(seq 300); do grep -q "^Game server stand-in on" "$DEVICE/server.log" 2>/dev/null && break; sleep 0.1; done
 TMPDIR="$DEVICE" dotnet examples/Player/bin/Debug/net10.0/Player.dll "$PORT"

@@ -90,6 +90,8 @@ public class GameServer : IDisposable
 			{
 				byte[] reply = Answer(context.Request);
 				response.ContentType = "application/x-protobuf";
+				// Disposing the response drops the connection, so the client is told not to reuse it.
+				response.KeepAlive = false;
 				response.OutputStream.Write(reply, 0, reply.Length);
 			}
 		}

@@ -58,6 +58,29 @@ public class MapTests : IDisposable
 		FinishBattle(() => UIC.IsVisible<PVENodeCompletionScreenView>());
 	}
 
+	/// <summary>
+	/// The results of a won node lead back to the map, which opens on the next node: the step it
+	/// starts at is passed on as an int.
+	/// </summary>
+	[Fact]
+	public void TheResultsNextQuestButtonReturnsToTheMapOnTheNextNode()
+	{
+		StateController.Instance.EnterState<BattleMapScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>(), MAX_SECONDS));
+		Tap("AboutCloseButton");
+		Tap("BMGoButton");
+		Tap("FightButton");
+		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+		Tap("ContinueButton");
+		Tap("WholeScreenButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleResultsPopupView>(), MAX_SECONDS));
+
+		Tap("pveContinueButton");
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>() && Find("NodeTitleLabel") != null, MAX_SECONDS));
+		Assert.Equal("MAP_MAP1_NODE_2_NAME", Label("NodeTitleLabel"));
+	}
+
 	[Fact]
 	public void AProvingGroundsBattleAgainstTheMatchedOpponentWinsItsTrophiesAndAward()
 	{
