@@ -562,6 +562,12 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 		}
 		IGUIView previous = _focusView as IGUIView;
 		_focusView = focus;
+		if (previous != null)
+		{
+			// The view losing the focus (hidden or covered) takes no input any more: the input it
+			// blocked is let go, since its busy overlay would block the new focus view's too.
+			previous.UnblockInput();
+		}
 		if (previous != null && previous.Visible && _views.IndexOf(previous) < _views.IndexOf((IGUIView)focus))
 		{
 			_occluded.Add(previous);

@@ -11,6 +11,8 @@ using Protos;
 public class BattleRpcHandlers
 {
 	private const int REVIVE_POTION = (int)CurrencyEnum.Revive_Potion;
+	private const int PVP_STAMINA_COST = 1;
+	private const string STORE_LINK = "UNIT_STORE";
 
 	private readonly GameState _state;
 	private string _lastBattleId;
@@ -28,6 +30,7 @@ public class BattleRpcHandlers
 	public BattleResponse DoBattle(BattleRequest request)
 	{
 		MatchedPlayer opponent = _state.Data.Opponent;
+		Player.StaminaFullTime = Spend(Player.StaminaFullTime, Player.StaminaMax, Player.StaminaRegenRate, PVP_STAMINA_COST);
 		BattleResult result = Fight(request.SquadIndex, opponent.Squad, opponent.SquadUnit);
 		bool won = result.Outcome == Outcome.WIN;
 		if (won)
@@ -51,7 +54,9 @@ public class BattleRpcHandlers
 	}
 
 	/// <summary>
-	/// A PVP battle in an event: a win also earns the event a banner.
+	/// A PVP battle in an event: a win also earns the event a banner, which the reply counts as the
+	/// battle's change (TrophiesDelta, as the client reads it), and the event's awards that the
+	/// player's best (MaxBanners) reaches for the first time.
 	/// </summary>
 	public BattleResponse DoPVPEvent(BattleRequest request)
 	{
@@ -61,10 +66,16 @@ public class BattleRpcHandlers
 			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No event " + request.EventId);
 		}
 		BattleResponse response = DoBattle(request);
-		if (response.Result.Outcome == Outcome.WIN)
+		int banners = response.Result.Outcome == Outcome.WIN ? 1 : 0;
+		gameEvent.Banners += banners;
+		response.Result.TrophiesDelta = banners;
+		int previousMax = gameEvent.MaxBanners;
+		gameEvent.MaxBanners = System.Math.Max(previousMax, gameEvent.Banners);
+		foreach (PVPEventAward award in gameEvent.EventAward.FindAll(a => a.Banners > previousMax && a.Banners <= gameEvent.MaxBanners))
 		{
-			gameEvent.Banners++;
+			_state.Grant(award.InventoryDelta);
 		}
+		response.Result.PlayerMaxBanners = gameEvent.MaxBanners;
 		gameEvent.PlayerRank = gameEvent.PlayerRank ?? new Rank { Place = 1, Size = 1 };
 		response.Result.PlayerRank = gameEvent.PlayerRank;
 		return response;
@@ -86,25 +97,26 @@ public class BattleRpcHandlers
 		{
 			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No node " + request.PveNodeStep + " on map " + map.Id);
 		}
+		SpendEnergy(node, node.Losses);
 		PVESquadResponse defenders = _state.Data.NodeSquad;
 		BattleResult result = Fight(request.SquadIndex, defenders.Squad, defenders.Unit);
 		if (result.Outcome == Outcome.WIN)
 		{
-			PVEAward award = node.Wins == 0 ? node.FirstWinAward : node.DefaultAward;
+			Pay(result, node.Wins == 0 ? node.FirstWinAward : node.DefaultAward);
 			node.Wins++;
-			if (award != null)
-			{
-				result.BattleAward.Add(_state.Grant(award.InventoryDelta));
-				GainXp(award.XpGain);
-			}
-			if (node.Step == map.CurrentStep)
+			// The map moves on to the next node; a finished map stays on its last node, and the
+			// player moves on to the next map when the game data holds one.
+			if (node.Step == map.CurrentStep && node.Step < map.TotalSteps)
 			{
 				map.CurrentStep++;
-				map.Completed = map.CurrentStep > map.TotalSteps;
-				if (map.Completed)
+			}
+			else if (node.Step == map.TotalSteps && !map.Completed)
+			{
+				map.Completed = true;
+				Player.PlayerPvemapsCompleted++;
+				if (Player.PveStatus.MapStatus.Exists(m => m.Step == Player.PveStatus.CurrentMapStep + 1))
 				{
 					Player.PveStatus.CurrentMapStep++;
-					Player.PlayerPvemapsCompleted++;
 				}
 			}
 		}
@@ -127,17 +139,19 @@ public class BattleRpcHandlers
 		{
 			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "No node " + request.PveNodeStep + " on map " + map.MapId);
 		}
-		PVESquadResponse defenders = Defenders(node);
-		BattleResult result = Fight(request.SquadIndex, defenders.Squad, defenders.Unit);
 		NexusNodeStatus status = map.NexusNodeStatus.Find(s => s.NodeStep == node.Step);
 		if (status == null)
 		{
 			status = new NexusNodeStatus { NodeStep = node.Step };
 			map.NexusNodeStatus.Add(status);
 		}
+		SpendEnergy(node, status.Losses);
+		PVESquadResponse defenders = Defenders(node);
+		BattleResult result = Fight(request.SquadIndex, defenders.Squad, defenders.Unit);
 		map.Committed = true;
 		if (result.Outcome == Outcome.WIN)
 		{
+			Pay(result, status.Wins == 0 ? node.FirstWinAward : node.DefaultAward);
 			status.PreviousWins = status.Wins;
 			status.Wins++;
 			if (node.Step == map.MapStep && node.Step < nodes.Count)
@@ -151,6 +165,45 @@ public class BattleRpcHandlers
 			map.Reset = node.PotionCost > 0;
 		}
 		return Reply(result);
+	}
+
+	/// <summary>
+	/// A node's award: its items, units, runes and gear to the player and its experience.
+	/// </summary>
+	private void Pay(BattleResult result, PVEAward award)
+	{
+		if (award != null)
+		{
+			result.BattleAward.Add(_state.Grant(award.InventoryDelta));
+			GainXp(award.XpGain);
+		}
+	}
+
+	/// <summary>
+	/// A node's energy cost as the map shows it: a node lost before is free unless it charges on
+	/// retry.
+	/// </summary>
+	private void SpendEnergy(Node node, int losses)
+	{
+		int cost = node.ChargeOnRetry || losses == 0 ? node.EnergyCost : 0;
+		Player.EnergyFullTime = Spend(Player.EnergyFullTime, Player.EnergyMax, Player.EnergyRegenRate, cost);
+	}
+
+	/// <summary>
+	/// Energy and stamina are kept as the time they are full again, one point coming back each
+	/// regen period: spending points puts that time later. Refuses the call when fewer are left.
+	/// E.g. max 20, 300 s a point, full in 700 s: 17 left; spending 2 makes it full in 1300 s.
+	/// </summary>
+	private static long Spend(long fullTime, int max, int regenRate, int cost)
+	{
+		long now = GameState.Now();
+		long full = System.Math.Max(fullTime, now);
+		long left = max - (regenRate <= 0 ? 0 : (full - now + regenRate - 1) / regenRate);
+		if (left < cost)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "Not enough energy or stamina: " + left + " < " + cost);
+		}
+		return full + (long)cost * regenRate;
 	}
 
 	/// <summary>
@@ -342,6 +395,16 @@ public class BattleRpcHandlers
 	}
 
 	/// <summary>
+	/// The offer after a lost battle: the player's message that links to a store item of the game
+	/// data; none when no message does.
+	/// </summary>
+	private LossOffer LossOffer()
+	{
+		InterstitialMessage offer = Player.InterstitialMessages.Find(m => m.Link == STORE_LINK && Player.Store.StoreItem.Exists(i => i.Id == m.PackId));
+		return offer == null ? null : new LossOffer { InterstitialId = offer.Id };
+	}
+
+	/// <summary>
 	/// The result with the player as the battle left it.
 	/// </summary>
 	private BattleResponse Reply(BattleResult result)
@@ -352,7 +415,13 @@ public class BattleRpcHandlers
 		result.PlayerCurrentLevelXp = Player.CurrentLevelXp;
 		result.PlayerNextLevelXp = Player.NextLevelXp;
 		result.PlayerTrophies = Player.Trophies;
+		result.EnergyFullTime = Player.EnergyFullTime;
+		result.StaminaFullTime = Player.StaminaFullTime;
 		result.CurrentServerTime = GameState.Now();
+		if (result.Outcome != Outcome.WIN)
+		{
+			result.LossOffer = LossOffer();
+		}
 		return new BattleResponse { Result = result };
 	}
 }

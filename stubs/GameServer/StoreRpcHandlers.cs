@@ -85,7 +85,9 @@ public class StoreRpcHandlers
 			Inventory = Player.Inventory,
 			PurchasedResult = _state.Grant(bought),
 			AmountSpent = Player.AmountSpent,
-			CurrentServerTime = GameState.Now()
+			CurrentServerTime = GameState.Now(),
+			StaminaFullTime = Player.StaminaFullTime,
+			EnergyFullTime = Player.EnergyFullTime
 		};
 	}
 

@@ -97,6 +97,7 @@ public class BattleTests : IDisposable
 		Services.DoPVE(new ServiceActions(() => fought = true, error => { }), new Protos.BattleRequest { SquadIndex = domain.Squads.CurrentSquadIndex, EventId = "nexus-1", TargetId = "nexus-map1", PveNodeStep = 3 });
 		Assert.True(EngineHost.RunUntil(() => fought, MAX_SECONDS));
 		Assert.Equal(Protos.Outcome.LOSS, domain.BattleResult.Record.Outcome);
+		Assert.Equal("loss-offer-1", domain.BattleResult.LossOfferInterstitialId);
 		battle = LoadBattle(domain);
 		finished = false;
 		battle.ReplayBattle(null, scale => { }, () => finished = true);

@@ -24,8 +24,10 @@ public class MapTests : IDisposable
 	public MapTests()
 	{
 		_server = TestGame.StartServer(_dataPath);
+		// The last test's injector stays until the start makes a new one, which the game is then run by.
+		Injector before = Injector.Instance;
 		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
 	}
 
 	public void Dispose()
@@ -55,6 +57,7 @@ public class MapTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => map.CurrentNodeStep == 2, MAX_SECONDS));
 		Assert.Equal(1, map.GetNodeAtIndex(0).Wins);
 		Assert.Equal(gold + 100, Domain.Player.CurrencyOnHand(GOLD));
+		Assert.Equal(Domain.Player.EnergyMax - 1, Domain.Player.Energy);
 		FinishBattle(() => UIC.IsVisible<PVENodeCompletionScreenView>());
 	}
 
@@ -93,7 +96,52 @@ public class MapTests : IDisposable
 
 		Assert.True(EngineHost.RunUntil(() => Domain.Player.Trophies == 10, MAX_SECONDS));
 		Assert.Equal(gold + 50, Domain.Player.CurrencyOnHand(GOLD));
-		FinishBattle(() => UIC.IsVisible<BattleResultsPopupView>());
+		Assert.Equal(Domain.Player.StaminaMax - 1, Domain.Player.Stamina);
+
+		// The results are left by the back key, once the battle screen they cover lets go of input.
+		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+		Tap("ContinueButton");
+		Tap("SocialInviteFriendsPopup_CloseButton");
+		Assert.True(UIC.IsVisible<BattleResultsPopupView>());
+		EngineHost.PressKey(KeyCode.Escape);
+		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+	}
+
+	/// <summary>
+	/// The client counts an event battle's banners as the reply's change and lists the awards that
+	/// the player's best reaches; the server pays them.
+	/// </summary>
+	[Fact]
+	public void APvpEventWinCountsTheBannerTheServerHoldsAndPaysTheBannerAward()
+	{
+		int gold = Domain.Player.CurrencyOnHand(GOLD);
+		bool fought = false;
+		Services.DoPVPEvent(new ServiceActions(() => fought = true, error => { }), new Protos.BattleRequest { SquadIndex = Domain.Squads.CurrentSquadIndex, EventId = "event-1" });
+		Assert.True(EngineHost.RunUntil(() => fought, MAX_SECONDS));
+
+		Assert.Equal(1, Domain.GameEvents.GetGameEventUsingId("event-1").Banners);
+		Assert.Equal(500, Assert.Single(Domain.BattleResult.EventBannerAchievementAwards).Awards[0].Quantity);
+		Assert.Equal(gold + 50 + 500, Domain.Player.CurrencyOnHand(GOLD));
+	}
+
+	/// <summary>
+	/// The boss won finishes the map: the game data holds no next map, so the map opens again on
+	/// its last node.
+	/// </summary>
+	[Fact]
+	public void TheMapOpensOnItsLastNodeOnceItsBossIsWon()
+	{
+		for (int step = 1; step <= 3; step++)
+		{
+			bool fought = false;
+			Services.DoPVE(new ServiceActions(() => fought = true, error => { }), new Protos.BattleRequest { SquadIndex = Domain.Squads.CurrentSquadIndex, TargetId = "map1", PveNodeStep = step });
+			Assert.True(EngineHost.RunUntil(() => fought, MAX_SECONDS));
+		}
+
+		StateController.Instance.EnterState<BattleMapScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>() && Find("NodeTitleLabel") != null, MAX_SECONDS));
+		Assert.True(Domain.PVEStatus.CurrentMap.Completed);
+		Assert.Equal("MAP_MAP1_NODE_3_NAME", Label("NodeTitleLabel"));
 	}
 
 	[Fact]
@@ -121,6 +169,7 @@ public class MapTests : IDisposable
 		NexusMapDO map = nexus.Maps.First();
 		Assert.True(EngineHost.RunUntil(() => map.CurrentNodeStep == 2, MAX_SECONDS));
 		Assert.True(map.ShouldAppearAsCommitted());
+		Assert.Equal(200, map.DelayedRewards.Items[GOLD]);
 		FinishBattle(() => UIC.IsVisible<BattleResultsPopupView>());
 	}
 
