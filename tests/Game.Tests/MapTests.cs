@@ -77,6 +77,7 @@ public class MapTests : IDisposable
 		Tap("ContinueButton");
 		Tap("WholeScreenButton");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleResultsPopupView>(), MAX_SECONDS));
+		Tap("SocialInviteFriendsPopup_CloseButton");
 
 		Tap("pveContinueButton");
 
