@@ -70,29 +70,29 @@ public class GameServer : IDisposable
 
 	private void Serve()
 	{
-		while (true)
+		while (_listener.IsListening)
 		{
-			HttpListenerContext context;
 			try
 			{
-				context = _listener.GetContext();
+				HttpListenerContext context = _listener.GetContext();
+				if (AssetFiles.Answer(context)) { continue; }
+				if (SynergyEndpoints.Answer(context))
+				{
+					continue;
+				}
+				using (HttpListenerResponse response = context.Response)
+				{
+					byte[] reply = Answer(context.Request);
+					response.ContentType = "application/x-protobuf";
+					// Disposing the response drops the connection, so the client is told not to reuse it.
+					response.KeepAlive = false;
+					response.OutputStream.Write(reply, 0, reply.Length);
+				}
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
-				return;
-			}
-			if (AssetFiles.Answer(context)) { continue; }
-			if (SynergyEndpoints.Answer(context))
-			{
-				continue;
-			}
-			using (HttpListenerResponse response = context.Response)
-			{
-				byte[] reply = Answer(context.Request);
-				response.ContentType = "application/x-protobuf";
-				// Disposing the response drops the connection, so the client is told not to reuse it.
-				response.KeepAlive = false;
-				response.OutputStream.Write(reply, 0, reply.Length);
+				// Closing the listener (Dispose) ends the call it holds, or the client left: the call is dropped, not the process.
+				System.Console.WriteLine("Call dropped: " + e.Message);
 			}
 		}
 	}
