@@ -29,8 +29,8 @@ public class NimbleBridge_MTX
 	}
 
 	/// <summary>
-	/// Fills the catalog with each product's sku and price in US dollars; the callback runs once
-	/// the store has it, later as a purchase's does.
+	/// Fills the catalog with each product's sku and price in US dollars; the callback runs at once,
+	/// as the store has it on the device.
 	/// </summary>
 	public void RefreshAvailableCatalogItems(IDictionary<string, decimal> prices, Action callback)
 	{
@@ -38,7 +38,7 @@ public class NimbleBridge_MTX
 		{
 			_catalog[price.Key] = price.Value;
 		}
-		Answer(callback);
+		callback();
 	}
 
 	/// <summary>
@@ -69,22 +69,14 @@ public class NimbleBridge_MTX
 		{
 			transaction = new NimbleBridge_MTXTransaction(sku, transactionId, null, new NimbleBridge_Error(PurchaseCancelled, "The purchase was cancelled."));
 		}
-		Answer(delegate { callback(transaction); });
-	}
-
-	/// <summary>
-	/// On a later turn of the calling thread's SynchronizationContext when there is one, else at once.
-	/// </summary>
-	private static void Answer(Action answer)
-	{
 		SynchronizationContext context = SynchronizationContext.Current;
 		if (context == null)
 		{
-			answer();
+			callback(transaction);
 		}
 		else
 		{
-			context.Post(delegate { answer(); }, null);
+			context.Post(delegate { callback(transaction); }, null);
 		}
 	}
 }

@@ -37,12 +37,13 @@ namespace UnityEngine
 		/// <summary>The live scene objects.</summary>
 		public static IList<GameObject> SceneObjects { get { return Scene.Objects.Where(g => !g.destroyed).ToList(); } }
 
-		/// <summary>Unloads the scene (OnDisable/OnDestroy), and resets time, input, pending calls, loaded resources, the log callback and the screen size.</summary>
+		/// <summary>Unloads the scene (OnDisable/OnDestroy), and resets time, input, pending calls and posted work, loaded resources, the log callback and the screen size.</summary>
 		public static void Reset()
 		{
 			Scene.Clear();
 			Coroutines.Clear();
 			Invocations.Clear();
+			FrameSynchronizationContext.Instance.Clear();
 			Resources.ClearCache();
 			Application.ClearLogCallback();
 			Time.Reset();

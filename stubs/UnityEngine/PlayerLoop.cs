@@ -2,6 +2,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -10,14 +11,24 @@ namespace UnityEngine
 		/// <summary>
 		/// Start for scripts that have not started; Update; Invoke calls and coroutines due; the animators; LateUpdate;
 		/// then OnGUI for each queued input event (each after a Layout pass), one Layout and one Repaint pass;
-		/// then WaitForEndOfFrame coroutines and the Destroy calls that are due.
+		/// then WaitForEndOfFrame coroutines and the Destroy calls that are due. The frame loop's
+		/// synchronization context is current meanwhile, and what was posted to it runs after Update.
 		/// </summary>
 		public static void RunFrame(float deltaTime)
+		{
+			SynchronizationContext previous = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(FrameSynchronizationContext.Instance);
+			try { RunFrameSteps(deltaTime); }
+			finally { SynchronizationContext.SetSynchronizationContext(previous); }
+		}
+
+		static void RunFrameSteps(float deltaTime)
 		{
 			Time.Advance(deltaTime);
 			List<Event> events = Input.BeginFrame();
 			RunStarts();
 			Message("Update");
+			FrameSynchronizationContext.Instance.Run();
 			Invocations.Run();
 			Coroutines.Resume(false);
 			Animator.UpdateAll(Time.deltaTime);
