@@ -4,9 +4,9 @@ using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using Facebook;
-using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The player's accounts from the options popup (Facebook's connect and logout, the bind
@@ -134,29 +134,5 @@ public class AccountTests : IDisposable
 		Tap("OptionsButton");
 		Tap("FBConnectButton");
 		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
-	}
-
-	private static void Tap(string name)
-	{
-		Vector2 centre = Element(name).getAbsoluteRect().center;
-		EngineHost.Tap(centre.x, centre.y);
-		EngineHost.RunFor(2f);
-	}
-
-	/// <summary>
-	/// The topmost enabled element of that name.
-	/// </summary>
-	private static iGUIElement Element(string name)
-	{
-		iGUIElement element = EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIElement>())
-			.Where(e => e.variableName == name && Enabled(e.transform))
-			.OrderBy(e => e.root == null ? 0 : e.root.depth).FirstOrDefault();
-		Assert.True(element != null, "no enabled element " + name);
-		return element;
-	}
-
-	private static bool Enabled(Transform transform)
-	{
-		return transform == null || (transform.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(transform.parent));
 	}
 }

@@ -1,6 +1,7 @@
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The host's taps and typing reach the game's own text fields through the engine's GUI, as a
@@ -23,14 +24,6 @@ public class GuiInputTests
 		iGUITextfield field = _root.addElement<iGUITextfield>(name, new Rect(100, y, 200, 30));
 		EngineHost.RunFrame();
 		return field;
-	}
-
-	private static void TapAndType(iGUIElement element, string text)
-	{
-		Rect rect = element.getAbsoluteRect();
-		EngineHost.Tap(rect.center.x, rect.center.y);
-		EngineHost.TypeText(text);
-		EngineHost.RunFrame();
 	}
 
 	[Fact]

@@ -1,12 +1,11 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using iGUI;
 using Protos;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The leaderboard popup the main screen's history button opens, from the program's start against
@@ -46,13 +45,13 @@ public class LeaderboardTests : IDisposable
 		int gems = Domain.Player.CurrencyOnHand(GEMS);
 		Assert.Equal("1", Element("PvpBadgeLabel").label.text);
 		OpenPopup();
-		Assert.Equal(2, All("ClaimButton").Count);
+		Assert.Equal(2, Shown("ClaimButton").Count);
 
 		Tap("ClaimButton");
 
 		Assert.True(EngineHost.RunUntil(() => Domain.Player.CurrencyOnHand(GEMS) == gems + 100, MAX_SECONDS));
 		Assert.Null(Find("PvpBadgeLabel"));
-		Assert.Single(All("ClaimButton"));
+		Assert.Single(Shown("ClaimButton"));
 		Assert.Equal(1, _server.Calls("PlayerRpc/ClaimGameEventReward"));
 	}
 
@@ -65,12 +64,12 @@ public class LeaderboardTests : IDisposable
 		int gold = Domain.Player.CurrencyOnHand(GOLD);
 		OpenPopup();
 		Tap("MissionsTabButton");
-		Assert.Single(All("MissionClaimButton"));
+		Assert.Single(Shown("MissionClaimButton"));
 
 		Tap("MissionClaimButton");
 
 		Assert.True(EngineHost.RunUntil(() => Domain.Player.CurrencyOnHand(GOLD) == gold + 100, MAX_SECONDS));
-		Assert.Empty(All("MissionClaimButton"));
+		Assert.Empty(Shown("MissionClaimButton"));
 		Assert.Null(Find("LeaderboardMissionBadgeLabel"));
 	}
 
@@ -85,8 +84,8 @@ public class LeaderboardTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
 		OpenPopup();
 		Tap("HistoryTabButton");
-		Assert.Equal(new[] { "HISTORY_ATTACK_WON", "HISTORY_DEFENCE_LOST" }, All("DescriptionLabel").Select(l => l.label.text));
-		Assert.Equal(new[] { "HISTORY_REPLAY", "HISTORY_REVENGE" }, All("BattleButton").Select(b => b.label.text));
+		Assert.Equal(new[] { "HISTORY_ATTACK_WON", "HISTORY_DEFENCE_LOST" }, Shown("DescriptionLabel").Select(l => l.label.text));
+		Assert.Equal(new[] { "HISTORY_REPLAY", "HISTORY_REVENGE" }, Shown("BattleButton").Select(b => b.label.text));
 
 		Tap("BattleButton");
 
@@ -125,44 +124,5 @@ public class LeaderboardTests : IDisposable
 	{
 		Tap("BuiLeaderboardButtonElement");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<LeaderboardPopupView>(), MAX_SECONDS));
-	}
-
-	/// <summary>
-	/// The enabled elements of that name on screen, the topmost view's first, each view's in order.
-	/// </summary>
-	private static List<iGUIElement> All(string name)
-	{
-		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
-			.SelectMany(o => o.GetComponents<iGUIElement>())
-			.Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
-			.OrderBy(e => e.root.depth).ToList();
-	}
-
-	private static iGUIElement Find(string name)
-	{
-		return All(name).FirstOrDefault();
-	}
-
-	private static iGUIElement Element(string name)
-	{
-		iGUIElement found = Find(name);
-		Assert.True(found != null, "No element " + name + " on screen");
-		return found;
-	}
-
-	private static bool Enabled(Transform t)
-	{
-		return t == null || (t.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(t.parent));
-	}
-
-	/// <summary>
-	/// Taps the element once it shows.
-	/// </summary>
-	private static void Tap(string name)
-	{
-		EngineHost.RunUntil(() => Find(name) != null, MAX_SECONDS);
-		Rect rect = Element(name).getAbsoluteRect();
-		EngineHost.Tap(rect.center.x, rect.center.y);
-		EngineHost.RunFor(1f);
 	}
 }

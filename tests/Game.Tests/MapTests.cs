@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using iGUI;
 using UnityEngine;
 using Xunit;
 using Zeus.UI;
+using static TestGame;
 
 /// <summary>
 /// The PVE map, matchmaking and the Nexus hub, from the program's start against the stand-in server
@@ -46,7 +46,7 @@ public class MapTests : IDisposable
 		int gold = Domain.Player.CurrencyOnHand(GOLD);
 		StateController.Instance.EnterState<BattleMapScreenState>();
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>(), MAX_SECONDS));
-		Assert.Equal("MAP_MAP1_NODE_1_NAME", Label("NodeTitleLabel"));
+		Assert.Equal("MAP_MAP1_NODE_1_NAME", Text("NodeTitleLabel"));
 		Tap("AboutCloseButton");
 
 		Tap("BMGoButton");
@@ -82,7 +82,7 @@ public class MapTests : IDisposable
 		Tap("pveContinueButton");
 
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>() && Find("NodeTitleLabel") != null, MAX_SECONDS));
-		Assert.Equal("MAP_MAP1_NODE_2_NAME", Label("NodeTitleLabel"));
+		Assert.Equal("MAP_MAP1_NODE_2_NAME", Text("NodeTitleLabel"));
 	}
 
 	[Fact]
@@ -91,7 +91,7 @@ public class MapTests : IDisposable
 		int gold = Domain.Player.CurrencyOnHand(GOLD);
 		StateController.Instance.EnterState<BattleMatchmakingScreenState>(new Hashtable { { BattleMatchmakingScreenView.BATTLE_MODE_INFO_KEY, BattleMode.PVP } });
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMatchmakingScreenView>(), MAX_SECONDS));
-		Assert.Equal("Rival", Label("OpponentNameLabel"));
+		Assert.Equal("Rival", Text("OpponentNameLabel"));
 
 		Tap("FightButton");
 
@@ -142,7 +142,7 @@ public class MapTests : IDisposable
 		StateController.Instance.EnterState<BattleMapScreenState>();
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>() && Find("NodeTitleLabel") != null, MAX_SECONDS));
 		Assert.True(Domain.PVEStatus.CurrentMap.Completed);
-		Assert.Equal("MAP_MAP1_NODE_3_NAME", Label("NodeTitleLabel"));
+		Assert.Equal("MAP_MAP1_NODE_3_NAME", Text("NodeTitleLabel"));
 	}
 
 	[Fact]
@@ -186,44 +186,5 @@ public class MapTests : IDisposable
 		Assert.True(EngineHost.RunUntil(shown, MAX_SECONDS));
 		StateController.Instance.EnterState<MainScreenState>();
 		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
-	}
-
-	/// <summary>
-	/// The topmost enabled element of that name on screen, found as the Player finds it.
-	/// </summary>
-	private static iGUIElement Find(string name)
-	{
-		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy)
-			.SelectMany(o => o.GetComponents<iGUIElement>())
-			.Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
-			.OrderBy(e => e.root.depth).FirstOrDefault();
-	}
-
-	private static iGUIElement Element(string name)
-	{
-		iGUIElement found = Find(name);
-		Assert.True(found != null, "No element " + name + " on screen");
-		return found;
-	}
-
-	private static bool Enabled(Transform t)
-	{
-		return t == null || (t.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(t.parent));
-	}
-
-	private static string Label(string name)
-	{
-		return Element(name).label.text;
-	}
-
-	/// <summary>
-	/// Taps the element once it shows.
-	/// </summary>
-	private static void Tap(string name)
-	{
-		EngineHost.RunUntil(() => Find(name) != null, MAX_SECONDS);
-		Rect rect = Element(name).getAbsoluteRect();
-		EngineHost.Tap(rect.center.x, rect.center.y);
-		EngineHost.RunFor(1f);
 	}
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The news feed's interstitial and the gallery's hero pages, opened from the main screen against
@@ -62,29 +63,5 @@ public class NewsAndGalleryTests : IDisposable
 
 		Tap("HomeButton");
 		Assert.True(EngineHost.RunUntil(() => StateController.Instance.IsStateActive(typeof(MainScreenState)), 10f));
-	}
-
-	/// <summary>
-	/// Taps the centre of the topmost enabled element of that name, then lets 2 seconds pass.
-	/// </summary>
-	private static void Tap(string name)
-	{
-		Vector2 centre = Element(name).getAbsoluteRect().center;
-		EngineHost.Tap(centre.x, centre.y);
-		EngineHost.RunFor(2f);
-	}
-
-	private static iGUIElement Element(string name)
-	{
-		iGUIElement element = EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIElement>())
-			.Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
-			.OrderBy(e => e.root.depth).FirstOrDefault();
-		Assert.True(element != null, "no enabled element " + name);
-		return element;
-	}
-
-	private static bool Enabled(Transform transform)
-	{
-		return transform == null || (transform.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(transform.parent));
 	}
 }

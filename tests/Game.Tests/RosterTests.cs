@@ -1,10 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The hero screens (squads, consume, runes and gear, fortify) as a player uses them from the
@@ -56,7 +56,7 @@ public class RosterTests : IDisposable
 
 		TapUnit("unit-a");
 		TapUnit("unit-d");
-		string preview = Label("ConsumeScreen_XPLabel");
+		string preview = Text("ConsumeScreen_XPLabel");
 		Tap("ConsumeScreen_trainButton");
 
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ConsumeUnits") == 1 && Shown<iGUIElement>().Any(e => e.variableName == "ConsumeScreen_TrainSuccessContainer"), 10));
@@ -78,7 +78,7 @@ public class RosterTests : IDisposable
 		TapUnit("unit-a");
 		Tap("ConsumeScreen_trainMultipleButton");
 		Tap("ConsumeMultipleType_IdenticalButton");
-		Assert.Equal("2", Label("ConsumeMultipleConfirm_UnitNumber_1"));
+		Assert.Equal("2", Text("ConsumeMultipleConfirm_UnitNumber_1"));
 		Tap("ConsumeMultipleConfirm_ConsumeButton");
 
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/ConsumeUnits") == 1, 10));
@@ -94,7 +94,7 @@ public class RosterTests : IDisposable
 		Tap("InfoButton");
 		TapUnit("unit-a");
 		Tap("UnitEvolveButton");
-		Assert.Equal("1", Label("AscendTomeCount"));
+		Assert.Equal("1", Text("AscendTomeCount"));
 		Tap("AscendOkButton");
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/EvoUpgradeUnit") == 1, 10));
 		EngineHost.RunFor(1);
@@ -103,7 +103,7 @@ public class RosterTests : IDisposable
 		Tap("UnitEvolveButton");
 		Tap("AscendOkButton");
 
-		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<MessageView>() && Label("MainMessageTitle") == "ERROR_GENERAL_TITLE", 30));
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<MessageView>() && Text("MainMessageTitle") == "ERROR_GENERAL_TITLE", 30));
 		Assert.Equal(2, domain.Roster.GetUnitByUuid("unit-a").UnitDefinitionId);
 		Assert.Equal(150, domain.Roster.GetUnitByUuid("unit-a").Health);
 		Assert.Equal(1, domain.Roster.GetUnitByUuid("unit-c").UnitDefinitionId);
@@ -140,8 +140,8 @@ public class RosterTests : IDisposable
 		TapUnit("unit-a");
 		TapUnit("unit-c");
 		TapUnit("unit-d");
-		Assert.Equal("100 (+10)", Label("FortifyScreen_ParentHealthLabel"));
-		Assert.Equal("10 (+1)", Label("FortifyScreen_ParentPowerLabel"));
+		Assert.Equal("100 (+10)", Text("FortifyScreen_ParentHealthLabel"));
+		Assert.Equal("10 (+1)", Text("FortifyScreen_ParentPowerLabel"));
 
 		Open<FortifyConfirmView>("FortifyScreen_FortifyButton");
 		Open<FortifyCelebrationView>("FortifyConfirmPopup_ConfirmButton");
@@ -168,7 +168,7 @@ public class RosterTests : IDisposable
 		Open<FortifyScreenView>("FortifyCelebrationPopup_Background");
 
 		Tap(Shown<FortifySlotSmartElements>().First(slot => slot.CurrentChildUnitDef != null).FortifySlotButton);
-		Assert.Equal("20", Label("Unfortify_PurchaseCostLabel"));
+		Assert.Equal("20", Text("Unfortify_PurchaseCostLabel"));
 		Tap("Unfortify_RemoveOkButton");
 
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/RemoveFortify") == 1, 10));
@@ -233,11 +233,6 @@ public class RosterTests : IDisposable
 		TapUnit("unit-c");
 	}
 
-	private static string Label(string name)
-	{
-		return Shown<iGUILabel>().First(l => l.variableName == name).label.text;
-	}
-
 	private static bool MainScreenShown()
 	{
 		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
@@ -253,23 +248,6 @@ public class RosterTests : IDisposable
 	private static void TapUnit(string unitId)
 	{
 		Tap(Shown<UnitSmartElements>().First(u => u.UnitId == unitId).UnitButton);
-	}
-
-	private static IEnumerable<T> Shown<T>() where T : Behaviour
-	{
-		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).Where(e => e.enabled);
-	}
-
-	private static void Tap(string name)
-	{
-		Tap(Shown<iGUIElement>().Where(e => e.variableName == name || e.name == name).OrderBy(e => e.root == null ? 0 : e.root.depth).First());
-	}
-
-	private static void Tap(iGUIElement element)
-	{
-		Vector2 centre = element.getAbsoluteRect().center;
-		EngineHost.Tap(centre.x, centre.y);
-		EngineHost.RunFor(1);
 	}
 
 	/// <summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using iGUI;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// Guilds, allies and the developer console as a person uses them from the main screen, against
@@ -218,32 +219,6 @@ public class SocialTests : IDisposable
 		EngineHost.RunFor(2f);
 	}
 
-	private static void TapAndType(string name, string text)
-	{
-		Tap(name);
-		EngineHost.TypeText(text);
-		EngineHost.RunFor(0.5f);
-	}
-
-	/// <summary>
-	/// Taps the centre of the topmost enabled element of that name, then lets 2 seconds pass.
-	/// </summary>
-	private static void Tap(string name)
-	{
-		Vector2 centre = Element(name).getAbsoluteRect().center;
-		EngineHost.Tap(centre.x, centre.y);
-		EngineHost.RunFor(2f);
-	}
-
-	/// <summary>
-	/// The label text, or a text field's or text area's value, of the topmost enabled element of that name.
-	/// </summary>
-	private static string Text(string name)
-	{
-		iGUIElement element = Element(name);
-		return element is iGUITextarea ? ((iGUITextarea)element).value : element.label.text;
-	}
-
 	/// <summary>
 	/// The label texts of the enabled elements of that name, in their order.
 	/// </summary>
@@ -251,19 +226,5 @@ public class SocialTests : IDisposable
 	{
 		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIElement>())
 			.Where(e => e.variableName == name && Enabled(e.transform)).Select(e => e.label.text);
-	}
-
-	private static iGUIElement Element(string name)
-	{
-		iGUIElement element = EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<iGUIElement>())
-			.Where(e => e.variableName == name && Enabled(e.transform))
-			.OrderBy(e => e.root == null ? 0 : e.root.depth).FirstOrDefault();
-		Assert.True(element != null, "no enabled element " + name);
-		return element;
-	}
-
-	private static bool Enabled(Transform transform)
-	{
-		return transform == null || (transform.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(transform.parent));
 	}
 }

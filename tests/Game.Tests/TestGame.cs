@@ -1,16 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using iGUI;
 using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// What the tests that run the game against the stand-in server share: the server on a free local
 /// port, the engine reset with the device's files in a folder of the test's own, every host mapped
 /// to the server, the game's start class in the first scene; and, after the test, all of it gone.
+/// And what they find, tap and read on screen, as a person would (test classes use it with
+/// `using static TestGame;`).
 /// </summary>
 public static class TestGame
 {
+	private const float MAX_SECONDS = 120f;
+
 	public static readonly string DATA_FILE = Path.Combine(AppContext.BaseDirectory, "GameData.json");
 
 	public static GameServer StartServer(string dataPath, string dataFile = null)
@@ -45,5 +53,95 @@ public static class TestGame
 		{
 			Directory.Delete(dataPath, true);
 		}
+	}
+
+	/// <summary>
+	/// The enabled behaviours of that type on the active objects.
+	/// </summary>
+	public static IEnumerable<T> Shown<T>() where T : Behaviour
+	{
+		return EngineHost.SceneObjects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).Where(e => e.enabled);
+	}
+
+	/// <summary>
+	/// The enabled elements of that name on screen, the topmost view's first, each view's in order.
+	/// </summary>
+	public static List<iGUIElement> Shown(string name)
+	{
+		return Shown<iGUIElement>().Where(e => e.variableName == name && e.root != null && Enabled(e.transform))
+			.OrderBy(e => e.root.depth).ToList();
+	}
+
+	/// <summary>
+	/// The topmost enabled element of that name on screen, or null.
+	/// </summary>
+	public static iGUIElement Find(string name)
+	{
+		return Shown(name).FirstOrDefault();
+	}
+
+	/// <summary>
+	/// The topmost enabled element of that name on screen; the test fails without one.
+	/// </summary>
+	public static iGUIElement Element(string name)
+	{
+		iGUIElement found = Find(name);
+		Assert.True(found != null, "No element " + name + " on screen");
+		return found;
+	}
+
+	/// <summary>
+	/// Whether the elements on the object and on all above it are enabled.
+	/// </summary>
+	public static bool Enabled(Transform t)
+	{
+		return t == null || (t.GetComponents<iGUIElement>().All(e => e.enabled) && Enabled(t.parent));
+	}
+
+	/// <summary>
+	/// The label text, or a text area's value, of the topmost enabled element of that name.
+	/// </summary>
+	public static string Text(string name)
+	{
+		iGUIElement element = Element(name);
+		return element is iGUITextarea ? ((iGUITextarea)element).value : element.label.text;
+	}
+
+	/// <summary>
+	/// Taps the nth (from 1) enabled element of that name, topmost view first, once it shows.
+	/// </summary>
+	public static void Tap(string name, int n = 1)
+	{
+		EngineHost.RunUntil(() => Shown(name).Count >= n, MAX_SECONDS);
+		List<iGUIElement> shown = Shown(name);
+		Assert.True(shown.Count >= n, "No element " + name + " on screen");
+		Tap(shown[n - 1]);
+	}
+
+	/// <summary>
+	/// Taps the centre of the element, then lets 2 seconds pass.
+	/// </summary>
+	public static void Tap(iGUIElement element)
+	{
+		Vector2 centre = element.getAbsoluteRect().center;
+		EngineHost.Tap(centre.x, centre.y);
+		EngineHost.RunFor(2f);
+	}
+
+	/// <summary>
+	/// Taps the element of that name once it shows and types the text into it.
+	/// </summary>
+	public static void TapAndType(string name, string text)
+	{
+		Tap(name);
+		EngineHost.TypeText(text);
+		EngineHost.RunFor(0.5f);
+	}
+
+	public static void TapAndType(iGUIElement element, string text)
+	{
+		Tap(element);
+		EngineHost.TypeText(text);
+		EngineHost.RunFor(0.5f);
 	}
 }
