@@ -1,10 +1,12 @@
 // Stand-in for the game's server: the ally calls (AllyListRpc), cheats included.
+using System;
 using System.Collections.Generic;
 using Protos;
 
 /// <summary>
-/// The player's ally list: a request is sent, an approval allies, a removal drops, Facebook
-/// friends are asked and allied; the sign-up incentive pays the data file's award.
+/// The player's ally list: a request is sent (refused when the list is full), an approval allies,
+/// a removal drops, Facebook friends are asked and allied; the sign-up incentive pays the data
+/// file's award.
 /// </summary>
 public class AllyListRpcHandlers
 {
@@ -28,24 +30,26 @@ public class AllyListRpcHandlers
 		return new AllyListResponse { AllyList = _state.Allies };
 	}
 
+	/// <summary>
+	/// Asks the data's player of that id, or a player known by no more than the id.
+	/// </summary>
 	public AllyChangeResponse RequestAlly(AllyChangeRequest request)
 	{
-		Ally ally = Allies.Find(a => a.Id == request.AllyId);
-		if (ally == null)
-		{
-			ally = new Ally { Id = request.AllyId, Status = Protos.AllyStatus.REQUESTSENT };
-			Allies.Add(ally);
-		}
-		return new AllyChangeResponse { Ally = ally };
+		return new AllyChangeResponse { Ally = Request(FindPlayer(p => p.Id == request.AllyId) ?? new Ally { Id = request.AllyId }) };
 	}
 
 	/// <summary>
-	/// The ally code stands where the ally id does. The player's first code pays the data file's
-	/// award.
+	/// The ally code stands where the ally id does and names one of the data's players; a code of
+	/// nobody is refused as not found. The player's first code pays the data file's award.
 	/// </summary>
 	public AllyChangeResponse RequestAllyByAllyCode(AllyChangeRequest request)
 	{
-		AllyChangeResponse response = RequestAlly(request);
+		Ally player = FindPlayer(p => p.AllyCode.ToString() == request.AllyId);
+		if (player == null)
+		{
+			throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "RECORDNOTFOUND - No player of ally code " + request.AllyId);
+		}
+		AllyChangeResponse response = new AllyChangeResponse { Ally = Request(player) };
 		if (_state.Player.IsIncentiveForAllyCodeEntryAvailable)
 		{
 			_state.Player.IsIncentiveForAllyCodeEntryAvailable = false;
@@ -69,13 +73,14 @@ public class AllyListRpcHandlers
 	}
 
 	/// <summary>
-	/// Cheat: a few new allies.
+	/// Cheat: a few new allies, each named after its new id.
 	/// </summary>
 	public AllyListResponse GrantRandomAllies(AllyListRequest request)
 	{
 		for (int i = 0; i < RANDOM_ALLIES; i++)
 		{
-			Allies.Add(new Ally { Id = _state.NewId("ally"), Status = Protos.AllyStatus.ALLIED });
+			string id = _state.NewId("ally");
+			Allies.Add(new Ally { Id = id, Name = "Ally " + id.Substring(id.LastIndexOf('-') + 1), Status = Protos.AllyStatus.ALLIED });
 		}
 		return GetAllyList(request);
 	}
@@ -100,10 +105,7 @@ public class AllyListRpcHandlers
 	{
 		foreach (Ally friend in _state.Data.FacebookFriends)
 		{
-			if (!Allies.Exists(a => a.Id == friend.Id))
-			{
-				Allies.Add(new Ally { Id = friend.Id, Name = friend.Name, Level = friend.Level, Trophies = friend.Trophies, Status = Protos.AllyStatus.REQUESTSENT });
-			}
+			Request(friend);
 		}
 		return new FacebookAllyResponse();
 	}
@@ -133,6 +135,33 @@ public class AllyListRpcHandlers
 	public ClaimAllyGiftResponse ClaimAllyGift(ClaimAllyGiftRequest request)
 	{
 		return new ClaimAllyGiftResponse { Award = new InventoryDelta() };
+	}
+
+	/// <summary>
+	/// The data's player that matches (on the list, a Facebook friend or another player); null when
+	/// none does.
+	/// </summary>
+	private Ally FindPlayer(Predicate<Ally> match)
+	{
+		return Allies.Find(match) ?? _state.Data.FacebookFriends.Find(match) ?? _state.Data.OtherPlayers.Find(match);
+	}
+
+	/// <summary>
+	/// The player's entry on the list, or a request sent to the player when the list has room.
+	/// </summary>
+	private Ally Request(Ally player)
+	{
+		Ally ally = Allies.Find(a => a.Id == player.Id);
+		if (ally == null)
+		{
+			if (Allies.Count >= _state.Allies.MaxSize)
+			{
+				throw new RpcRefusal(ResponseCode.ERROR_APPLICATION, "INVALIDDATA - The ally list is full");
+			}
+			ally = new Ally { Id = player.Id, AllyCode = player.AllyCode, Name = player.Name, Level = player.Level, Trophies = player.Trophies, Status = Protos.AllyStatus.REQUESTSENT };
+			Allies.Add(ally);
+		}
+		return ally;
 	}
 
 	private Ally FindAlly(string allyId)

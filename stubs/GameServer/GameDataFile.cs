@@ -44,6 +44,10 @@ public class GameDataFile
 	public List<GuildData> Guilds { get; set; }
 	public AllyList Allies { get; set; }
 	/// <summary>
+	/// Players besides the Allies and FacebookFriends that an ally request finds (by id or code).
+	/// </summary>
+	public List<Ally> OtherPlayers { get; set; }
+	/// <summary>
 	/// The battles others fought against the player before it signed in (its defences), which its
 	/// history starts with.
 	/// </summary>

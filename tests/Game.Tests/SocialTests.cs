@@ -114,7 +114,8 @@ public class SocialTests : IDisposable
 
 	/// <summary>
 	/// The first ally code pays its award (a hero) through the incentive popup, whose claim shows
-	/// it in the pack opening and comes back to the ally popup.
+	/// it in the pack opening and comes back to the ally popup; the request shows the name of the
+	/// code's player, the same code again is told as sent, and a code of nobody as not found.
 	/// </summary>
 	[Fact]
 	public void TheAllyPopupListsAlliesRequestsOneByAllyCodeWithItsIncentiveAndRemovesOne()
@@ -126,7 +127,8 @@ public class SocialTests : IDisposable
 		Tap("AllyPopup_AddAlliesMoreInviteOptionsButton");
 		TapAndType("AllyPopup_EnterAllyCodeBox", "987654321");
 		Tap("AllyPopup_RedeemAllyCodeButton");
-		Assert.Contains(Domain.AllyList.Allies, a => a.AllyId == "987654321" && a.AllyStatus == AllyStatus.REQUEST_SENT);
+		Assert.Contains(Domain.AllyList.Allies, a => a.AllyId == "rival-1" && a.AllyStatus == AllyStatus.REQUEST_SENT);
+		Assert.Equal("Rival", Text("NameLabel"));
 
 		Tap("AddAllyIncentivePopup_OkButton");
 		Assert.Equal(1, _server.Calls("AllyListRpc/ClaimAllyCodeIncentive"));
@@ -135,6 +137,16 @@ public class SocialTests : IDisposable
 		Tap("SkipButton");
 		Tap("nextButton");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<AllyPopupView>(), 30f));
+		Tap("AllyPopup_AddAlliesMoreInviteOptionsButton");
+		TapAndType("AllyPopup_EnterAllyCodeBox", "987654321");
+		Tap("AllyPopup_RedeemAllyCodeButton");
+		Assert.Equal("ALLY_CODE_REDEEM_STATUS_YOUSENTREQUEST_TITLE", Text("MainMessageTitle"));
+		Tap("MainMessageButton");
+		TapAndType("AllyPopup_EnterAllyCodeBox", "123123123");
+		Tap("AllyPopup_RedeemAllyCodeButton");
+		Assert.True(EngineHost.RunUntil(() => Find("MainMessageTitle") != null, 30f));
+		Assert.Equal("ALLY_CODE_REDEEM_STATUS_ALLYNOTFOUND_TITLE", Text("MainMessageTitle"));
+		Tap("MainMessageButton");
 		Tap("AllyPopup_AllyListButton");
 		Tap("RemoveButton");
 		Tap("ConfirmButtonYes");
