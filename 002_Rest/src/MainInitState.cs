@@ -6,7 +6,8 @@ using Protos;
 /// with the roster, squads, runes, gear, events, PVE progress, missions and store (one combined
 /// player call), and the ally list; then the systems that work for the player start (remote
 /// logging, local notifications, social invites, the world scene), the main screen's scene loads
-/// and the main screen follows.
+/// and the main screen follows, after which the web player's page may make its Facebook invites
+/// (DeepLinkingSupport).
 /// </summary>
 public class MainInitState : State
 {
@@ -44,7 +45,12 @@ public class MainInitState : State
 		BootStrapLoader.InitializeInOrder(new Queue<IInitializable>(new IInitializable[]
 		{
 			_remoteLogger, _notificationManager, _socialInviteTriggers, _worldSceneSystem
-		}), () => _worldSceneSystem.LoadScene(_config.GetClientMainScreenScene(), () => StateController.Instance.EnterState<MainScreenState>()));
+		}), () => _worldSceneSystem.LoadScene(_config.GetClientMainScreenScene(), () =>
+		{
+			StateController.Instance.EnterState<MainScreenState>();
+			// Only the web player has the page's object.
+			if (DeepLinkingSupport.Instance != null) DeepLinkingSupport.Instance.AllowEnteringInviteMode = true;
+		}));
 	}
 
 	private void Failed(string message)

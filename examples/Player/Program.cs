@@ -1,6 +1,7 @@
 // The host's part of the game: the first scene holds the game's start (Main), frames run at 30 a
 // second of game time (paced to real time only while a request is in flight), every outside host
-// the game calls is answered by the local stand-in server, and typed lines drive the input.
+// the game calls is answered by the local stand-in server, and typed lines drive the input and the
+// web page's commands.
 // Standard output carries only the Player's replies; the game's log goes to standard error.
 using System;
 using System.Collections.Generic;
@@ -19,13 +20,16 @@ public static class Program
 	const float SettleSeconds = 1f;
 	/// <summary>Frames a drag takes to move from its start to its end.</summary>
 	const int DragSteps = 5;
+	/// <summary>The object the web page sends its commands to (OnCommand).</summary>
+	const string PageObject = "_DeepLinkingSupport";
 
 	static TextWriter reply;
 
 	/// <summary>
 	/// Player [PORT]: PORT is where the stand-in server (stubs/GameServer) listens, 8080 by default.
 	/// With WEB_PLAYER=1 in the environment the engine runs as a web player (Application.isWebPlayer),
-	/// else as the editor.
+	/// else as the editor; PAGE_URL, when set, is the address of the page it runs in
+	/// (Application.absoluteURL), e.g. an invite link with request_ids.
 	/// </summary>
 	public static int Main(string[] args)
 	{
@@ -33,6 +37,7 @@ public static class Program
 		reply = System.Console.Out;
 		System.Console.SetOut(System.Console.Error);
 		EngineHost.IsWebPlayer = Environment.GetEnvironmentVariable("WEB_PLAYER") == "1";
+		EngineHost.AbsoluteURL = Environment.GetEnvironmentVariable("PAGE_URL") ?? EngineHost.AbsoluteURL;
 
 		EngineHost.HostMap["*"] = "127.0.0.1:" + port;
 		// The start class is looked up by name, as the engine finds a scene's scripts.
@@ -45,7 +50,7 @@ public static class Program
 		EngineHost.FirstScene = () => new GameObject(StartClass).AddComponent(start);
 		Application.LoadLevel(0);
 		EngineHost.RunFor(StartupSeconds);
-		reply.WriteLine("ready: tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, dump, quit");
+		reply.WriteLine("ready: tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, page COMMAND, dump, quit");
 
 		string line;
 		while (!EngineHost.QuitRequested && (line = System.Console.In.ReadLine()) != null)
@@ -113,6 +118,17 @@ public static class Program
 				EngineHost.RunFor(float.Parse(argument, CultureInfo.InvariantCulture));
 				reply.WriteLine("waited " + argument + " s");
 				break;
+			case "page":
+				GameObject page = GameObject.Find(PageObject);
+				if (page == null)
+				{
+					reply.WriteLine("error: no page object " + PageObject + " (the web player has one)");
+					return;
+				}
+				page.SendMessage("OnCommand", argument);
+				EngineHost.RunFor(SettleSeconds);
+				reply.WriteLine("sent " + argument + " to the page object");
+				break;
 			case "dump":
 				foreach (iGUIElement e in EnabledElements())
 				{
@@ -120,7 +136,7 @@ public static class Program
 				}
 				break;
 			default:
-				reply.WriteLine("error: unknown command " + command + " (tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, dump, quit)");
+				reply.WriteLine("error: unknown command " + command + " (tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, page COMMAND, dump, quit)");
 				break;
 		}
 	}

@@ -5,8 +5,14 @@
 // - Logout signs the test user out.
 // - An app request (inviting friends) answers that it was sent to the test user's friends:
 //   "100000000000002" (Second Friend) and "100000000000003" (Third Friend).
-// - The Graph API answers "/me" (the test user's id, name and currency) and "/me/picture" (no
-//   picture); any other object is unknown and answers an error.
+// - Each test friend sent the test user one app request, its data the friend's ally code in the
+//   game: request "400000000000002" from Second Friend (ally code "200000002") and
+//   "400000000000003" from Third Friend (ally code "200000003").
+// - The Graph API answers "/me" (the test user's id, name and currency), "/me/picture" (no
+//   picture) and a GET of an app request to the test user (its id, sender and data); a DELETE of
+//   that request drops it. Any other object is unknown and answers an error.
+// - The deep link is the page the game runs in: the engine's Application.absoluteURL, which the
+//   host sets (an invite link carries "request_ids=").
 // - A Canvas payment answers unpaid: the person cancelled (error_code 1383010). Only a test's own
 //   code may set FB.Canvas.TestNextPaymentPaid to have the next payment answer paid; nothing in
 //   the game or the host may set it.
@@ -27,9 +33,14 @@ namespace Facebook
 		private static long _lastRequestId;
 
 		/// <summary>
-		/// The page the game runs in: the stand-in's games are not opened from a link.
+		/// The app requests the test friends sent the test user, until deleted: request id -> the
+		/// sender's id and the request's data (the sender's ally code).
 		/// </summary>
-		private const string PageUrl = "http://127.0.0.1/";
+		private static readonly Dictionary<string, string[]> ReceivedRequests = new Dictionary<string, string[]>
+		{
+			{ "400000000000002", new[] { "100000000000002", "200000002" } },
+			{ "400000000000003", new[] { "100000000000003", "200000003" } }
+		};
 
 		public static bool IsInitialized { get; private set; }
 
@@ -95,6 +106,7 @@ namespace Facebook
 		{
 			int queryStart = query.IndexOf('?');
 			string path = (queryStart < 0 ? query : query.Substring(0, queryStart)).TrimEnd('/');
+			string id = path.TrimStart('/');
 			FBResult result;
 			if (!IsLoggedIn)
 			{
@@ -110,6 +122,20 @@ namespace Facebook
 				{
 					{ "data", new Dictionary<string, object> { { "is_silhouette", true } } }
 				}), null);
+			}
+			else if (method == HttpMethod.GET && ReceivedRequests.ContainsKey(id))
+			{
+				string[] request = ReceivedRequests[id];
+				result = new FBResult(Json.Serialize(new Dictionary<string, object>
+				{
+					{ "id", id },
+					{ "from", new Dictionary<string, object> { { "id", request[0] } } },
+					{ "data", request[1] }
+				}), null);
+			}
+			else if (method == HttpMethod.DELETE && ReceivedRequests.Remove(id))
+			{
+				result = new FBResult(Json.Serialize(new Dictionary<string, object> { { "success", true } }), null);
 			}
 			else
 			{
@@ -158,11 +184,11 @@ namespace Facebook
 		}
 
 		/// <summary>
-		/// Answers the page the game runs in, which carries no request ids.
+		/// Answers the page the game runs in (Application.absoluteURL), with the request ids it carries.
 		/// </summary>
 		public static void GetDeepLink(FacebookDelegate callback)
 		{
-			callback(new FBResult(PageUrl, null));
+			callback(new FBResult(UnityEngine.Application.absoluteURL, null));
 		}
 
 		public static class Canvas

@@ -19,12 +19,14 @@ public class AccountTests : IDisposable
 	private const float MAX_SECONDS = 120f;
 
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "account-tests-" + Guid.NewGuid().ToString("N"));
+	private readonly string _pageUrl = EngineHost.AbsoluteURL;
 	private GameServer _server;
 
 	public void Dispose()
 	{
 		TestGame.Stop(_server, _dataPath);
 		EngineHost.IsWebPlayer = false;
+		EngineHost.AbsoluteURL = _pageUrl;
 		FB.Logout();
 	}
 
@@ -115,6 +117,27 @@ public class AccountTests : IDisposable
 
 		Assert.Equal(new[] { "Second Friend", "Third Friend" }, Domain.AllyList.Allies.Where(a => a.AllyId.StartsWith("fb-") && a.AllyStatus == AllyStatus.ALLIED).Select(a => a.Name));
 		Assert.Equal("FACEBOOK_INVITE_SUCCESS_MESSAGE", Element("MainMessageBody").label.text);
+	}
+
+	/// <summary>
+	/// The page is a friend's invite link: its app request becomes an ally request for the friend's
+	/// ally code (an ally of that id where the server does not know the code) and is deleted. The
+	/// page's music command reaches the game through its object's OnCommand.
+	/// </summary>
+	[Fact]
+	public void TheWebPlayersInviteLinkRequestsItsSenderAsAllyAndThePagesMusicCommandMutesTheMusic()
+	{
+		EngineHost.IsWebPlayer = true;
+		EngineHost.AbsoluteURL = "http://127.0.0.1/player.unity3d?request_ids=400000000000002";
+		Start(TestGame.DATA_FILE);
+
+		Assert.True(EngineHost.RunUntil(() => Domain.AllyList.Allies.Any(a => a.AllyStatus == AllyStatus.REQUEST_SENT && (a.AllyCode == 200000002 || a.AllyId == "200000002")), MAX_SECONDS));
+		string error = null;
+		FB.API("400000000000002", HttpMethod.GET, result => error = result.Error);
+		Assert.NotNull(error);
+
+		GameObject.Find("_DeepLinkingSupport").SendMessage("OnCommand", "InverseMusic");
+		Assert.Equal(1, Injector.Instance.Get<LocalPrefs>().GetSharedInt(AudioPoolSystem.MUSIC_MUTE_KEY));
 	}
 
 	private void Start(string dataFile)
