@@ -151,7 +151,10 @@ namespace UnityEngine
 		public static bool Button(Rect position, Texture image) { return DoButton(position); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return DoButton(position); }
 
-		/// <summary>A press inside makes the button hot; a release inside clicks it. Both events are used.</summary>
+		/// <summary>
+		/// A press inside makes the button hot and is used. The hot button's release lets it go and is used,
+		/// and clicks it when inside; a release over a button that is not hot does nothing.
+		/// </summary>
 		private static bool DoButton(Rect position)
 		{
 			int id = GUIUtility.GetControlID(FocusType.Native);
@@ -166,8 +169,10 @@ namespace UnityEngine
 					if (GUIUtility.hotControl == id) e.Use();
 					break;
 				case EventType.MouseUp:
-					if (GUIUtility.hotControl == id) GUIUtility.hotControl = 0;
-					if (Hit(position)) { e.Use(); s_Changed = true; return true; }
+					if (GUIUtility.hotControl != id) break;
+					GUIUtility.hotControl = 0;
+					e.Use();
+					if (Hit(position)) { s_Changed = true; return true; }
 					break;
 			}
 			return false;

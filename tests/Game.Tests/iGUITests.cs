@@ -5,8 +5,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The iGUI core through the library's own code: layout, a tap on a button, and an action
-	/// that tweens over frames.
+	/// The iGUI core through the library's own code: layout, a tap on a button (a drag let go over
+	/// it is no click), and an action that tweens over frames.
 	/// </summary>
 	[Collection("Engine")]
 	public class iGUITests
@@ -26,12 +26,15 @@ namespace Game.Tests
 		[InlineData(true, 0)]
 		public void TapOnButtonCallsItsCallbacksUnlessPassive(bool passive, int expected)
 		{
-			iGUIButton button = NewRoot().addElement<iGUIButton>(new Rect(100, 100, 200, 50));
+			iGUIRoot root = NewRoot();
+			iGUIButton button = root.addElement<iGUIButton>(new Rect(100, 100, 200, 50));
+			iGUIButton other = root.addElement<iGUIButton>(new Rect(400, 100, 200, 50));
 			button.passive = passive;
-			int downs = 0, clicks = 0, ups = 0;
+			int downs = 0, clicks = 0, ups = 0, otherClicks = 0;
 			button.clickDownCallback = caller => downs++;
 			button.clickCallback = caller => clicks++;
 			button.clickUpCallback = caller => ups++;
+			other.clickCallback = caller => otherClicks++;
 			EngineHost.RunFrame();
 
 			EngineHost.MouseDown(150, 120);
@@ -46,6 +49,16 @@ namespace Game.Tests
 
 			EngineHost.Tap(50, 50);
 			Assert.Equal(expected, clicks);
+
+			// A drag from the other button let go over this one clicks neither.
+			EngineHost.MouseDown(450, 120);
+			EngineHost.RunFrame();
+			EngineHost.MoveMouse(150, 120);
+			EngineHost.RunFrame();
+			EngineHost.MouseUp(150, 120);
+			EngineHost.RunFrame();
+			Assert.Equal(expected, clicks);
+			Assert.Equal(0, otherClicks);
 		}
 
 		[Fact]
