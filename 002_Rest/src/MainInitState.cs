@@ -49,7 +49,10 @@ public class MainInitState : State
 		{
 			StateController.Instance.EnterState<MainScreenState>();
 			// Only the web player has the page's object.
-			if (DeepLinkingSupport.Instance != null) DeepLinkingSupport.Instance.AllowEnteringInviteMode = true;
+			if (DeepLinkingSupport.Instance != null)
+			{
+				DeepLinkingSupport.Instance.AllowEnteringInviteMode = true;
+			}
 		}));
 	}
 

@@ -24,6 +24,9 @@ public class MainScreenView : ScreenView
 	private const string PVE_LABEL_LOC_KEY = "BUTTON_MAINSCREEN_PVE";
 	private const string BATTLE_LABEL_LOC_KEY = "BUTTON_MAINSCREEN_BATTLE";
 
+	[Inject]
+	private GuildHelper _guildHelper;
+
 	private MainScreenElements Elements
 	{
 		get { return (MainScreenElements)_elements; }
@@ -204,7 +207,8 @@ public class MainScreenView : ScreenView
 	}
 
 	/// <summary>
-	/// The guild opens at the player level the server names; its chat once the player is in a guild.
+	/// The guild opens at the player level the server names; its chat once the player is a member of
+	/// a guild, not while it has only applied to one.
 	/// </summary>
 	private void UpdateGuildButtons()
 	{
@@ -213,7 +217,7 @@ public class MainScreenView : ScreenView
 			return;
 		}
 		bool guildUnlocked = _domain.Player.Level >= _domain.Player.GuildFeatureUnlockLevel;
-		bool inGuild = _domain.Player.Guild != null;
+		bool inGuild = _guildHelper.IsPlayerAGuildMember();
 		Elements.EnabledGuildButtonContainer.setEnabled(guildUnlocked);
 		Elements.DisabledGuildButtonContainer.setEnabled(!guildUnlocked);
 		Elements.EnabledGuildChatButtonContainer.setEnabled(guildUnlocked && inGuild);

@@ -6,8 +6,8 @@
 // - An app request (inviting friends) answers that it was sent to the test user's friends:
 //   "100000000000002" (Second Friend) and "100000000000003" (Third Friend).
 // - Each test friend sent the test user one app request, its data the friend's ally code in the
-//   game: request "400000000000002" from Second Friend (ally code "200000002") and
-//   "400000000000003" from Third Friend (ally code "200000003").
+//   game: request "400000000000002" from Second Friend (ally code "222333444") and
+//   "400000000000003" from Third Friend (ally code "333444555").
 // - The Graph API answers "/me" (the test user's id, name and currency), "/me/picture" (no
 //   picture) and a GET of an app request to the test user (its id, sender and data); a DELETE of
 //   that request drops it. Any other object is unknown and answers an error.
@@ -38,8 +38,8 @@ namespace Facebook
 		/// </summary>
 		private static readonly Dictionary<string, string[]> ReceivedRequests = new Dictionary<string, string[]>
 		{
-			{ "400000000000002", new[] { "100000000000002", "200000002" } },
-			{ "400000000000003", new[] { "100000000000003", "200000003" } }
+			{ "400000000000002", new[] { "100000000000002", "222333444" } },
+			{ "400000000000003", new[] { "100000000000003", "333444555" } }
 		};
 
 		public static bool IsInitialized { get; private set; }

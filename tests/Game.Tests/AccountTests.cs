@@ -121,8 +121,8 @@ public class AccountTests : IDisposable
 
 	/// <summary>
 	/// The page is a friend's invite link: its app request becomes an ally request for the friend's
-	/// ally code (an ally of that id where the server does not know the code) and is deleted. The
-	/// page's music command reaches the game through its object's OnCommand.
+	/// ally code, the friend's player, and is deleted. The page's music command reaches the game
+	/// through its object's OnCommand.
 	/// </summary>
 	[Fact]
 	public void TheWebPlayersInviteLinkRequestsItsSenderAsAllyAndThePagesMusicCommandMutesTheMusic()
@@ -131,7 +131,7 @@ public class AccountTests : IDisposable
 		EngineHost.AbsoluteURL = "http://127.0.0.1/player.unity3d?request_ids=400000000000002";
 		Start(TestGame.DATA_FILE);
 
-		Assert.True(EngineHost.RunUntil(() => Domain.AllyList.Allies.Any(a => a.AllyStatus == AllyStatus.REQUEST_SENT && (a.AllyCode == 200000002 || a.AllyId == "200000002")), MAX_SECONDS));
+		Assert.True(EngineHost.RunUntil(() => Domain.AllyList.Allies.Any(a => a.AllyStatus == AllyStatus.REQUEST_SENT && a.AllyCode == 222333444 && a.Name == "Second Friend"), MAX_SECONDS));
 		string error = null;
 		FB.API("400000000000002", HttpMethod.GET, result => error = result.Error);
 		Assert.NotNull(error);

@@ -71,6 +71,27 @@ public class SocialTests : IDisposable
 		Assert.True(UIC.IsVisible<GuildFindPopupView>());
 	}
 
+	/// <summary>
+	/// An application to a guild that takes applications makes the player no member: the main
+	/// screen's guild chat button stays off.
+	/// </summary>
+	[Fact]
+	public void AGuildAppliedToLeavesTheGuildChatOff()
+	{
+		Domain.Player.Level = Domain.Player.GuildFeatureUnlockLevel;
+		UIC.ShowView<GuildFindPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+		EngineHost.RunFor(2f);
+		TapAndType("GuildNameTextfield", "closed");
+		Tap("FindGuildButton");
+		Tap("SelectButton");
+		Tap("JoinGuildButton");
+		TapAndType("ApplicationTextfield", "Let me in");
+		Tap("SubmitButton");
+		Assert.Equal("Closed Guild", Domain.Player.Guild.Name);
+		Assert.NotNull(Find("DisabledGuildChatButtonElement"));
+		Assert.Null(Find("EnabledGuildChatButtonElement"));
+	}
+
 	[Fact]
 	public void ACreatedGuildHasThePlayerAsLeaderForItsCostInGold()
 	{
