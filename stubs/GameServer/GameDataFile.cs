@@ -30,6 +30,10 @@ public class GameDataFile
 	public PlayerResponse Player { get; set; }
 	public GameEventResponse GameEvents { get; set; }
 	/// <summary>
+	/// Seconds a rune the server makes (bought, crafted, awarded) stays in the inventory unused.
+	/// </summary>
+	public long RuneInventoryLifetime { get; set; }
+	/// <summary>
 	/// The player that matchmaking finds.
 	/// </summary>
 	public MatchedPlayer Opponent { get; set; }

@@ -113,7 +113,8 @@ public class GameState
 
 	/// <summary>
 	/// Adds a copy of an award to the player: its items to the wallet, its units, runes and gear
-	/// (given ids when they have none) to the player's lists. Returns the copy, ids and all.
+	/// (given ids when they have none) to the player's lists, a rune without an inventory expiry
+	/// one the game data's rune inventory lifetime from now. Returns the copy, ids and all.
 	/// </summary>
 	public InventoryDelta Grant(InventoryDelta award)
 	{
@@ -134,6 +135,7 @@ public class GameState
 		foreach (Rune rune in award.Rune)
 		{
 			rune.Id = string.IsNullOrEmpty(rune.Id) ? NewId("rune") : rune.Id;
+			rune.InventoryExpireTime = rune.InventoryExpireTime == 0 ? Now() + Data.RuneInventoryLifetime : rune.InventoryExpireTime;
 			Player.Rune.Add(rune);
 		}
 		foreach (Gear gear in award.Gear)

@@ -9,6 +9,9 @@ using Protos;
 /// </summary>
 public class PlayerRpcHandlers
 {
+	private const int ENERGY = (int)CurrencyEnum.Energy;
+	private const int STAMINA = (int)CurrencyEnum.Stamina;
+
 	private readonly GameState _state;
 
 	public PlayerRpcHandlers(GameState state)
@@ -152,7 +155,8 @@ public class PlayerRpcHandlers
 	}
 
 	/// <summary>
-	/// Claims a message's items (each Claim's Type is the item, Quantity its amount).
+	/// Claims a message's items (each Claim's Type is the item, Quantity its amount). Energy and
+	/// stamina claimed bring their full times nearer; the reply carries both.
 	/// </summary>
 	public ClaimResponse Claim(ClaimRequest request)
 	{
@@ -170,7 +174,26 @@ public class PlayerRpcHandlers
 				claim.Claimed = true;
 			}
 		}
-		return new ClaimResponse { Id = request.Id, InventoryDelta = _state.Grant(delta), CurrentServerTime = GameState.Now() };
+		Player.EnergyFullTime = Gain(Player.EnergyFullTime, Player.EnergyRegenRate, delta.Item.Where(i => i.Id == ENERGY).Sum(i => i.Quantity));
+		Player.StaminaFullTime = Gain(Player.StaminaFullTime, Player.StaminaRegenRate, delta.Item.Where(i => i.Id == STAMINA).Sum(i => i.Quantity));
+		return new ClaimResponse
+		{
+			Id = request.Id,
+			InventoryDelta = _state.Grant(delta),
+			CurrentServerTime = GameState.Now(),
+			EnergyFullTime = Player.EnergyFullTime,
+			StaminaFullTime = Player.StaminaFullTime
+		};
+	}
+
+	/// <summary>
+	/// Energy and stamina are kept as the time they are full again, one point coming back each
+	/// regen period: points gained put that time that many periods earlier, but not before now.
+	/// E.g. 300 s a point, full in 1300 s: gaining 2 makes it full in 700 s.
+	/// </summary>
+	private static long Gain(long fullTime, int regenRate, int points)
+	{
+		return Math.Max(GameState.Now(), fullTime - (long)points * regenRate);
 	}
 
 	/// <summary>

@@ -44,6 +44,28 @@ public class NewsAndGalleryTests : IDisposable
 	}
 
 	/// <summary>
+	/// A message's energy claimed below full adds just its amount: the boss node takes 2 of the
+	/// 20, the claim gives its 1 back.
+	/// </summary>
+	[Fact]
+	public void AMessagesEnergyClaimedBelowFullAddsJustItsAmount()
+	{
+		Domain domain = Injector.Instance.Get<Domain>();
+		bool fought = false;
+		Services.DoPVE(new ServiceActions(() => fought = true, error => { }), new Protos.BattleRequest { SquadIndex = domain.Squads.CurrentSquadIndex, TargetId = "map1", PveNodeStep = 3 });
+		Assert.True(EngineHost.RunUntil(() => fought, 120f));
+		// The top bar flashes a change for 2 seconds before it shows the number.
+		EngineHost.RunFor(3f);
+		Assert.Equal("18", Text("EnergyNumeratorLabel"));
+
+		Tap("NewsFeedButtonElement");
+		Tap("NewsFeed_Button");
+
+		EngineHost.RunFor(3f);
+		Assert.Equal("19", Text("EnergyNumeratorLabel"));
+	}
+
+	/// <summary>
 	/// A hero's page loads the hero at the gallery's marker, each tier button shows the hero of its
 	/// promotion level in the group, and Home leaves for the main screen.
 	/// </summary>

@@ -222,6 +222,7 @@ public class RosterTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/CraftRunes") == 1, 10));
 		EngineHost.RunFor(1);
 		Assert.Equal(new[] { "rune_power_2" }, Injector.Instance.Get<Domain>().Runes.Runes.Select(r => r.DefinitionId));
+		Assert.Equal(1, Injector.Instance.Get<Domain>().Runes.GetAvailableRuneCount());
 	}
 
 	/// <summary>
