@@ -22,6 +22,8 @@ public static class Program
 	const int DragSteps = 5;
 	/// <summary>The object the web page sends its commands to (OnCommand).</summary>
 	const string PageObject = "_DeepLinkingSupport";
+	/// <summary>The commands, as the ready line and an unknown command's error list them.</summary>
+	const string Commands = "tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, page COMMAND, dump, quit";
 
 	static TextWriter reply;
 
@@ -50,7 +52,7 @@ public static class Program
 		EngineHost.FirstScene = () => new GameObject(StartClass).AddComponent(start);
 		Application.LoadLevel(0);
 		EngineHost.RunFor(StartupSeconds);
-		reply.WriteLine("ready: tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, page COMMAND, dump, quit");
+		reply.WriteLine("ready: " + Commands);
 
 		string line;
 		while (!EngineHost.QuitRequested && (line = System.Console.In.ReadLine()) != null)
@@ -136,7 +138,7 @@ public static class Program
 				}
 				break;
 			default:
-				reply.WriteLine("error: unknown command " + command + " (tap NAME [N], drag NAME TARGET, type TEXT, key KEYCODE, wait SECONDS, page COMMAND, dump, quit)");
+				reply.WriteLine("error: unknown command " + command + " (" + Commands + ")");
 				break;
 		}
 	}
