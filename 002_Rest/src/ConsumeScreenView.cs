@@ -15,14 +15,12 @@ using UnityEngine;
 public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 {
 	private const string UNIT_SMART = "UnitSmart";
-	private const string UNIT_DETAILS_SMART = "UnitDetailsSmart";
 	private const int UNITS_PER_PAGE = 40;
 
 	private HeroesScreensNavSmartElements _navBar;
 	private SmartObjectPool _unitSmartPool;
 	private SmartObjectPool _unitDetailsPool;
-	private UnitDetailsSmartElements _unitDetails;
-	private bool _infoMode;
+	private UnitInfoMode _infoMode;
 	private readonly DragUnitCollection _roster = new DragUnitCollection();
 	private bool _reverseSort;
 
@@ -60,7 +58,7 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_SMART, pool =>
 		{
 			_unitSmartPool = pool;
-			SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_DETAILS_SMART, detailsPool =>
+			SmartObjectPool.GetOrCreateSmartObjectPool(UnitInfoMode.UNIT_DETAILS_SMART, detailsPool =>
 			{
 				_unitDetailsPool = detailsPool;
 				callback(this, true);
@@ -86,10 +84,8 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		Elements.ConsumeScreen_TrainingPVEButton.clickUpCallback = AsyncBlockInput(caller => GotoState<BattleMapScreenState>(), BusyOverlay.BusyOverlayMode.rotatingTips);
 		Elements.ConsumeScreen_TrainingPVPButton.clickUpCallback = AsyncBlockInput(OnPVP);
 		Elements.ConsumeScreen_trainMultipleButton.clickUpCallback = BlockInput(OnTrainMultiple);
-		Elements.ConsumeScreen_InfoButton.clickUpCallback = caller => OnInfo(!_infoMode);
-		Elements.ConsumeScreen_UnitDetailsCloseButton.clickUpCallback = caller => OnInfo(false);
-		Elements.ConsumeScreen_TapForInfoLabel.label.text = _localizationManager.Localize("TAP_FOR_INFO");
-		ShowInfoMode(false);
+		_infoMode = new UnitInfoMode(Elements.ConsumeScreen_InfoButton, Elements.ConsumeScreen_UnitDetailsCloseButton, Elements.ConsumeScreen_TapForInfoLabel,
+			Elements.ConsumeScreen_UnitDetailsContainer, _unitDetailsPool, ShowTarget);
 
 		_roster.SetContext(this);
 		Elements.PaginatedGrid.SetCollection(_roster);
@@ -130,9 +126,10 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 	public override bool UIC_Destroy(UIC_Callback callback)
 	{
 		_roster.Clear();
-		if (_unitDetails != null)
+		// A screen that never became ready has no info mode.
+		if (_infoMode != null)
 		{
-			_unitDetailsPool.CleanElement(_unitDetails.gameObject);
+			_infoMode.Release();
 		}
 		ResourceCacheUtil.ReleaseAndClearResourceHandles(_textureHandles);
 		return base.UIC_Destroy(callback);
@@ -212,9 +209,9 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 	private void OnUnitClicked(string uuid)
 	{
 		UnitDO unit = _domain.Roster.GetUnitByUuid(uuid);
-		if (_infoMode)
+		if (_infoMode.On)
 		{
-			ShowUnitDetails(unit);
+			_infoMode.ShowUnitDetails(unit);
 			return;
 		}
 
@@ -243,35 +240,6 @@ public class ConsumeScreenView : ScreenView, IDragUnitCollectionContext
 		{
 			AudioPoolSystem.Instance.PlayUnitPlaceFail();
 		}
-	}
-
-	private void OnInfo(bool infoMode)
-	{
-		AudioPoolSystem.Instance.PlayUIButtonClick();
-		ShowInfoMode(infoMode);
-	}
-
-	/// <summary>
-	/// In info mode the tap-for-info hint shows and a tapped hero's details open; out of it the
-	/// details close.
-	/// </summary>
-	private void ShowInfoMode(bool infoMode)
-	{
-		_infoMode = infoMode;
-		Elements.ConsumeScreen_TapForInfoLabel.setEnabled(infoMode);
-		Elements.ConsumeScreen_UnitDetailsContainer.setEnabled(false);
-	}
-
-	private void ShowUnitDetails(UnitDO unit)
-	{
-		if (_unitDetails == null)
-		{
-			_unitDetails = SmartObjectUtil.PushListItemWithAllocatedElement<UnitDetailsSmartElements>(Elements.ConsumeScreen_UnitDetailsContainer, _unitDetailsPool.GetElement());
-			_unitDetails.Evolved = evolved => ShowTarget();
-		}
-		_unitDetails.ShowUnit(unit);
-		Elements.ConsumeScreen_UnitDetailsContainer.setEnabled(true);
-		Elements.ConsumeScreen_UnitDetailsContainer.refreshRect();
 	}
 
 	#endregion

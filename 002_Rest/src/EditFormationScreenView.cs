@@ -15,7 +15,6 @@ using UnityEngine;
 public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 {
 	private const string UNIT_SMART = "UnitSmart";
-	private const string UNIT_DETAILS_SMART = "UnitDetailsSmart";
 	private const int UNITS_PER_PAGE = 40;
 
 	[Inject]
@@ -26,8 +25,7 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 	private HeroesScreensNavSmartElements _navBar;
 	private SmartObjectPool _unitSmartPool;
 	private SmartObjectPool _unitDetailsPool;
-	private UnitDetailsSmartElements _unitDetails;
-	private bool _infoMode;
+	private UnitInfoMode _infoMode;
 	private readonly DragUnitCollection _roster = new DragUnitCollection();
 	private bool _squadsChanged;
 
@@ -66,7 +64,7 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 		SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_SMART, pool =>
 		{
 			_unitSmartPool = pool;
-			SmartObjectPool.GetOrCreateSmartObjectPool(UNIT_DETAILS_SMART, detailsPool =>
+			SmartObjectPool.GetOrCreateSmartObjectPool(UnitInfoMode.UNIT_DETAILS_SMART, detailsPool =>
 			{
 				_unitDetailsPool = detailsPool;
 				callback(this, true);
@@ -83,10 +81,8 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 		Elements.TitleLabel.label.text = _localizationManager.Localize("SQUAD_BUTTON_LABEL");
 		Elements.StoreButton.clickUpCallback = AsyncBlockInput(OnStore);
 		Elements.EditFormationBattleButton.clickUpCallback = AsyncBlockInput(OnBattle, BusyOverlay.BusyOverlayMode.rotatingTips);
-		Elements.InfoButton.clickUpCallback = caller => OnInfo(!_infoMode);
-		Elements.EditFormation_UnitDetailsCloseButton.clickUpCallback = caller => OnInfo(false);
-		Elements.TapForInfoLabel.label.text = _localizationManager.Localize("TAP_FOR_INFO");
-		ShowInfoMode(false);
+		_infoMode = new UnitInfoMode(Elements.InfoButton, Elements.EditFormation_UnitDetailsCloseButton, Elements.TapForInfoLabel,
+			Elements.EditFormation_UnitDetailsContainer, _unitDetailsPool, ShowRoster);
 
 		_roster.SetContext(this);
 		Elements.PaginatedGrid.SetCollection(_roster);
@@ -154,9 +150,10 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 		Elements.SquadCollectionView.SquadButtonLockedClicked -= OnSquadButtonLockedClicked;
 		Elements.SquadCollectionView.ClearBoundItem();
 		_roster.Clear();
-		if (_unitDetails != null)
+		// A screen that never became ready has no info mode.
+		if (_infoMode != null)
 		{
-			_unitDetailsPool.CleanElement(_unitDetails.gameObject);
+			_infoMode.Release();
 		}
 		ResourceCacheUtil.ReleaseAndClearResourceHandles(_textureHandles);
 
@@ -227,9 +224,9 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 
 	private void OnUnitClicked(string uuid)
 	{
-		if (_infoMode)
+		if (_infoMode.On)
 		{
-			ShowUnitDetails(_domain.Roster.GetUnitByUuid(uuid));
+			_infoMode.ShowUnitDetails(_domain.Roster.GetUnitByUuid(uuid));
 			return;
 		}
 
@@ -286,35 +283,6 @@ public class EditFormationScreenView : ScreenView, IDragUnitCollectionContext
 			}
 		}
 		return false;
-	}
-
-	private void OnInfo(bool infoMode)
-	{
-		AudioPoolSystem.Instance.PlayUIButtonClick();
-		ShowInfoMode(infoMode);
-	}
-
-	/// <summary>
-	/// In info mode the tap-for-info hint shows and a tapped hero's details open; out of it the
-	/// details close.
-	/// </summary>
-	private void ShowInfoMode(bool infoMode)
-	{
-		_infoMode = infoMode;
-		Elements.TapForInfoLabel.setEnabled(infoMode);
-		Elements.EditFormation_UnitDetailsContainer.setEnabled(false);
-	}
-
-	private void ShowUnitDetails(UnitDO unit)
-	{
-		if (_unitDetails == null)
-		{
-			_unitDetails = SmartObjectUtil.PushListItemWithAllocatedElement<UnitDetailsSmartElements>(Elements.EditFormation_UnitDetailsContainer, _unitDetailsPool.GetElement());
-			_unitDetails.Evolved = evolved => ShowRoster();
-		}
-		_unitDetails.ShowUnit(unit);
-		Elements.EditFormation_UnitDetailsContainer.setEnabled(true);
-		Elements.EditFormation_UnitDetailsContainer.refreshRect();
 	}
 
 	#endregion
