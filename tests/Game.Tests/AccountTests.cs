@@ -143,8 +143,7 @@ public class AccountTests : IDisposable
 	private void Start(string dataFile)
 	{
 		_server = TestGame.StartServer(_dataPath, dataFile);
-		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		Assert.True(StartGame());
 	}
 
 	/// <summary>
@@ -156,6 +155,6 @@ public class AccountTests : IDisposable
 		Injector before = Injector.Instance;
 		Tap("OptionsButton");
 		Tap("FBConnectButton");
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		Assert.True(EngineHost.RunUntil(() => MainScreenShownBy(before), MAX_SECONDS));
 	}
 }

@@ -13,8 +13,6 @@ using Xunit;
 [Collection("Engine")]
 public class AssetTests : IDisposable
 {
-	private const float MAX_SECONDS = 120f;
-
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "asset-tests-" + Guid.NewGuid().ToString("N"));
 	private readonly GameServer _server;
 
@@ -32,7 +30,7 @@ public class AssetTests : IDisposable
 	[Fact]
 	public void TheInitialLoadReadsTheManifestFromTheResourceServerAndDumpcacheListsTheScreensResources()
 	{
-		Assert.True(Start());
+		Assert.True(TestGame.StartGame());
 
 		IAssetLoader loader = Injector.Instance.Get<AssetLoaderProvider>().Get();
 		Assert.Equal(Injector.Instance.Get<Client>().GetResourceServer() + "/bundles/1", loader.GetAssetRoot());
@@ -49,7 +47,7 @@ public class AssetTests : IDisposable
 	[Fact]
 	public void AResourceAskedForTwiceIsLoadedOnceAndUnloadedWhenTheLastHolderReleasesIt()
 	{
-		Assert.True(Start());
+		Assert.True(TestGame.StartGame());
 		ResourceCache cache = Injector.Instance.Get<ResourceCache>();
 		int loaded = 0;
 
@@ -71,7 +69,7 @@ public class AssetTests : IDisposable
 	[Fact]
 	public void TheManifestMapsAResourceNameToItsBundle()
 	{
-		Assert.True(Start());
+		Assert.True(TestGame.StartGame());
 		IAssetLoader loader = Injector.Instance.Get<AssetLoaderProvider>().Get();
 		string loaded = null;
 		AssetErrorCode? error = null;
@@ -108,15 +106,5 @@ public class AssetTests : IDisposable
 		Assert.Equal(1, retries);
 		Assert.Equal(AssetDownloadResult.FAILURE_INCOMPATIBLE_ASSETS, result.GetResult());
 		Assert.StartsWith("softcurrency: ", result.GetErrorMessage());
-	}
-
-	/// <summary>
-	/// Loads the first scene and runs frames until the main screen shows.
-	/// </summary>
-	private static bool Start()
-	{
-		Injector before = Injector.Instance;
-		Application.LoadLevel(0);
-		return EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS);
 	}
 }

@@ -106,9 +106,7 @@ public class BattleTests : IDisposable
 
 	private static Domain FightOnTheServer()
 	{
-		Injector before = Injector.Instance;
-		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		Assert.True(TestGame.StartGame());
 		Domain domain = Injector.Instance.Get<Domain>();
 		bool fought = false;
 		Services.DoBattle(new ServiceActions(() => fought = true, error => { }), new Protos.BattleRequest { SquadIndex = domain.Squads.CurrentSquadIndex });

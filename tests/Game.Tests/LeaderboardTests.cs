@@ -25,8 +25,7 @@ public class LeaderboardTests : IDisposable
 	public LeaderboardTests()
 	{
 		_server = TestGame.StartServer(_dataPath);
-		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		Assert.True(StartGame());
 	}
 
 	public void Dispose()

@@ -24,10 +24,7 @@ public class MapTests : IDisposable
 	public MapTests()
 	{
 		_server = TestGame.StartServer(_dataPath);
-		// The last test's injector stays until the start makes a new one, which the game is then run by.
-		Injector before = Injector.Instance;
-		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+		Assert.True(StartGame());
 	}
 
 	public void Dispose()

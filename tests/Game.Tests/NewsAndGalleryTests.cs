@@ -19,9 +19,7 @@ public class NewsAndGalleryTests : IDisposable
 	public NewsAndGalleryTests()
 	{
 		_server = TestGame.StartServer(_dataPath);
-		Injector before = Injector.Instance;
-		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), 120f));
+		Assert.True(StartGame());
 	}
 
 	public void Dispose()

@@ -36,7 +36,7 @@ public class OutsideServicesTests : IDisposable
 		EngineHost.IsWebPlayer = true;
 		int before = SynergyEndpoints.Events.Count;
 
-		Assert.True(Start());
+		Assert.True(TestGame.StartGame());
 
 		Domain domain = Injector.Instance.Get<Domain>();
 		Assert.Equal(GameDataFile.Load(TestGame.DATA_FILE).Player.SynergyId, domain.Player.SynergyId);
@@ -51,7 +51,7 @@ public class OutsideServicesTests : IDisposable
 	public void ARealMoneyPurchaseThatAnswersUnpaidCreditsNothing(bool webPlayer)
 	{
 		EngineHost.IsWebPlayer = webPlayer;
-		Assert.True(Start());
+		Assert.True(TestGame.StartGame());
 		Domain domain = Injector.Instance.Get<Domain>();
 		PrototypeSynergyService synergy = Injector.Instance.Get<PrototypeSynergyService>();
 		int gems = domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems);
@@ -70,15 +70,5 @@ public class OutsideServicesTests : IDisposable
 		Assert.False(synergy.IsTransactionInProgress());
 		Assert.Equal(0, _server.Calls("StoreRpc/BuyItem"));
 		Assert.Equal(gems, domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems));
-	}
-
-	/// <summary>
-	/// Loads the first scene and runs frames until the main screen of a new injector shows.
-	/// </summary>
-	private static bool Start()
-	{
-		Injector before = Injector.Instance;
-		Application.LoadLevel(0);
-		return EngineHost.RunUntil(() => Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>(), MAX_SECONDS);
 	}
 }

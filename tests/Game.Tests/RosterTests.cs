@@ -21,8 +21,7 @@ public class RosterTests : IDisposable
 	public RosterTests()
 	{
 		_server = TestGame.StartServer(_dataPath);
-		Application.LoadLevel(0);
-		Assert.True(EngineHost.RunUntil(MainScreenShown, MAX_SECONDS));
+		Assert.True(StartGame());
 	}
 
 	public void Dispose()
@@ -41,7 +40,7 @@ public class RosterTests : IDisposable
 		Assert.True(EngineHost.RunUntil(() => _server.Calls("UnitRpc/UpdateSquad") == 1, 10));
 		Injector.Instance.Get<LifecycleController>().Reboot();
 
-		Assert.True(EngineHost.RunUntil(() => Injector.Instance != before && MainScreenShown(), MAX_SECONDS));
+		Assert.True(EngineHost.RunUntil(() => MainScreenShownBy(before), MAX_SECONDS));
 		Assert.Equal(new[] { "unit-a", "unit-b", "unit-c" }, Injector.Instance.Get<Domain>().Squads.GetSquadAtIndex(0).UnitUUIDs.OrderBy(id => id));
 	}
 
@@ -232,11 +231,6 @@ public class RosterTests : IDisposable
 	{
 		Tap("SquadSlotButton2");
 		TapUnit("unit-c");
-	}
-
-	private static bool MainScreenShown()
-	{
-		return Injector.Instance != null && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
 	}
 
 	private static void Open<TView>(string button) where TView : class, IView

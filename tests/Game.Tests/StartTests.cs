@@ -33,7 +33,7 @@ public class StartTests : IDisposable
 	{
 		GameDataFile data = GameDataFile.Load(TestGame.DATA_FILE);
 
-		Assert.True(Start());
+		Assert.True(TestGame.StartGame());
 
 		Domain domain = Injector.Instance.Get<Domain>();
 		Assert.False(string.IsNullOrEmpty(domain.Authentication.AuthId));
@@ -50,29 +50,11 @@ public class StartTests : IDisposable
 	[Fact]
 	public void ARebootStartsAgainFromTheStartClassWithANewInjector()
 	{
-		Assert.True(Start());
+		Assert.True(TestGame.StartGame());
 		Injector first = Injector.Instance;
 
 		first.Get<LifecycleController>().Reboot();
 
-		Assert.True(EngineHost.RunUntil(() => MainScreenShownBy(first), MAX_SECONDS));
-	}
-
-	/// <summary>
-	/// Loads the first scene and runs frames until the main screen shows.
-	/// </summary>
-	private static bool Start()
-	{
-		Injector before = Injector.Instance;
-		Application.LoadLevel(0);
-		return EngineHost.RunUntil(() => MainScreenShownBy(before), MAX_SECONDS);
-	}
-
-	/// <summary>
-	/// The main screen of an injector made after the given one shows.
-	/// </summary>
-	private static bool MainScreenShownBy(Injector before)
-	{
-		return Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
+		Assert.True(EngineHost.RunUntil(() => TestGame.MainScreenShownBy(first), MAX_SECONDS));
 	}
 }

@@ -37,6 +37,26 @@ public static class TestGame
 	}
 
 	/// <summary>
+	/// Loads the first scene, as the player starts the game, and runs frames until its main screen
+	/// shows. The last test's injector stays until the start makes a new one, which the game is then
+	/// run by.
+	/// </summary>
+	public static bool StartGame()
+	{
+		Injector before = Injector.Instance;
+		Application.LoadLevel(0);
+		return EngineHost.RunUntil(() => MainScreenShownBy(before), MAX_SECONDS);
+	}
+
+	/// <summary>
+	/// The main screen of an injector made after the given one shows.
+	/// </summary>
+	public static bool MainScreenShownBy(Injector before)
+	{
+		return Injector.Instance != before && StateController.Instance.IsStateActive(typeof(MainScreenState)) && UIC.IsVisible<MainScreenView>();
+	}
+
+	/// <summary>
 	/// The program's own reset lets go of what it holds in statics, as before a reboot.
 	/// </summary>
 	public static void Stop(GameServer server, string dataPath)
