@@ -1,6 +1,7 @@
 // Stand-in for the game's server: the one in-memory player and the data it is answered from.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Protos;
 
 /// <summary>
@@ -12,6 +13,7 @@ public class GameState
 {
 	private readonly string _dataFile;
 	private int _lastId;
+	private string _dataText;
 
 	public GameState(string dataFile)
 	{
@@ -40,6 +42,7 @@ public class GameState
 	public void Reset()
 	{
 		Data = GameDataFile.Load(_dataFile);
+		_dataText = File.ReadAllText(_dataFile);
 		TakePlayer(Data.Player);
 		Allies = Data.Allies;
 		History = Data.History ?? new List<BattleRecord>();
@@ -77,9 +80,18 @@ public class GameState
 		return authId == AuthId && authToken == AuthToken;
 	}
 
+	/// <summary>
+	/// An id of the prefix that names nothing the data file already holds.
+	/// </summary>
 	public string NewId(string prefix)
 	{
-		return prefix + "-" + ++_lastId;
+		string id;
+		do
+		{
+			id = prefix + "-" + ++_lastId;
+		}
+		while (_dataText.Contains("\"" + id + "\""));
+		return id;
 	}
 
 	public int Amount(int itemId)
