@@ -82,6 +82,30 @@ public class MapTests : IDisposable
 		Assert.Equal("MAP_MAP1_NODE_2_NAME", Text("NodeTitleLabel"));
 	}
 
+	/// <summary>
+	/// The results of a won node offer its PVE buttons and no PVP one: those lie in the container
+	/// that the results switch off for a campaign battle.
+	/// </summary>
+	[Fact]
+	public void TheResultsOfAWonNodeShowThePveButtonsAndNoPvpOne()
+	{
+		StateController.Instance.EnterState<BattleMapScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>(), MAX_SECONDS));
+		Tap("AboutCloseButton");
+		Tap("BMGoButton");
+		Tap("FightButton");
+		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+		Tap("ContinueButton");
+		Tap("WholeScreenButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleResultsPopupView>(), MAX_SECONDS));
+
+		Assert.NotNull(Find("pveContinueButton"));
+		Assert.NotNull(Find("mapButton"));
+		Assert.Null(Find("pvpContinueButton"));
+		StateController.Instance.EnterState<MainScreenState>();
+		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
+	}
+
 	[Fact]
 	public void AProvingGroundsBattleAgainstTheMatchedOpponentWinsItsTrophiesAndAward()
 	{
