@@ -157,6 +157,7 @@ public class MapTests : IDisposable
 
 		Assert.True(EngineHost.RunUntil(() => nexus.IsUnlocked, MAX_SECONDS));
 		Assert.Equal(0, Domain.Player.CurrencyOnHand(KEY));
+		Assert.Null(Find("NexusEvent_unlockEventButton"));
 
 		Tap("NexusEvent_enter");
 		Tap("NexusMap_enter");
