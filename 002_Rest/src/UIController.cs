@@ -25,6 +25,7 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 	private readonly List<IGUIView> _views = new List<IGUIView>();
 	private readonly List<IGUIView> _dismissing = new List<IGUIView>();
 	private readonly List<IGUIView> _occluded = new List<IGUIView>();
+	private readonly List<IGUIView> _hidden = new List<IGUIView>();
 	private readonly List<QueuedView> _queue = new List<QueuedView>();
 	private ScrimView _scrim;
 	private IGUIView _scrimTarget;
@@ -195,6 +196,7 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 			_views.Remove(guiView);
 			_views.Add(guiView);
 		}
+		_hidden.Remove(guiView);
 		guiView.UIC_SetVisible(true);
 		Refresh();
 		guiView.UIC_SetActive(true);
@@ -212,6 +214,7 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 		{
 			return;
 		}
+		_hidden.Add(guiView);
 		guiView.UIC_SetVisible(false);
 		Refresh();
 		guiView.UIC_Hide(null);
@@ -226,6 +229,7 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 			return;
 		}
 		_occluded.Remove(guiView);
+		_hidden.Remove(guiView);
 		_queue.RemoveAll(q => q.View == guiView);
 		guiView.UIC_TransitionBO.Hide();
 		bool wasVisible = guiView.Visible;
@@ -292,15 +296,16 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 	}
 
 	/// <summary>
-	/// The newest view of type T: with includeOccluded false only if nothing covers it, with
-	/// includeDismissing one that is fading out to be destroyed too.
+	/// The newest view of type T: with includeOccluded false not one that was hidden (one that a
+	/// popup lies over is still found), with includeDismissing one that is fading out to be
+	/// destroyed too.
 	/// </summary>
 	public T GetView<T>(bool includeOccluded = true, bool includeDismissing = true) where T : class, IView
 	{
 		for (int i = _views.Count - 1; i >= 0; i--)
 		{
 			T view = _views[i] as T;
-			if (view != null && (includeOccluded || !_occluded.Contains(_views[i])))
+			if (view != null && (includeOccluded || !_hidden.Contains(_views[i])))
 			{
 				return view;
 			}

@@ -15,7 +15,7 @@ using static TestGame;
 public class SocialTests : IDisposable
 {
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "social-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly GameServer _server;
+	private GameServer _server;
 
 	public SocialTests()
 	{
@@ -170,6 +170,30 @@ public class SocialTests : IDisposable
 		Tap("RemoveButton");
 		Tap("ConfirmButtonYes");
 		Assert.DoesNotContain(Domain.AllyList.Allies, a => a.AllyId == "friend-1");
+	}
+
+	/// <summary>
+	/// Two ally requests received, one approved and the other refused: the main screen under the
+	/// ally popup has its ally badge off once the popup closes.
+	/// </summary>
+	[Fact]
+	public void TheAllyBadgeIsOffOnceBothReceivedRequestsAreHandledAndTheAllyPopupClosed()
+	{
+		TestGame.Stop(_server, _dataPath);
+		Directory.CreateDirectory(_dataPath);
+		string dataFile = Path.Combine(_dataPath, "GameData.json");
+		File.WriteAllText(dataFile, File.ReadAllText(TestGame.DATA_FILE).Replace("\"Trophies\": 120 } ]",
+			"\"Trophies\": 120 }, { \"Id\": \"fb-friend-2\", \"Name\": \"Second Friend\", \"Status\": \"REQUESTRECEIVED\" }, { \"Id\": \"fb-friend-3\", \"Name\": \"Third Friend\", \"Status\": \"REQUESTRECEIVED\" } ]"));
+		_server = TestGame.StartServer(_dataPath, dataFile);
+		Assert.True(StartGame());
+		Assert.Equal("2", Text("AllyBadgeLabel"));
+
+		Tap("BuiAllyButtonElement");
+		Tap("AcceptButton");
+		Tap("RemoveButton");
+		Tap("ConfirmButtonYes");
+		Tap("AllyPopup_CloseButton");
+		Assert.Null(Find("AllyBadgeLabel"));
 	}
 
 	[Fact]
