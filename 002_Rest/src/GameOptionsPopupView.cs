@@ -91,6 +91,19 @@ public class GameOptionsPopupView : PopupView
 	}
 
 	/// <summary>
+	/// The music or sound was switched elsewhere (the web page): the toggles follow.
+	/// </summary>
+	public override void UIC_OnToggleMusic()
+	{
+		ShowSettings();
+	}
+
+	public override void UIC_OnToggleSFX()
+	{
+		ShowSettings();
+	}
+
+	/// <summary>
 	/// Back closes a page, or the popup on its first page.
 	/// </summary>
 	public override bool OnBackPressed()
