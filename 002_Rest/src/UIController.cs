@@ -262,13 +262,18 @@ public class UIController : MonoBehaviour, ILoggable, ILifecycleAware
 		}
 	}
 
+	/// <summary>
+	/// Destroys the popups from the top one down, as they were stacked, so that a popup's dismissed
+	/// callback still finds the popups under it.
+	/// </summary>
 	public void DestroyAllPopups()
 	{
-		foreach (IGUIView view in _views.ToArray())
+		IGUIView[] views = _views.ToArray();
+		for (int i = views.Length - 1; i >= 0; i--)
 		{
-			if (view.ViewType == ViewType.Popup)
+			if (views[i].ViewType == ViewType.Popup)
 			{
-				DestroyView(view);
+				DestroyView(views[i]);
 			}
 		}
 	}
