@@ -59,8 +59,9 @@ public class MapTests : IDisposable
 	}
 
 	/// <summary>
-	/// The results of a won node lead back to the map, which opens on the next node: the step it
-	/// starts at is passed on as an int.
+	/// The results of a won node offer its PVE buttons and no PVP one (that lies in the container
+	/// the results switch off for a campaign battle), and lead back to the map, which opens on the
+	/// next node: the step it starts at is passed on as an int.
 	/// </summary>
 	[Fact]
 	public void TheResultsNextQuestButtonReturnsToTheMapOnTheNextNode()
@@ -74,36 +75,14 @@ public class MapTests : IDisposable
 		Tap("ContinueButton");
 		Tap("WholeScreenButton");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleResultsPopupView>(), MAX_SECONDS));
+		Assert.NotNull(Find("mapButton"));
+		Assert.Null(Find("pvpContinueButton"));
 		Tap("SocialInviteFriendsPopup_CloseButton");
 
 		Tap("pveContinueButton");
 
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>() && Find("NodeTitleLabel") != null, MAX_SECONDS));
 		Assert.Equal("MAP_MAP1_NODE_2_NAME", Text("NodeTitleLabel"));
-	}
-
-	/// <summary>
-	/// The results of a won node offer its PVE buttons and no PVP one: those lie in the container
-	/// that the results switch off for a campaign battle.
-	/// </summary>
-	[Fact]
-	public void TheResultsOfAWonNodeShowThePveButtonsAndNoPvpOne()
-	{
-		StateController.Instance.EnterState<BattleMapScreenState>();
-		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMapScreenView>(), MAX_SECONDS));
-		Tap("AboutCloseButton");
-		Tap("BMGoButton");
-		Tap("FightButton");
-		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
-		Tap("ContinueButton");
-		Tap("WholeScreenButton");
-		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleResultsPopupView>(), MAX_SECONDS));
-
-		Assert.NotNull(Find("pveContinueButton"));
-		Assert.NotNull(Find("mapButton"));
-		Assert.Null(Find("pvpContinueButton"));
-		StateController.Instance.EnterState<MainScreenState>();
-		Assert.True(EngineHost.RunUntil(() => UIC.GetView<BattleResultsPopupView>() == null && UIC.IsVisible<MainScreenView>(), MAX_SECONDS));
 	}
 
 	[Fact]
