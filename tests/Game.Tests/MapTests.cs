@@ -19,7 +19,7 @@ public class MapTests : IDisposable
 	private const int KEY = (int)CurrencyEnum.Key;
 
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "map-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly GameServer _server;
+	private GameServer _server;
 
 	public MapTests()
 	{
@@ -173,6 +173,48 @@ public class MapTests : IDisposable
 		Assert.True(map.ShouldAppearAsCommitted());
 		Assert.Equal(200, map.DelayedRewards.Items[GOLD]);
 		FinishBattle(() => UIC.IsVisible<BattleResultsPopupView>());
+	}
+
+	/// <summary>
+	/// With the boss made weak in a copy of the game data, the map's three nodes are won; the last
+	/// results lead to the celebration of the map's gold, gems and revive potion, whose hub button
+	/// leads to the PVE hub.
+	/// </summary>
+	[Fact]
+	public void ANexusMapPlayedToItsEndCelebratesItsRewardsAndReturnsToTheHub()
+	{
+		TestGame.Stop(_server, _dataPath);
+		Directory.CreateDirectory(_dataPath);
+		string dataFile = Path.Combine(_dataPath, "GameData.json");
+		File.WriteAllText(dataFile, File.ReadAllText(TestGame.DATA_FILE).Replace("\"DefinitionId\": 3, \"Level\": 1, \"Power\": 100,", "\"DefinitionId\": 3, \"Level\": 1, \"Power\": 1,"));
+		_server = TestGame.StartServer(_dataPath, dataFile);
+		Assert.True(StartGame());
+		UIC.ShowView<PVEHubPopupView>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
+		EngineHost.RunFor(1f);
+		Tap("NexusEvent_unlockEventButton");
+		Tap("ConfirmButtonYes");
+		Tap("NexusEvent_enter");
+		Tap("NexusMap_enter");
+
+		for (int node = 1; node <= 3; node++)
+		{
+			Tap("EnterButton");
+			Tap("FightButton");
+			Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+			Tap("ContinueButton");
+			if (node == 1)
+			{
+				Tap("SocialInviteFriendsPopup_CloseButton");
+			}
+			Tap("pveContinueButton");
+		}
+
+		Assert.True(EngineHost.RunUntil(() => Find("ReturnToPVEHubButton") != null, MAX_SECONDS));
+		Assert.NotNull(Find("ReplayMapButton"));
+		Assert.Equal(new[] { "+200", "+20", "+1" }, Shown("CurrencyAmount").Select(l => l.label.text));
+		Tap("ReturnToPVEHubButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
 	}
 
 	/// <summary>
