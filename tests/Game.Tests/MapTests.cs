@@ -184,10 +184,7 @@ public class MapTests : IDisposable
 	public void ANexusMapPlayedToItsEndCelebratesItsRewardsAndReturnsToTheHub()
 	{
 		TestGame.Stop(_server, _dataPath);
-		Directory.CreateDirectory(_dataPath);
-		string dataFile = Path.Combine(_dataPath, "GameData.json");
-		File.WriteAllText(dataFile, File.ReadAllText(TestGame.DATA_FILE).Replace("\"DefinitionId\": 3, \"Level\": 1, \"Power\": 100,", "\"DefinitionId\": 3, \"Level\": 1, \"Power\": 1,"));
-		_server = TestGame.StartServer(_dataPath, dataFile);
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"DefinitionId\": 3, \"Level\": 1, \"Power\": 100,", "\"DefinitionId\": 3, \"Level\": 1, \"Power\": 1,"));
 		Assert.True(StartGame());
 		UIC.ShowView<PVEHubPopupView>();
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));

@@ -180,11 +180,8 @@ public class SocialTests : IDisposable
 	public void TheAllyBadgeIsOffOnceBothReceivedRequestsAreHandledAndTheAllyPopupClosed()
 	{
 		TestGame.Stop(_server, _dataPath);
-		Directory.CreateDirectory(_dataPath);
-		string dataFile = Path.Combine(_dataPath, "GameData.json");
-		File.WriteAllText(dataFile, File.ReadAllText(TestGame.DATA_FILE).Replace("\"Trophies\": 120 } ]",
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"Trophies\": 120 } ]",
 			"\"Trophies\": 120 }, { \"Id\": \"fb-friend-2\", \"Name\": \"Second Friend\", \"Status\": \"REQUESTRECEIVED\" }, { \"Id\": \"fb-friend-3\", \"Name\": \"Third Friend\", \"Status\": \"REQUESTRECEIVED\" } ]"));
-		_server = TestGame.StartServer(_dataPath, dataFile);
 		Assert.True(StartGame());
 		Assert.Equal("2", Text("AllyBadgeLabel"));
 

@@ -37,6 +37,17 @@ public static class TestGame
 	}
 
 	/// <summary>
+	/// Starts the server on a copy of the game data in the test's folder, changed as given.
+	/// </summary>
+	public static GameServer StartServer(string dataPath, Func<string, string> change)
+	{
+		Directory.CreateDirectory(dataPath);
+		string dataFile = Path.Combine(dataPath, "GameData.json");
+		File.WriteAllText(dataFile, change(File.ReadAllText(DATA_FILE)));
+		return StartServer(dataPath, dataFile);
+	}
+
+	/// <summary>
 	/// Loads the first scene, as the player starts the game, and runs frames until its main screen
 	/// shows. The last test's injector stays until the start makes a new one, which the game is then
 	/// run by.
