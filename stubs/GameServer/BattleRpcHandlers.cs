@@ -130,6 +130,9 @@ public class BattleRpcHandlers
 	/// <summary>
 	/// A battle at a node of a nexus event's map: the first battle starts the run; a win moves the
 	/// run on, a loss on a node that costs potions waits for a revive (PayToContinue) or a quit.
+	/// The run's loot is held in the map until its last node is won: the player is then given it
+	/// and the map starts again, while the reply keeps the inventory from before, as the client
+	/// adds that loot itself.
 	/// </summary>
 	private BattleResponse DoNexus(BattleRequest request, NexusMapStatus map)
 	{
@@ -151,12 +154,20 @@ public class BattleRpcHandlers
 		map.Committed = true;
 		if (result.Outcome == Outcome.WIN)
 		{
-			Pay(result, status.Wins == 0 ? node.FirstWinAward : node.DefaultAward);
+			Pay(result, status.Wins == 0 ? node.FirstWinAward : node.DefaultAward, map);
 			status.PreviousWins = status.Wins;
 			status.Wins++;
 			if (node.Step == map.MapStep && node.Step < nodes.Count)
 			{
 				map.MapStep++;
+			}
+			if (node.Step == nodes.Count)
+			{
+				BattleResponse reply = Reply(result);
+				reply.Result.PlayerInventory = (Inventory)new GameSerializer().DeepClone(Player.Inventory);
+				_state.Grant(map.DelayedRewards);
+				ResetRun(map);
+				return reply;
 			}
 		}
 		else
@@ -168,13 +179,23 @@ public class BattleRpcHandlers
 	}
 
 	/// <summary>
-	/// A node's award: its items, units, runes and gear to the player and its experience.
+	/// A node's award: its items, units, runes and gear to the player, or held in the nexus run's
+	/// loot when one is given, and its experience.
 	/// </summary>
-	private void Pay(BattleResult result, PVEAward award)
+	private void Pay(BattleResult result, PVEAward award, NexusMapStatus run = null)
 	{
 		if (award != null)
 		{
-			result.BattleAward.Add(_state.Grant(award.InventoryDelta));
+			InventoryDelta paid = run == null ? _state.Grant(award.InventoryDelta) : _state.Identify(award.InventoryDelta);
+			result.BattleAward.Add(paid);
+			if (run != null)
+			{
+				run.DelayedRewards = run.DelayedRewards ?? new InventoryDelta();
+				run.DelayedRewards.Item.AddRange(paid.Item);
+				run.DelayedRewards.Unit.AddRange(paid.Unit);
+				run.DelayedRewards.Rune.AddRange(paid.Rune);
+				run.DelayedRewards.Gear.AddRange(paid.Gear);
+			}
 			GainXp(award.XpGain);
 		}
 	}
@@ -279,16 +300,25 @@ public class BattleRpcHandlers
 		NexusMapStatus nexusMap = FindNexusMap(request.EventId, request.MapId);
 		if (nexusMap != null)
 		{
-			nexusMap.Committed = false;
-			nexusMap.Reset = false;
-			nexusMap.MapStep = 1;
-			nexusMap.NexusNodeStatus.Clear();
+			ResetRun(nexusMap);
 			return new ResetMapProgressResponse();
 		}
 		MapStatus map = FindMap(request.MapId);
 		map.CurrentStep = 1;
 		map.Completed = false;
 		return new ResetMapProgressResponse();
+	}
+
+	/// <summary>
+	/// A nexus run ends: not started, back at the first node, with no node statuses or loot.
+	/// </summary>
+	private static void ResetRun(NexusMapStatus map)
+	{
+		map.Committed = false;
+		map.Reset = false;
+		map.MapStep = 1;
+		map.NexusNodeStatus.Clear();
+		map.DelayedRewards = null;
 	}
 
 	private MapStatus CurrentMap(string eventId)

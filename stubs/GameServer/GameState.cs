@@ -125,35 +125,44 @@ public class GameState
 
 	/// <summary>
 	/// Adds a copy of an award to the player: its items to the wallet, its units, runes and gear
-	/// (given ids when they have none) to the player's lists, a rune without an inventory expiry
-	/// one the game data's rune inventory lifetime from now. Returns the copy, ids and all.
+	/// to the player's lists. Returns the copy, ids and all.
 	/// </summary>
 	public InventoryDelta Grant(InventoryDelta award)
+	{
+		award = Identify(award);
+		foreach (InventoryItem item in award.Item)
+		{
+			Add(item.Id, item.Quantity);
+		}
+		Player.Unit.AddRange(award.Unit);
+		Player.Rune.AddRange(award.Rune);
+		Player.Gear.AddRange(award.Gear);
+		return award;
+	}
+
+	/// <summary>
+	/// A copy of an award whose units, runes and gear are given ids when they have none, a rune
+	/// without an inventory expiry one the game data's rune inventory lifetime from now.
+	/// </summary>
+	public InventoryDelta Identify(InventoryDelta award)
 	{
 		if (award == null)
 		{
 			return new InventoryDelta();
 		}
 		award = (InventoryDelta)new GameSerializer().DeepClone(award);
-		foreach (InventoryItem item in award.Item)
-		{
-			Add(item.Id, item.Quantity);
-		}
 		foreach (Unit unit in award.Unit)
 		{
 			unit.Id = string.IsNullOrEmpty(unit.Id) ? NewId("unit") : unit.Id;
-			Player.Unit.Add(unit);
 		}
 		foreach (Rune rune in award.Rune)
 		{
 			rune.Id = string.IsNullOrEmpty(rune.Id) ? NewId("rune") : rune.Id;
 			rune.InventoryExpireTime = rune.InventoryExpireTime == 0 ? Now() + Data.RuneInventoryLifetime : rune.InventoryExpireTime;
-			Player.Rune.Add(rune);
 		}
 		foreach (Gear gear in award.Gear)
 		{
 			gear.GearId = string.IsNullOrEmpty(gear.GearId) ? NewId("gear") : gear.GearId;
-			Player.Gear.Add(gear);
 		}
 		return award;
 	}

@@ -186,6 +186,8 @@ public class MapTests : IDisposable
 		TestGame.Stop(_server, _dataPath);
 		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"DefinitionId\": 3, \"Level\": 1, \"Power\": 100,", "\"DefinitionId\": 3, \"Level\": 1, \"Power\": 1,"));
 		Assert.True(StartGame());
+		int gold = Domain.Player.CurrencyOnHand(GOLD);
+		int gems = Domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems);
 		UIC.ShowView<PVEHubPopupView>();
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
 		EngineHost.RunFor(1f);
@@ -212,6 +214,8 @@ public class MapTests : IDisposable
 		Assert.Equal(new[] { "+200", "+20", "+1" }, Shown("CurrencyAmount").Select(l => l.label.text));
 		Tap("ReturnToPVEHubButton");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
+		Assert.Equal(gold + 200, Domain.Player.CurrencyOnHand(GOLD));
+		Assert.Equal(gems + 20, Domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems));
 	}
 
 	/// <summary>
