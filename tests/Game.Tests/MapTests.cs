@@ -16,6 +16,7 @@ public class MapTests : IDisposable
 {
 	private const float MAX_SECONDS = 120f;
 	private const int GOLD = (int)CurrencyEnum.Gold;
+	private const int GEMS = (int)CurrencyEnum.Gems;
 	private const int KEY = (int)CurrencyEnum.Key;
 
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "map-tests-" + Guid.NewGuid().ToString("N"));
@@ -187,7 +188,7 @@ public class MapTests : IDisposable
 		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"DefinitionId\": 3, \"Level\": 1, \"Power\": 100,", "\"DefinitionId\": 3, \"Level\": 1, \"Power\": 1,"));
 		Assert.True(StartGame());
 		int gold = Domain.Player.CurrencyOnHand(GOLD);
-		int gems = Domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems);
+		int gems = Domain.Player.CurrencyOnHand(GEMS);
 		UIC.ShowView<PVEHubPopupView>();
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
 		EngineHost.RunFor(1f);
@@ -215,7 +216,7 @@ public class MapTests : IDisposable
 		Tap("ReturnToPVEHubButton");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
 		Assert.Equal(gold + 200, Domain.Player.CurrencyOnHand(GOLD));
-		Assert.Equal(gems + 20, Domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems));
+		Assert.Equal(gems + 20, Domain.Player.CurrencyOnHand(GEMS));
 	}
 
 	/// <summary>
