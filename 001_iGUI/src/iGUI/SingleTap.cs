@@ -7,7 +7,7 @@ namespace iGUI
 		public override bool validateGesture(){
 			// Distance limit scales with dpi clamped to 150..300, so 0.15 times that gives 22.5 to
 			// 45 units.
-			return GestureManager.totalDeltaTime < 0.5f && (GestureManager.totalDeltaPosition.x + GestureManager.totalDeltaPosition.y) <0.15f * Mathf.Clamp(iGUI.iGUIRoot.dpi, 150, 300);
+			return GestureManager.totalDeltaTime < 0.5f && (Mathf.Abs(GestureManager.totalDeltaPosition.x) + Mathf.Abs(GestureManager.totalDeltaPosition.y)) <0.15f * Mathf.Clamp(iGUI.iGUIRoot.dpi, 150, 300);
 		}
 	}
 }
