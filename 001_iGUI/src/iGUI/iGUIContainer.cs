@@ -631,6 +631,8 @@ namespace iGUI{
 			float max_y = 0f;
 		
 			foreach(iGUIElement item in this.items){
+				if(item == null)
+					continue;
 				Rect local = item.GetContentBounds();
 				if(local.x < min_x)
 					min_x = local.x;
