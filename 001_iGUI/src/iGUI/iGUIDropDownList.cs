@@ -510,6 +510,10 @@ namespace iGUI
 			}
 			GUIContent result = options[index];
 			options.Remove(options[index]);
+			if (index < selectedIndex)
+			{
+				selectedIndex--;
+			}
 			refreshRect();
 			return result;
 		}
@@ -520,6 +524,10 @@ namespace iGUI
 			{
 				int index = options.IndexOf(option);
 				options.RemoveAt(index);
+				if (index < selectedIndex)
+				{
+					selectedIndex--;
+				}
 				refreshRect();
 				return true;
 			}
