@@ -262,6 +262,7 @@ namespace iGUI
             else
             {
                 hasLabel = false;
+                labelRect.width = 0;
                 sliderRect = rect;
             }
 
@@ -325,7 +326,7 @@ namespace iGUI
         {
             beforeDraw();
 
-            if (!isPicked)
+            if (!isPicked && !readOnly)
             {
                 // Touch starts are tested before mouse presses; only the touch path claims the
                 // root's dragged element, which later gates input for the other sliders.
