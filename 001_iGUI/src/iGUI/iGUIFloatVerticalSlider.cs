@@ -237,6 +237,7 @@ namespace iGUI
             else
             {
                 hasLabel = false;
+                labelRect.height = 0;
                 sliderRect = rect;
             }
 
@@ -292,7 +293,7 @@ namespace iGUI
         {
             beforeDraw();
 
-            if (!isPicked)
+            if (!isPicked && !readOnly)
             {
                 // Touch starts are tested before mouse presses; only the touch path claims the
                 // root's dragged element.
