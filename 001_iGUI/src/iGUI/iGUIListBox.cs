@@ -712,7 +712,7 @@ namespace iGUI
 
 		          // The reference point moves to the current position so the next frame uses only
 		          // the new movement.
-		          this.mouseDragPosition = iGUIRoot.mousePositionGUI2D;
+		          this.mouseDragPosition = Input.mousePosition;
 		        }
 		      }
 		    }
