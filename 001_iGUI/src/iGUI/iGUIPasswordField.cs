@@ -212,7 +212,7 @@ namespace iGUI {
 					// on a later pass once the old one has closed.
 					if(willActivate == true && iGUIRoot.isiPhoneKeyboardActive == false) {
 						iGUIRoot.openiPhoneKeyboard(value, false, false, true);
-						iGUIRoot.iPhoneKeyboardText = newValue;
+						iGUIRoot.iPhoneKeyboardText = value;
 						willActivate = false;
 						isEditMode = true;
 					}
@@ -227,7 +227,7 @@ namespace iGUI {
 								willActivate = true;
 							} else {
 								iGUIRoot.openiPhoneKeyboard(value, false, false, true);
-								iGUIRoot.iPhoneKeyboardText = newValue;
+								iGUIRoot.iPhoneKeyboardText = value;
 								isEditMode = true;
 							}
 						}
