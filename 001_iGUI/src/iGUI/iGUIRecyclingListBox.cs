@@ -32,6 +32,7 @@ namespace iGUI {
 		
 		private float sizeOfScrollView; // the height or width of the scroll view
 		private float scrollRegionSize;
+		private IEnumerator scrollRoutine;
 		
 		private bool ListIsVerticallyAligned {
 			get {
@@ -138,8 +139,9 @@ namespace iGUI {
 			float adjustedScrollPosition = virtualScrollPosition;
 			// Clamped so the top index never passes the last full window of rows in the virtual
 			// area.
-			if(adjustedScrollPosition > virtualScrollArea.height - scrollRegionSize) {
-				adjustedScrollPosition = virtualScrollArea.height - scrollRegionSize;
+			float virtualLength = ListIsVerticallyAligned ? virtualScrollArea.height : virtualScrollArea.width;
+			if(!scrollInfinitely && adjustedScrollPosition > virtualLength - scrollRegionSize) {
+				adjustedScrollPosition = virtualLength - scrollRegionSize;
 			}
 			
 			if(adjustedScrollPosition < 0) {
@@ -203,6 +205,7 @@ namespace iGUI {
 			// Clearing the callback also ends configuration, so a setup method must be called
 			// again after reset.
 			onFirstIndexChanged = null;
+			disableRecycling = false;
 			setScrollPosition(new Vector2(0, 0));
 			refreshRect();
 		}
@@ -241,8 +244,11 @@ namespace iGUI {
 				targetPosition = -halfwayPointInScrollView;
 			} 
 			// A running scroll animation is stopped so two never fight over the virtual position.
-			StopCoroutine("scrollToVirtualPosition");
-			StartCoroutine(scrollToVirtualPosition(targetPosition, time));
+			if(scrollRoutine != null) {
+				StopCoroutine(scrollRoutine);
+			}
+			scrollRoutine = scrollToVirtualPosition(targetPosition, time);
+			StartCoroutine(scrollRoutine);
 		}
 
 		public override void setVerticalScrollPosition(float newPosition) {
