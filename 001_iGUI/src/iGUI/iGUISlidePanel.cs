@@ -348,7 +348,7 @@ namespace iGUI
                             if (
                                 (!useDisplacementToSlidePanels && velocity.x < -autoModeMinPanelSkipVelocity)
                                 || (useDisplacementToSlidePanels
-                                    && scrollPosition.x - currentActivePanel * panelWidth <= panelWidth * slidePanelDisplacementToAutoSkip)
+                                    && scrollPosition.x - currentActivePanel * panelWidth <= -panelWidth * slidePanelDisplacementToAutoSkip)
                                 )
                             {
                                 if (currentActivePanel > 0 && scrollPosition.x < currentActivePanel * panelWidth)
@@ -832,6 +832,7 @@ namespace iGUI
             // addPanelBulkDone.
             this.refreshRect();
             this.afterInit();
+            this.refreshRect();
 
             return panel;
         }
@@ -845,6 +846,7 @@ namespace iGUI
             element.transform.parent = this.transform;
             this.refreshRect();
             this.afterInit();
+            this.refreshRect();
         }
         /// <summary>
         /// Adds existing panel to slide panel without initializing or refreshing.
@@ -862,6 +864,7 @@ namespace iGUI
         {
             this.refreshRect();
             this.afterInit();
+            this.refreshRect();
         }
 
         /// <summary>
