@@ -245,6 +245,7 @@ namespace iGUI
                 StopCoroutine("enableImage");
                 StopCoroutine("waitImage");
                 StopCoroutine("disableImage");
+                StopAllCoroutines();
             }
             if (!lastEnabledLocal && enabled)
             {
@@ -326,9 +327,9 @@ namespace iGUI
             }
 
             float startTime = Time.realtimeSinceStartup;
-            float timer = startTime + imageFadeInTime;
+            float timer = startTime + imageFadeOutTime;
             float t = 0;
-            float speed = 1f / imageFadeInTime;
+            float speed = 1f / imageFadeOutTime;
 
             while (Time.realtimeSinceStartup < timer)
             {
