@@ -12,6 +12,7 @@ namespace iGUI
 				/// -100 means no volume applied yet; the first act replaces it with startVolume.
 				/// </summary>
 				private float lastVolume = -100f;
+				private float preMuteVolume = 1f;
 
 				public float startVolume = 1f;
 
@@ -70,12 +71,16 @@ namespace iGUI
 								lastVolume = startVolume;
 						}
 
+						if (progress < 0.06f && lastVolume >= 0.06f) {
+								preMuteVolume = lastVolume;
+						}
 						UnityEngine.Object[] audioSources = GameObject.FindObjectsOfType (typeof(AudioSource));
 						foreach (AudioSource audioS in audioSources) {
 								if (progress < 0.06f) {
 										audioS.mute = true;
 								} else if (lastVolume < 0.06f) {
 										audioS.mute = false;
+										audioS.GetComponent<AudioSource> ().volume = audioS.GetComponent<AudioSource> ().volume / preMuteVolume * progress;
 								} else {
 										// Scales each source relative to the last level, keeping
 										// their ratios: 0.8 / 1 * 0.5 = 0.4.
