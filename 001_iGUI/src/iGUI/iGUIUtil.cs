@@ -164,6 +164,8 @@ namespace iGUI
 						offset = new Vector2 (7, 7);
 						value.x = (current.mousePosition.x - rect.x - offset.x + thumbWidth / 2 - bgStyle.padding.left) / scale.x + min.x;
 						value.y = (current.mousePosition.y - rect.y - offset.y + thumbHeight / 2 - bgStyle.padding.top) / scale.y + min.y;
+						value.x = Mathf.Clamp (value.x, min.x, max.x);
+						value.y = Mathf.Clamp (value.y, min.y, max.y);
 					}
 					// Consuming the event stops controls drawn later from reacting to the same
 					// click.
