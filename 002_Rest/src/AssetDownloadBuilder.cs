@@ -38,6 +38,7 @@ public class AssetDownloadBuilder : ILoggable, IAssetDownloadBuilder
 	/// </summary>
 	public void Build(string assetRoot, AssetManifest manifest, AssetDownloadCallback onComplete, bool useCache = true){
 		this._active = true;
+		this._cancel = false;
 		this._coroutineCreator.StartCoroutine(this.BuildAssetDownload(assetRoot, manifest, onComplete, useCache));
 	}
 	
