@@ -74,10 +74,10 @@ public class AudioResourceHandle : ResourceHandle
 			return 0;
 		}
 		
-		// Values are multiplied in float and truncated into uint; large clips can exceed its
-		// range.
-		uint estBytes = (uint)(clip.samples * clip.channels * (clip.frequency / 8) * clip.length);
-		return estBytes;
+		// Sample frames times channels times float sample size, computed in ulong and
+		// clamped to the uint range.
+		ulong estBytes = (ulong)clip.samples * (ulong)clip.channels * sizeof(float);
+		return (uint)Math.Min(estBytes, (ulong)uint.MaxValue);
 	}
 	
 	/// <summary>
