@@ -987,9 +987,11 @@ public class ConsoleTestingHarness : IConsoleModule, ILoggable
 		{
 			var nme = _domain.NexusMapEventCollection.FindActiveNexusMapEvents();
 			var iter = nme.GetEnumerator();
-			iter.MoveNext();
-			var firstEvent = iter.Current;
-			mock.Params.Add(InterstitialParamKey.NEXUS_EVENT_ID, firstEvent.Id);
+			if (iter.MoveNext())
+			{
+				var firstEvent = iter.Current;
+				mock.Params.Add(InterstitialParamKey.NEXUS_EVENT_ID, firstEvent.Id);
+			}
 		}
 
 		_domain.InterstitialMessages.InterstitialMessages.Add(mock);
