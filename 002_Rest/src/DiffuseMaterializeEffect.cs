@@ -159,9 +159,7 @@ public class DiffuseMaterializeEffect : MonoBehaviour
 			
 			// Clamp
 			valueChange = Mathf.Clamp01(valueChange);
-			// The clamped 0..1 progress is doubled to 0..2, so completion at >=1 happens at half
-			// of DurationSeconds. With a duration of 2 s, the effect ends after 1 s.
-			valueChange = valueChange * 2.0f;
+			// The clamped 0..1 progress reaches completion at >=1 after DurationSeconds.
 			
 			// Set Threshold
 			if(this.MaterializeUpward)
@@ -201,7 +199,7 @@ public class DiffuseMaterializeEffect : MonoBehaviour
 		this.InitAndSetMaterial();
 		
 		// Make sure play is last
-		this._isPlaying = true;
+		this._isPlaying = this._isInitialized;
 		
 	}
 	
