@@ -289,8 +289,8 @@ public class DragUnitCollection : ILoggable, IPaginatedCollection
 		if (page == 0 && this._isInitialized) {
 			int min, max;
 			this.FindVisibleUnitIndexRange (out min, out max);
-			// This simplifies to min, the first visible index, or -1 when nothing is visible.
-			return _itemsPerPage - (_itemsPerPage - min);
+			// Page 0 is not the last page here, so it holds a full page of items.
+			return _itemsPerPage;
 		}
 		if (page < NumberOfPages - 1) {
 			return _itemsPerPage;
