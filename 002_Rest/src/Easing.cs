@@ -38,7 +38,8 @@ public class Easing
     float end,
     Easing.EasingFunction function = null)
   {
-    // Resetting does not clear done, so Finished can stay true after a reset.
+    // Resetting clears done, so Finished reports false until the new tween completes.
+    this.done = false;
     this.currentTime = 0.0f;
     this.duration = dur;
     this.beginningValue = start;
@@ -56,7 +57,7 @@ public class Easing
   {
     this.beginningValue = start;
     this.endValue = end;
-    this.duration -= this.currentTime;
+    this.duration = Mathf.Max(this.duration - this.currentTime, 0f);
     this.currentTime = 0.0f;
   }
 
