@@ -48,6 +48,7 @@ public class FortifyService : Service, ILoggable, IService
         if (parentUnitDO == null)
         {
             this.LogError("Not able to find parent unit with ID " + response.ParentUnitId);
+            return;
         }
 
         // Each slot's bonus is already included in the parent's stats, so only the difference
