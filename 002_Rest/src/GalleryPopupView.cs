@@ -310,7 +310,7 @@ public class GalleryPopupView : PopupView
 		switch(_currentCategory)
 		{
 			case GalleryCategory.ALL:
-				_currentCategory = GalleryCategory.GROUP;
+				_currentCategory = hasGroups ? GalleryCategory.GROUP : GalleryCategory.RARITY;
 				break;
 			case GalleryCategory.GROUP:
 				_currentCategory = GalleryCategory.RARITY;
@@ -343,8 +343,8 @@ public class GalleryPopupView : PopupView
 		switch(_currentCategory)
 		{
 			case GalleryCategory.ALL:
-				// This enters SPECIALTY even when _cachedSpecialties is empty.
-				_currentCategory = GalleryCategory.SPECIALTY;
+				// Skips SPECIALTY when _cachedSpecialties is empty.
+				_currentCategory = hasSpecialties ? GalleryCategory.SPECIALTY : GalleryCategory.FACTION;
 				break;
 			case GalleryCategory.GROUP:
 				// Mirrors the increment cycle: with no specialties, step back from GROUP to
