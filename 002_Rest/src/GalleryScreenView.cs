@@ -64,7 +64,7 @@ public class GalleryScreenView : ScreenView
 		// Runs before _navBar is nulled below.
 		_navBar.ShowHeroScreenNavBar(false);
 		
-		if (_displayedUnit != null && _displayedUnit.IsLoaded() == true)
+		if (_displayedUnit != null)
 		{
 			_displayedUnit.Dispose();
 			_displayedUnit = null;
