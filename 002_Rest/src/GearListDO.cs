@@ -26,9 +26,9 @@ public class GearListDO : DomainObject
     public List<GearDO> GearList
     {
         get { return m_list; }
-        // Replacing the list, or calling Clear, does not rebuild the filter, so its filtered views
-        // may still reflect the old contents.
-        set { m_list = value; Change(); }        
+        // Replacing the list, or calling Clear, rebuilds the filter so its filtered views
+        // reflect the new contents.
+        set { m_list = value; m_filter.RebuildFilteredGear(); Change(); }        
     }
 
     public GearFilterSorter FilterSorter
@@ -67,6 +67,7 @@ public class GearListDO : DomainObject
     public void Clear()
     {
         m_list.Clear();
+        m_filter.RebuildFilteredGear();
         Change();
     }
 
