@@ -73,9 +73,12 @@ public class GearRevealPopupView : PopupView
 	{
 		HideGearDetails();
 
-		_gearDetails.Shutdown();
-		UnityEngine.Object.Destroy(_gearDetails.gameObject);
-		_gearDetails = null;
+		if (_gearDetails != null)
+		{
+			_gearDetails.Shutdown();
+			UnityEngine.Object.Destroy(_gearDetails.gameObject);
+			_gearDetails = null;
+		}
 
 		if (_loadedObjects != null)
 		{
