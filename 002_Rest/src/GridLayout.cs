@@ -161,8 +161,8 @@ public class GridLayout : MonoBehaviour, ILoggable
 
         if (loadNext != null && loadNext.gameObject.activeSelf && loadNext.enabled)
         {
-            // The next button is pushed to an even index before being placed on its own row.
-            index += index % 2 == 1 ? 1 : 0;
+            // The next button is pushed to the start of a full line before being placed on its own row.
+            index += (realCellsPerLine - index % realCellsPerLine) % realCellsPerLine;
             loadNext.setY(horizontalPositionOp(index, realCellsPerLine) * cellSize + PreviousPageButtonOffset);
         }
         UpdateScrollbar(realCellsPerLine, cellSize, index);
