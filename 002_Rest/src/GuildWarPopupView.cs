@@ -793,6 +793,8 @@ public class GuildWarPopupView : GuildCommonFooter
 
     private void GetGuildLeaderboardFailed(string error)
     {
+        this.LogError(error);
+        PopulateLeaderboardList();
     }
 
 
