@@ -240,6 +240,11 @@ public class RewardReveal : ILoggable, IComparable<RewardReveal>
 			return 1;
 		}
 
+		if (this.IsGear && other.IsRune)
+		{
+			return -1;
+		}
+
 		if (this.IsRune && other.IsUnit)
 		{
 			return -1;
