@@ -100,14 +100,14 @@ public class InterstitialPopupElements : Elements {
 
     /// <summary>
     /// For each panel, shutdown runs in this order: shut the panel down, empty its container, then
-    /// release the resource handle. The code assumes both panels loaded.
+    /// release the resource handle. A panel or handle that never loaded is skipped.
     /// </summary>
     public override void Shutdown() {
-        _featuredPack.Shutdown();
+        if(_featuredPack != null) _featuredPack.Shutdown();
         InterstitialPopup_FeaturedContainer.removeAll();
-        _featuredPackResourceHandle.Release();
-        _announcement.Shutdown();
+        if(_featuredPackResourceHandle != null) _featuredPackResourceHandle.Release();
+        if(_announcement != null) _announcement.Shutdown();
         InterstitialPopup_AnnouncementContainer.removeAll();
-        _announcementSmartHandle.Release();
+        if(_announcementSmartHandle != null) _announcementSmartHandle.Release();
     }
 }
