@@ -292,9 +292,10 @@ public class MapLootElements : MonoBehaviour
 			int.TryParse(voucherCounts[0], out lootAmount);
 			ShowLoot(oldVoucherAmount, lootAmount, voucherIcons, voucherCounts, _numShownLootTypes);
 
-			// The callback reads _numShownLootTypes when the load finishes, not when it starts, so
-			// after the increment below it may point to another slot.
-			ResourceCacheUtil.LoadTextureIntoIGUIImage(voucherIcons[0], _lootModelList[_numShownLootTypes]._lootImage, _textureHandles, () => { _lootModelList[_numShownLootTypes]._lootImage.backgroundColor = Color.white; }, null, true);
+			// The callback uses the image captured here, so it still tints this slot after the
+			// increment below.
+			var voucherImage = _lootModelList[_numShownLootTypes]._lootImage;
+			ResourceCacheUtil.LoadTextureIntoIGUIImage(voucherIcons[0], voucherImage, _textureHandles, () => { voucherImage.backgroundColor = Color.white; }, null, true);
 			_lootModelList[_numShownLootTypes]._lootLabel.label.text = voucherCounts[0];
 
 			_numShownLootTypes ++;
@@ -304,7 +305,8 @@ public class MapLootElements : MonoBehaviour
 		{
 			int.TryParse(tierCounts[0], out lootAmount);
 			ShowLoot(oldKeyAmount, lootAmount, keyIcons, tierCounts, _numShownLootTypes, keyIconTints, keyTintValues);
-			ResourceCacheUtil.LoadTextureIntoIGUIImage(keyIcons[0], _lootModelList[_numShownLootTypes]._lootImage, _textureHandles, () => { _lootModelList[_numShownLootTypes]._lootImage.backgroundColor = keyIconTints[0]; }, null, true);
+			var keyImage = _lootModelList[_numShownLootTypes]._lootImage;
+			ResourceCacheUtil.LoadTextureIntoIGUIImage(keyIcons[0], keyImage, _textureHandles, () => { keyImage.backgroundColor = keyIconTints[0]; }, null, true);
 			_lootModelList[_numShownLootTypes]._lootLabel.label.text = tierCounts[0];
 			_numShownLootTypes ++;
 		}
@@ -314,6 +316,7 @@ public class MapLootElements : MonoBehaviour
 
 	private void PopulateLootUI(RewardsBundle bundle)
 	{
+		this.StopAllCoroutines();
 		StopImageAnimation();
 		
 		// Slot index starts again from zero, so every refresh fills the slots from the first one
