@@ -403,11 +403,10 @@ public class MessageManager : ILoggable, ILifecycleAware
     {
         if (_showingImportantPopup)
             return null;
-        // Set before delegating so ShowGeneralErrorMessage would see the flag and return null;
-        // here the flag check at the top of ShowGeneralErrorMessage runs after it is set, so the
-        // quit popup is never shown by this path.
+        // Set before showing so later general errors see the flag and return null; the popup is
+        // shown directly so the flag check in ShowGeneralErrorMessage does not block it.
         _showingImportantPopup = true;
-        return ShowGeneralErrorMessage(_lifecycleController.Exit);
+        return ShowErrorMessage(_localizationManager.Localize(ERROR_GENERAL_TITLE), _localizationManager.Localize(ERROR_GENERAL_MESSAGE), _localizationManager.Localize(ERROR_DIALOG_OK_MESSAGE), _lifecycleController.Exit);
     }
 
     /// <summary>
