@@ -115,6 +115,7 @@ public class MockPackOpenControl : MonoBehaviour {
 			_delayObject = new GameObject("delayObject");
 		}
 		_stepCompleteCallback = callback;
+		_ready = true;
 
 		// Any missing scene reference, or no handles or tier textures, leaves _ready false. Update
 		// and the setup below are then skipped, but the first unit is still loaded.
@@ -311,7 +312,7 @@ public class MockPackOpenControl : MonoBehaviour {
 		vfx_lvl_lightning.Stop();
 		vfx_characterRoulette.Stop();
 		
-		packState = MockPackOpenState.startIdle;
+		packState = _lastState = MockPackOpenState.startIdle;
 		_animBase.SetBool("Close",false);
 		
 		Activate(true);
@@ -365,7 +366,7 @@ public class MockPackOpenControl : MonoBehaviour {
 		vfx_baseExplodeIn.Play();
 		vfx_lvl_lightning.Play();
 		
-		packState = MockPackOpenState.closing;
+		packState = _lastState = MockPackOpenState.closing;
 		_animBase.SetBool("Close",true);
 		BaseGrow("DelayCloseToLand");
 		
@@ -389,7 +390,7 @@ public class MockPackOpenControl : MonoBehaviour {
 		vfx_baseExplodeIn.Stop();
 		vfx_lvl_lightning.Play();
 		
-		packState = MockPackOpenState.landing;
+		packState = _lastState = MockPackOpenState.landing;
 		_animBase.SetBool("Close",true);
 		BaseScaleForLand("SwitchToEndLoop",delayTimings.z);
 		BaseLand();
@@ -516,7 +517,7 @@ public class MockPackOpenControl : MonoBehaviour {
 			vfx_lvl_lightning.Stop();
 			
 			// Set before moving the unit so that any later call skips this block.
-			packState = MockPackOpenState.endIdle;
+			packState = _lastState = MockPackOpenState.endIdle;
 
 			_currentUnitPrefab.transform.position = charLandedPos.transform.position;
 			_currentUnitPrefab.transform.localRotation = charLandedPos.transform.localRotation;
