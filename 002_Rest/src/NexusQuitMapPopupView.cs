@@ -320,9 +320,9 @@ public class NexusQuitMapPopupView : PopupView
                 },
                 Completed = () =>
                 {
-                    // In REVIVE mode the battle system is torn down whether the reset succeeded or
-                    // failed.
-                    if(IsDueToDeath())
+                    // In REVIVE and CONFIRM modes the battle system is torn down whether the reset
+                    // succeeded or failed.
+                    if(IsDueToDeath() || _quitMode == NexusQuitMapPopupView.QuitMode.CONFIRM)
                     {
                         DestroyBattleSystem();
                     }
