@@ -93,9 +93,9 @@ public class NexusRewardCelebrationPopupView : PopupView
 	public override bool UIC_Destroy(UIC_Callback callback)
 	{	
 		HideRewardDetails();
-		_unitDetails.Shutdown();
-		_runeDetails.Shutdown();
-		_gearDetails.Shutdown();
+		if(_unitDetails != null) _unitDetails.Shutdown();
+		if(_runeDetails != null) _runeDetails.Shutdown();
+		if(_gearDetails != null) _gearDetails.Shutdown();
 		
 		if(_loadedObjects != null)
 		{
@@ -155,8 +155,8 @@ public class NexusRewardCelebrationPopupView : PopupView
 		// for both the pool and the loaded textures.
 		_showWaiter.Wait(SmartObjectsReady).OnFinished(() =>
 		{
-			SetupRewardCurrencies();
 			SetupRevealObjects();
+			SetupRewardCurrencies();
 			RewardTelemetry();
 			PlayRevealFanfare();
 
