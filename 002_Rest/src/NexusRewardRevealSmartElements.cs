@@ -221,6 +221,7 @@ public class NexusRewardRevealSmartElements : Elements, ILoggable
     _isUnit = isUnit;
     _revealFanfare = revealFanfare;
     _finishedRevealAnimationCallback = finishedRevealAnimationCallback;
+    _isRevealing = false;
 
     NexusRuneRewardImage.enabled = false;
     NexusRewardImage.setScale(1f);
@@ -254,6 +255,7 @@ public class NexusRewardRevealSmartElements : Elements, ILoggable
   {
     _revealRuneCardID = revealRuneCardID;
     _onRuneCardRequested = onRuneCardRequested;
+    _revealUnitCardID = null;
 
     if(onRuneCardRequested != null)
     {
@@ -266,6 +268,8 @@ public class NexusRewardRevealSmartElements : Elements, ILoggable
   {
     _revealGearCardId = revealGearCardID;
     _onGearCardRequested = onGearCardRequested;
+    _revealUnitCardID = null;
+    _revealRuneCardID = null;
 
     NexusRewardImage.SetLayer(0, frameIcon);
 
