@@ -206,6 +206,7 @@ public class NexusScreenView : ScreenView, INodeInputHelperContext
             (resError, payload) =>
             {
                 this.LogError("[NexusScreenView] Could not load battle map complete prefab!");
+                OnMapCompletePrefabLoaded();
             },
             null,
             true);
@@ -275,7 +276,7 @@ public class NexusScreenView : ScreenView, INodeInputHelperContext
     public void ShowMapCompleteCelebrationText()
     {
         // Load pre-fabs;
-        _mapCompleteObj = _mapCompleteResourceHandle.Get() as GameObject;
+        _mapCompleteObj = _mapCompleteResourceHandle != null ? _mapCompleteResourceHandle.Get() as GameObject : null;
         if (_mapCompleteObj != null)
         {
             _coroutineCreator.StartCoroutine(ShowMapCompleteCelebration());
