@@ -161,7 +161,7 @@ public class NodeInputHelper : INodeInputHelper
 
             if (swipeDistance == 0)
             {
-                _wasSwiping = false;
+                _swipeLastPos = inputPos.Value;
             }
             else
             {
