@@ -188,8 +188,12 @@ public class PVEHubNexusEventSmartCollection
     public void RefreshEvent(string eventId)
     {
         var nexusEvent = _domain.NexusMapEventCollection.FindNexusMapEvent(eventId);
-        // Find returns null when no element shows this event, and the next line then throws.
+        // Find returns null when no element shows this event, and nothing is refreshed then.
         var element = _nexusEventSmartElements.Find(x => x.EventId.Equals(eventId));
+        if (element == null)
+        {
+            return;
+        }
         element.SetData(nexusEvent);
     }
 }
