@@ -145,11 +145,11 @@ public class PVENodeController : MonoBehaviour, ILoggable
     if (this._domain == null)
       this._domain = Injector.Instance.Get<Domain>((string) null, (string) null);
     NexusMapDO nexusMapDo = this._domain.NexusMapEventCollection.FindNexusMap(this._node.MapId);
-    // The tint is written to the field's Material itself, so every node sharing that material
-    // shows the same color.
+    // The material is set as shared, so reading material below gives this renderer its own copy;
+    // the tint goes to that copy and other nodes sharing the material keep their color.
+    this.IconCube.GetComponent<Renderer>().sharedMaterial = material;
     if (nexusMapDo != null)
-      material.color = nexusMapDo.NexusEvent.CategoryColor;
-    this.IconCube.GetComponent<Renderer>().material = material;
+      this.IconCube.GetComponent<Renderer>().material.color = nexusMapDo.NexusEvent.CategoryColor;
   }
 
   private void SetCurrentStateMaterial()
@@ -167,9 +167,9 @@ public class PVENodeController : MonoBehaviour, ILoggable
     if (this._domain == null)
       this._domain = Injector.Instance.Get<Domain>((string) null, (string) null);
     NexusMapDO nexusMapDo = this._domain.NexusMapEventCollection.FindNexusMap(this._node.MapId);
+    this.IconCube.GetComponent<Renderer>().sharedMaterial = material;
     if (nexusMapDo != null)
-      material.color = nexusMapDo.NexusEvent.CategoryColor;
-    this.IconCube.GetComponent<Renderer>().material = material;
+      this.IconCube.GetComponent<Renderer>().material.color = nexusMapDo.NexusEvent.CategoryColor;
   }
 
   public void BossLockAnimation(float delay)
