@@ -112,12 +112,15 @@ public class PVPHubPopupView : PopupView
 		_currentGameEvent = _domain.GameEvents.CurrentActiveEvent;
 		_currentProvingGroundEvent = _domain.ProvingGroundsEventsDO.CurrentActiveEvent;
 
-		// Unlike the proving grounds event below, the current game event is not null-checked
+		// Like the proving grounds event below, the current game event is null-checked
 		// before use.
-		long eventTimeRemaining = _currentGameEvent.EndTime - _domain.DeviceInfo.ServerAdjustedCurrentTime;
-		Elements.EventTitle.label.text = _localizationManager.Localize(_currentGameEvent.TitleKey);
-		Elements.RemainingEventTime.label.text = "(" + TimeUtil.ShortTimeString(eventTimeRemaining) + ")";
-		Elements.GameChanger.label.text = _localizationManager.Localize(_currentGameEvent.DescriptionKey);
+		if(_currentGameEvent != null)
+		{
+			long eventTimeRemaining = _currentGameEvent.EndTime - _domain.DeviceInfo.ServerAdjustedCurrentTime;
+			Elements.EventTitle.label.text = _localizationManager.Localize(_currentGameEvent.TitleKey);
+			Elements.RemainingEventTime.label.text = "(" + TimeUtil.ShortTimeString(eventTimeRemaining) + ")";
+			Elements.GameChanger.label.text = _localizationManager.Localize(_currentGameEvent.DescriptionKey);
+		}
 
 		// With no active proving grounds event, the weekly timer shows zero time left.
 		long weeklyRewardsTimeRemaining = 0;
