@@ -102,7 +102,7 @@ public class RosterDO : DomainObject
             if (unit.UnitDef.PromoteTo == 0)
                 continue;  // Not a promotable unit
             // A unit must already be at or above its max level before it counts.
-            if (unit.Level >= unit.UnitDef.MaxLevel)
+            if (unit.Level < unit.UnitDef.MaxLevel)
                 continue;  // Not ready to be promoted
 
             bool canBePromoted = false;
