@@ -64,10 +64,12 @@ public class RuneRevealPopupView : PopupView
 
     public override bool UIC_Destroy(UIC_Callback callback)
     {
-        // Assumes ResourcesLoaded has already created the details panel; _runeDetails stays null
-        // until then.
+        // ResourcesLoaded creates the details panel; _runeDetails stays null until then.
         HideRuneDetails();
-        _runeDetails.Shutdown();
+        if (_runeDetails != null)
+        {
+            _runeDetails.Shutdown();
+        }
 
         if(_loadedObjects != null)
         {
