@@ -71,6 +71,7 @@ public class RunesDO : DomainObject
     public RuneDO GetNextExpiringRune()
     {
         List<RuneDO> activeRunes = GetActiveRunes();
+        activeRunes.RemoveAll(rune => rune == null);
 
         if(activeRunes.Count > 0)
         {
