@@ -164,7 +164,7 @@ public class SquadCollectionView : MonoBehaviour
             return;
         }
 
-        _squadSlotButtons[index].passive = (!available && _makeEmptySlotsPassive);
+        _squadSlotButtons[index].passive = _passive || (!available && _makeEmptySlotsPassive);
     }
 
     private void HandleSquadButtonClicked(iGUI.iGUIElement element)
