@@ -335,8 +335,8 @@ public class SquadDO : DomainObject {
     }
 
     /// <summary>
-    /// Only _cellMap is swapped. The cells' own x and y and their order in _cells stay as they
-    /// were, so Cells and GetSquadProto still report the old positions.
+    /// Swaps the _cellMap entries and the cells' own x and y. Their order in _cells stays as it
+    /// was.
     /// </summary>
     public bool SwapCells(SquadCellDO cellA, SquadCellDO cellB) {
         if (cellA.UUID == cellB.UUID) {
@@ -357,6 +357,12 @@ public class SquadDO : DomainObject {
         }
         _cellMap[lookupA] = cellB;
         _cellMap[lookupB] = cellA;
+        int tmpX = cellA.x;
+        int tmpY = cellA.y;
+        cellA.x = cellB.x;
+        cellA.y = cellB.y;
+        cellB.x = tmpX;
+        cellB.y = tmpY;
         Change();
         return true;
     }
