@@ -206,6 +206,7 @@ public class StoreItemsDO : DomainObject, ILoggable
 	public List<StoreItemDO> ItemsToDisplay()
 	{
 		List<StoreItemDO> itemsToDisplay = new List<StoreItemDO>();
+		if (_domain == null) _domain = Injector.Instance.Get<Domain>();
 		
 		foreach(StoreItemDO storeItem in _StoreItems.Values)
 		{
