@@ -125,6 +125,7 @@ public class StoreTabsPopupView : PopupView
 	private bool _LastMTXBusyState = false;
 	private readonly string[] _storeCategories = { STORE_CATEGORY_UNITS, STORE_CATEGORY_GEMS, STORE_CATEGORY_ITEMS, STORE_CATEGORY_SUBSCRIPTIONS, STORE_CATEGORY_FEATURED };
 	private Dictionary<string, Texture2D> _storeCategoryIcons = new Dictionary<string, Texture2D>();
+	private HashSet<SubscriptionPackSmartElements> _activeSubscriptionTimers = new HashSet<SubscriptionPackSmartElements>();
 
 	private readonly Waiter _loadUIResourcesWaiter = new Waiter();
 
@@ -330,7 +331,7 @@ public class StoreTabsPopupView : PopupView
 		Elements.PackListBox.isLocked = FTUEManager.Instance.IsFtueOverridingInput();
 		Elements.StoreFtueScrim.enabled = false;
 
-		if (HasTransitionInfoItem(STORE_IGNORE_CHIME_KEY))
+		if (!HasTransitionInfoItem(STORE_IGNORE_CHIME_KEY))
 		{
 			AudioPoolSystem.Instance.PlayStoreOpenClip();
 		}
@@ -376,6 +377,7 @@ public class StoreTabsPopupView : PopupView
 		}
 		
 		_domain.Player.OnChange -= OnPlayerDOChanged;
+		_activeSubscriptionTimers.Clear();
 		
 		//Return to soft currency upon close
 		GlobalUi.Instance.Top.PremiumCurrencyVisible = previousPremiumCurrencyVisible;
@@ -1223,15 +1225,21 @@ public class StoreTabsPopupView : PopupView
 
 	private IEnumerator DecrementPackTimer(SubscriptionPackSmartElements pack, int itemType) {
 		// Reschedules itself once a second while the subscription is active; once time runs out it
-		// refreshes the pack to its inactive look and stops. Each call to UpdateSubscriptionTimer
-		// while active starts another chain.
+		// refreshes the pack to its inactive look and stops. Only one chain runs per pack at a
+		// time.
 		yield return new WaitForSeconds(1);
+
+		if (!_activeSubscriptionTimers.Contains(pack))
+		{
+			yield break;
+		}
 
 		// reset the subscription pack timer
 		if (getTimeRemaining(itemType) > 0) {
 			_coroutineCreator.StartCoroutine(DecrementPackTimer(pack, itemType));
 		} else {
 			StoreItemDO storeItem;
+			_activeSubscriptionTimers.Remove(pack);
 
 			if(_domain.Store.StoreItems.TryGetValue(pack.PackId, out storeItem))
 			{
@@ -1277,7 +1285,10 @@ public class StoreTabsPopupView : PopupView
 
 			UpdatePackTimer(pack, storeItem.ItemType);
 
-			_coroutineCreator.StartCoroutine(DecrementPackTimer(pack, storeItem.ItemType));
+			if (_activeSubscriptionTimers.Add(pack))
+			{
+				_coroutineCreator.StartCoroutine(DecrementPackTimer(pack, storeItem.ItemType));
+			}
 
 			pack.SubPack_CheckmarkIcon.enabled = true;
 			pack.SubPack_FooterLabel.label.text = _localizationManager.Localize(STORE_SUBSCRIPTION_FOOTER_ACTIVE_KEY);
@@ -1834,9 +1845,12 @@ public class StoreTabsPopupView : PopupView
 		{
 			PackSmartElements ftuePack = GetPackElementForFtue (elementType);
 
-			// GetPackElementForFtue can return null, which would throw here.
-			ftuePack.HeaderFtueGlow.enabled = true;
-			UIUtils.PulseElement(ftuePack.HeaderFtueGlow, 0.25f, toOpacity, 0.75f);
+			// GetPackElementForFtue can return null when no pack matches.
+			if (ftuePack != null)
+			{
+				ftuePack.HeaderFtueGlow.enabled = true;
+				UIUtils.PulseElement(ftuePack.HeaderFtueGlow, 0.25f, toOpacity, 0.75f);
+			}
 
 			// shift the elements up in the z direction so that they are on top of the scrim
 			Elements.PackListBox.layer = Elements.StoreFtueScrim.layer + 1;
