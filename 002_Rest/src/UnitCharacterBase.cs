@@ -192,6 +192,10 @@ public class UnitCharacterBase : MonoBehaviour {
 			{
 				string id = "prefab."+_unitBasePrefabName;
 				ResourceCache.Instance.GetResource(id, delegate(ResourceHandle handle, List<object> extraPayload) {
+					if(_unitBaseResourceHandle != null && _unitBaseResourceHandle != handle)
+					{
+						_unitBaseResourceHandle.Release();
+					}
 					_unitBaseResourceHandle = handle;
 					// CharacterBaseData is read before LocateFactionIcon, which needs its icon
 					// marker.
@@ -224,6 +228,10 @@ public class UnitCharacterBase : MonoBehaviour {
 			_initializedFaction = true;
 			string id = "prefab."+_unitFactionPrefabName;
 			ResourceCache.Instance.GetResource(id, delegate(ResourceHandle handle, List<object> extraPayload) {
+				if(_unitFactionIconResourceHandle != null && _unitFactionIconResourceHandle != handle)
+				{
+					_unitFactionIconResourceHandle.Release();
+				}
 				_unitFactionIconResourceHandle = handle;
 				LocateFactionIcon();
 				OrientBaseForward();
