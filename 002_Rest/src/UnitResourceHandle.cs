@@ -13,6 +13,10 @@ public class UnitResourceHandle : PrefabResourceHandle
 
     public override Object Get()
     {
+        if (resource == null)
+        {
+            return resource;
+        }
         // Get() returns the same pooled object every time, so this preparation runs on each take
         // from the pool.
         UnitCharacterBase ucb = resource.GetComponentInChildren<UnitCharacterBase>();
