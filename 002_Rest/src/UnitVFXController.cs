@@ -403,6 +403,11 @@ public class UnitVFXController : MonoBehaviour, ILoggable
 
         _projectilesSpawned++;
       }
+
+      if (_targets.Count == 0)
+      {
+        InvokePlayBackComplete();
+      }
 	  }
 	  else
 	  {
@@ -531,9 +536,15 @@ public class UnitVFXController : MonoBehaviour, ILoggable
 		  }
 	  }
     
-	  if (!String.IsNullOrEmpty(Sustained))
+	  if (!String.IsNullOrEmpty(Sustained) && projectileIndex < _targets.Count)
 	  {
 		  var sustainedGO = GetActiveGameObject(Sustained, _targets[projectileIndex]);
+
+		  if (sustainedGO == null)
+		  {
+        this.LogWarning("UnitVFXController: sustainedGO is null");
+        return;
+		  }
 
       List<ParticleSystem> psList = new List<ParticleSystem>();
       ParticleSystem[] particleSystems = sustainedGO.GetComponents<ParticleSystem>();
