@@ -155,7 +155,10 @@ public class VFXParticleAnimStateHealthControlArr : MonoBehaviour
 				case AnimNameForFX.DAMAGED:
 					// These two states come from a layer other than the base layer, and either hit
 					// state will play the effect.
-					if (m_currentAnimStateName == Animator.StringToHash("gettinghittest.TwoHanded_GetHit"))
+					int hitStateName = m_currentAnimStateName;
+					int hitLayer = Anim.GetLayerIndex("gettinghittest");
+					if (hitLayer >= 0) { hitStateName = Anim.GetCurrentAnimatorStateInfo(hitLayer).nameHash; }
+					if (hitStateName == Animator.StringToHash("gettinghittest.TwoHanded_GetHit"))
 					{
 						for (int i=0;i<ParticleRoots.Length;i++)
 						{
@@ -163,7 +166,7 @@ public class VFXParticleAnimStateHealthControlArr : MonoBehaviour
 						}
 					}
 
-					if (m_currentAnimStateName == Animator.StringToHash("gettinghittest.FireMage_GetHit"))
+					if (hitStateName == Animator.StringToHash("gettinghittest.FireMage_GetHit"))
 					{
 						for (int i=0;i<ParticleRoots.Length;i++)
 						{

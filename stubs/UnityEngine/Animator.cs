@@ -60,6 +60,8 @@ namespace UnityEngine
 
 		public void SetLayerWeight(int layerIndex, float weight) { m_LayerWeights[layerIndex] = weight; }
 		public float GetLayerWeight(int layerIndex) { float w; return m_LayerWeights.TryGetValue(layerIndex, out w) ? w : (layerIndex == 0 ? 1f : 0f); }
+		/// <summary>The controller's states are those of the base layer, so only "Base Layer" has an index.</summary>
+		public int GetLayerIndex(string layerName) { return layerName == "Base Layer" ? 0 : -1; }
 
 		/// <summary>As in Unity, an Animator whose object is deactivated forgets its parameters and state: it starts over from the default state.</summary>
 		internal void Reset() { m_Parameters.Clear(); m_StateName = null; }
