@@ -13,11 +13,11 @@ public class VFXShaderBasedSort : MonoBehaviour
 	{
 		m_renderers = gameObject.GetComponentsInChildren<Renderer>();
 		
-		// Each pass over ranges sets the shaders of all renderers again, so only the last shader
-		// stays and m_materials gets ranges.Length times the renderer count entries.
-		for(i=0; i <= ranges.Length-1; i++)
+		// Each range gives the renderer indices (x to y) that take the shader of the same index,
+		// and m_materials gets one entry for each renderer set.
+		for(i=0; i < ranges.Length && i < m_shaders.Length; i++)
 		{
-			for(j=0; j <= m_renderers.Length-1; j++)
+			for(j=(int)ranges[i].x; j <= (int)ranges[i].y && j < m_renderers.Length; j++)
 			{
 				Debug.Log(m_renderers[j].gameObject.name);
 				m_renderers[j].material.shader = m_shaders[i];
