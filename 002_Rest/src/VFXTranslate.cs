@@ -31,7 +31,7 @@ public class VFXTranslate : MonoBehaviour {
 		{
 			// This snaps back to the start in a single move, so the motion repeats every
 			// travelDist units.
-			transform.Translate((startPos.x - transform.position.x), (startPos.y - transform.position.y), (startPos.z - transform.position.z));
+			transform.Translate((startPos.x - transform.position.x), (startPos.y - transform.position.y), (startPos.z - transform.position.z), Space.World);
 		}
 	}
 }
