@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 using Facebook;
@@ -238,6 +239,7 @@ public class WebPlatformStoreSupport : ILoggable
 	/// </summary>
 	IEnumerator FinishLoadingTracker()
 	{				
+		yield return null;
 		while(_finishedLoads <_productCosts.Count)
 		{
 			yield return null;
@@ -267,11 +269,12 @@ public class WebPlatformStoreSupport : ILoggable
             yield return null;
         }
 
-        // Each early exit skips the _finishedLoads increment, so FinishLoadingTracker never raises
-        // LoadFinishedEvent after any failure.
+        // Each early exit still counts in _finishedLoads, so FinishLoadingTracker raises
+        // LoadFinishedEvent even after a failure.
         if (!String.IsNullOrEmpty(wwwRequest.error))
         {
 			this.LogError("WebPlatformStoreSupport Parse Failed: " + prodInfo.Url);
+			_finishedLoads++;
 			yield break;
 		}
 
@@ -286,12 +289,14 @@ public class WebPlatformStoreSupport : ILoggable
 		catch (XmlException e)
 		{
 			this.LogError("WebPlatformStoreSupport. Couldn't load xml: " + e);
+			_finishedLoads++;
 			yield break;
 		}
 
 		if (doc.DocumentElement == null || doc.DocumentElement.FirstChild == null)
 		{
 			this.LogError( "WebPlatformStoreSupport. Loaded xml is empty!");
+			_finishedLoads++;
 			yield break;
 		}
 		// The first child of the root element is taken as the head; the cast throws if that node
@@ -320,9 +325,12 @@ public class WebPlatformStoreSupport : ILoggable
 
 			if(String.Compare(propNode.Value, AMOUNT_PROPERTY, true) == 0)
 			{
-                // Parsing follows the current culture, and a malformed amount throws out of the
-                // coroutine.
-                curVal = (float) Convert.ToDecimal(contentNode.Value);
+                // Parsing uses the invariant culture, and a malformed amount is skipped.
+                decimal amount;
+                if (Decimal.TryParse(contentNode.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
+                {
+                    curVal = (float) amount;
+                }
 			}
 
 			// A pair is stored once both tags are seen, in either order; a currency repeated on
