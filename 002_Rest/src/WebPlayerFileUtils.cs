@@ -292,12 +292,16 @@ public class WebPlayerFileUtils : ILoggable, IFileUtils
 			var path = SeparatePath(fullPath);
 
 			var parent = GetParentDirectoryByPath(path);
+			if(parent == null) {
+				CreateDirectory(string.Join(PATH_SEPARATOR, path, 0, path.Length - 1));
+				parent = GetParentDirectoryByPath(path);
+			}
 
 			var file = new File(fullPath);
 			file.Data = data;
 
 			//create file
-			parent._files.Add(path[path.Length - 1], file);
+			parent._files[path[path.Length - 1]] = file;
 		}
 
 		public Stream CreateFile(string fullPath)
@@ -309,7 +313,7 @@ public class WebPlayerFileUtils : ILoggable, IFileUtils
 			File file = new File(fullPath);
 			
 			//create file
-			parent._files.Add(path[path.Length - 1], file);
+			parent._files[path[path.Length - 1]] = file;
 			
 			return new MemoryFileStream(file);
 		}
