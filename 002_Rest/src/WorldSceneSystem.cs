@@ -129,11 +129,17 @@ public class WorldSceneSystem : MonoBehaviour, ILoggable, IInitializable, ILifec
     public void Initialize(InstanceInitializedCallback initializedCallback = null)
     {
         _initializedCallback = initializedCallback;
-        // Each load failure is only logged and the initialized callback is not invoked, so a
-        // caller waiting on it is never told of the failure.
+        // Each load failure is logged and the initialized callback is invoked once, so a caller
+        // waiting on it is not left hanging.
         _resourceCache.GetResources(WorldSceneSystem.RESOURCES_TO_LOAD, ResourcesLoaded, null, (error, extraPayload) =>
 			{
 				this.LogError("Couldn't load world scene system resources: " + error);
+				InstanceInitializedCallback callback = _initializedCallback;
+				_initializedCallback = null;
+				if (callback != null)
+				{
+					callback(this);
+				}
 			}, null, false, true);
     }
 
@@ -234,9 +240,11 @@ public class WorldSceneSystem : MonoBehaviour, ILoggable, IInitializable, ILifec
 
         // Runs even when some resources failed, so users of the lists must allow for missing
         // entries.
-        if (_initializedCallback != null)
+        InstanceInitializedCallback initializedCallback = _initializedCallback;
+        _initializedCallback = null;
+        if (initializedCallback != null)
         {
-            _initializedCallback(this);
+            initializedCallback(this);
         }
     }
 
