@@ -113,6 +113,7 @@ public class iGUIIntHorizontalSlider : iGUIElement{
       sliderRect.x += labelWidthInt;
     }else{
       hasLabel = false;
+      labelRect.width = 0;
       sliderRect = rect;
     }
     initActions(onDragStart);
@@ -171,7 +172,7 @@ public class iGUIIntHorizontalSlider : iGUIElement{
 			beforeDraw();
     // Touch input claims iGUIRoot._draggedElement, so only one element reacts at a time. Mouse
     // input picks without claiming it.
-    if(!isPicked){
+    if(!isPicked && !readOnly){
       if(iGUIRoot.hasTouch && iGUIRoot.touch.phase == TouchPhase.Began &&
          getAbsoluteSliderRect().Contains(iGUIRoot.mousePositionGUI2D)){
         iGUIRoot._draggedElement = this;
