@@ -118,6 +118,7 @@ public class iGUIIntVerticalSlider : iGUIElement{
       labelRect.y += 4;
     }else{
       hasLabel = false;
+      labelRect.height = 0;
       sliderRect = rect;
     }
     initActions(onDragStart);
@@ -172,7 +173,7 @@ public class iGUIIntVerticalSlider : iGUIElement{
   internal override void draw()
   {
 			beforeDraw();
-    if (!isPicked)
+    if (!isPicked && !readOnly)
     {
       // Touch input claims iGUIRoot._draggedElement, so other sliders ignore this touch. Mouse
       // input picks without claiming it.
