@@ -6,7 +6,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The iGUI core through the library's own code: layout, a tap on a button (a drag let go over
-	/// it is no click), and an action that tweens over frames.
+	/// it is no click), a mouse drag on a list box, and an action that tweens over frames.
 	/// </summary>
 	[Collection("Engine")]
 	public class iGUITests
@@ -59,6 +59,33 @@ namespace Game.Tests
 			EngineHost.RunFrame();
 			Assert.Equal(expected, clicks);
 			Assert.Equal(0, otherClicks);
+		}
+
+		[Fact]
+		public void MouseDragScrollsAListBoxByTheDistanceMoved()
+		{
+			iGUIRoot root = NewRoot();
+			iGUIListBox list = root.addElement<iGUIListBox>(new Rect(100, 100, 300, 400));
+			list.direction = iGUIListDirection.TopToBottom;
+			for (int i = 0; i < 20; i++)
+			{
+				list.addElement<iGUILabel>(new Rect(0, 0, 1f, 50));
+			}
+			list.setVerticalScrollPosition(200);
+			EngineHost.RunFrame();
+
+			// A press off the screen's middle row, moved 10 pixels a frame.
+			EngineHost.MouseDown(250, 200);
+			EngineHost.RunFrame();
+			for (int i = 1; i <= 3; i++)
+			{
+				EngineHost.MoveMouse(250, 200 + 10 * i);
+				EngineHost.RunFrame();
+			}
+			EngineHost.MouseUp(250, 230);
+			EngineHost.RunFrame();
+
+			Assert.Equal(30f, Mathf.Abs(list.getVerticalScrollPosition() - 200f), 3);
 		}
 
 		[Fact]
