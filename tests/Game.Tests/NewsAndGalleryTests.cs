@@ -14,7 +14,7 @@ using static TestGame;
 public class NewsAndGalleryTests : IDisposable
 {
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "news-gallery-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly GameServer _server;
+	private GameServer _server;
 
 	public NewsAndGalleryTests()
 	{
@@ -83,5 +83,30 @@ public class NewsAndGalleryTests : IDisposable
 
 		Tap("HomeButton");
 		Assert.True(EngineHost.RunUntil(() => StateController.Instance.IsStateActive(typeof(MainScreenState)), 10f));
+	}
+
+	/// <summary>
+	/// With nine more giants in a copy of the game data, the giants' page of the gallery holds ten
+	/// portraits on two pages: the arrow turns to the second page and the popup stays open.
+	/// </summary>
+	[Fact]
+	public void AGroupWithMoreThanAPageOfHeroesTurnsToItsSecondPage()
+	{
+		TestGame.Stop(_server, _dataPath);
+		string giants = string.Concat(Enumerable.Range(101, 9).Select(id => "{ \"Id\": " + id + ", \"ThumbImage\": \"tex.Thumb_Squire\", \"Name\": \"Giant" + id
+			+ "\", \"PromoteGroup\": " + id + ", \"PromotionLevel\": 0, \"Group\": [ \"GIANTS\" ], \"UnitPrefab\": \"unit.c_nug_t1_pre\", \"BasePrefab\": \"charbase_t\", "
+			+ "\"FactionPrefab\": \"faction_red_icon\", \"Rarity\": 1, \"BaseHealth\": 100, \"BasePower\": 10, \"MaxLevel\": 10, \"TrainingXpWorth\": 20, \"Obtainable\": true, "
+			+ "\"NumGearSlots\": 1, \"LevelTableRef\": \"unit\", \"ConsumeLevelTableRef\": \"consume\" },\n"));
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"Units\": [", "\"Units\": [\n" + giants));
+		Assert.True(StartGame());
+		Tap("BuiGalleryButtonElement");
+		Tap("GalleryPopup_CategoryRightButton");
+		Assert.Equal("GALLERY_GIANTS_TITLE", Text("GalleryPopup_SubcategoryLabel"));
+
+		Tap("GalleryPopup_RightScrollButton");
+
+		Assert.True(UIC.IsVisible<GalleryPopupView>());
+		Element("GalleryPopup_LeftScrollButton");
+		Assert.Null(Find("GalleryPopup_RightScrollButton"));
 	}
 }
