@@ -109,4 +109,20 @@ public class NewsAndGalleryTests : IDisposable
 		Element("GalleryPopup_LeftScrollButton");
 		Assert.Null(Find("GalleryPopup_RightScrollButton"));
 	}
+
+	/// <summary>
+	/// The game data gives its heroes no specialties, so the category arrow steps back from ALL past
+	/// the empty specialty category to the factions, whose subcategory arrows lead on.
+	/// </summary>
+	[Fact]
+	public void TheGallerysCategoryArrowSkipsAnEmptySpecialtyCategory()
+	{
+		Tap("BuiGalleryButtonElement");
+		Tap("GalleryPopup_CategoryLeftButton");
+		Assert.Equal("GALLERY_FACTION_TITLE", Text("GalleryPopup_CategoryLabel"));
+
+		string faction = Text("GalleryPopup_SubcategoryLabel");
+		Tap("GalleryPopup_SubcategoryRightButton");
+		Assert.NotEqual(faction, Text("GalleryPopup_SubcategoryLabel"));
+	}
 }
