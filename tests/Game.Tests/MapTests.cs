@@ -220,6 +220,65 @@ public class MapTests : IDisposable
 	}
 
 	/// <summary>
+	/// With the PVP event ended in a copy of the game data, no event is running; the main screen's
+	/// PVP button still opens the hub, whose proving grounds lead to matchmaking.
+	/// </summary>
+	[Fact]
+	public void WithNoPvpEventRunningThePvpHubOpensAndLeadsToTheProvingGrounds()
+	{
+		TestGame.Stop(_server, _dataPath);
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"EndTime\": 4102444800, \"MaxBanners\": 0,", "\"EndTime\": 1000, \"MaxBanners\": 0,"));
+		Assert.True(StartGame());
+		Assert.Null(Domain.GameEvents.CurrentActiveEvent);
+
+		Tap("BuiPvpButtonElement");
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVPHubPopupView>() && Find("ProvingGroundsButton") != null, MAX_SECONDS));
+		Tap("ProvingGroundsButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<BattleMatchmakingScreenView>(), MAX_SECONDS));
+	}
+
+	/// <summary>
+	/// The boss of the Nexus map beats the squad; the revive popup's retreat, once confirmed, leaves
+	/// the map for the PVE hub and tears the lost battle down.
+	/// </summary>
+	[Fact]
+	public void RetreatingFromTheNexusMapAfterALostBattleTearsTheBattleDown()
+	{
+		UIC.ShowView<PVEHubPopupView>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
+		EngineHost.RunFor(1f);
+		Tap("NexusEvent_unlockEventButton");
+		Tap("ConfirmButtonYes");
+		Tap("NexusEvent_enter");
+		Tap("NexusMap_enter");
+		for (int node = 1; node <= 2; node++)
+		{
+			Tap("EnterButton");
+			Tap("FightButton");
+			Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+			Tap("ContinueButton");
+			if (node == 1)
+			{
+				Tap("SocialInviteFriendsPopup_CloseButton");
+			}
+			Tap("pveContinueButton");
+		}
+		Tap("EnterButton");
+		Tap("FightButton");
+		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+		Tap("ContinueButton");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<NexusQuitMapPopupView>() && Find("ReviveButton") != null, MAX_SECONDS));
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(BattleReplayCoreCoroutineSurrogate)));
+
+		Tap("QuitMapButton");
+		Tap("ConfirmYesButton");
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
+		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(BattleReplayCoreCoroutineSurrogate)));
+	}
+
+	/// <summary>
 	/// The battle plays to its summary, where a tap on the continue button leads on: to the results of
 	/// a PVP battle, to the node completion screen of a PVE battle. The main screen then closes them
 	/// while the top bar they restore is still there.
