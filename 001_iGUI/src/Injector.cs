@@ -12,7 +12,7 @@ using NimbleJect;
 /// scope, fills its [Inject] fields (on the class and its bases, private ones too) and then runs its
 /// [PostConstruct] methods. A class asked for and not bound is made once and kept, as a binding
 /// without In would be; IInjector and IInstantiator give the injector itself, an IProvider&lt;T&gt;
-/// a provider of T. A component is made on a scene object (Injector.2.cs).
+/// a provider of T. A component is made on a scene object (Injector.Components.cs).
 /// </summary>
 public partial class Injector : IInjector, IInstantiator, IBinder
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-/// @file Injector.2.cs
+/// @file Injector.Components.cs
 /// @ingroup Framework
 /// <summary>
 /// The rest of Injector: components are made on scene objects. A singleton component without an
