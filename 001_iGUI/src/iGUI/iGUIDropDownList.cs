@@ -162,15 +162,15 @@ namespace iGUI
 				comboRect = rect;
 				// A labelWidth of 1 or less is a fraction of the width; above 1 it is pixels.
 				// Example: width 200 and 0.4 give an 80-pixel caption and a 120-pixel combo.
-				float num = labelWidth;
+				float labelPixels = labelWidth;
 				if (labelWidth <= 1f)
 				{
-					num = rect.width * labelWidth;
+					labelPixels = rect.width * labelWidth;
 				}
-				int num2 = Mathf.RoundToInt(num);
-				labelRect.width = num2;
-				comboRect.width -= num2;
-				comboRect.x += num2;
+				int labelPixelWidth = Mathf.RoundToInt(labelPixels);
+				labelRect.width = labelPixelWidth;
+				comboRect.width -= labelPixelWidth;
+				comboRect.x += labelPixelWidth;
 				// The caption is re-centred vertically on the fixed root label height. Example: a
 				// 30-high rect with labelHeight 20 moves down 5.
 				labelRect.y -= (iGUIRoot.labelHeight - labelRect.height) * 0.5f;
@@ -186,21 +186,21 @@ namespace iGUI
 				numOfItems = options.Count;
 			}
 			setDynamicFontSize(dynamicFontSize, listItemDynamicFontSize, labelDynamicFontSize);
-			float num3 = 0f;
+			float itemHeight = 0f;
 			if (listItemStyle.fixedHeight > 0f)
 			{
-				num3 = listItemStyle.fixedHeight;
+				itemHeight = listItemStyle.fixedHeight;
 			}
 			else
 			{
-				num3 = rect.height;
+				itemHeight = rect.height;
 			}
 			// The visible list shows visibleListItemCount rows. listArea holds all rows, so the
 			// scroll view scrolls once numOfItems is larger than that.
-			listRect = new Rect(comboRect.x, comboRect.y + comboRect.height, comboRect.width, (float)visibleListItemCount * num3);
+			listRect = new Rect(comboRect.x, comboRect.y + comboRect.height, comboRect.width, (float)visibleListItemCount * itemHeight);
 			listRect.width -= 3f;
 			listArea = listRect;
-			listArea.height = (float)numOfItems * num3;
+			listArea.height = (float)numOfItems * itemHeight;
 			// If the skin has no vertical scrollbar style, the scrollbar width is not subtracted
 			// and the list keeps its full width.
 			try
@@ -214,7 +214,7 @@ namespace iGUI
 			listArea.x = 0f;
 			listArea.y = 0f;
 			itemRect = listArea;
-			itemRect.height = num3;
+			itemRect.height = itemHeight;
 			itemRect.width -= 3f;
 		}
 
