@@ -309,13 +309,13 @@ namespace iGUI{
 		/// false is returned. No refresh follows.
 		/// </summary>
 		public bool removeElementSilent(iGUIElement element){
-			bool flag = false;
+			bool found = false;
 			foreach(iGUIElement search in this.allItems){
 				if(search == element){
-					flag = true;
+					found = true;
 				}
 			}
-			if(flag){
+			if(found){
 				MonoBehaviour.DestroyImmediate(element.gameObject);
 				return true;
 			}
@@ -327,13 +327,13 @@ namespace iGUI{
 		/// </summary>
 		/// <param name="element">The element to remove.</param>
 		public bool removeElement(iGUIElement element){
-			bool flag = false;
+			bool found = false;
 			foreach(iGUIElement search in this.allItems){
 				if(search == element){
-					flag = true;
+					found = true;
 				}
 			}
-			if(flag){
+			if(found){
 				// DestroyImmediate removes the object at once, so the refresh below no longer sees
 				// it.
 				MonoBehaviour.DestroyImmediate(element.gameObject);

@@ -291,16 +291,16 @@ namespace iGUI
 		/// </summary>
 		public bool removeElementSilent(iGUIElement element)
 		{
-		  bool flag = false;
+		  bool found = false;
 		  foreach (iGUIElement item in this.allItems)
 		  {
 		    if (item == element)
 		    {
-		      flag = true;
+		      found = true;
 		      break;
 		    }
 		  }
-		  if (flag)
+		  if (found)
 		  {
 		    DestroyImmediate(element.gameObject);
 		    return true;
@@ -310,16 +310,16 @@ namespace iGUI
 
 		public bool removeElement(iGUIElement element)
 		{
-		  bool flag = false;
+		  bool found = false;
 		  foreach (iGUIElement item in this.allItems)
 		  {
 		    if (item == element)
 		    {
-		      flag = true;
+		      found = true;
 		      break;
 		    }
 		  }
-		  if (flag)
+		  if (found)
 		  {
 		    DestroyImmediate(element.gameObject);
 		    this.refreshRect();
