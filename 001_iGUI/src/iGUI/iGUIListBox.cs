@@ -66,10 +66,10 @@ namespace iGUI
 		/// logged.
 		/// </summary>
 		public iGUIElement addSmartObject(string smartObjectName) {
-			GameObject p = SmartObjectLoader.getSmartObject(smartObjectName);
-			if(p!=null) {
+			GameObject smartObject = SmartObjectLoader.getSmartObject(smartObjectName);
+			if(smartObject!=null) {
 				try {
-					GameObject newElement = Instantiate(p) as GameObject;
+					GameObject newElement = Instantiate(smartObject) as GameObject;
 					newElement.transform.parent = this.transform;
 					iGUIElement newScript = newElement.GetComponent<iGUIElement>();
 					iGUISmartObject soScript = newElement.GetComponent<iGUISmartObject>();
@@ -260,12 +260,12 @@ namespace iGUI
 		}
 		
 		public iGUIElement addSmartObjectSilent(string smartObjectName) {
-			GameObject p = SmartObjectLoader.getSmartObject(smartObjectName);
-			if (p != null)
+			GameObject smartObject = SmartObjectLoader.getSmartObject(smartObjectName);
+			if (smartObject != null)
 			{
 			  try
 			  {
-			    GameObject newElement = Instantiate(p) as GameObject;
+			    GameObject newElement = Instantiate(smartObject) as GameObject;
 			    newElement.transform.parent = this.transform;
 			    iGUIElement newScript = newElement.GetComponent<iGUIElement>();
 			    iGUISmartObject soScript = newElement.GetComponent<iGUISmartObject>();

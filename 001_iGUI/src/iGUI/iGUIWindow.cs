@@ -320,8 +320,8 @@ namespace iGUI
 			padding = new RectOffset (10, 10, 50, 10);
 			style = getCopyStyle (style, "window");
 			if (autoPadding) {
-				int p = Mathf.RoundToInt (style.border.top / 5f);
-				padding = new RectOffset (p, p, style.border.top, p);
+				int sidePadding = Mathf.RoundToInt (style.border.top / 5f);
+				padding = new RectOffset (sidePadding, sidePadding, style.border.top, sidePadding);
 			}
 		}
 		
