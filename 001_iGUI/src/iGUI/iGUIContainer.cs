@@ -265,16 +265,14 @@ namespace iGUI{
 		/// Creates an iGUI element without refreshing.
 		/// </summary>
 		public T addElementSilent<T>() where T : iGUIElement{
-			T element = _addElement<T>();
-			return element;
+			return _addElement<T>();
 		}
 
 		/// <summary>
 		/// Creates an iGUI element without refreshing.
 		/// </summary>
 		public iGUIElement addElementSilent(string elementTypeName){
-			iGUIElement element = _addElement(elementTypeName);
-			return element;
+			return _addElement(elementTypeName);
 		}
 		
 		/// <summary>

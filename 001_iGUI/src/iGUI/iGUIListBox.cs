@@ -248,15 +248,11 @@ namespace iGUI
 		/// Silent forms skip refreshRect so many items can be added before one refresh.
 		/// </summary>
 		public T addElementSilent<T>() where T : iGUIElement {
-			T c = _addElement<T>();
-			
-			return c;
+			return _addElement<T>();
 		}
 		
 		public iGUIElement addElementSilent(string elementTypeName) {
-			var c = _addElement(elementTypeName);
-			
-			return c;
+			return _addElement(elementTypeName);
 		}
 		
 		public iGUIElement addSmartObjectSilent(string smartObjectName) {

@@ -233,14 +233,12 @@ namespace iGUI
         /// </summary>
         public T addElementSilent<T> () where T : iGUIElement
         {
-            T iElem = _addElement <T> ();
-            return iElem;
+            return _addElement <T> ();
         }
 
         public iGUIElement addElementSilent (string elementTypeName)
         {
-            iGUIElement iElem = _addElement (elementTypeName);
-            return iElem;
+            return _addElement (elementTypeName);
         }
 
         public iGUIElement addSmartObjectSilent(string smartObjectName){

@@ -202,14 +202,12 @@ namespace iGUI
 		
 		public T addElementSilent<T> () where T:iGUIElement
 		{
-			T e = _addElement<T> ();
-			return e;
+			return _addElement<T> ();
 		}
 		
 		public iGUIElement addElementSilent (string elementTypeName)
 		{
-			iGUIElement e = _addElement (elementTypeName);
-			return e;
+			return _addElement (elementTypeName);
 		}
 		
 		/// <summary>
