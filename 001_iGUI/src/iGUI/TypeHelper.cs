@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Reflection;
 
 namespace iGUI
 {
@@ -10,8 +9,7 @@ namespace iGUI
         /// iGUI and iGUIEditor prefixes; returns null if none match.
         /// </summary>
         public static Type findType(string typeName){
-            Assembly[] a = AppDomain.CurrentDomain.GetAssemblies();
-            foreach(var assembly in a){
+            foreach(var assembly in AppDomain.CurrentDomain.GetAssemblies()){
                 try{
                     Type type = assembly.GetType(typeName);
                     if(type == null){

@@ -14,8 +14,7 @@ namespace iGUI
 
 		private static int queryNotchOffset ()
 		{
-			int offset = 0;
-			return offset;
+			return 0;
 		}
 
 		/// <summary>
