@@ -13,6 +13,8 @@ using Xunit;
 public class ServiceTests : IDisposable
 {
 	private const float MAX_SECONDS = 30f;
+	private const int GOLD = (int)CurrencyEnum.Gold;
+	private const int REVIVE_POTION = (int)CurrencyEnum.Revive_Potion;
 
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "service-tests-" + Guid.NewGuid().ToString("N"));
 	private readonly GameServer _server;
@@ -73,7 +75,7 @@ public class ServiceTests : IDisposable
 		SignInAndLoadPlayer();
 
 		Assert.Equal("player-1", _domain.Player.Id);
-		Assert.Equal(20000, _domain.Player.CurrencyOnHand(4));
+		Assert.Equal(20000, _domain.Player.CurrencyOnHand(GOLD));
 		Assert.Equal(4, _domain.Roster.NumberOfUnits);
 	}
 
@@ -98,7 +100,7 @@ public class ServiceTests : IDisposable
 		Assert.Null(Complete(a => Services.DoPVE(a, new BattleRequest { SquadIndex = 0, TargetId = "map1", PveNodeStep = 1 })));
 
 		Assert.Equal(Outcome.WIN, _domain.BattleResult.Result);
-		Assert.Equal(20100, _domain.Player.CurrencyOnHand(4));
+		Assert.Equal(20100, _domain.Player.CurrencyOnHand(GOLD));
 	}
 
 	[Fact]
@@ -106,10 +108,10 @@ public class ServiceTests : IDisposable
 	{
 		SignInAndLoadPlayer();
 
-		Assert.Null(Complete(a => Services.BuyItem(a, new StoreTransactionRequest { ItemId = "item-potion", PaymentCurrency = 4 })));
+		Assert.Null(Complete(a => Services.BuyItem(a, new StoreTransactionRequest { ItemId = "item-potion", PaymentCurrency = GOLD })));
 
-		Assert.Equal(19500, _domain.Player.CurrencyOnHand(4));
-		Assert.Equal(3, _domain.Player.CurrencyOnHand(13));
+		Assert.Equal(19500, _domain.Player.CurrencyOnHand(GOLD));
+		Assert.Equal(3, _domain.Player.CurrencyOnHand(REVIVE_POTION));
 	}
 
 	[Fact]
@@ -121,7 +123,7 @@ public class ServiceTests : IDisposable
 		Assert.Null(Complete(a => service.Call(a, GuildHelper.Build_CreateGuildRequest("Mine", "", "", LanguageType.ENG_US, 0, 1, GuildStatus.OPEN))));
 
 		Assert.Equal("Mine", _domain.Player.Guild.Name);
-		Assert.Equal(10000, _domain.Player.CurrencyOnHand(4));
+		Assert.Equal(10000, _domain.Player.CurrencyOnHand(GOLD));
 	}
 
 	[Fact]
@@ -161,7 +163,7 @@ public class ServiceTests : IDisposable
 
 		Assert.Null(Complete(a => Services.MakeMeRich(a)));
 
-		Assert.True(_domain.Player.CurrencyOnHand(4) > 20000);
+		Assert.True(_domain.Player.CurrencyOnHand(GOLD) > 20000);
 	}
 
 	[Fact]
@@ -169,7 +171,7 @@ public class ServiceTests : IDisposable
 	{
 		SignInAndLoadPlayer();
 
-		string failure = Complete(a => Services.BuyItem(a, new StoreTransactionRequest { ItemId = "no-such-item", PaymentCurrency = 4 }));
+		string failure = Complete(a => Services.BuyItem(a, new StoreTransactionRequest { ItemId = "no-such-item", PaymentCurrency = GOLD }));
 
 		Assert.Equal("No offer of no-such-item in currency 4", failure);
 		Assert.Equal(1 + ServiceErrorHandler.MAX_RETRIES, _server.Calls("StoreRpc/BuyItem"));
