@@ -113,7 +113,7 @@ public class RosterTests : IDisposable
 	public void TheGearPanelEquipsAPieceOnTheTappedHeroAndSellsAnother()
 	{
 		Domain domain = Injector.Instance.Get<Domain>();
-		int gold = domain.Player.CurrencyOnHand((int)CurrencyType.Gold);
+		int gold = domain.Player.CurrencyOnHand(CurrencyType.Gold);
 		Open<EditFormationScreenView>("BuiHeroesButtonElement");
 		Tap("EditFormation_GearInventoryButton");
 		TapUnit("unit-a");
@@ -127,7 +127,7 @@ public class RosterTests : IDisposable
 
 		Assert.Equal("gear_shield", domain.Roster.GetUnitByUuid("unit-a").GearSlots.Single(g => g != null).DefinitionId);
 		Assert.Empty(domain.GearList.FindGearForFilter(GearCategories.ALL_GEAR));
-		Assert.Equal(gold + 50, domain.Player.CurrencyOnHand((int)CurrencyType.Gold));
+		Assert.Equal(gold + 50, domain.Player.CurrencyOnHand(CurrencyType.Gold));
 	}
 
 	[Fact]
