@@ -22,6 +22,6 @@ public static class InstantiatorExtensions
 	public static void DestroyAll(this Object target)
 	{
 		Component component = target as Component;
-		Object.Destroy(component != null ? (Object)component.gameObject : target);
+		Object.Destroy(component != null ? component.gameObject : target);
 	}
 }

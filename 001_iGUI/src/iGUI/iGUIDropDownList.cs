@@ -197,10 +197,10 @@ namespace iGUI
 			}
 			// The visible list shows visibleListItemCount rows. listArea holds all rows, so the
 			// scroll view scrolls once numOfItems is larger than that.
-			listRect = new Rect(comboRect.x, comboRect.y + comboRect.height, comboRect.width, (float)visibleListItemCount * itemHeight);
+			listRect = new Rect(comboRect.x, comboRect.y + comboRect.height, comboRect.width, visibleListItemCount * itemHeight);
 			listRect.width -= 3f;
 			listArea = listRect;
-			listArea.height = (float)numOfItems * itemHeight;
+			listArea.height = numOfItems * itemHeight;
 			// If the skin has no vertical scrollbar style, the scrollbar width is not subtracted
 			// and the list keeps its full width.
 			try

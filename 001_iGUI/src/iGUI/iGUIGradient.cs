@@ -123,7 +123,7 @@ namespace iGUI
 
             // The band is centred on position. For example, 200 high at 0.5 with a band of 100
             // gives rows 50 to 150.
-            int sliceStart = Mathf.RoundToInt(position * ((float)tHeight) - ((float)sliceWidth / 2f));
+            int sliceStart = Mathf.RoundToInt(position * tHeight - (sliceWidth / 2f));
             int sliceEnd = sliceStart + sliceWidth;
 
             if (tHeight < 1)
@@ -166,7 +166,7 @@ namespace iGUI
                 // can extend past both edges.
                 if (i > -1 && i < tHeight)
                 {
-                    calculatedColors[i] = Color.Lerp(endColor, startColor, (float)(i - sliceStart) / (float)sliceWidth);
+                    calculatedColors[i] = Color.Lerp(endColor, startColor, (float)(i - sliceStart) / sliceWidth);
                 }
             }
             for (int i = sliceStart; i < sliceEnd; i++)

@@ -314,8 +314,8 @@ public class iGUIIntHorizontalSlider : iGUIElement{
     labelDynamicFontSize = labelFontSize;
     tipDynamicFontSize = tipFontSize;
     if(root.dynamicFontResizing){
-      labelStyle.fontSize = (int)Mathf.RoundToInt(rect.height * labelFontSize);
-      tipStyle.fontSize = (int)Mathf.RoundToInt(rect.height * tipFontSize);
+      labelStyle.fontSize = Mathf.RoundToInt(rect.height * labelFontSize);
+      tipStyle.fontSize = Mathf.RoundToInt(rect.height * tipFontSize);
     }
     else{
       // Zero means the style's default font size.

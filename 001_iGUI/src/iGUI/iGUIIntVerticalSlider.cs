@@ -325,8 +325,8 @@ public class iGUIIntVerticalSlider : iGUIElement{
     if(root.dynamicFontResizing){
       // With dynamic resizing, font sizes are fractions of the element height. A height of 100 and
       // a factor of 0.2 give 20.
-      labelStyle.fontSize = (int)Mathf.RoundToInt(rect.height * labelFontSize);
-      tipStyle.fontSize = (int)Mathf.RoundToInt(rect.height * tipFontSize);
+      labelStyle.fontSize = Mathf.RoundToInt(rect.height * labelFontSize);
+      tipStyle.fontSize = Mathf.RoundToInt(rect.height * tipFontSize);
     }
     else{
       if(iGUIRoot.isTouchDevice && iGUIRoot.isUnityVersionOver4_0_1 < 1){//Unity 4.0

@@ -547,7 +547,7 @@ namespace iGUI
 				// Commas are thousand marks after unFormatStr and are removed before parsing.
 				if (Int32.TryParse (unFormatStr (strValue).Replace (",", string.Empty), out intVal)) {
 					if (intVal >= minValue && intVal <= maxValue) {
-						newValue = (float)intVal;
+						newValue = intVal;
 						strValue = newValue.ToString (format);
 						strValue = formatStr (strValue);
 					} else {

@@ -53,7 +53,7 @@ namespace iGUI
 										int min = (int)caller.GetType ().GetField ("min").GetValue (caller);
 										int max = (int)caller.GetType ().GetField ("max").GetValue (caller);
 										int val = (int)caller.GetType ().GetField ("value").GetValue (caller);
-										progress = (float)(val - min) / (float)(max - min);
+										progress = (float)(val - min) / (max - min);
 								}
 						} else { // Is ON/OFF button
 								if (Mathf.Approximately (lastVolume, 0.05f))

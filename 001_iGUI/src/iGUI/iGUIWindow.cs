@@ -583,7 +583,7 @@ namespace iGUI
 				GUI.enabled = originalGUIEnabled;
 			}
 			if (isDraggable && Application.isPlaying)
-				GUI.DragWindow (new Rect (0, 0, 10000, (float)style.border.top));
+				GUI.DragWindow (new Rect (0, 0, 10000, style.border.top));
 			if (iGUIElement.e.type == EventType.Repaint)
 				root.tooltip = GUI.tooltip;
 
