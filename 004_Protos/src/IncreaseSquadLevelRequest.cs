@@ -6,9 +6,9 @@ namespace Protos
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"IncreaseSquadLevelRequest")]
   public class IncreaseSquadLevelRequest : global::ProtoBuf.IExtensible
   {
-    private int _levelDelta = (int)1;
+    private int _levelDelta = 1;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"level_delta", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue((int)1)]
+    [global::System.ComponentModel.DefaultValue(1)]
     public int LevelDelta
     {
       get { return _levelDelta; }

@@ -110,9 +110,9 @@ namespace Protos
         /// Defaults to 1 rather than 0, and because 1 is also the declared default, a value of 1 is
         /// never sent; a receiver must keep the same default or an unset field will read as 0.
         /// </summary>
-        private int _maxViewCount = (int)1;
+        private int _maxViewCount = 1;
         [global::ProtoBuf.ProtoMemberAttribute(11, IsRequired = false, Name = @"max_view_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValueAttribute((int)1)]
+        [global::System.ComponentModel.DefaultValueAttribute(1)]
         public int MaxViewCount
         {
             get { return _maxViewCount; }
