@@ -15,12 +15,12 @@ namespace SimpleJSON
 	{
 		public virtual JSONNode this[string aKey]
 		{
-			get { return new JSONData((string)null); }
+			get { return new JSONData(null); }
 		}
 
 		public virtual JSONNode this[int aIndex]
 		{
-			get { return new JSONData((string)null); }
+			get { return new JSONData(null); }
 		}
 
 		/// <summary>
@@ -108,7 +108,7 @@ namespace SimpleJSON
 			case JsonValueKind.False:
 				return new JSONData(false);
 			default:
-				return new JSONData((string)null);
+				return new JSONData(null);
 			}
 		}
 
