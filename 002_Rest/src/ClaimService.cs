@@ -45,8 +45,8 @@ public class ClaimService : Service
     {
         // Timers and server time are refreshed only when the delta holds item 24, 14, 25 or 15;
         // Find returns null when none match.
-        Protos.InventoryItem item24 = response.InventoryDelta.Item.Find(item => item.Id == 24 || item.Id == 14 || item.Id == 25 || item.Id == 15);
-        if (item24 != null)
+        Protos.InventoryItem staminaOrEnergyItem = response.InventoryDelta.Item.Find(item => item.Id == 24 || item.Id == 14 || item.Id == 25 || item.Id == 15);
+        if (staminaOrEnergyItem != null)
         {
             _staminaUpdater.ServerUpdatedValue(response.CurrentServerTime, response.StaminaFullTime);
             _energyUpdater.ServerUpdatedValue(response.CurrentServerTime, response.EnergyFullTime);
