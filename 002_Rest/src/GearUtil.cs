@@ -141,94 +141,91 @@ public class GearUtil
         return false;
     }
 
-    /// <summary>
-    /// flag1 records that some category matched and flag2 that some category failed.
-    /// </summary>
     public static bool UnitCanWearGear(UnitDefinitionDO unitDO, GearDefinitionDO gearDO)
     {
-        bool flag1 = false;
-        bool flag2 = false;
+        bool anyCategoryMatched = false;
+        bool anyCategoryFailed = false;
         foreach (GearDefinitionDO.CategoryFilter category in gearDO.Categories)
         {
             switch (category.Type)
             {
                 case GearDefinitionDO.CategoryType.CATEGORY_TYPE_TAG:
-                    bool flag3 = false;
+                    bool hasTag = false;
                     foreach (string tag in unitDO.Tags)
                     {
                         if (string.Compare(tag, category.Value, true) == 0)
-                            flag3 = true;
+                            hasTag = true;
                     }
-                    if (flag3)
+                    if (hasTag)
                     {
-                        flag1 = true;
+                        anyCategoryMatched = true;
                         break;
                     }
-                    flag2 = true;
+                    anyCategoryFailed = true;
                     break;
                 case GearDefinitionDO.CategoryType.CATEGORY_TYPE_FACTION:
-                    bool flag4 = false;
+                    bool hasFaction = false;
                     foreach (UnitFaction unitFaction in unitDO.Faction.AsList())
                     {
                         if (string.Compare(unitFaction.ToString(), category.Value, true) == 0)
-                            flag4 = true;
+                            hasFaction = true;
                     }
-                    if (flag4)
+                    if (hasFaction)
                     {
-                        flag1 = true;
+                        anyCategoryMatched = true;
                         break;
                     }
-                    flag2 = true;
+                    anyCategoryFailed = true;
                     break;
                 case GearDefinitionDO.CategoryType.CATEGORY_TYPE_GROUP:
-                    bool flag5 = false;
+                    bool inGroup = false;
                     foreach (string group in unitDO.Groups)
                     {
                         if (string.Compare(group, category.Value, true) == 0)
-                            flag5 = true;
+                            inGroup = true;
                     }
-                    if (flag5)
+                    if (inGroup)
                     {
-                        flag1 = true;
+                        anyCategoryMatched = true;
                         break;
                     }
-                    flag2 = true;
+                    anyCategoryFailed = true;
                     break;
                 case GearDefinitionDO.CategoryType.CATEGORY_TYPE_SPECIALTY:
-                    bool flag6 = false;
+                    bool hasSpecialty = false;
                     foreach (string specialty in unitDO.Specialties)
                     {
                         if (string.Compare(specialty, category.Value, true) == 0)
-                            flag6 = true;
+                            hasSpecialty = true;
                     }
-                    if (flag6)
+                    if (hasSpecialty)
                     {
-                        flag1 = true;
+                        anyCategoryMatched = true;
                         break;
                     }
-                    flag2 = true;
+                    anyCategoryFailed = true;
                     break;
                 case GearDefinitionDO.CategoryType.CATEGORY_TYPE_RARITY:
                     // Rarity is compared case-sensitively, unlike the other category types.
                     if (unitDO.Rarity.ToString().CompareTo(category.Value) == 0)
                     {
-                        flag1 = true;
+                        anyCategoryMatched = true;
                         break;
                     }
-                    flag2 = true;
+                    anyCategoryFailed = true;
                     break;
                 case GearDefinitionDO.CategoryType.CATEGORY_TYPE_INITIATIVE:
                     if (string.Compare(unitDO.Initiative.ToString(), category.Value, true) == 0)
                     {
-                        flag1 = true;
+                        anyCategoryMatched = true;
                         break;
                     }
-                    flag2 = true;
+                    anyCategoryFailed = true;
                     break;
             }
         }
         // No categories means any unit qualifies. With semantic AND every category must match;
         // otherwise one match is enough.
-        return gearDO.Categories.Count == 0 ? true : gearDO.CategoriesSemanticAnd ? !flag2 : flag1;
+        return gearDO.Categories.Count == 0 ? true : gearDO.CategoriesSemanticAnd ? !anyCategoryFailed : anyCategoryMatched;
     }
 }
