@@ -545,31 +545,30 @@ public class GlobalTopUiView : GlobalView
 			// Any running banner/rank swap is stopped first so that two swap loops never run on
 			// the label at once.
 			this.Elements.BannerRankLabel.StopAllCoroutines();
-			bool flag = true;
-			bool flag2 = true;
-			// flag marks the trophy display and flag2 the leaderboard display. Banners mode clears
-			// both; LeaderboardRank leaves flag at its default of true.
+			bool showTrophies = true;
+			bool showLeaderboardRank = true;
+			// Banners mode clears both; LeaderboardRank leaves showTrophies at its default of true.
 			switch (this._pvpProgressMode)
 			{
 			case PVPProgressDisplayMode.Trophies:
-				flag2 = false;
-				flag = true;
+				showLeaderboardRank = false;
+				showTrophies = true;
 				break;
 			case PVPProgressDisplayMode.Banners:
-				flag2 = false;
-				flag = false;
+				showLeaderboardRank = false;
+				showTrophies = false;
 				break;
 			case PVPProgressDisplayMode.LeaderboardRank:
-				flag2 = true;
+				showLeaderboardRank = true;
 				break;
 			}
 			// The leaderboard rank display applies only to a KING_OF_THE_HILL event. Otherwise
-			// LeaderboardRank falls back to the trophy display because flag is still true.
+			// LeaderboardRank falls back to the trophy display because showTrophies is still true.
 			if (CurrentGameEvent == null || CurrentGameEvent.GameEventType != GameEventDO.GameType.KING_OF_THE_HILL)
 			{
-				flag2 = false;
+				showLeaderboardRank = false;
 			}
-			if (flag2)
+			if (showLeaderboardRank)
 			{
 				this.Elements.TrophyCurrencyContainer.setEnabled(false);
 				this.Elements.LeaderboardPositionContainer.setEnabled(true);
@@ -577,14 +576,14 @@ public class GlobalTopUiView : GlobalView
 			}
 			this.Elements.TrophyCurrencyContainer.setEnabled(true);
 			this.Elements.LeaderboardPositionContainer.setEnabled(false);
-			this.Elements.BannersIcon.setEnabled(!flag);
-			this.Elements.BannerQuantityLabel.setEnabled(!flag);
-			this.Elements.BannerRankLabel.setEnabled(!flag);
-			this.Elements.BannersButtonTopUI.setEnabled(!flag);
-			this.Elements.TrophiesIcon.setEnabled(flag);
-			this.Elements.TrophyQuantityLabel.setEnabled(flag);
-			this.Elements.TrophiesButton.setEnabled(flag);
-			if (!flag)
+			this.Elements.BannersIcon.setEnabled(!showTrophies);
+			this.Elements.BannerQuantityLabel.setEnabled(!showTrophies);
+			this.Elements.BannerRankLabel.setEnabled(!showTrophies);
+			this.Elements.BannersButtonTopUI.setEnabled(!showTrophies);
+			this.Elements.TrophiesIcon.setEnabled(showTrophies);
+			this.Elements.TrophyQuantityLabel.setEnabled(showTrophies);
+			this.Elements.TrophiesButton.setEnabled(showTrophies);
+			if (!showTrophies)
 			{
 				// The label alternation runs only in banners mode and is restarted each time the
 				// mode is set.
