@@ -10,33 +10,32 @@ public static class CustomSorts
   /// </summary>
   public static void TwoClassSort(IList elementList, Predicate<System.Object> sortToEnd)
   {
-    int num1 = -1;
-    int num2 = -1;
+    int blockStart = -1;
+    int blockEnd = -1;
     for (int index = 0; index < elementList.Count; ++index)
     {
       if (sortToEnd(elementList[index]))
       {
-        // num1 marks the first matching element of the block being pushed toward the end; -1 means
-        // none has been seen yet.
-        if (num1 == -1)
+        // blockStart is -1 until the first matching element is seen.
+        if (blockStart == -1)
         {
-          num1 = index;
-          num2 = index;
+          blockStart = index;
+          blockEnd = index;
         }
         else
         {
-          ++num2;
+          ++blockEnd;
         }
       }
-      else if (num1 != -1)
+      else if (blockStart != -1)
       {
         // Swapping the non-match with the first match of the block shifts the whole block one slot
         // right.
         object element = elementList[index];
-        elementList[index] = elementList[num1];
-        elementList[num1] = element;
-        ++num1;
-        ++num2;
+        elementList[index] = elementList[blockStart];
+        elementList[blockStart] = element;
+        ++blockStart;
+        ++blockEnd;
       }
     }
   }
