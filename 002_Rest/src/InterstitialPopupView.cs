@@ -106,9 +106,9 @@ public class InterstitialPopupView : PopupView
     {
         // The header is hidden when there is no key. It is hidden again further down unless the
         // featured layout is used, so a header only ever shows with a featured pack.
-        bool flag = !string.IsNullOrEmpty(this._currentInterstitial.HeaderKey);
-        this.Elements.InterstitialPopup_HeaderLabel.setEnabled(flag);
-        if (flag)
+        bool hasHeader = !string.IsNullOrEmpty(this._currentInterstitial.HeaderKey);
+        this.Elements.InterstitialPopup_HeaderLabel.setEnabled(hasHeader);
+        if (hasHeader)
         {
             this.Elements.InterstitialPopup_HeaderLabel.label.text = LocalizationManager.Instance.Localize(this._currentInterstitial.HeaderKey);
         }
@@ -133,21 +133,21 @@ public class InterstitialPopupView : PopupView
         {
             this.Elements.InterstitialPopup_SubtitleLabel.setEnabled(false);
         }
-        bool flag2 = this._currentInterstitial.UseFeaturedPackSmartObject();
+        bool useFeaturedLayout = this._currentInterstitial.UseFeaturedPackSmartObject();
         // An expired message always falls back to the standard layout, even when it would use the
         // featured pack.
         if (this.HasTransitionInfoItem("INTERSTITIAL_EXPIRED"))
         {
-            flag2 = false;
+            useFeaturedLayout = false;
         }
-        this.Elements.InterstitialPopup_FeaturedContainer.setEnabled(flag2);
-        this.Elements.InterstitialPopup_StandardContainer.setEnabled(!flag2);
-        this.Elements.InterstitialPopup_FeaturedIcon.setEnabled(flag2);
-        this.Elements.InterstitialPopup_HeaderLabel.setEnabled(flag2);
+        this.Elements.InterstitialPopup_FeaturedContainer.setEnabled(useFeaturedLayout);
+        this.Elements.InterstitialPopup_StandardContainer.setEnabled(!useFeaturedLayout);
+        this.Elements.InterstitialPopup_FeaturedIcon.setEnabled(useFeaturedLayout);
+        this.Elements.InterstitialPopup_HeaderLabel.setEnabled(useFeaturedLayout);
         this.Elements.AnnouncementSmartElements.AnnouncementContainer.setEnabled(false);
         this.Elements.InterstitialPopup_TitleLabel.setEnabled(true);
         this.Elements.InterstitialPopup_BannerBG.setEnabled(true);
-        if (flag2)
+        if (useFeaturedLayout)
         {
             this.Elements.FeaturedPackSmartElements.SetData(this._currentInterstitial, this.TransitionInfo);
         }
@@ -206,51 +206,51 @@ public class InterstitialPopupView : PopupView
     /// </summary>
     public override void UIC_Update()
     {
-        bool flag = false;
-        bool flag2 = false;
+        bool hasStarted = false;
+        bool isExpired = false;
         if (this._currentInterstitial.ExpireTime != 0L)
         {
-            long num = 0L;
+            long secondsLeft = 0L;
             long serverAdjustedCurrentTime = this._domain.DeviceInfo.ServerAdjustedCurrentTime;
             // Before StartTime the countdown runs to the start. After it, the countdown runs to
             // the expiry. For example, a StartTime 300 ahead of the server-adjusted time shows 300
-            // left, and flag stays false.
-            long num2 = this._currentInterstitial.StartTime - serverAdjustedCurrentTime;
-            if (this._currentInterstitial.StartTime != 0L && num2 > 0L)
+            // left, and hasStarted stays false.
+            long secondsToStart = this._currentInterstitial.StartTime - serverAdjustedCurrentTime;
+            if (this._currentInterstitial.StartTime != 0L && secondsToStart > 0L)
             {
-                num = num2;
+                secondsLeft = secondsToStart;
             }
             else
             {
-                long num3 = this._currentInterstitial.ExpireTime - serverAdjustedCurrentTime;
-                if (num3 > 0L)
+                long secondsToExpiry = this._currentInterstitial.ExpireTime - serverAdjustedCurrentTime;
+                if (secondsToExpiry > 0L)
                 {
-                    num = num3;
-                    flag = true;
+                    secondsLeft = secondsToExpiry;
+                    hasStarted = true;
                 }
                 else
                 {
-                    flag2 = true;
+                    isExpired = true;
                 }
             }
             // Passing through int keeps the value at zero or above.
-            num = (long)UnityEngine.Mathf.Max((int)num, 0);
+            secondsLeft = (long)UnityEngine.Mathf.Max((int)secondsLeft, 0);
             string text = this.BuildTitleString();
             // Once expired, the title is shown without a time in brackets.
-            if (!flag2)
+            if (!isExpired)
             {
-                text = text + " (" + TimeUtil.ShortTimeString(num) + ")";
+                text = text + " (" + TimeUtil.ShortTimeString(secondsLeft) + ")";
             }
             this.Elements.InterstitialPopup_TitleLabel.label.text = text;
         }
         // These checks act only on a change of state. A popup opened as not started turns active
         // once the start passes. An expiry is applied once, because the expired marker it adds
         // blocks it from running again.
-        if (this.HasTransitionInfoItem("INTERSTITIAL_NOT_STARTED_YET") && flag)
+        if (this.HasTransitionInfoItem("INTERSTITIAL_NOT_STARTED_YET") && hasStarted)
         {
             this.ConfigureInterstitialAsActive();
         }
-        else if (!this.HasTransitionInfoItem("INTERSTITIAL_EXPIRED") && flag2)
+        else if (!this.HasTransitionInfoItem("INTERSTITIAL_EXPIRED") && isExpired)
         {
             this.ConfigureInterstitialAsExpired();
         }
@@ -429,10 +429,10 @@ public class InterstitialPopupView : PopupView
                 {
                     string mapId = this._currentInterstitial.Params[InterstitialParamKey.PVE_MAP_ID];
                     int startAtNodeStep = int.Parse(this._currentInterstitial.Params[InterstitialParamKey.PVE_MAP_NODE_ID]);
-                    Hashtable hashtable = new Hashtable();
-                    hashtable.Add(BattleMapScreenView.START_AT_MAP_ID_INFO_KEY, mapId);
-                    hashtable.Add(BattleMapScreenView.START_AT_NODE_STEP_INFO_KEY, startAtNodeStep);
-                    StateController.Instance.EnterState<BattleMapScreenState>(hashtable, BusyOverlay.BusyOverlayMode.rotatingTips, 0f, "CLICKCATCHER_WAIT");
+                    Hashtable mapScreenInfo = new Hashtable();
+                    mapScreenInfo.Add(BattleMapScreenView.START_AT_MAP_ID_INFO_KEY, mapId);
+                    mapScreenInfo.Add(BattleMapScreenView.START_AT_NODE_STEP_INFO_KEY, startAtNodeStep);
+                    StateController.Instance.EnterState<BattleMapScreenState>(mapScreenInfo, BusyOverlay.BusyOverlayMode.rotatingTips, 0f, "CLICKCATCHER_WAIT");
                     return;
                 }
                 catch (Exception ex)
@@ -445,9 +445,9 @@ public class InterstitialPopupView : PopupView
                     GameEventDO currentActiveEvent = this._domain.GameEvents.CurrentActiveEvent;
                     if (currentActiveEvent != null)
                     {
-                        Hashtable hashtable2 = new Hashtable();
-                        hashtable2.Add("current-game-event", currentActiveEvent);
-                        UIC.ShowView<PVPEventInfoPopupView>(hashtable2, true, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
+                        Hashtable eventInfoParams = new Hashtable();
+                        eventInfoParams.Add("current-game-event", currentActiveEvent);
+                        UIC.ShowView<PVPEventInfoPopupView>(eventInfoParams, true, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
                         return;
                     }
                     ((ILoggable)this).LogError("Client received a PvP event interstitial when no event was active", null);
@@ -469,14 +469,14 @@ public class InterstitialPopupView : PopupView
                             if (nexusMapEventDO.IsCommitted())
                             {
                                 StateController stateController = this._stateController;
-                                Hashtable hashtable3 = new Hashtable();
-                                hashtable3.Add(NexusScreenView.SELECTED_NEXUS_MAP, nexusMapEventDO.GetCommittedMap());
-                                stateController.EnterState<NexusScreenState>(hashtable3, BusyOverlay.BusyOverlayMode.disabled, 0f, "CLICKCATCHER_WAIT");
+                                Hashtable nexusScreenInfo = new Hashtable();
+                                nexusScreenInfo.Add(NexusScreenView.SELECTED_NEXUS_MAP, nexusMapEventDO.GetCommittedMap());
+                                stateController.EnterState<NexusScreenState>(nexusScreenInfo, BusyOverlay.BusyOverlayMode.disabled, 0f, "CLICKCATCHER_WAIT");
                                 return;
                             }
-                            Hashtable hashtable4 = new Hashtable();
-                            hashtable4.Add("ShowNexusEvent", text);
-                            UIC.ShowView<PVEHubPopupView>(hashtable4, false, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
+                            Hashtable pveHubParams = new Hashtable();
+                            pveHubParams.Add("ShowNexusEvent", text);
+                            UIC.ShowView<PVEHubPopupView>(pveHubParams, false, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
                             return;
                         }
                         else
