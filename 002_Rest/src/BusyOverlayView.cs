@@ -283,23 +283,23 @@ internal class BusyOverlayView : GlobalView
     /// </summary>
     public void ShowRandomTipOrInterstitial()
     {
-        int num = this._config.GetTipLoadingScreenWeight();
-        int num2 = num;
+        int tipWeight = this._config.GetTipLoadingScreenWeight();
+        int totalWeight = tipWeight;
         using (List<InterstitialMessageDO>.Enumerator enumerator = this._domain.InterstitialMessages.InterstitialMessages.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                InterstitialMessageDO current = enumerator.Current;
-                if (current.Active)
+                InterstitialMessageDO message = enumerator.Current;
+                if (message.Active)
                 {
-                    num2 += current.LoadingScreenWeight;
+                    totalWeight += message.LoadingScreenWeight;
                 }
             }
         }
         // The upper bound is exclusive. A total of zero returns 0, which is not less than zero
         // weight, so no tip is shown and no interstitial matches.
-        int num3 = UnityEngine.Random.Range(0, num2);
-        if (num3 < num)
+        int roll = UnityEngine.Random.Range(0, totalWeight);
+        if (roll < tipWeight)
         {
             int tipIndex = UnityEngine.Random.Range(0, this._tipCount);
             this.ShowTip(tipIndex);
@@ -308,20 +308,20 @@ internal class BusyOverlayView : GlobalView
         {
             // Rebases the roll into the interstitial range and walks it with the same Active
             // filter used for the total.
-            num3 -= num;
+            roll -= tipWeight;
             using (List<InterstitialMessageDO>.Enumerator enumerator2 = this._domain.InterstitialMessages.InterstitialMessages.GetEnumerator())
             {
                 while (enumerator2.MoveNext())
                 {
-                    InterstitialMessageDO current2 = enumerator2.Current;
-                    if (current2.Active)
+                    InterstitialMessageDO message = enumerator2.Current;
+                    if (message.Active)
                     {
-                        if (num3 < current2.LoadingScreenWeight)
+                        if (roll < message.LoadingScreenWeight)
                         {
-                            this.ShowInterstitial(current2);
+                            this.ShowInterstitial(message);
                             break;
                         }
-                        num3 -= current2.LoadingScreenWeight;
+                        roll -= message.LoadingScreenWeight;
                     }
                 }
             }
