@@ -57,41 +57,41 @@ public class FindPlayerService : Service
         // The guild event rank comes from the top level of the response rather than from the
         // matched player.
         this._domain.GuildLeaderboard.PlayerRank = response.CurrentGuildEventRank;
-        foreach (Rune current in player.Rune)
+        foreach (Rune rune in player.Rune)
         {
             // Assumes the OpponentPlayer constructor creates Runes, since the initializer above
             // does not set it.
             opponentsDO.Opponent.Runes.Add(new RuneDO
             {
-                UUID = current.Id,
-                DefinitionId = current.RuneDefId
+                UUID = rune.Id,
+                DefinitionId = rune.RuneDefId
             });
         }
         // Squad cells keep only unit ids and positions; the unit data itself is added from
         // SquadUnit below.
-        foreach (SquadCell current2 in player.Squad.Cell)
+        foreach (SquadCell cell in player.Squad.Cell)
         {
             opponentsDO.OpponentSquads.AddCell(new SquadCellDO
             {
-                UUID = current2.UnitId,
-                x = current2.X,
-                y = current2.Y
+                UUID = cell.UnitId,
+                x = cell.X,
+                y = cell.Y
             });
         }
         opponentsDO.OpponentSquads.GiantUnitId = player.Squad.GiantUnitId;
-        foreach (Unit current3 in player.SquadUnit)
+        foreach (Unit unit in player.SquadUnit)
         {
-            opponentsDO.OpponentUnits.Add(UnitUtil.CreateUnitDO(current3));
+            opponentsDO.OpponentUnits.Add(UnitUtil.CreateUnitDO(unit));
         }
         // The capacity is sized to the number of award items, so a guaranteed award with no items
         // gives an empty list.
         opponentsDO.CurrencyRewards = new List<CurrencyRewardDO>(player.GuaranteedAward.Item.Count);
-        foreach (InventoryItem current4 in player.GuaranteedAward.Item)
+        foreach (InventoryItem awardItem in player.GuaranteedAward.Item)
         {
             CurrencyRewardDO item = new CurrencyRewardDO
             {
-                CurrencyType = current4.Id,
-                Quantity = current4.Quantity
+                CurrencyType = awardItem.Id,
+                Quantity = awardItem.Quantity
             };
             opponentsDO.CurrencyRewards.Add(item);
         }
