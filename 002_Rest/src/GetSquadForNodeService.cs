@@ -39,39 +39,38 @@ public class GetSquadForNodeService : Service
 		opponentsDO.Opponent = new OpponentPlayer();
 		opponentsDO.OpponentSquads = new SquadDO();
 		opponentsDO.OpponentUnits = new List<UnitDO>();
-		OpponentsDO opponentsDO2 = opponentsDO;
 		// The opponent id is the map id and step joined by a colon, e.g. map 3 step 7 gives "3:7".
-		opponentsDO2.Opponent.Id = request.MapId + ":" + request.Step;
-		opponentsDO2.OpponentSquads.RelativeDifficulty = response.RelativeDifficulty;
+		opponentsDO.Opponent.Id = request.MapId + ":" + request.Step;
+		opponentsDO.OpponentSquads.RelativeDifficulty = response.RelativeDifficulty;
 		// Each squad cell keeps the server's unit id and grid position; an empty cell list leaves
 		// the squad with no cells.
 		using (List<SquadCell>.Enumerator enumerator = response.Squad.Cell.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
-				SquadCell current = enumerator.Current;
-				SquadDO obj = opponentsDO2.OpponentSquads;
+				SquadCell cell = enumerator.Current;
+				SquadDO squad = opponentsDO.OpponentSquads;
 				SquadCellDO squadCellDO = new SquadCellDO();
-				squadCellDO.UUID = current.UnitId;
-				squadCellDO.x = current.X;
-				squadCellDO.y = current.Y;
-				obj.AddCell(squadCellDO);
+				squadCellDO.UUID = cell.UnitId;
+				squadCellDO.x = cell.X;
+				squadCellDO.y = cell.Y;
+				squad.AddCell(squadCellDO);
 			}
 		}
 		// The giant unit id is copied as sent, without checking it against the cells.
-		opponentsDO2.OpponentSquads.GiantUnitId = response.Squad.GiantUnitId;
+		opponentsDO.OpponentSquads.GiantUnitId = response.Squad.GiantUnitId;
 		using (List<Unit>.Enumerator enumerator2 = response.Unit.GetEnumerator())
 		{
 			while (enumerator2.MoveNext())
 			{
-				Unit current2 = enumerator2.Current;
+				Unit unit = enumerator2.Current;
 				// Units are converted in server order; an empty list gives an opponent with no
 				// units.
-				opponentsDO2.OpponentUnits.Add(UnitUtil.CreateUnitDO(current2));
+				opponentsDO.OpponentUnits.Add(UnitUtil.CreateUnitDO(unit));
 			}
 		}
 		// Added only after it is fully built, so the list never holds a partly filled opponent.
-		_domain.Matchmaking.Opponents.Add(opponentsDO2);
+		_domain.Matchmaking.Opponents.Add(opponentsDO);
 	}
 
 	~GetSquadForNodeService()
