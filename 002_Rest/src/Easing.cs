@@ -83,15 +83,15 @@ public class Easing
     this.currentTime += deltaTime;
     // Progress is clamped to 1, so overshooting deltaTime lands exactly on endValue. A zero
     // duration gives a non-finite ratio.
-    float num1 = Mathf.Min(this.currentTime / this.duration, 1f);
-    if ((double) num1 >= 1.0)
+    float progress = Mathf.Min(this.currentTime / this.duration, 1f);
+    if ((double) progress >= 1.0)
       this.done = true;
-    float num2 = this.easingFunction(num1);
-    float num3 = (float) ((double) this.endValue - (double) this.beginningValue) * num2 + this.beginningValue;
+    float easedProgress = this.easingFunction(progress);
+    float value = (float) ((double) this.endValue - (double) this.beginningValue) * easedProgress + this.beginningValue;
     Easing.EasingProgressCallback easingCallback = this.easingCallback;
     if (easingCallback != null)
-      easingCallback(this.beginningValue, this.endValue, num3, this.easingCallbackData);
-    return num3;
+      easingCallback(this.beginningValue, this.endValue, value, this.easingCallbackData);
+    return value;
   }
 
   public class Bezier
