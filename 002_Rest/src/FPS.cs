@@ -114,22 +114,22 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
     /// </summary>
     public float AverageFPS()
     {
-        float num1 = 0.0f;
-        int num2 = 0;
+        float totalTime = 0.0f;
+        int frameCount = 0;
         foreach (float timeAccumulation in this._shortFrameTimeAccumulation)
         {
-            num1 += timeAccumulation;
-            ++num2;
+            totalTime += timeAccumulation;
+            ++frameCount;
         }
-        return (float)num2 / num1;
+        return (float)frameCount / totalTime;
     }
 
     public float PeakFrameTime()
     {
-        float num = 0.0f;
+        float peak = 0.0f;
         foreach (float timeAccumulation in this._frameTimeAccumulation)
-            num = (double)timeAccumulation <= (double)num ? num : timeAccumulation;
-        return num;
+            peak = (double)timeAccumulation <= (double)peak ? peak : timeAccumulation;
+        return peak;
     }
 
     /// <summary>
@@ -140,11 +140,11 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
     {
         // A threshold of 0, the default argument of changeFrameRateThreshold, makes this limit
         // non-finite.
-        float num1 = 1f / (float)this._frameRateThreshold;
-        int num2 = 0;
+        float thresholdTime = 1f / (float)this._frameRateThreshold;
+        int slowFrames = 0;
         foreach (float timeAccumulation in this._frameTimeAccumulation)
-            num2 += (double)timeAccumulation <= (double)num1 ? 0 : 1;
-        return num2;
+            slowFrames += (double)timeAccumulation <= (double)thresholdTime ? 0 : 1;
+        return slowFrames;
     }
 
     private void Update()
