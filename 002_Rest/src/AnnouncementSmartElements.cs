@@ -118,18 +118,18 @@ public class AnnouncementSmartElements : Elements, ILoggable
 	/// </summary>
 	public void SetData(InterstitialMessageDO interstitial, Hashtable transitionInfo)
 	{
-		bool flag = interstitial.GetInterstitialType() == InterstitialMessageDO.InterstitialTypesEnum.ANNOUNCEMENT;
-		bool flag2 = interstitial.GetInterstitialType() == InterstitialMessageDO.InterstitialTypesEnum.ANNOUNCEMENT_V2;
+		bool isAnnouncement = interstitial.GetInterstitialType() == InterstitialMessageDO.InterstitialTypesEnum.ANNOUNCEMENT;
+		bool isAnnouncementV2 = interstitial.GetInterstitialType() == InterstitialMessageDO.InterstitialTypesEnum.ANNOUNCEMENT_V2;
 		// An unknown type logs an error but still falls through with whichever layout flag was set
 		// last.
-		if (flag)
+		if (isAnnouncement)
 		{
 			_useNewStyleAnnouncement = false;
 			// V2 adds 10 px between items; SetAnnouncementScrollHeight counts this margin per
 			// item.
 			AnnouncementNewsContainer.itemsMargin.bottom = 0;
 		}
-		else if (flag2)
+		else if (isAnnouncementV2)
 		{
 			_useNewStyleAnnouncement = true;
 			AnnouncementNewsContainer.itemsMargin.bottom = 10;
@@ -348,27 +348,27 @@ public class AnnouncementSmartElements : Elements, ILoggable
 	{
 		// Per-element position, used as the child name prefix; it advances even for elements that
 		// fail or are skipped.
-		int num = 0;
+		int childIndex = 0;
 		foreach (InterstitialMessageDO.AnnouncementElement item in announcementContent)
 		{
 			if (item.type.Equals("TEXT", StringComparison.CurrentCultureIgnoreCase))
 			{
 				if (item.listData == null || item.listData.Count == 0)
 				{
-					CreateNewsLabel(_localizationManager.Localize(item.data), item.modifier, num);
+					CreateNewsLabel(_localizationManager.Localize(item.data), item.modifier, childIndex);
 				}
 				else
 				{
-					string[] array = new string[item.listData.Count];
-					int num2;
-					for (num2 = 0; num2 < item.listData.Count; num2++)
+					string[] localizedKeys = new string[item.listData.Count];
+					int keyIndex;
+					for (keyIndex = 0; keyIndex < item.listData.Count; keyIndex++)
 					{
-						array[num2] = _localizationManager.Localize(item.listData[num2]);
+						localizedKeys[keyIndex] = _localizationManager.Localize(item.listData[keyIndex]);
 					}
 					// Multi-key text is localized per key and joined with single spaces into one
 					// label.
-					string data = string.Join(" ", array);
-					CreateNewsLabel(data, item.modifier, num);
+					string data = string.Join(" ", localizedKeys);
+					CreateNewsLabel(data, item.modifier, childIndex);
 				}
 			}
 			else if (item.type.Equals("IMAGE", StringComparison.CurrentCultureIgnoreCase))
@@ -382,7 +382,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 				{
 					id = item.data;
 				}
-				CreateNewsImage(id, item.modifier, num);
+				CreateNewsImage(id, item.modifier, childIndex);
 			}
 			else if (item.type.Equals("GEAR", StringComparison.CurrentCultureIgnoreCase))
 			{
@@ -390,7 +390,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 				// textureName, flavorKey].
 				if (item.listData.Count == 2)
 				{
-					CreateNewsGearCard(item.listData[0], item.listData[1], num);
+					CreateNewsGearCard(item.listData[0], item.listData[1], childIndex);
 				}
 				else
 				{
@@ -401,7 +401,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 			{
 				if (item.listData.Count == 3)
 				{
-					CreateNewsUnitCard(item.listData[0], item.listData[1], _localizationManager.Localize(item.listData[2]), num);
+					CreateNewsUnitCard(item.listData[0], item.listData[1], _localizationManager.Localize(item.listData[2]), childIndex);
 				}
 				else
 				{
@@ -423,7 +423,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 						}
 						text += _localizationManager.Localize(item.listData[i]);
 					}
-					CreateNewsTwoColumn(item.listData[0], text, num);
+					CreateNewsTwoColumn(item.listData[0], text, childIndex);
 				}
 				else
 				{
@@ -434,7 +434,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 			{
 				Debug.LogError("SetData: Encountered unexpected Announcement Element Type: " + item.type);
 			}
-			num++;
+			childIndex++;
 		}
 		SetAnnouncementScrollHeight();
 	}
@@ -596,8 +596,8 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		announcementGearCardSmartElements.Initialize(gearDefinition, gearCardPrefab, interstitialImage, AnnouncementScrollView.rect.width);
 		// Height is half the image's aspect-scaled height at view width; e.g. width 800 with a
 		// 512x1024 image gives 800*512/2048 = 200.
-		float num = AnnouncementScrollView.rect.width * (float)announcementGearCardSmartElements.InterstitialImage.image.height / (float)(2 * announcementGearCardSmartElements.InterstitialImage.image.width);
-		component.setHeight(num);
+		float height = AnnouncementScrollView.rect.width * (float)announcementGearCardSmartElements.InterstitialImage.image.height / (float)(2 * announcementGearCardSmartElements.InterstitialImage.image.width);
+		component.setHeight(height);
 	}
 
 	private void CreateNewsTwoColumn(string interstitialTextureName, string text, int childIndex)
@@ -631,8 +631,8 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		announcementTwoColumnSmartElements.Initialize(text, interstitialImage);
 		announcementTwoColumnSmartElements.Text.style.fontSize = GetAnnouncementV2FontSize();
 		announcementTwoColumnSmartElements.Text.ShrinkFontToFitWithWordWrap();
-		float num = AnnouncementScrollView.rect.width * (float)announcementTwoColumnSmartElements.InterstitialImage.image.height / (float)(2 * announcementTwoColumnSmartElements.InterstitialImage.image.width);
-		component.setHeight(num);
+		float height = AnnouncementScrollView.rect.width * (float)announcementTwoColumnSmartElements.InterstitialImage.image.height / (float)(2 * announcementTwoColumnSmartElements.InterstitialImage.image.width);
+		component.setHeight(height);
 	}
 
 	/// <summary>
@@ -685,15 +685,15 @@ public class AnnouncementSmartElements : Elements, ILoggable
 	private void CreateContent_Old(List<InterstitialMessageDO.AnnouncementElement> announcementContent)
 	{
 		int childIndex = 0;
-		bool flag = false;
+		bool hasPendingText = false;
 		string data = string.Empty;
 		foreach (InterstitialMessageDO.AnnouncementElement item in announcementContent)
 		{
 			if (item.type.Equals("TEXT", StringComparison.CurrentCultureIgnoreCase))
 			{
-				if (!flag)
+				if (!hasPendingText)
 				{
-					flag = true;
+					hasPendingText = true;
 					data = _localizationManager.Localize(item.data);
 				}
 				else
@@ -703,10 +703,10 @@ public class AnnouncementSmartElements : Elements, ILoggable
 			}
 			else if (item.type.Equals("IMAGE", StringComparison.CurrentCultureIgnoreCase))
 			{
-				if (flag)
+				if (hasPendingText)
 				{
 					CreateNewsLabel_Old(data, ref childIndex);
-					flag = false;
+					hasPendingText = false;
 				}
 				CreateNewsImage_Old(item.data, ref childIndex);
 			}
@@ -715,7 +715,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 				Debug.LogError("SetData: Encountered unexpected Announcement Element Type: " + item.type);
 			}
 		}
-		if (flag)
+		if (hasPendingText)
 		{
 			CreateNewsLabel_Old(data, ref childIndex);
 		}
