@@ -468,8 +468,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 
 	private void CreateNewsLabel(string data, string modifier, int childIndex)
 	{
-		bool flag = modifier == "CENTERED";
-		bool centeredHorizontal = flag;
+		bool centeredHorizontal = modifier == "CENTERED";
 		UIUtils.CreateScrollAreaLabel(data, AnnouncementNewsContainer, (!_useNewStyleAnnouncement) ? LABEL_FONT_SIZE : GetAnnouncementV2FontSize(), !_useNewStyleAnnouncement, childIndex.ToString(), false, null, null, centeredHorizontal);
 	}
 
@@ -641,16 +640,14 @@ public class AnnouncementSmartElements : Elements, ILoggable
 	/// </summary>
 	private void SetAnnouncementScrollHeight()
 	{
-		float num = 0f;
+		float areaHeight = 0f;
 		foreach (iGUIElement item in AnnouncementNewsContainer.items)
 		{
-			float height = item.rect.height;
-			num += height;
+			areaHeight += item.rect.height;
 		}
-		float num2 = (float)AnnouncementNewsContainer.items.Length * ((float)AnnouncementNewsContainer.itemsMargin.bottom + (float)AnnouncementNewsContainer.itemsMargin.top);
-		float areaHeight = num;
+		float marginsHeight = (float)AnnouncementNewsContainer.items.Length * ((float)AnnouncementNewsContainer.itemsMargin.bottom + (float)AnnouncementNewsContainer.itemsMargin.top);
 		areaHeight += AnnouncementHeaderBar.rect.height;
-		areaHeight += num2;
+		areaHeight += marginsHeight;
 		AnnouncementScrollView.setAreaHeight(false, areaHeight);
 	}
 
