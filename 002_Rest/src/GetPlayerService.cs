@@ -211,7 +211,7 @@ public class GetPlayerService : Service, ILoggable
         
         if (oldEnergyValue != -1 && oldStaminaValue != -1)
         {
-            //Track value from prior rejoin. HPMW-1197
+            //Track value from prior rejoin.
             _synergyProxy.SendGameTelemetryEvent(
                 (int) GameTelemetryEvents.CEVT_TRACK_OLD_ENERGY_STAMINA_ON_RESTART,
                 SynergyTrackingEventKey.GTEVTP_OldValue, oldEnergyValue.ToString(),
@@ -296,7 +296,7 @@ public class GetPlayerService : Service, ILoggable
         player.VIPGoldDaysToClaim = response.Inventory.VipGoldDaysToClaim;
         player.VIPGoldEndTime = response.Inventory.VipGoldEnd;
 
-        //Update player state in Swrave with AB variants and player level - HPMW-196
+        //Update player state in Swrve with AB variants and player level
         foreach (string abVariant in response.SwrveAbVariants)
         {
             // The appended "|" makes sure index 1 exists: "exp|B" gives {"exp", "B", ""}, and
