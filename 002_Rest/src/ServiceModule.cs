@@ -139,7 +139,7 @@ public class ServiceModule : NimbleJect.Module
 		// Client Message Logging
 		Bind<LogClientMessageService>();
 
-		// NezPlan 12 - Services
+		// Gear services
 		Bind<AssignGearService>();
 		// Gear and evolution services for the later feature set.
 		Bind<SellGearService>();
