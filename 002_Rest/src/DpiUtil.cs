@@ -11,12 +11,12 @@ public class DpiUtil
     /// </summary>
     public static float FingerUnitsToPixels(float fingerUnits, float dpi)
     {
-        return fingerUnits * 16f * dpi * 0.03937008f;
+        return fingerUnits * MinimumFingerUnitInMillimeters * dpi * DpiToDpmm;
     }
 
     public static float ThumbUnitsToPixels(float thumbUnits, float dpi)
     {
         // One thumb unit is 25 mm; at 160 dpi this gives about 157.5 px.
-        return thumbUnits * 25f * dpi * 0.03937008f;
+        return thumbUnits * MinimumThumbUnitInMillimeters * dpi * DpiToDpmm;
     }
 }
