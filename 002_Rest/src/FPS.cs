@@ -64,18 +64,18 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
     public void Initialize(InstanceInitializedCallback initializedCallback = null)
     {
         LogExtensions.Log((ILoggable)this, "Initialize()", (Object)null);
-        this._timeRemaining = 0.5f;
+        this._timeRemaining = UPDATE_INTERVAL;
         this._visible = false;
         this._debug = Debug.isDebugBuild;
-        this.Style.fontSize = 20;
+        this.Style.fontSize = LABEL_LITTLE_FONT_SIZE;
         this.Style.fontStyle = FontStyle.Bold;
         this._frameTimeAccumulation = new Queue<float>();
         this._shortFrameTimeAccumulation = new Queue<float>();
         // Queues are pre-filled with zeros so each Update can enqueue one and dequeue one, keeping
         // a fixed window of 210 and 60 frames.
-        while (this._frameTimeAccumulation.Count < 210)
+        while (this._frameTimeAccumulation.Count < FRAME_ACCUMULATION_COUNT)
             this._frameTimeAccumulation.Enqueue(0.0f);
-        while (this._shortFrameTimeAccumulation.Count < 60)
+        while (this._shortFrameTimeAccumulation.Count < SHORT_FRAME_ACCUMULATION_COUNT)
             this._shortFrameTimeAccumulation.Enqueue(0.0f);
         if (initializedCallback == null)
             return;
@@ -90,7 +90,7 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
 
     public void BigFont()
     {
-        this.Style.fontSize = 40;
+        this.Style.fontSize = LABEL_BIG_FONT_SIZE;
         this._positionFPSLabel.y = 40f;
         this._positionFrameTimeLabel.y = 80f;
         this._positionPeakFrameTimeLabel.y = 120f;
@@ -99,7 +99,7 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
 
     public void SmallFont()
     {
-        this.Style.fontSize = 20;
+        this.Style.fontSize = LABEL_LITTLE_FONT_SIZE;
         this._positionFPSLabel.y = 20f;
         this._positionFrameTimeLabel.y = 40f;
         this._positionPeakFrameTimeLabel.y = 60f;
@@ -170,7 +170,7 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
         this._FrameRateThresholdString = string.Format("{0} Frame Rate Threshold", (object)this._frameRateThreshold);
         // Green when at or above the threshold, red below it.
         this.Style.normal.textColor = (double)this.CurrentFPS >= (double)this._frameRateThreshold ? Color.green : Color.red;
-        this._timeRemaining = 0.5f;
+        this._timeRemaining = UPDATE_INTERVAL;
     }
 
     private void OnGUI()
