@@ -603,28 +603,26 @@ public class GlobalTopUiView : GlobalView
 			yield break;
 		}
 		bool flipped = false;
-		// The two 5f waits and the 0.5f fades match BANNER_RANK_FLIP_DELAY and
-		// BANNER_RANK_FLIP_DURATION; change both together. Each 5 s turn crossfades the banner
-		// count and the rank over 0.5 s.
-		yield return new WaitForSeconds(5f);
+		// Each 5 s turn crossfades the banner count and the rank over 0.5 s.
+		yield return new WaitForSeconds(BANNER_RANK_FLIP_DELAY);
 		while (true)
 		{
 			if (flipped)
 			{
 				this.Elements.BannerRankLabel.opacity = 1f;
 				this.Elements.BannerQuantityLabel.opacity = 0f;
-				this.Elements.BannerRankLabel.fadeTo(0f, 0.5f);
-				this.Elements.BannerQuantityLabel.fadeTo(1f, 0.5f);
+				this.Elements.BannerRankLabel.fadeTo(0f, BANNER_RANK_FLIP_DURATION);
+				this.Elements.BannerQuantityLabel.fadeTo(1f, BANNER_RANK_FLIP_DURATION);
 			}
 			else
 			{
 				this.Elements.BannerRankLabel.opacity = 0f;
 				this.Elements.BannerQuantityLabel.opacity = 1f;
-				this.Elements.BannerRankLabel.fadeTo(1f, 0.5f);
-				this.Elements.BannerQuantityLabel.fadeTo(0f, 0.5f);
+				this.Elements.BannerRankLabel.fadeTo(1f, BANNER_RANK_FLIP_DURATION);
+				this.Elements.BannerQuantityLabel.fadeTo(0f, BANNER_RANK_FLIP_DURATION);
 			}
 			flipped = !flipped;
-			yield return new WaitForSeconds(5f);
+			yield return new WaitForSeconds(BANNER_RANK_FLIP_DELAY);
 		}
 	}
 
