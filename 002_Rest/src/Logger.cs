@@ -65,12 +65,12 @@ public class Logger : ILoggable, IInitializable, ILifecycleAware
       // Counts every non-ignored error for the whole session; after 100, telemetry stops but
       // remote and console logging continue.
       ++this._errorCount;
-      if (this._errorCount <= 100 && this._synergyProxy.IsSetup())
+      if (this._errorCount <= MAX_ERRORS_REPORTED_TO_TELEMETRY && this._synergyProxy.IsSetup())
       {
         string message = (string) null;
         // Telemetry message is cut to the first 200 characters.
-        if (logString.Length > 200)
-          message = logString.Substring(0, 200);
+        if (logString.Length > MAX_ERROR_STRING_LENGTH)
+          message = logString.Substring(0, MAX_ERROR_STRING_LENGTH);
         else
           message = logString;
         this._synergyProxy.SendRequiredTelemetryEvent(90001, SynergyTrackingEventKey.Message, message, SynergyTrackingEventKey.Message, string.Empty, SynergyTrackingEventKey.Annotation, string.Empty);
@@ -94,8 +94,8 @@ public class Logger : ILoggable, IInitializable, ILifecycleAware
     {
       StringBuilder stringBuilder = new StringBuilder();
       int num = strArray.Length;
-      if (num > 8)
-        num = 8;
+      if (num > MAX_STACK_TRACE_FRAMES)
+        num = MAX_STACK_TRACE_FRAMES;
       // Skips the first line and keeps at most 7 more: 20 lines give lines 1 to 7. A single-line
       // trace is returned unchanged.
       for (int index = 1; index < num; ++index)
