@@ -355,7 +355,7 @@ public class BattleResultsPopupView : PopupView
         Elements.AllyButton.enabled = _domain.BattleResult.CanRequestAlly;
         // A retry is offered only after a loss and only while fewer than 3 retries have been made.
         // HandleRetryBattleButtonClicked increments RetryCount and passes it on with the retry.
-        Elements.retryBattleButton.enabled = !_isVictory && _battleTransitionInfo.RetryCount < 3;
+        Elements.retryBattleButton.enabled = !_isVictory && _battleTransitionInfo.RetryCount < RETRY_DUEL_LIMIT;
 
         if (!string.IsNullOrEmpty(_domain.BattleResult.LossOfferInterstitialId))
         {
