@@ -88,9 +88,8 @@ public class InterstitialPopupElements : Elements {
     /// </summary>
     private void InitializeCallbackForSmarts() {
         ++_callbackCount;
-        // Compares against the literal 2, which matches _callbackGoal; the check uses equality, so
-        // a third report would not trigger the callback again.
-        if(_callbackCount != 2) {
+        // The check uses equality, so a third report would not trigger the callback again.
+        if(_callbackCount != _callbackGoal) {
             return;
         }
         // The count is reset only after the callback returns.
