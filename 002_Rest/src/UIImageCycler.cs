@@ -98,7 +98,7 @@ public class UIImageCycler : MonoBehaviour
 		_fadeState = ImageCyclerStates.FADE_OUT;
 		if (_image != null)
 		{
-			_image.fadeTo(0f, 0.25f);
+			_image.fadeTo(0f, FADE_OUT_INTERVAL);
 		}
 	}
 
@@ -108,7 +108,7 @@ public class UIImageCycler : MonoBehaviour
 		if (_image != null)
 		{
 			_image.setOpacity(0f);
-			_image.fadeTo(1f, 0.25f);
+			_image.fadeTo(1f, FADE_IN_INTERVAL);
 		}
 	}
 
@@ -140,11 +140,11 @@ public class UIImageCycler : MonoBehaviour
 			}
 			FadeOut();
 			// Waits for the 0.25 s fade-out before swapping content.
-			yield return new WaitForSeconds(0.25f);
+			yield return new WaitForSeconds(FADE_OUT_INTERVAL);
 			IncrementIGUIElements();
 			FadeIn();
 			// 0.25 s fade-in plus 2 s display makes each full cycle 2.5 s.
-			yield return new WaitForSeconds(2.25f);
+			yield return new WaitForSeconds(FADE_IN_INTERVAL + IMAGE_DISPLAY_INTERVAL);
 		}
 	}
 
