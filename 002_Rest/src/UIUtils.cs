@@ -105,7 +105,7 @@ class UIUtils
     /// </summary>
     /// <param name="downPosition">The down position's x and y</param>
     /// <param name="tolerance">A scaler for how much a swipe needs to be to be considered a click</param>
-    public static bool IsWithinSwipeTolerance(Vector2 downPosition, float tolerance = .05f)
+    public static bool IsWithinSwipeTolerance(Vector2 downPosition, float tolerance = SWIPE_TOLERANCE)
     {
         // Tolerance is a fraction of screen height, so at 1080 px high the default 0.05 allows
         // moves under 54 px to count as a click.
