@@ -81,7 +81,7 @@ public class ApplyRunesService : Service
 			if (runeDO.HasBeenActivated && hashSet.Contains(runeDO.UUID))
 			{
 				int value = (_config.GetSquadBasedRunesFeatureEnabled() ? request.SquadIndex : (-1));
-				_synergyProxy.SendGameTelemetryEvent(2476, SynergyTrackingEventKey.Section, runeDO.DefinitionId, SynergyTrackingEventKey.Section, runeDO.Rarity.ToString(), SynergyTrackingEventKey.Section, value.ToString());
+				_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_RUNE_ACTIVATION, SynergyTrackingEventKey.Section, runeDO.DefinitionId, SynergyTrackingEventKey.Section, runeDO.Rarity.ToString(), SynergyTrackingEventKey.Section, value.ToString());
 			}
 		}
 		// Events resume before expirations are reported and mission updates run, so those steps

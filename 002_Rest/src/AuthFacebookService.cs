@@ -32,7 +32,7 @@ public class AuthFacebookService : Service {
 		// The telemetry event is sent only when the reply marks this as the first Facebook login.
 		if(response.IsFirstFacebookLogin)
 		{
-			Injector.Instance.Get<PrototypeSynergyService>().SendGameTelemetryEvent(2404,SynergyTrackingEventKey.NotSet,string.Empty);
+			Injector.Instance.Get<PrototypeSynergyService>().SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_FIRST_FB_SIGNON,SynergyTrackingEventKey.NotSet,string.Empty);
 		}
 	}
 

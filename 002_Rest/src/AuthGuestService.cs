@@ -23,7 +23,7 @@ public class AuthGuestService : Service {
 		_domain.Authentication.AuthId = response.AuthId;
 		_domain.Authentication.AuthToken = response.AuthToken;
 		// The event carries the AuthId, so it must run after AuthId is assigned above.
-		_synergyProxy.SendGameTelemetryEvent(2385,SynergyTrackingEventKey.ML_AdditionalInfo1,_domain.Authentication.AuthId);
+		_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_USER_ID_ASSOCIATION,SynergyTrackingEventKey.ML_AdditionalInfo1,_domain.Authentication.AuthId);
 	}
 
 	~AuthGuestService() {

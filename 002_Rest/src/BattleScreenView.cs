@@ -453,7 +453,7 @@ public class BattleScreenView : ScreenView
                     totalGoldEarned += reward.Quantity;
                 }
 
-                _synergyProxy.SendGameTelemetryEvent(2491, 
+                _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_BATTLE_RESULTS, 
                                                      SynergyTrackingEventKey.DimA, battleSummaryData.playerCritHits.ToString(), 
                                                      SynergyTrackingEventKey.DimB, battleSummaryData.playerFactionHits.ToString(),
                                                      SynergyTrackingEventKey.DimC, totalGoldEarned.ToString()
@@ -783,7 +783,7 @@ public class BattleScreenView : ScreenView
             }
 
 
-            _synergyProxy.SendGameTelemetryEvent(2672,
+            _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_BATTLE_SPEED_SETTING,
                                                  SynergyTrackingEventKey.DimA, _battleSpeed.ToString(),
                                                  SynergyTrackingEventKey.DimB, stepNumber,
                                                  SynergyTrackingEventKey.DimC, _domain.Leveling.PlayerLevelPost.ToString()

@@ -113,7 +113,7 @@ public class BuyItemService : Service
 			UnitDO _unit = UnitUtil.CreateUnitDO(item);
 			_unlockedUnits.Add(_unit);
 			//SynergyTracking events
-			_synergyProxy.SendGameTelemetryEvent(2386, SynergyTrackingEventKey.TrackingEventKeyThree, item.DefinitionId.ToString(),
+			_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_ITEM_GAIN, SynergyTrackingEventKey.TrackingEventKeyThree, item.DefinitionId.ToString(),
 				                                 SynergyTrackingEventKey.TrackingEventKeyThree, request.ItemId,
 				                                 SynergyTrackingEventKey.TrackingEventKeyOne, request.PaymentCurrency.ToString());
 		}
@@ -131,7 +131,7 @@ public class BuyItemService : Service
 			RuneDO _rune = RuneUtil.CreateRuneDO(item);
 			_unlockedRunes.Add(_rune);
 			//SynergyTracking events
-			_synergyProxy.SendGameTelemetryEvent(2386, SynergyTrackingEventKey.TrackingEventKeyThree, item.RuneDefId,
+			_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_ITEM_GAIN, SynergyTrackingEventKey.TrackingEventKeyThree, item.RuneDefId,
 				                                 SynergyTrackingEventKey.TrackingEventKeyThree, request.ItemId,
 				                                 SynergyTrackingEventKey.TrackingEventKeyOne, request.PaymentCurrency.ToString());
 		}
@@ -143,7 +143,7 @@ public class BuyItemService : Service
 			GearDO _gear = GearUtil.CreateGearDO(item);
 			_unlockedGear.Add(_gear);
 			//SynergyTracking events
-			_synergyProxy.SendGameTelemetryEvent(2386, SynergyTrackingEventKey.TrackingEventKeyThree, item.GearDefId,
+			_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_ITEM_GAIN, SynergyTrackingEventKey.TrackingEventKeyThree, item.GearDefId,
 			                                     SynergyTrackingEventKey.TrackingEventKeyThree, request.ItemId,
 			                                     SynergyTrackingEventKey.TrackingEventKeyOne, request.PaymentCurrency.ToString());
 		}

@@ -74,7 +74,7 @@ public class ClaimAchievementService : Service
                 // this reply is applied.
                 if(mission.Completed)
                 {
-                    _synergyProxy.SendGameTelemetryEvent(2492, SynergyTrackingEventKey.Value, mission.Id,
+                    _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_MISSIONS, SynergyTrackingEventKey.Value, mission.Id,
                         SynergyTrackingEventKey.Value, rewardCurrencyEnum, SynergyTrackingEventKey.Value,
                         rewardQty.ToString());
 

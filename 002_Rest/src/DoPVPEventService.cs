@@ -44,33 +44,33 @@ public class DoPVPEventService : Service
     {
         // Victory maps to 1 and every other outcome, including draws, maps to 0.
         int result = battleResult.Result != Outcome.VICTORY?0:1;
-        this._synergyProxy.SendGameTelemetryEvent(2559, SynergyTrackingEventKey.ARGUMENT1, result.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
+        this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_WIN_LOSS, SynergyTrackingEventKey.ARGUMENT1, result.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
         // Totals the player ids across all game changer effects; with no effects the total is 0.
         int num = 0;
         foreach (BattleResultGameChangerDO battleResultGameChangerDO in battleResult.GameChangerEffects)
         {
             num += battleResultGameChangerDO.PlayerIds.Count;
         }
-        this._synergyProxy.SendGameTelemetryEvent(2560, SynergyTrackingEventKey.ARGUMENT1, result.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, num.ToString());
+        this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_BONUS, SynergyTrackingEventKey.ARGUMENT1, result.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, num.ToString());
         foreach (GameEventAwardDO current in battleResult.EventBannerAchievementAwards)
         {
             for (int i = 0; i < current.UnitAwards.Count; i++)
             {
-                this._synergyProxy.SendGameTelemetryEvent(2558, SynergyTrackingEventKey.ARGUMENT1, "Unit: " + current.UnitAwards[i].UnitDefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
+                this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, "Unit: " + current.UnitAwards[i].UnitDefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
             }
             for (int j = 0; j < current.RuneAwards.Count; j++)
             {
-                this._synergyProxy.SendGameTelemetryEvent(2558, SynergyTrackingEventKey.ARGUMENT1, "Rune: " + current.RuneAwards[j].DefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
+                this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, "Rune: " + current.RuneAwards[j].DefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
             }
             foreach (CurrencyRewardDO currencyRewardDO in current.Awards)
             {
-                this._synergyProxy.SendGameTelemetryEvent(2558, SynergyTrackingEventKey.ARGUMENT1, ((CurrencyEnum)currencyRewardDO.CurrencyType).ToString() + ": " + currencyRewardDO.Quantity.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
+                this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, ((CurrencyEnum)currencyRewardDO.CurrencyType).ToString() + ": " + currencyRewardDO.Quantity.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
             }
         }
         // XP bonus telemetry is only sent when the bonus is positive.
         if (battleResult.XpBannerAwardBonus > 0)
         {
-            this._synergyProxy.SendGameTelemetryEvent(2558, SynergyTrackingEventKey.ARGUMENT1, "XP: " + battleResult.XpBannerAwardBonus.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
+            this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, "XP: " + battleResult.XpBannerAwardBonus.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
         }
     }
     

@@ -150,7 +150,7 @@ public class EncyclopediaPopupView : PopupView
             action();
         }
 
-        this._synergyProxy.SendGameTelemetryEvent(2408, SynergyTrackingEventKey.NONE, string.Empty, SynergyTrackingEventKey.NONE, string.Empty, SynergyTrackingEventKey.NONE, string.Empty);
+        this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_UI_HELP, SynergyTrackingEventKey.NONE, string.Empty, SynergyTrackingEventKey.NONE, string.Empty, SynergyTrackingEventKey.NONE, string.Empty);
 
 		// The base show runs before a panel is selected, because ShowHelpPanel ignores calls while
 		// the view is disabled.

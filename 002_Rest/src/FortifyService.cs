@@ -182,7 +182,7 @@ public class FortifyService : Service, ILoggable, IService
 
         // The event ID depends on the slot index, so each slot index reports under its own
         // telemetry event.
-        _synergyProxy.SendGameTelemetryEvent(2679 + slotOutput.Index,
+        _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_FORTIFY_SLOT_1 + slotOutput.Index,
             SynergyTrackingEventKey.TEK_GAME_TELEMETRY, slotInfo,
             SynergyTrackingEventKey.TEK_GAME_TELEMETRY, slotAffinity,
             SynergyTrackingEventKey.TEK_GAME_TELEMETRY, parentInfo);

@@ -96,10 +96,10 @@ public class GetRosterHelper
         // Roster is marked changed once after the whole batch, since each AddUnit passes false.
         _domain.Roster.MarkChanged();
 
-        _synergyProxy.SendGameTelemetryEvent(2388, SynergyTrackingEventKey.Count, commonCount.ToString(), SynergyTrackingEventKey.Count, uncommonCount.ToString(), SynergyTrackingEventKey.Count, rareCount.ToString());
+        _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_UNIT_COUNT_COMMON, SynergyTrackingEventKey.Count, commonCount.ToString(), SynergyTrackingEventKey.Count, uncommonCount.ToString(), SynergyTrackingEventKey.Count, rareCount.ToString());
         // Mythic units are counted but not sent in any of these events.
-        _synergyProxy.SendGameTelemetryEvent(2389, SynergyTrackingEventKey.Count, epicCount.ToString(), SynergyTrackingEventKey.Count, legendaryCount.ToString(), SynergyTrackingEventKey.None, string.Empty);
-        _synergyProxy.SendGameTelemetryEvent(2550, SynergyTrackingEventKey.Count, unitsAtMaxCrit.ToString(), SynergyTrackingEventKey.Count, units.Count.ToString(), SynergyTrackingEventKey.Count, _domain.Player.Level.ToString());
+        _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_UNIT_COUNT_RARE, SynergyTrackingEventKey.Count, epicCount.ToString(), SynergyTrackingEventKey.Count, legendaryCount.ToString(), SynergyTrackingEventKey.None, string.Empty);
+        _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_CRITICAL_CAP, SynergyTrackingEventKey.Count, unitsAtMaxCrit.ToString(), SynergyTrackingEventKey.Count, units.Count.ToString(), SynergyTrackingEventKey.Count, _domain.Player.Level.ToString());
 
         // Slot count is set before squads are placed so SetSquadAtIndex can use indices up to the
         // unlocked count.
@@ -138,6 +138,6 @@ public class GetRosterHelper
                 numberOfSquadsString += index + ":" + squadDO.NumberOfUnitsInSquad + ",";
             }
         }
-        _synergyProxy.SendGameTelemetryEvent(2587, SynergyTrackingEventKey.Count, _domain.Squads.NumberOfUnlockedSquads.ToString(), SynergyTrackingEventKey.Count, numberOfSquadsString, SynergyTrackingEventKey.None, string.Empty);
+        _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_MULTI_SQUAD_COUNT, SynergyTrackingEventKey.Count, _domain.Squads.NumberOfUnlockedSquads.ToString(), SynergyTrackingEventKey.Count, numberOfSquadsString, SynergyTrackingEventKey.None, string.Empty);
     }
 }

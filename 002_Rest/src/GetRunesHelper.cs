@@ -99,7 +99,7 @@ public class GetRunesHelper : ILoggable
             {
                 if (key.Equals(RarityEnum.Undefined))
                         continue;
-                _synergyProxy.SendGameTelemetryEvent(2593, SynergyTrackingEventKey.Count, key.ToString(), SynergyTrackingEventKey.Count, rarityCounts[(int)key].ToString(), SynergyTrackingEventKey.Count, _domain.Player.Level.ToString());
+                _synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_RUNE_INVENTORY, SynergyTrackingEventKey.Count, key.ToString(), SynergyTrackingEventKey.Count, rarityCounts[(int)key].ToString(), SynergyTrackingEventKey.Count, _domain.Player.Level.ToString());
             }
         }
 

@@ -711,7 +711,7 @@ public class NexusRewardCelebrationPopupView : PopupView
 		// Units and runes each send one event per item. Gear and tomes send none.
 		foreach(UnitDO unit in mapDO.DelayedRewards.Units)
 		{
-			_synergyProxy.SendGameTelemetryEvent(2386, 
+			_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_ITEM_GAIN, 
 			                                     SynergyTrackingEventKey.edition_row_id, 
 			                                     unit.UnitDef.Id.ToString(), 
 			                                     SynergyTrackingEventKey.target, 
@@ -722,7 +722,7 @@ public class NexusRewardCelebrationPopupView : PopupView
 		
 		foreach (RuneDO rune in mapDO.DelayedRewards.Runes)
 		{
-			_synergyProxy.SendGameTelemetryEvent(2386,
+			_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_ITEM_GAIN,
 			                                     SynergyTrackingEventKey.edition_row_id,
 			                                     rune.RuneDef.Id,
 			                                     SynergyTrackingEventKey.target,

@@ -446,7 +446,7 @@ public class SynergyEmulation : PrototypeSynergyService
 			if (!Client.Instance.GetDevStoreEnabled())
 			{
 				SendRequiredTelemetryEvent(40006, SynergyTrackingEventKey.SKU, productId, SynergyTrackingEventKey.STORE_TAB, "StoreTabsPopup");
-				SendGameTelemetryEvent(2431, SynergyTrackingEventKey.SKU, Injector.Instance.Get<Domain>().Store.GetDollarValueInCents(productId).ToString(), SynergyTrackingEventKey.STORE_TAB, Client.Instance.GetStorePlatform().ToString(), SynergyTrackingEventKey.SKU, productId);
+				SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_MTX_PURCHASE, SynergyTrackingEventKey.SKU, Injector.Instance.Get<Domain>().Store.GetDollarValueInCents(productId).ToString(), SynergyTrackingEventKey.STORE_TAB, Client.Instance.GetStorePlatform().ToString(), SynergyTrackingEventKey.SKU, productId);
 				_nanigansTelemetry.PostPurchaseEvent(productId, _facebookPurchase.requestID);
 			}
 		}
