@@ -624,7 +624,7 @@ public class BattleResultsPopupView : PopupView
             // Currency type 4 gets no tile per entry. Battle, challenge and grind awards add to
             // the base amount and rune bonuses add to the bonus amount of one combined gold tile
             // built below. Other reasons for this type are dropped.
-            if (awardedCurrency.CurrencyType == 4)
+            if (awardedCurrency.CurrencyType == (int)CurrencyEnum.Gold)
             {
                 if (awardedCurrency.RewardReason == CurrencyRewardDO.RewardReasonCode.BATTLE_AWARD ||
                         awardedCurrency.RewardReason == CurrencyRewardDO.RewardReasonCode.CHALLENGE_AWARD ||
@@ -647,7 +647,7 @@ public class BattleResultsPopupView : PopupView
                 
                 // Type 1 is animated as a premium, COOL reward and type 13 as a soft reward with
                 // potion ordering. Any other defined currency gets only the Other ordering.
-                if (awardedCurrency.CurrencyType == 1)
+                if (awardedCurrency.CurrencyType == (int)CurrencyEnum.Gems)
                 {
                     _allRewardElements.Add(new BattleResultsPopupElements.RewardAnimationInfo()
                     {
@@ -657,7 +657,7 @@ public class BattleResultsPopupView : PopupView
                         _ordering = BattleResultsPopupElements.RewardAnimationInfoOrdering.Gem
                     });
                 }
-                else if (awardedCurrency.CurrencyType == 13)
+                else if (awardedCurrency.CurrencyType == (int)CurrencyEnum.Revive_Potion)
                 {
                     _allRewardElements.Add(new BattleResultsPopupElements.RewardAnimationInfo()
                     {

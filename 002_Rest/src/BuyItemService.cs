@@ -63,7 +63,7 @@ public class BuyItemService : Service
 				_synergyProxy.SendRequiredTelemetryEvent(40012, SynergyTrackingEventKey.TrackingEventKeyOne, item.Quantity.ToString(), SynergyTrackingEventKey.TrackingEventKeyThree, "MTX", SynergyTrackingEventKey.TrackingEventKeyUnknown, string.Empty);
 			}
 			
-			if(item.Id == 29)
+			if(item.Id == (int)CurrencyEnum.Tome)
 			{
 				_domain.PackContents.TomeCount += item.Quantity;
 			}

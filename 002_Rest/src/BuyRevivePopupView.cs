@@ -52,7 +52,7 @@ public class BuyRevivePopupView : PopupView
 		this.Elements.TitleLabel.label.text = this._localizationManager.LocalizeAndFormat(
 			BuyRevivePopupView.BUY_REVIVES_TITLE, new object[]
 			{
-				this._domain.Player.CurrencyOnHand(13)
+				this._domain.Player.CurrencyOnHand((int)CurrencyEnum.Revive_Potion)
 			});
 		this.Elements.BodyLabel.label.text = this._localizationManager.Localize(
 			BuyRevivePopupView.BUY_REVIVES_BODY);

@@ -45,7 +45,7 @@ public class ClaimService : Service
     {
         // Timers and server time are refreshed only when the delta holds item 24, 14, 25 or 15;
         // Find returns null when none match.
-        Protos.InventoryItem staminaOrEnergyItem = response.InventoryDelta.Item.Find(item => item.Id == 24 || item.Id == 14 || item.Id == 25 || item.Id == 15);
+        Protos.InventoryItem staminaOrEnergyItem = response.InventoryDelta.Item.Find(item => item.Id == (int)CurrencyEnum.Stamina || item.Id == (int)CurrencyEnum.Stamina_Max || item.Id == (int)CurrencyEnum.Energy || item.Id == (int)CurrencyEnum.Energy_Max);
         if (staminaOrEnergyItem != null)
         {
             _staminaUpdater.ServerUpdatedValue(response.CurrentServerTime, response.StaminaFullTime);

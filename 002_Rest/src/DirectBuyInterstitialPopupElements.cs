@@ -36,7 +36,7 @@ public class DirectBuyInterstitialPopupElements : Elements
 		// key, either the offer's CostKey or the item id with dashes turned into underscores plus
 		// "_cost". An unknown pack shows the generic go text.
 		_go.label.text = _domain.Store.StoreItems.TryGetValue(interstitial.PackID, out item) ?
-			(item.Offer.CurrencyType != 6 ? 
+			(item.Offer.CurrencyType != (int)CurrencyEnum.Real_World_Currency ? 
 				item.Offer.Price.ToString() : _lm.Localize(!String.IsNullOrEmpty(item.Offer.CostKey) ? item.Offer.CostKey : item.Id.Replace("-", "_") + "_cost")) : 
 			_lm.Localize(INTERSTITIAL_BUTTON_GO_KEY);
 

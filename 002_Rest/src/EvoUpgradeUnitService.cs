@@ -36,7 +36,7 @@ public class EvoUpgradeUnitService : Service
         // server.
         this._domain.Roster.EvoUpgradeUnit(request.UnitId, UnitUtil.CreateUnitDO(response.Unit));
         // Takes one unit of wallet entry 29 on each successful upgrade.
-        this._domain.Player.Wallet[29]--;
+        this._domain.Player.Wallet[(int)CurrencyEnum.Tome]--;
     }
 
     ~EvoUpgradeUnitService()

@@ -863,11 +863,11 @@ public class PlayerDO : DomainObject
 					player.Wallet.Add(item.Id, 0);
 				}
 
-				if (item.Id == 14 || item.Id == 15)
+				if (item.Id == (int)CurrencyEnum.Stamina_Max || item.Id == (int)CurrencyEnum.Energy_Max)
 				{
 					player.Wallet[item.Id] = item.Quantity;
 				}
-				else if (item.Id == 8)
+				else if (item.Id == (int)CurrencyEnum.Xp)
 				{
 					player.Xp += item.Quantity;
 				}

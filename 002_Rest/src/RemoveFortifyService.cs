@@ -41,7 +41,7 @@ public class RemoveFortifyService : Service
 
         // GemsChange is subtracted, so a positive value is a cost; with a change of 5 a balance of
         // 20 becomes 15. An absent key 1 throws here.
-        _domain.Player.Wallet[1] -= response.GemsChange;
+        _domain.Player.Wallet[(int)CurrencyEnum.Gems] -= response.GemsChange;
 
         _domain.Player.WalletChanged();
     }

@@ -285,7 +285,7 @@ class UIUtils
             fullLabel.setEnabled(true);
             fullLabel.label.text = LocalizationManager.Instance.Localize("STORE_PACK_FREE");
         }
-        else if (storeItem.Offer.CurrencyType == 6)
+        else if (storeItem.Offer.CurrencyType == (int)CurrencyEnum.Real_World_Currency)
         {
             priceLabel.setEnabled(false);
             currencyIcon.setEnabled(false);
