@@ -92,12 +92,10 @@ public class MessageManager : ILoggable, ILifecycleAware
 
     public MessageView ShowLongMessage(string title, string message)
     {
-        MessageView msg = UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
+        return UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
         {
             ( ( MessageView )view ).MM_SetupLongMessage( title, message );
         }, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-        return msg;
     }
 
     public MessageView ShowErrorMessage(string title, string message, System.Action callback = null, bool hideWindowOnClick = true, bool hideMainButton = false)
@@ -165,7 +163,7 @@ public class MessageManager : ILoggable, ILifecycleAware
         {
             viewParams.Add("SWAP_HIGHLIGHTING", true);
         }
-        MessageView msg = UIC.ShowView<MessageView>(viewParams, true, delegate(IView view, bool result)
+        return UIC.ShowView<MessageView>(viewParams, true, delegate(IView view, bool result)
         {
             if( result )
 			{
@@ -179,15 +177,13 @@ public class MessageManager : ILoggable, ILifecycleAware
             if (onReadyToShow != null) { onReadyToShow(view, result); } // can only use onReadyToShow callback reliably when view was successfully created
 
 		}, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-        return msg;
     }
 
     public MessageView ShowConfirmCheckboxMessage( string title, string message, string checkboxLabel, System.Action<bool> yesCallback = null,
         System.Action<bool> noCallback = null, string confirmYesLocString = "CONFIRM_DIALOG_YES", string confirmNoLocString = "CONFIRM_DIALOG_NO",
         bool isErrorMessage = false)
     {
-        MessageView msg = UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
+        return UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
         {
             if (result)
             {
@@ -195,8 +191,6 @@ public class MessageManager : ILoggable, ILifecycleAware
             }
 
         }, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-        return msg;
     }
 
 	public MessageView ShowFanfareMessage( string title, string message, string fanfareTitle, string dismissLocString = "", bool isErrorMessage = false, bool hideMainButton = false)
@@ -256,7 +250,7 @@ public class MessageManager : ILoggable, ILifecycleAware
 
     public MessageView ShowAscensionMessage(string message, string tomeCount, string tomeFooter, System.Action yesCallback = null, System.Action noCallback = null)
     {
-        MessageView msg = UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
+        return UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
         {
             if (result)
             {
@@ -264,13 +258,11 @@ public class MessageManager : ILoggable, ILifecycleAware
             }
 
         }, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-        return msg;
     }
 
 	public MessageView ShowSellMessage( string message1, string message2, string sellValue, System.Action yesCallback = null, System.Action noCallback = null)
 	{
-		MessageView msg = UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
+		return UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
 		{
 			if( result )
 			{
@@ -278,13 +270,11 @@ public class MessageManager : ILoggable, ILifecycleAware
 			}
 
 		}, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-		return msg;
 	}
 	
 	public MessageView ShowUnfortifyMessage(UnitDefinitionDO unfortifiedUnitDef, System.Action yesCallback = null, System.Action noCallback = null, System.Action allCallback = null)
 	{
-		MessageView msg = UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
+		return UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
 		{
 			if( result )
 			{
@@ -292,13 +282,11 @@ public class MessageManager : ILoggable, ILifecycleAware
 			}
 
 		}, BusyOverlay.BusyOverlayMode.darkenedScreen);
-		
-		return msg;
 	}
 
 	public MessageView ShowUnfortifyAllMessage(string totalCost, System.Action yesCallback = null, System.Action noCallback = null)
 	{
-		MessageView msg = UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
+		return UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
 		{
 			if( result )
 			{
@@ -306,13 +294,11 @@ public class MessageManager : ILoggable, ILifecycleAware
 			}
 
 		}, BusyOverlay.BusyOverlayMode.darkenedScreen);
-		
-		return msg;
 	}
 	
     public MessageView ShowConsumeMultipleTypeMessage(System.Action identicalCallback = null, System.Action rarityCallback = null, System.Action factionCallback = null, System.Action cancelCallback = null)
     {
-        MessageView msg = UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
+        return UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
         {
             if (result)
             {
@@ -320,15 +306,13 @@ public class MessageManager : ILoggable, ILifecycleAware
             }
 
         }, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-        return msg;
     }
 
     public MessageView ShowConsumeMultipleConfirmMessage(
         MessageView.ConsumeMultipleType consumeMultipleType, UnitDO[] seedUnits, int[] filterCounts, 
         System.Action confirmCallback = null, System.Action cancelCallback = null, System.Action viewAllCallback = null)
     {
-        MessageView msg = UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
+        return UIC.ShowView<MessageView>(null, true, delegate(IView view, bool result)
         {
             if (result)
             {
@@ -339,13 +323,11 @@ public class MessageManager : ILoggable, ILifecycleAware
             }
 
         }, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-        return msg;
     }
 
 	public MessageView ShowConfirmGemSpendMessage(string cost, System.Action yesCallback = null, System.Action noCallback = null)
 	{
-		MessageView msg = UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
+		return UIC.ShowView<MessageView>(null, true, delegate( IView view, bool result ) 
 		{
 			if( result )
 			{
@@ -353,8 +335,6 @@ public class MessageManager : ILoggable, ILifecycleAware
 			}
 
 		}, BusyOverlay.BusyOverlayMode.darkenedScreen);
-
-        return msg;
 	}
 
     /// <summary>
@@ -489,14 +469,13 @@ public class MessageManager : ILoggable, ILifecycleAware
     {
         // Disabled overlay mode: this dialog covers the screen itself, so no darkening layer is
         // put behind it.
-        MessageView msg = UIC.ShowView<MessageView>(null, true, ( IView view, bool result ) =>
+        return UIC.ShowView<MessageView>(null, true, ( IView view, bool result ) =>
         { 
             if( result )
 			{
 				((MessageView)view).MM_SetupFullscreenConfirmationDialog(message, yesCallback, noCallback, "CONFIRM_DIALOG_YES", "CONFIRM_DIALOG_NO");
 			}
 		}, BusyOverlay.BusyOverlayMode.disabled);
-        return msg;
     }
 
     public MessageView ShowFBLikePopup(System.Action yesCallback, System.Action noCallback = null)
@@ -508,14 +487,13 @@ public class MessageManager : ILoggable, ILifecycleAware
         string yesButtonLocString = _localizationManager.Localize(FB_LIKE_BUTTON_LIKE_LOC_KEY);
         string noButtonLocString = _localizationManager.Localize(FB_LIKE_BUTTON_NO_LOC_KEY);
 
-        MessageView msg = UIC.ShowView<MessageView>(null, true, (IView view, bool result) =>
+        return UIC.ShowView<MessageView>(null, true, (IView view, bool result) =>
         {
             if (result)
             {
                 ((MessageView)view).MM_SetupFBLikePopup(title, message, yesCallback, noCallback, yesButtonLocString, noButtonLocString);
             }
         }, BusyOverlay.BusyOverlayMode.disabled);
-        return msg;
     }
 
     public void HideMessage(MessageView msgView)
