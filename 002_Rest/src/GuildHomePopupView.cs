@@ -732,8 +732,7 @@ public class GuildHomePopupView : GuildCommonFooter
 		hashtable.Add("display-state", 1);
 		hashtable.Add("player-name", pendingJoinRequest.Name);
 		hashtable.Add("application-text", pendingJoinRequest.ApplicationText);
-		Hashtable parameter = hashtable;
-		GuildApplicationPopupView view = UIC.ShowView<GuildApplicationPopupView>(parameter);
+		GuildApplicationPopupView view = UIC.ShowView<GuildApplicationPopupView>(hashtable);
 		view.SetupCallbacks(OnSubmitGuildApplication, OnAcceptGuildApplication, OnRejectGuildApplication, OnReportAbuseGuildApplication);
 	}
 
@@ -758,8 +757,7 @@ public class GuildHomePopupView : GuildCommonFooter
 		hashtable.Add("display-state", 0);
 		hashtable.Add("player-name", _selectedPendingJoinRequest.Name);
 		hashtable.Add("application-text", _selectedPendingJoinRequest.ApplicationText);
-		Hashtable parameter = hashtable;
-		ReportAbusePopupView view = UIC.ShowView<ReportAbusePopupView>(parameter);
+		ReportAbusePopupView view = UIC.ShowView<ReportAbusePopupView>(hashtable);
 		view.SetupCallbacks(OnSubmitApplicationAbuse);
 	}
 
@@ -802,8 +800,7 @@ public class GuildHomePopupView : GuildCommonFooter
 		{
 			Hashtable hashtable = new Hashtable();
 			hashtable.Add("display-state", 0);
-			Hashtable parameter = hashtable;
-			GuildApplicationPopupView guildApplicationPopupView = UIC.ShowView<GuildApplicationPopupView>(parameter);
+			GuildApplicationPopupView guildApplicationPopupView = UIC.ShowView<GuildApplicationPopupView>(hashtable);
 			guildApplicationPopupView.SetupCallbacks(OnSubmitGuildApplication, OnAcceptGuildApplication, OnRejectGuildApplication, OnReportAbuseGuildApplication);
 		}
 		else
