@@ -104,8 +104,7 @@ public class BuyEnergyPopupView : PopupView
 	private void UpdateTimer()
 	{
 		// At full energy, refilling is pointless, so the button goes passive and the timer stops.
-		bool flag = this._domain.Player.Energy >= this._domain.Player.EnergyMax;
-		if (flag)
+		if (this._domain.Player.Energy >= this._domain.Player.EnergyMax)
 		{
 			this.Elements.RefillButton.passive = true;
 			this.Elements.TimerLabel.label.text = "00:00:00";
@@ -115,8 +114,8 @@ public class BuyEnergyPopupView : PopupView
 		{
 			// Seconds times 10^7 gives DateTime ticks; formatting as HH:mm:ss assumes a span under
 			// 24 hours. Example: 125 s shows 00:02:05.
-			long num = (long)Mathf.RoundToInt(this._energyUpdater.SecondsUntilNextRefill()) * 10000000L;
-			this.Elements.TimerLabel.label.text = new DateTime(num).ToString("HH:mm:ss");
+			long ticks = (long)Mathf.RoundToInt(this._energyUpdater.SecondsUntilNextRefill()) * 10000000L;
+			this.Elements.TimerLabel.label.text = new DateTime(ticks).ToString("HH:mm:ss");
 		}
 	}
 

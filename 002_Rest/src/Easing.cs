@@ -129,8 +129,7 @@ public class Easing
     public float BezierCurve(float percent)
     {
       percent = 1f - percent;
-      float num = (float) ((double) this.c1 * (double) this.B2(percent) + (double) this.c2 * (double) this.B3(percent)) + this.B4(percent);
-      return num;
+      return (float) ((double) this.c1 * (double) this.B2(percent) + (double) this.c2 * (double) this.B3(percent)) + this.B4(percent);
     }
   }
 

@@ -382,9 +382,7 @@ public class LevelUpScreenView : ScreenView
 	{
 		if(xpEasing != null)
 		{
-			float val = xpEasing.Ease(Time.deltaTime);
-
-			Elements.LevelXPBar.Value = val;
+			Elements.LevelXPBar.Value = xpEasing.Ease(Time.deltaTime);
 
 			if(xpEasing.Finished())
 			{
