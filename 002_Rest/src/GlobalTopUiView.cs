@@ -1083,9 +1083,9 @@ public class GlobalTopUiView : GlobalView
 		}
 		else
 		{
-			int num = this.CurrentGameEvent.FindCurrentRankBracket(rank, out awardDO);
+			int bracket = this.CurrentGameEvent.FindCurrentRankBracket(rank, out awardDO);
 			// A rank outside every reward bracket gets the dark grey no-bracket color.
-			Color backgroundColor = UIUtils.FindRewardBracketColor(num, this._leaderboardIconColorNoBracket);
+			Color backgroundColor = UIUtils.FindRewardBracketColor(bracket, this._leaderboardIconColorNoBracket);
 			this.Elements.LeaderboardPositionIcon.backgroundColor = backgroundColor;
 			this.Elements.LeaderboardPositionIcon.refreshRect();
 		}

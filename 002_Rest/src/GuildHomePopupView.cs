@@ -436,8 +436,8 @@ public class GuildHomePopupView : GuildCommonFooter
 				// LastLoginDate of 999,400,000 give 1,000,000 − 999,400 = 600 seconds. Math.Abs
 				// keeps the result non-negative if the server-adjusted clock trails the stored
 				// login time.
-				long num = Math.Abs(_domain.DeviceInfo.ServerAdjustedCurrentTime - item.LastLoginDate / 1000);
-				string fuzzyTime = TimeUtil.ShortTimeStringPastTenseOneTerm(num);
+				long secondsSinceLogin = Math.Abs(_domain.DeviceInfo.ServerAdjustedCurrentTime - item.LastLoginDate / 1000);
+				string fuzzyTime = TimeUtil.ShortTimeStringPastTenseOneTerm(secondsSinceLogin);
 				guildMemberSmartElements2.Initialize(item, memberTitle, fuzzyTime, duelButtonLabel, showDuelButton, enableDuelButton, promoteButtonLabel, showPromoteButton, demoteButtonLabel, showDemoteButton, kickButtonLabel, showKickButton, showHelpButton, DuelCallback, PromoteCallback, DemoteCallback, KickCallback, visualToggle, SmartElementCallback);
 				_guildMemberElementsToClean.Add(element2);
 				visualToggle = !visualToggle;

@@ -167,8 +167,8 @@ public class RemoteLogger : MonoBehaviour, ILoggable, IInitializable, ILifecycle
     // messages at 0,10,20,30,40 are sent, one at 50 is dropped, and one at 101 (gap 61 from 40)
     // resets the count to 1. Each sent message moves _lastMessageSent, so steady traffic keeps the
     // window open and after 5 sends everything is dropped until the gap exceeds the span.
-    long num = this._timeInfo.GetCurrentTimestamp() - this._lastMessageSent;
-    if ((long) this._exceptionReportingTimeSpanSeconds < num)
+    long sinceLastSent = this._timeInfo.GetCurrentTimestamp() - this._lastMessageSent;
+    if ((long) this._exceptionReportingTimeSpanSeconds < sinceLastSent)
     {
       this._messagesSentInTimeSpanCount = 1L;
       this._lastMessageSent = this._timeInfo.GetCurrentTimestamp();
