@@ -40,12 +40,7 @@ public class MissionsHelper : ILoggable
 				// one is increased by it.
 				if (_domain.Player.Wallet.ContainsKey((int)currencyRewardsEnumerator.Current.Key))
 				{
-					Dictionary<int, int> wallet;
-					Dictionary<int, int> dictionary = (wallet = _domain.Player.Wallet);
-					CurrencyEnum key;
-					int key2 = (int)(key = currencyRewardsEnumerator.Current.Key);
-					int num = dictionary[(int)key];
-					wallet[key2] = num + currencyRewardsEnumerator.Current.Value;
+					_domain.Player.Wallet[(int)currencyRewardsEnumerator.Current.Key] += currencyRewardsEnumerator.Current.Value;
 				}
 				else
 				{
