@@ -251,8 +251,7 @@ public class GuildHelper : ILoggable
 
     public static GuildResponseCode GuildResponseProtoToEnum(Protos.GuildResponseCode guildResponseCode)
     {
-        int result = (int)guildResponseCode;
-        return (GuildResponseCode)result;
+        return (GuildResponseCode)guildResponseCode;
     }
 
     //
