@@ -18,11 +18,9 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        ProtoBuf.Meta.TypeModel typeModel = serializer;
-        // The assignment above compiles only because GameSerializer derives from protobuf-net's
-        // TypeModel, so the request goes through that generated model rather than runtime
-        // reflection.
-        typeModel.Serialize((Stream)stream, (object) request);
+        // GameSerializer derives from protobuf-net's TypeModel, so the request goes through that
+        // generated model rather than runtime reflection.
+        serializer.Serialize((Stream)stream, (object) request);
         // ToArray returns only the bytes written so far. GetBuffer would also return the unused
         // capacity at the end, and that padding would be sent as part of the message.
         byte[] serializedPayload = stream.ToArray();
@@ -65,11 +63,10 @@ public sealed class StoreRpc
                     // value.
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    ProtoBuf.Meta.TypeModel typeModel = serializer;
                     // Passing null as the existing value makes protobuf-net create a new
                     // StoreResponse. An empty reply gives an instance with default fields, not
                     // null.
-                    result = (Protos.StoreResponse) typeModel.Deserialize((Stream)stream, (object) null, typeof(Protos.StoreResponse));
+                    result = (Protos.StoreResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.StoreResponse));
                     stream.Close();
                 }
                 return result;
@@ -105,8 +102,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        ProtoBuf.Meta.TypeModel typeModel = serializer;
-        typeModel.Serialize((Stream)stream, (object) request);
+        serializer.Serialize((Stream)stream, (object) request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.StoreTransactionResponseTask("StoreRpc", "BuyItem", serializedPayload, serviceActions);
@@ -139,8 +135,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    ProtoBuf.Meta.TypeModel typeModel = serializer;
-                    result = (Protos.StoreTransactionResponse) typeModel.Deserialize((Stream)stream, (object) null, typeof(Protos.StoreTransactionResponse));
+                    result = (Protos.StoreTransactionResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.StoreTransactionResponse));
                     stream.Close();
                 }
                 return result;
@@ -174,8 +169,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        ProtoBuf.Meta.TypeModel typeModel = serializer;
-        typeModel.Serialize((Stream)stream, (object) request);
+        serializer.Serialize((Stream)stream, (object) request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.RefreshTransactionResponseTask("StoreRpc", "RefreshStamina", serializedPayload, serviceActions);
@@ -185,8 +179,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        ProtoBuf.Meta.TypeModel typeModel = serializer;
-        typeModel.Serialize((Stream)stream, (object) request);
+        serializer.Serialize((Stream)stream, (object) request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.RefreshTransactionResponseTask("StoreRpc", "RefreshEnergy", serializedPayload, serviceActions);
@@ -219,8 +212,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    ProtoBuf.Meta.TypeModel typeModel = serializer;
-                    result = (Protos.RefreshTransactionResponse) typeModel.Deserialize((Stream)stream, (object) null, typeof(Protos.RefreshTransactionResponse));
+                    result = (Protos.RefreshTransactionResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.RefreshTransactionResponse));
                     stream.Close();
                 }
                 return result;
@@ -250,8 +242,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        ProtoBuf.Meta.TypeModel typeModel = serializer;
-        typeModel.Serialize((Stream)stream, (object) request);
+        serializer.Serialize((Stream)stream, (object) request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.BuySquadSlotResponseTask("StoreRpc", "BuySquadSlot", serializedPayload, serviceActions);
@@ -284,8 +275,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    ProtoBuf.Meta.TypeModel typeModel = serializer;
-                    result = (Protos.BuySquadSlotResponse) typeModel.Deserialize((Stream)stream, (object) null, typeof(Protos.BuySquadSlotResponse));
+                    result = (Protos.BuySquadSlotResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.BuySquadSlotResponse));
                     stream.Close();
                 }
                 return result;
@@ -319,8 +309,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        ProtoBuf.Meta.TypeModel typeModel = serializer;
-        typeModel.Serialize((Stream)stream, (object) request);
+        serializer.Serialize((Stream)stream, (object) request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.StoreTransactionResponseTask("StoreRpc", "MakeMeRich", serializedPayload, serviceActions);
@@ -330,8 +319,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        ProtoBuf.Meta.TypeModel typeModel = serializer;
-        typeModel.Serialize((Stream)stream, (object) request);
+        serializer.Serialize((Stream)stream, (object) request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.ClaimDelayedPurchaseResponseTask("StoreRpc", "ClaimDelayedPurchase", serializedPayload, serviceActions);
@@ -364,8 +352,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    ProtoBuf.Meta.TypeModel typeModel = serializer;
-                    result = (Protos.ClaimDelayedPurchaseResponse) typeModel.Deserialize((Stream)stream, (object) null, typeof(Protos.ClaimDelayedPurchaseResponse));
+                    result = (Protos.ClaimDelayedPurchaseResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.ClaimDelayedPurchaseResponse));
                     stream.Close();
                 }
                 return result;
