@@ -46,23 +46,23 @@ public class DoPVPEventService : Service
         int result = battleResult.Result != Outcome.VICTORY?0:1;
         this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_WIN_LOSS, SynergyTrackingEventKey.ARGUMENT1, result.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
         // Totals the player ids across all game changer effects; with no effects the total is 0.
-        int num = 0;
+        int playerIdCount = 0;
         foreach (BattleResultGameChangerDO battleResultGameChangerDO in battleResult.GameChangerEffects)
         {
-            num += battleResultGameChangerDO.PlayerIds.Count;
+            playerIdCount += battleResultGameChangerDO.PlayerIds.Count;
         }
-        this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_BONUS, SynergyTrackingEventKey.ARGUMENT1, result.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, num.ToString());
-        foreach (GameEventAwardDO current in battleResult.EventBannerAchievementAwards)
+        this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_BONUS, SynergyTrackingEventKey.ARGUMENT1, result.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, playerIdCount.ToString());
+        foreach (GameEventAwardDO bannerAward in battleResult.EventBannerAchievementAwards)
         {
-            for (int i = 0; i < current.UnitAwards.Count; i++)
+            for (int i = 0; i < bannerAward.UnitAwards.Count; i++)
             {
-                this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, "Unit: " + current.UnitAwards[i].UnitDefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
+                this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, "Unit: " + bannerAward.UnitAwards[i].UnitDefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
             }
-            for (int j = 0; j < current.RuneAwards.Count; j++)
+            for (int j = 0; j < bannerAward.RuneAwards.Count; j++)
             {
-                this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, "Rune: " + current.RuneAwards[j].DefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
+                this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, "Rune: " + bannerAward.RuneAwards[j].DefinitionId, SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
             }
-            foreach (CurrencyRewardDO currencyRewardDO in current.Awards)
+            foreach (CurrencyRewardDO currencyRewardDO in bannerAward.Awards)
             {
                 this._synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_PVP_EVENT_REWARD, SynergyTrackingEventKey.ARGUMENT1, ((CurrencyEnum)currencyRewardDO.CurrencyType).ToString() + ": " + currencyRewardDO.Quantity.ToString(), SynergyTrackingEventKey.ARGUMENT1, this._domain.GameEvents.CurrentActiveEvent.Id, SynergyTrackingEventKey.ARGUMENT1, this._domain.Player.Level.ToString());
             }

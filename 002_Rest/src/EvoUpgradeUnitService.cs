@@ -24,12 +24,12 @@ public class EvoUpgradeUnitService : Service
     
     private void UpdateDomain(EvoUpgradeUnitRequest request, EvoUpgradeUnitResponse response, byte[] resultBytes)
     {
-        foreach (GalleryEntry current in response.GalleryEntry)
+        foreach (GalleryEntry galleryEntry in response.GalleryEntry)
         {
             // Gallery ids arrive as strings and are parsed as int keys; a non-numeric id throws,
             // and an unknown id fails the dictionary lookup.
-            UnitDefinitionDO unitDefinitionDO = this._domain.UnitDefinitions.UnitDefinitions[int.Parse(current.Id)];
-            unitDefinitionDO.ProcessGalleryEntry(current, false);
+            UnitDefinitionDO unitDefinitionDO = this._domain.UnitDefinitions.UnitDefinitions[int.Parse(galleryEntry.Id)];
+            unitDefinitionDO.ProcessGalleryEntry(galleryEntry, false);
         }
         this.m_missionsHelper.UpdateMissionsFromProto(response.Achievement);
         // The unit named by the request is replaced in the roster with the unit returned by the

@@ -20,20 +20,20 @@ public class FortifyMockService : IService
         Protos.FortifyUnitRequest fortifyUnitRequest = (Protos.FortifyUnitRequest)request;
         UnitDO unitByUuid = this._domain.Roster.GetUnitByUuid(fortifyUnitRequest.ParentUnitId);
         FortifyTableDO fortifyTable = unitByUuid.FortifyTable;
-        foreach (Protos.FortifySlotInput current in fortifyUnitRequest.Slot)
+        foreach (Protos.FortifySlotInput slot in fortifyUnitRequest.Slot)
         {
             // Slots without a unit id are skipped.
-            if (current.UnitId != null)
+            if (slot.UnitId != null)
             {
-                UnitDO unitByUuid2 = this._domain.Roster.GetUnitByUuid(current.UnitId);
-                FortifySlotDO fortifySlotDO = fortifyTable.FindSlotAtIndex(current.Index);
+                UnitDO unitByUuid2 = this._domain.Roster.GetUnitByUuid(slot.UnitId);
+                FortifySlotDO fortifySlotDO = fortifyTable.FindSlotAtIndex(slot.Index);
                 // Adds only the difference between the new bonus and the current bonus, so
                 // refilling a slot does not count its old bonus twice.
                 unitByUuid.Health += fortifySlotDO.CalculateBonusHealthWithChild(unitByUuid2.UnitDef) - fortifySlotDO.CalculateCurrentBonusHealth();
                 unitByUuid.Power += fortifySlotDO.CalculateBonusPowerWithChild(unitByUuid2.UnitDef) - fortifySlotDO.CalculateCurrentBonusPower();
                 // The child unit is consumed. Its definition id was read before this deletion and
                 // is assigned to the slot just below.
-                this._domain.Roster.DeleteUnitByUuid(current.UnitId);
+                this._domain.Roster.DeleteUnitByUuid(slot.UnitId);
                 fortifySlotDO.ChildUnitDefId = unitByUuid2.UnitDefinitionId;
             }
         }

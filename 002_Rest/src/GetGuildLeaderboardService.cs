@@ -69,25 +69,25 @@ public class GetGuildLeaderboardService : Service
 			this.LogError("While attempting to associate leaderboard with game event " + request.EventId + ", we were unable to find a record of that event.");
 		}
 
-		foreach (LeaderboardPlayer current in response.Player) {
+		foreach (LeaderboardPlayer guildRow in response.Player) {
 			_domain.GuildLeaderboard.LeaderboardPlayers.Add(new LeaderboardPlayerDO {
-				Id = current.Id,
-				Name = current.FullName,
-				Trophies = current.SquadXp,
-				Rank = current.Rank + 1,
-				GuildIcon = current.GuildIcon,
+				Id = guildRow.Id,
+				Name = guildRow.FullName,
+				Trophies = guildRow.SquadXp,
+				Rank = guildRow.Rank + 1,
+				GuildIcon = guildRow.GuildIcon,
 			});
 
-			if(current.Id == currentPlayerId) {
-				_domain.GuildLeaderboard.PlayerRank = current.Rank + 1;
-				_domain.GuildLeaderboard.PlayerName = current.FullName;
+			if(guildRow.Id == currentPlayerId) {
+				_domain.GuildLeaderboard.PlayerRank = guildRow.Rank + 1;
+				_domain.GuildLeaderboard.PlayerName = guildRow.FullName;
 
 				// A leaderboard tied to an event shows the score as banners, and the global one
 				// shows it as trophies.
 				if(request.EventId != string.Empty) {
-					_domain.GuildLeaderboard.PlayerBanners = current.SquadXp;
+					_domain.GuildLeaderboard.PlayerBanners = guildRow.SquadXp;
 				} else {
-					_domain.GuildLeaderboard.PlayerTrophies = current.SquadXp;
+					_domain.GuildLeaderboard.PlayerTrophies = guildRow.SquadXp;
 				}
 			}
 		}
@@ -103,24 +103,24 @@ public class GetGuildLeaderboardService : Service
 			// unless its XP is int.MaxValue itself.
 			int prevXp = int.MaxValue;
 
-			foreach (LeaderboardPlayer current in response.GuildMembers) {
-				if(current.PlayerXp < prevXp) {
+			foreach (LeaderboardPlayer member in response.GuildMembers) {
+				if(member.PlayerXp < prevXp) {
 					currentRank = itemPosition;
-					prevXp = current.PlayerXp;
+					prevXp = member.PlayerXp;
 				}
 				itemPosition++;
 
 				_domain.GuildMemberLeaderboard.LeaderboardPlayers.Add(new LeaderboardPlayerDO {
-					Id = current.Id,
-					Name = current.FullName,
-					Trophies = current.PlayerXp,
+					Id = member.Id,
+					Name = member.FullName,
+					Trophies = member.PlayerXp,
 					Rank = currentRank,
 				});
 
-				if(current.Id == _domain.Player.Id) {
+				if(member.Id == _domain.Player.Id) {
 					_domain.GuildMemberLeaderboard.PlayerRank = currentRank;
-					_domain.GuildMemberLeaderboard.PlayerName = current.FullName;
-					_domain.GuildMemberLeaderboard.PlayerBanners = current.PlayerXp;
+					_domain.GuildMemberLeaderboard.PlayerName = member.FullName;
+					_domain.GuildMemberLeaderboard.PlayerBanners = member.PlayerXp;
 				}
 			}
 		}

@@ -51,33 +51,33 @@ public class GetLeaderboardService : Service
 			this.LogError("While attempting to associate leaderboard with game event " + request.EventId + ", we were unable to find a record of that event.");
 		}
 
-		foreach (Protos.LeaderboardPlayer current in response.Player) {
+		foreach (Protos.LeaderboardPlayer player in response.Player) {
 			_domain.Leaderboard.LeaderboardPlayers.Add(new LeaderboardPlayerDO {
-				Id = current.Id,
-				Name = current.FullName,
-				Trophies = current.SquadXp,
-				Rank = current.Rank + 1,
-				Wins = current.Wins,
-				Losses = current.Losses,
+				Id = player.Id,
+				Name = player.FullName,
+				Trophies = player.SquadXp,
+				Rank = player.Rank + 1,
+				Wins = player.Wins,
+				Losses = player.Losses,
 			});
 
-			if(current.Id == currentPlayerId) {
-				_domain.Leaderboard.PlayerRank = current.Rank + 1;
-				_domain.Leaderboard.PlayerName = current.FullName;
+			if(player.Id == currentPlayerId) {
+				_domain.Leaderboard.PlayerRank = player.Rank + 1;
+				_domain.Leaderboard.PlayerName = player.FullName;
 
 				// An empty EventId means the global trophy board; any other value is an event
 				// board scored in banners.
 				if(request.EventId != string.Empty) {
-					_domain.Leaderboard.PlayerBanners = current.SquadXp;
+					_domain.Leaderboard.PlayerBanners = player.SquadXp;
 
 					GameEventDO associatedGameEvent = _domain.GameEvents == null ? null : _domain.GameEvents.GetGameEventUsingId(request.EventId);
 					if(associatedGameEvent != null && associatedGameEvent.PlayerIsRanked) {
 						// The event keeps the zero-based server rank, while the leaderboard stores
 						// it plus one; mixing the two gives an off-by-one.
-						associatedGameEvent.PlayerRank = current.Rank;
+						associatedGameEvent.PlayerRank = player.Rank;
 					}
 				} else {
-					_domain.Leaderboard.PlayerTrophies = current.SquadXp;
+					_domain.Leaderboard.PlayerTrophies = player.SquadXp;
 				}
 			}
 		}
