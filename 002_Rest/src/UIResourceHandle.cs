@@ -139,7 +139,7 @@ public class UIResourceHandle : ResourceHandle
 					if(tex2d != null)
 					{
 						// Formats not listed below fall back to 4 bytes per pixel.
-						float pixelSize = 4;
+						float pixelSize = PixelSizeBytes;
 						// These format sizes are from http://docs.unity3d.com/Documentation/ScriptReference/TextureFormat.html
 						if(tex2d.format == TextureFormat.RGBA4444)
 						{
