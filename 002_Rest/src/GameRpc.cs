@@ -8,11 +8,11 @@ public sealed class GameRpc {
   public static GameRpc.GameDataResponseTask GetGameData(Protos.GameDataRequest request, ServiceActions serviceActions) {
     System.IO.MemoryStream stream = new System.IO.MemoryStream();
     GameSerializer serializer = new GameSerializer();
-    ((ProtoBuf.Meta.TypeModel)serializer).Serialize((System.IO.Stream)stream, (object)request);
+    serializer.Serialize(stream, request);
     // ToArray copies the written bytes, so the payload stays valid after the stream is closed on
     // the next line.
     byte[] payload = stream.ToArray();
-    ((System.IO.Stream)stream).Close();
+    stream.Close();
     // The service and method strings travel with the payload to the base task; the method name
     // must match the backend method for this request type.
     return new GameRpc.GameDataResponseTask("GameRpc", "GetGameData", payload, serviceActions);
@@ -21,9 +21,9 @@ public sealed class GameRpc {
   public static GameRpc.LocalizationBundleResponseTask GetLocalizationBundle(Protos.LocalizationBundleRequest request, ServiceActions serviceActions) {
     System.IO.MemoryStream stream = new System.IO.MemoryStream();
     GameSerializer serializer = new GameSerializer();
-    ((ProtoBuf.Meta.TypeModel)serializer).Serialize((System.IO.Stream)stream, (object)request);
+    serializer.Serialize(stream, request);
     byte[] payload = stream.ToArray();
-    ((System.IO.Stream)stream).Close();
+    stream.Close();
     // The method name must match the backend method that accepts a LocalizationBundleRequest.
     return new GameRpc.LocalizationBundleResponseTask("GameRpc", "GetLocalizationBundle", payload, serviceActions);
   }
@@ -31,9 +31,9 @@ public sealed class GameRpc {
   public static GameRpc.ClientLogResponseTask LogClientMessage(Protos.ClientLogRequest request, ServiceActions serviceActions) {
     System.IO.MemoryStream stream = new System.IO.MemoryStream();
     GameSerializer serializer = new GameSerializer();
-    ((ProtoBuf.Meta.TypeModel)serializer).Serialize((System.IO.Stream)stream, (object)request);
+    serializer.Serialize(stream, request);
     byte[] payload = stream.ToArray();
-    ((System.IO.Stream)stream).Close();
+    stream.Close();
     // The method name must match the backend method that accepts a ClientLogRequest.
     return new GameRpc.ClientLogResponseTask("GameRpc", "LogClientMessage", payload, serviceActions);
   }
@@ -62,8 +62,8 @@ public sealed class GameRpc {
           this.cached = true;
           System.IO.MemoryStream stream = new System.IO.MemoryStream(this.ResultBytes);
           GameSerializer serializer = new GameSerializer();
-          this.result = (Protos.GameDataResponse)(object)((ProtoBuf.Meta.TypeModel)serializer).Deserialize((System.IO.Stream)stream, (object)null, typeof(Protos.GameDataResponse));
-          ((System.IO.Stream)stream).Close();
+          this.result = (Protos.GameDataResponse)serializer.Deserialize(stream, null, typeof(Protos.GameDataResponse));
+          stream.Close();
         }
         return this.result;
       }
@@ -76,19 +76,19 @@ public sealed class GameRpc {
     protected override void Success() {
       if (this.Succeeded == null)
         return;
-      this.Succeeded((GameRpc.GameDataResponseTask)this);
+      this.Succeeded(this);
     }
 
     protected override void Failure() {
       if (this.Failed == null)
         return;
-      this.Failed((GameRpc.GameDataResponseTask)this);
+      this.Failed(this);
     }
 
     protected override void Completion() {
       if (this.Completed == null)
         return;
-      this.Completed((GameRpc.GameDataResponseTask)this);
+      this.Completed(this);
     }
   }
 
@@ -113,8 +113,8 @@ public sealed class GameRpc {
           this.cached = true;
           System.IO.MemoryStream stream = new System.IO.MemoryStream(this.ResultBytes);
           GameSerializer serializer = new GameSerializer();
-          this.result = (Protos.LocalizationBundleResponse)(object)((ProtoBuf.Meta.TypeModel)serializer).Deserialize((System.IO.Stream)stream, (object)null, typeof(Protos.LocalizationBundleResponse));
-          ((System.IO.Stream)stream).Close();
+          this.result = (Protos.LocalizationBundleResponse)serializer.Deserialize(stream, null, typeof(Protos.LocalizationBundleResponse));
+          stream.Close();
         }
         return this.result;
       }
@@ -123,19 +123,19 @@ public sealed class GameRpc {
     protected override void Success() {
       if (this.Succeeded == null)
         return;
-      this.Succeeded((GameRpc.LocalizationBundleResponseTask)this);
+      this.Succeeded(this);
     }
 
     protected override void Failure() {
       if (this.Failed == null)
         return;
-      this.Failed((GameRpc.LocalizationBundleResponseTask)this);
+      this.Failed(this);
     }
 
     protected override void Completion() {
       if (this.Completed == null)
         return;
-      this.Completed((GameRpc.LocalizationBundleResponseTask)this);
+      this.Completed(this);
     }
   }
 
@@ -160,8 +160,8 @@ public sealed class GameRpc {
           this.cached = true;
           System.IO.MemoryStream stream = new System.IO.MemoryStream(this.ResultBytes);
           GameSerializer serializer = new GameSerializer();
-          this.result = (Protos.ClientLogResponse)(object)((ProtoBuf.Meta.TypeModel)serializer).Deserialize((System.IO.Stream)stream, (object)null, typeof(Protos.ClientLogResponse));
-          ((System.IO.Stream)stream).Close();
+          this.result = (Protos.ClientLogResponse)serializer.Deserialize(stream, null, typeof(Protos.ClientLogResponse));
+          stream.Close();
         }
         return this.result;
       }
@@ -170,19 +170,19 @@ public sealed class GameRpc {
     protected override void Success() {
       if (this.Succeeded == null)
         return;
-      this.Succeeded((GameRpc.ClientLogResponseTask)this);
+      this.Succeeded(this);
     }
 
     protected override void Failure() {
       if (this.Failed == null)
         return;
-      this.Failed((GameRpc.ClientLogResponseTask)this);
+      this.Failed(this);
     }
 
     protected override void Completion() {
       if (this.Completed == null)
         return;
-      this.Completed((GameRpc.ClientLogResponseTask)this);
+      this.Completed(this);
     }
   }
 }

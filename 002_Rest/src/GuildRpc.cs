@@ -23,7 +23,7 @@ public sealed class GuildRpc
         GameSerializer gameSerializer = new GameSerializer();
         // The request is serialized now, when the call is made. Any change to the request object
         // after this returns does not alter the bytes that the task holds.
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         // ToArray copies only the bytes written, not the stream's spare buffer capacity. The copy
         // is taken before Close so the array does not depend on the stream staying open.
         byte[] array = memoryStream.ToArray();
@@ -37,7 +37,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.GuildInfoResponseTask("GuildRpc", "GetGuildInfo", array, serviceActions);
@@ -47,7 +47,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.ChangeSettingsResponseTask("GuildRpc", "ChangeSettings", array, serviceActions);
@@ -61,7 +61,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.GuildMessagesResponseTask("GuildRpc", "UpdateGuildMessages", array, serviceActions);
@@ -75,7 +75,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.GetGuildSearchResponseTask("GuildRpc", "GetGuildByName", array, serviceActions);
@@ -89,7 +89,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.GetGuildSearchResponseTask("GuildRpc", "GetRecommendedGuilds", array, serviceActions);
@@ -99,7 +99,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.JoinGuildResponseTask("GuildRpc", "JoinGuild", array, serviceActions);
@@ -113,7 +113,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.AcceptJoinResponseTask("GuildRpc", "AcceptJoin", array, serviceActions);
@@ -123,7 +123,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.RemovePlayerResponseTask("GuildRpc", "RemovePlayer", array, serviceActions);
@@ -133,7 +133,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.LeaveGuildResponseTask("GuildRpc", "LeaveGuild", array, serviceActions);
@@ -147,7 +147,7 @@ public sealed class GuildRpc
     {
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
-        gameSerializer.Serialize((System.IO.Stream) memoryStream, (object) request);
+        gameSerializer.Serialize(memoryStream, request);
         byte[] array = memoryStream.ToArray();
         memoryStream.Close();
         return new GuildRpc.RankChangeResponseTask("GuildRpc", "RankChange", array, serviceActions);

@@ -20,7 +20,7 @@ public sealed class StoreRpc
         global::GameSerializer serializer = new global::GameSerializer();
         // GameSerializer derives from protobuf-net's TypeModel, so the request goes through that
         // generated model rather than runtime reflection.
-        serializer.Serialize((Stream)stream, (object) request);
+        serializer.Serialize(stream, request);
         // ToArray returns only the bytes written so far. GetBuffer would also return the unused
         // capacity at the end, and that padding would be sent as part of the message.
         byte[] serializedPayload = stream.ToArray();
@@ -66,7 +66,7 @@ public sealed class StoreRpc
                     // Passing null as the existing value makes protobuf-net create a new
                     // StoreResponse. An empty reply gives an instance with default fields, not
                     // null.
-                    result = (Protos.StoreResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.StoreResponse));
+                    result = (Protos.StoreResponse) serializer.Deserialize(stream, null, typeof(Protos.StoreResponse));
                     stream.Close();
                 }
                 return result;
@@ -102,7 +102,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        serializer.Serialize((Stream)stream, (object) request);
+        serializer.Serialize(stream, request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.StoreTransactionResponseTask("StoreRpc", "BuyItem", serializedPayload, serviceActions);
@@ -135,7 +135,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    result = (Protos.StoreTransactionResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.StoreTransactionResponse));
+                    result = (Protos.StoreTransactionResponse) serializer.Deserialize(stream, null, typeof(Protos.StoreTransactionResponse));
                     stream.Close();
                 }
                 return result;
@@ -169,7 +169,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        serializer.Serialize((Stream)stream, (object) request);
+        serializer.Serialize(stream, request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.RefreshTransactionResponseTask("StoreRpc", "RefreshStamina", serializedPayload, serviceActions);
@@ -179,7 +179,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        serializer.Serialize((Stream)stream, (object) request);
+        serializer.Serialize(stream, request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.RefreshTransactionResponseTask("StoreRpc", "RefreshEnergy", serializedPayload, serviceActions);
@@ -212,7 +212,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    result = (Protos.RefreshTransactionResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.RefreshTransactionResponse));
+                    result = (Protos.RefreshTransactionResponse) serializer.Deserialize(stream, null, typeof(Protos.RefreshTransactionResponse));
                     stream.Close();
                 }
                 return result;
@@ -242,7 +242,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        serializer.Serialize((Stream)stream, (object) request);
+        serializer.Serialize(stream, request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.BuySquadSlotResponseTask("StoreRpc", "BuySquadSlot", serializedPayload, serviceActions);
@@ -275,7 +275,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    result = (Protos.BuySquadSlotResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.BuySquadSlotResponse));
+                    result = (Protos.BuySquadSlotResponse) serializer.Deserialize(stream, null, typeof(Protos.BuySquadSlotResponse));
                     stream.Close();
                 }
                 return result;
@@ -309,7 +309,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        serializer.Serialize((Stream)stream, (object) request);
+        serializer.Serialize(stream, request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.StoreTransactionResponseTask("StoreRpc", "MakeMeRich", serializedPayload, serviceActions);
@@ -319,7 +319,7 @@ public sealed class StoreRpc
     {
         MemoryStream stream = new MemoryStream();
         global::GameSerializer serializer = new global::GameSerializer();
-        serializer.Serialize((Stream)stream, (object) request);
+        serializer.Serialize(stream, request);
         byte[] serializedPayload = stream.ToArray();
         stream.Close();
         return new StoreRpc.ClaimDelayedPurchaseResponseTask("StoreRpc", "ClaimDelayedPurchase", serializedPayload, serviceActions);
@@ -352,7 +352,7 @@ public sealed class StoreRpc
                     cached = true;
                     MemoryStream stream = new MemoryStream(ResultBytes);
                     global::GameSerializer serializer = new global::GameSerializer();
-                    result = (Protos.ClaimDelayedPurchaseResponse) serializer.Deserialize((Stream)stream, (object) null, typeof(Protos.ClaimDelayedPurchaseResponse));
+                    result = (Protos.ClaimDelayedPurchaseResponse) serializer.Deserialize(stream, null, typeof(Protos.ClaimDelayedPurchaseResponse));
                     stream.Close();
                 }
                 return result;
