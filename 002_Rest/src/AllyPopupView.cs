@@ -1307,7 +1307,7 @@ public class AllyPopupView : PopupView
 
     private void OnFBInviteButtonClicked(iGUI.iGUIElement caller = null)
     {       
-        ((IFacebookGameService)_gameServicePlugin).DoFacebookInvite(LocalizationManager.Instance.Localize(FB_INVITE_FRIENDS_DIALOG_MESSAGE),
+        _gameServicePlugin.DoFacebookInvite(LocalizationManager.Instance.Localize(FB_INVITE_FRIENDS_DIALOG_MESSAGE),
                                             UnblockInput,
                                             AllyRequestSuccess,
                                             AllyRequestFailed);

@@ -595,7 +595,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		announcementGearCardSmartElements.Initialize(gearDefinition, gearCardPrefab, interstitialImage, AnnouncementScrollView.rect.width);
 		// Height is half the image's aspect-scaled height at view width; e.g. width 800 with a
 		// 512x1024 image gives 800*512/2048 = 200.
-		float height = AnnouncementScrollView.rect.width * (float)announcementGearCardSmartElements.InterstitialImage.image.height / (float)(2 * announcementGearCardSmartElements.InterstitialImage.image.width);
+		float height = AnnouncementScrollView.rect.width * announcementGearCardSmartElements.InterstitialImage.image.height / (2 * announcementGearCardSmartElements.InterstitialImage.image.width);
 		component.setHeight(height);
 	}
 
@@ -630,7 +630,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		announcementTwoColumnSmartElements.Initialize(text, interstitialImage);
 		announcementTwoColumnSmartElements.Text.style.fontSize = GetAnnouncementV2FontSize();
 		announcementTwoColumnSmartElements.Text.ShrinkFontToFitWithWordWrap();
-		float height = AnnouncementScrollView.rect.width * (float)announcementTwoColumnSmartElements.InterstitialImage.image.height / (float)(2 * announcementTwoColumnSmartElements.InterstitialImage.image.width);
+		float height = AnnouncementScrollView.rect.width * announcementTwoColumnSmartElements.InterstitialImage.image.height / (2 * announcementTwoColumnSmartElements.InterstitialImage.image.width);
 		component.setHeight(height);
 	}
 
@@ -645,7 +645,7 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		{
 			areaHeight += item.rect.height;
 		}
-		float marginsHeight = (float)AnnouncementNewsContainer.items.Length * ((float)AnnouncementNewsContainer.itemsMargin.bottom + (float)AnnouncementNewsContainer.itemsMargin.top);
+		float marginsHeight = AnnouncementNewsContainer.items.Length * (AnnouncementNewsContainer.itemsMargin.bottom + (float)AnnouncementNewsContainer.itemsMargin.top);
 		areaHeight += AnnouncementHeaderBar.rect.height;
 		areaHeight += marginsHeight;
 		AnnouncementScrollView.setAreaHeight(false, areaHeight);

@@ -77,7 +77,7 @@ public class AudioResourceHandle : ResourceHandle
 		// Sample frames times channels times float sample size, computed in ulong and
 		// clamped to the uint range.
 		ulong estBytes = (ulong)clip.samples * (ulong)clip.channels * sizeof(float);
-		return (uint)Math.Min(estBytes, (ulong)uint.MaxValue);
+		return (uint)Math.Min(estBytes, uint.MaxValue);
 	}
 	
 	/// <summary>

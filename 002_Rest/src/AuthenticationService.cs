@@ -122,7 +122,7 @@ public class AuthenticationService : ILoggable
 		{
 			// A direct cast, so it throws InvalidCastException if the injected plugin does not
 			// implement IFacebookGameService.
-			IFacebookGameService fbService = (IFacebookGameService)_gameServicePlugin;
+			IFacebookGameService fbService = _gameServicePlugin;
 			fbService.DoFacebookAuthenticationRPC(loginServiceActions.Succeeded, loginServiceActions.Failed);
 		}
 		else 

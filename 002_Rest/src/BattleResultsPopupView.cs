@@ -1063,7 +1063,7 @@ public class BattleResultsPopupView : PopupView
                 // X is mirrored, so the first tile in a full line is placed at 1. Y is the line
                 // index divided by the number of lines minus 1.1. For 2 lines the rows sit at 0
                 // and 1/0.9, about 1.11. A single line sits at 0.5.
-                Vector2 layoutElementPosition = new Vector2(1f - linePosition, (numberOfRewardLines == 1 ? 0.5f : (rewardIndex / NUMBER_OF_REWARDS_PER_LINE) / ((float)numberOfRewardLines - 1.1f)));
+                Vector2 layoutElementPosition = new Vector2(1f - linePosition, (numberOfRewardLines == 1 ? 0.5f : (rewardIndex / NUMBER_OF_REWARDS_PER_LINE) / (numberOfRewardLines - 1.1f)));
                 reward._element.battleResultsLayoutContainer.setPosition(layoutElementPosition);
                 reward._element.battleResultsLayoutContainer.setHeight(rewardElementHeight);
 
@@ -1643,11 +1643,11 @@ public class BattleResultsPopupView : PopupView
 	{
         if (elementType == FtueHighlightedElements.BattleResultsPopup_NextQuestButton)
         {
-            return Elements.pveContinueButton as MonoBehaviour;
+            return Elements.pveContinueButton;
         }
         else if (elementType == FtueHighlightedElements.BattleResultsPopup_StoreButton)
         {
-            return Elements.shopButton as MonoBehaviour;
+            return Elements.shopButton;
         }
         return null;
     }

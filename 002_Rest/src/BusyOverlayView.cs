@@ -258,7 +258,7 @@ internal class BusyOverlayView : GlobalView
         {
             // Waits for the rest of the one-second minimum. Example: shown 300 ms ago gives 1 -
             // 0.3 = 0.7 s; past 1000 ms it clamps to 0.
-            float num = (float)(this._timeInfo.GetCurrentTimestampMS() - this._timeTipsLastShownMS);
+            float num = this._timeInfo.GetCurrentTimestampMS() - this._timeTipsLastShownMS;
             num = 1f - num / 1000f;
             num = Math.Max(0f, num);
             this._coroutineCreator.DelayAction(new Action(this.ClearWaitMessageFadeFinished), num);

@@ -261,7 +261,7 @@ public class ConsoleTestingHarness : IConsoleModule, ILoggable
 
 	private int GetRandomUnitPosition()
 	{
-		return (int)UnityEngine.Random.Range(0, _domain.Roster.NumberOfUnits-1);
+		return UnityEngine.Random.Range(0, _domain.Roster.NumberOfUnits-1);
 	}
 
 	private void PrintSquad()

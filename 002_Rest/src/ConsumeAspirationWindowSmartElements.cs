@@ -366,7 +366,7 @@ public class ConsumeAspirationWindowSmartElements : Elements
 		int maxConsumeLevel = consumeLevelTable.MaxLevel;
 
 		// now scroll the list to the right entry
-		float scrollPosition = scrollArea.height * ((float)entry / (float)maxConsumeLevel);
+		float scrollPosition = scrollArea.height * (entry / (float)maxConsumeLevel);
 		scrollPosition -= AspirationUnlockContainer.getAbsoluteRectNonScaled().height / 2;
 		scrollPosition = Mathf.Clamp( scrollPosition, 0, scrollArea.height );
 

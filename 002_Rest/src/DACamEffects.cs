@@ -171,8 +171,8 @@ public class DACamEffects : MonoBehaviour
     void OnRenderImage(RenderTexture source, RenderTexture destination)
     {
         //GaussianBlur
-        blurMaterial.SetFloat("_TexelWidth", 1f / (float)OneFourthResA.width);
-        blurMaterial.SetFloat("_TexelHeight", 1f / (float)OneFourthResA.height);
+        blurMaterial.SetFloat("_TexelWidth", 1f / OneFourthResA.width);
+        blurMaterial.SetFloat("_TexelHeight", 1f / OneFourthResA.height);
  
         blurMaterial.SetTexture("_MainTex", source);
         Graphics.Blit(source, OneFourthResA, blurMaterial, 0);

@@ -386,7 +386,7 @@ public class DeepLinkingSupport : MonoBehaviour {
         if (!AllowEnteringInviteMode) {
             return;
         }
-        ((IFacebookGameService)_gameServicePlugin).DoFacebookInvite(_localizationManager.Localize(FB_INVITE_FRIENDS_DIALOG_MESSAGE), null, null, null);
+        _gameServicePlugin.DoFacebookInvite(_localizationManager.Localize(FB_INVITE_FRIENDS_DIALOG_MESSAGE), null, null, null);
     }
 
     /// <summary>

@@ -304,7 +304,7 @@ public class DragUnitCollection : ILoggable, IPaginatedCollection
 		get {
 			// Rounds up, so 25 units at 10 per page gives 3 pages. With no units this is 0, and
 			// ShowPage then clamps to page 0.
-			return _itemsPerPage <= 0 ? 1 : Mathf.CeilToInt ((float) _unitIds .Count / (float) _itemsPerPage);
+			return _itemsPerPage <= 0 ? 1 : Mathf.CeilToInt (_unitIds .Count / (float) _itemsPerPage);
 		}
 	}
 	

@@ -87,7 +87,7 @@ public class Easing
     if ((double) progress >= 1.0)
       this.done = true;
     float easedProgress = this.easingFunction(progress);
-    float value = (float) ((double) this.endValue - (double) this.beginningValue) * easedProgress + this.beginningValue;
+    float value = (float) (this.endValue - (double) this.beginningValue) * easedProgress + this.beginningValue;
     Easing.EasingProgressCallback easingCallback = this.easingCallback;
     if (easingCallback != null)
       easingCallback(this.beginningValue, this.endValue, value, this.easingCallbackData);
@@ -129,7 +129,7 @@ public class Easing
     public float BezierCurve(float percent)
     {
       percent = 1f - percent;
-      return (float) ((double) this.c1 * (double) this.B2(percent) + (double) this.c2 * (double) this.B3(percent)) + this.B4(percent);
+      return (float) (this.c1 * (double) this.B2(percent) + this.c2 * (double) this.B3(percent)) + this.B4(percent);
     }
   }
 

@@ -38,7 +38,7 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
         {
             // Lazily fetched from the injector on first access.
             return FPS._instance ??
-              (FPS._instance = Injector.Instance.Get<FPS>((string)null, (string)null));
+              (FPS._instance = Injector.Instance.Get<FPS>(null, null));
         }
     }
 
@@ -46,14 +46,14 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
     {
         get
         {
-            return !((Object)FPS._instance == (Object)null);
+            return !(FPS._instance == null);
         }
     }
 
     public void Reset()
     {
-        InstantiatorExtensions.DestroyAll((Object)this);
-        FPS._instance = (FPS)null;
+        InstantiatorExtensions.DestroyAll(this);
+        FPS._instance = null;
     }
 
     public void changeFrameRateThreshold(int newFrameRateThreshold = 0)
@@ -63,7 +63,7 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
 
     public void Initialize(InstanceInitializedCallback initializedCallback = null)
     {
-        LogExtensions.Log((ILoggable)this, "Initialize()", (Object)null);
+        LogExtensions.Log(this, "Initialize()", null);
         this._timeRemaining = UPDATE_INTERVAL;
         this._visible = false;
         this._debug = Debug.isDebugBuild;
@@ -79,13 +79,13 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
             this._shortFrameTimeAccumulation.Enqueue(0.0f);
         if (initializedCallback == null)
             return;
-        initializedCallback((IInitializable)this);
+        initializedCallback(this);
     }
 
     public void Toggle()
     {
         this._visible = !this._visible;
-        LogExtensions.Log((ILoggable)this, "visible = " + (object)this._visible, (Object)null);
+        LogExtensions.Log(this, "visible = " + this._visible, null);
     }
 
     public void BigFont()
@@ -121,7 +121,7 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
             totalTime += timeAccumulation;
             ++frameCount;
         }
-        return (float)frameCount / totalTime;
+        return frameCount / totalTime;
     }
 
     public float PeakFrameTime()
@@ -140,7 +140,7 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
     {
         // A threshold of 0, the default argument of changeFrameRateThreshold, makes this limit
         // non-finite.
-        float thresholdTime = 1f / (float)this._frameRateThreshold;
+        float thresholdTime = 1f / this._frameRateThreshold;
         int slowFrames = 0;
         foreach (float timeAccumulation in this._frameTimeAccumulation)
             slowFrames += (double)timeAccumulation <= (double)thresholdTime ? 0 : 1;
@@ -160,16 +160,16 @@ public class FPS : MonoBehaviour, ILoggable, IInitializable, ILifecycleAware
         this._timeRemaining -= Time.time - this._lastFrameRealTimeStamp;
         this._lastFrameRealTimeStamp = Time.time;
         // Text is rebuilt only about every 0.5 s, not every frame.
-        if ((double)this._timeRemaining > 0.0)
+        if (this._timeRemaining > 0.0)
             return;
         this.CurrentFPS = this.AverageFPS();
-        this._fpsString = string.Format("{0:F2} FPS", (object)this.CurrentFPS);
-        this._frameTimeString = string.Format("{0:F2}ms Frame Time", (object)(float)(1000.0 / (double)this.CurrentFPS));
-        this._peakFrameTimeString = string.Format("{0:F2}ms Peak Frame Time", (object)(float)((double)this.PeakFrameTime() * 1000.0));
-        this._peakFrameTimeCountString = string.Format("{0} Peak Frame Time Count", (object)this.PeakFrameTimeCount());
-        this._FrameRateThresholdString = string.Format("{0} Frame Rate Threshold", (object)this._frameRateThreshold);
+        this._fpsString = string.Format("{0:F2} FPS", this.CurrentFPS);
+        this._frameTimeString = string.Format("{0:F2}ms Frame Time", (float)(1000.0 / (double)this.CurrentFPS));
+        this._peakFrameTimeString = string.Format("{0:F2}ms Peak Frame Time", (float)((double)this.PeakFrameTime() * 1000.0));
+        this._peakFrameTimeCountString = string.Format("{0} Peak Frame Time Count", this.PeakFrameTimeCount());
+        this._FrameRateThresholdString = string.Format("{0} Frame Rate Threshold", this._frameRateThreshold);
         // Green when at or above the threshold, red below it.
-        this.Style.normal.textColor = (double)this.CurrentFPS >= (double)this._frameRateThreshold ? Color.green : Color.red;
+        this.Style.normal.textColor = (double)this.CurrentFPS >= this._frameRateThreshold ? Color.green : Color.red;
         this._timeRemaining = UPDATE_INTERVAL;
     }
 

@@ -22,7 +22,7 @@ public class FactionColorLookup
         Color color;
         if (FactionColorLookup._FactionColorLookup.TryGetValue(unitFaction, out color))
             return color;
-        Log.Warning((object)("No color registered for faction " + unitFaction.ToString()), (Object)null);
+        Log.Warning("No color registered for faction " + unitFaction.ToString(), null);
         return FactionColorLookup.noFactionColor;
     }
 

@@ -317,9 +317,9 @@ public class GalleryPopupElements : Elements {
             GalleryPopup_DefeatedProgressImage.setWidth(0.0f);
         }
         else {
-            GalleryPopup_SummonedProgressImage.setWidth((float)summonedCount / (float)totalCount);
-            GalleryPopup_FoughtProgressImage.setWidth((float)foughtCount / (float)totalCount);
-            GalleryPopup_DefeatedProgressImage.setWidth((float)defeatedCount / (float)totalCount);
+            GalleryPopup_SummonedProgressImage.setWidth(summonedCount / (float)totalCount);
+            GalleryPopup_FoughtProgressImage.setWidth(foughtCount / (float)totalCount);
+            GalleryPopup_DefeatedProgressImage.setWidth(defeatedCount / (float)totalCount);
         }
 
         // Display New stars.

@@ -39,7 +39,7 @@ public class GearUtil
     /// </summary>
     public static int AppraiseGearValue(GearDefinitionDO gearDO)
     {
-        int[] gearRarityGoldValues = Injector.Instance.Get<Domain>((string)null, (string)null).GearRarityGoldValues;
+        int[] gearRarityGoldValues = Injector.Instance.Get<Domain>(null, null).GearRarityGoldValues;
         int index = (int)(gearDO.Rarity - 1);
         if (index >= gearRarityGoldValues.Length)
             return 0;
@@ -99,7 +99,7 @@ public class GearUtil
     /// </summary>
     public static GearDefinitionDO GetFakeTomeGearDefintion()
     {
-        Domain domain = Injector.Instance.Get<Domain>((string)null, (string)null);
+        Domain domain = Injector.Instance.Get<Domain>(null, null);
         GearDefinitionDO gearDefinition = domain.GearDefinitions.GetGearDefinition("fake_tome_87f01f25-dea9-4f55-b91d-ab0eadfa4bbd");
         if (gearDefinition == null)
         {
@@ -118,7 +118,7 @@ public class GearUtil
             gearDefinitionDo.Title = "TOME_POPUP_TITLE";
             gearDefinitionDo.Description = "TOME_POPUP_DESC";
             gearDefinitionDo.Rarity = RarityEnum.Mythic;
-            gearDefinitionDo.Categories = new List<GearDefinitionDO.CategoryFilter>((IEnumerable<GearDefinitionDO.CategoryFilter>)collection);
+            gearDefinitionDo.Categories = new List<GearDefinitionDO.CategoryFilter>(collection);
             gearDefinitionDo.RuneKeys = new List<string>();
             gearDefinition = gearDefinitionDo;
             domain.GearDefinitions.GearDefinitions.Add("fake_tome_87f01f25-dea9-4f55-b91d-ab0eadfa4bbd", gearDefinition);

@@ -280,7 +280,7 @@ public class GlobalTopUiView : GlobalView
 			{
 				// With no spawn source the effect starts at screen centre, e.g. (960, 540) on a
 				// 1920x1080 screen.
-				animationStartPosition = new Vector2((float)Screen.width / 2f, (float)Screen.height / 2f);
+				animationStartPosition = new Vector2(Screen.width / 2f, Screen.height / 2f);
 			}
 			this.Elements.OnCurrencyChange(this._premiumCurrencyUpdateAmount, animate, animationStartPosition, true);
 			// The displayed value is taken to equal the target from here on, so the same
@@ -301,7 +301,7 @@ public class GlobalTopUiView : GlobalView
 			}
 			else
 			{
-				animationStartPosition2 = new Vector2((float)Screen.width / 2f, (float)Screen.height / 2f);
+				animationStartPosition2 = new Vector2(Screen.width / 2f, Screen.height / 2f);
 			}
 			this.Elements.OnCurrencyChange(this._softCurrencyUpdateAmount, animate2, animationStartPosition2, false);
 			this._currentSoftCurrency = this._softCurrencyUpdateAmount;

@@ -183,11 +183,11 @@ public class GuildHomePopupView : GuildCommonFooter
 	public override void UIC_OnReadyToShow()
 	{
 		base.UIC_OnReadyToShow();
-		if ((UnityEngine.Object)this.Elements == (UnityEngine.Object)null)
+		if (this.Elements == null)
 		{
 			LogExtensions.LogError(this, "Elements is null");
 		}
-		else if ((UnityEngine.Object)this.Elements.CloseButton == (UnityEngine.Object)null)
+		else if (this.Elements.CloseButton == null)
 		{
 			LogExtensions.LogError(this, "Close Button is null");
 		}
@@ -270,7 +270,7 @@ public class GuildHomePopupView : GuildCommonFooter
 		// The base load is given a null callback so the caller is not told that loading is done.
 		// The caller's callback is held in savedCallback and invoked only once the member pool is
 		// ready.
-		if (!base.UIC_LoadUIResources((UIC_Callback)null))
+		if (!base.UIC_LoadUIResources(null))
 		{
 			return false;
 		}

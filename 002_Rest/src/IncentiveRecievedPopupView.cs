@@ -114,7 +114,7 @@ public class IncentiveRecievedPopupView : PopupView
 		}
 		else
 		{
-			((ILoggable)this).LogError("No any inerstitials must be shown", null);
+			this.LogError("No any inerstitials must be shown", null);
 		}
 	}
 

@@ -58,28 +58,28 @@ public class InterstitialPopupElements : Elements {
     /// </summary>
     public override void Initialize(Action initializedCallback) {
         _initializedCallback = initializedCallback;
-        ResourceCache.Instance.GetResource("ui.FeaturedPackSmart", (Action<ResourceHandle, List<object>>) ((handle, payload) => {
+        ResourceCache.Instance.GetResource("ui.FeaturedPackSmart", (handle, payload) => {
             _featuredPackResourceHandle = handle;
             GameObject instance = (GameObject) _featuredPackResourceHandle.Get();
             // The loaded panel is pushed into its container, and the container is emptied again on
             // shutdown.
             _featuredPack = SmartObjectUtil.PushListItem<FeaturedPackSmartElements>(InterstitialPopup_FeaturedContainer, instance, true);
             _featuredPack.Initialize(new Action(InitializeCallbackForSmarts));
-        }), (Action<ResourceHandle, float>) null, (Action<ResourceError, List<object>>) ((resError, payload) => {
+        }, null, (resError, payload) => {
             // Logs the failure and still counts it, so the pop-up still reports ready after a
             // failed load.
-            Log.Error((object) "Unable to obtain ui.FeaturedPackSmart from resource cache", (UnityEngine.Object) null);
+            Log.Error("Unable to obtain ui.FeaturedPackSmart from resource cache", null);
             InitializeCallbackForSmarts();
-        }), (List<object>) null, true);
-        ResourceCache.Instance.GetResource("ui.AnnouncementSmart", (Action<ResourceHandle, List<object>>) ((handle, payload) => {
+        }, null, true);
+        ResourceCache.Instance.GetResource("ui.AnnouncementSmart", (handle, payload) => {
             _announcementSmartHandle = handle;
             GameObject instance = (GameObject) _announcementSmartHandle.Get();
             _announcement = SmartObjectUtil.PushListItem<AnnouncementSmartElements>(InterstitialPopup_AnnouncementContainer, instance, true);
             _announcement.Initialize(new Action(InitializeCallbackForSmarts));
-        }), (Action<ResourceHandle, float>) null, (Action<ResourceError, List<object>>) ((resError, payload) => {
-            Log.Error((object) "Unable to obtain ui.AnnouncementSmart from resource cache", (UnityEngine.Object) null);
+        }, null, (resError, payload) => {
+            Log.Error("Unable to obtain ui.AnnouncementSmart from resource cache", null);
             InitializeCallbackForSmarts();
-        }), (List<object>) null, true);
+        }, null, true);
     }
 
     /// <summary>

@@ -234,7 +234,7 @@ public class InterstitialPopupView : PopupView
                 }
             }
             // Passing through int keeps the value at zero or above.
-            secondsLeft = (long)UnityEngine.Mathf.Max((int)secondsLeft, 0);
+            secondsLeft = UnityEngine.Mathf.Max((int)secondsLeft, 0);
             string text = this.BuildTitleString();
             // Once expired, the title is shown without a time in brackets.
             if (!isExpired)
@@ -437,7 +437,7 @@ public class InterstitialPopupView : PopupView
                 }
                 catch (Exception ex)
                 {
-                    ((ILoggable)this).LogError("Exception transitioning to PVE_MAP_SCREEN: " + ex.ToString(), null);
+                    this.LogError("Exception transitioning to PVE_MAP_SCREEN: " + ex.ToString(), null);
                     return;
                 }
             case InterstitialLink.PVP_EVENT_SCREEN:
@@ -450,7 +450,7 @@ public class InterstitialPopupView : PopupView
                         UIC.ShowView<PVPEventInfoPopupView>(eventInfoParams, true, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
                         return;
                     }
-                    ((ILoggable)this).LogError("Client received a PvP event interstitial when no event was active", null);
+                    this.LogError("Client received a PvP event interstitial when no event was active", null);
                     return;
                 }
             case InterstitialLink.PVE_HUB:
@@ -481,13 +481,13 @@ public class InterstitialPopupView : PopupView
                         }
                         else
                         {
-                            ((ILoggable)this).LogError("Failed to find event with id " + text + " for interstitial " + this._currentInterstitial.Id, null);
+                            this.LogError("Failed to find event with id " + text + " for interstitial " + this._currentInterstitial.Id, null);
                             return;
                         }
                     }
                     else
                     {
-                        ((ILoggable)this).LogError(string.Concat(new object[]
+                        this.LogError(string.Concat(new object[]
 						{
 							"Failed to find key ",
 							InterstitialParamKey.NEXUS_EVENT_ID,

@@ -27,7 +27,7 @@ public class LocalizationLogger : MonoBehaviour, ILoggable, IInitializable, ILif
     this._localizationManager.LookupFailed += new System.Action<string, LanguageType>(this.HandleLocalizationFailed);
     if (initializedCallback == null)
       return;
-    initializedCallback((IInitializable) this);
+    initializedCallback(this);
   }
 
   public void Reset()
@@ -36,7 +36,7 @@ public class LocalizationLogger : MonoBehaviour, ILoggable, IInitializable, ILif
     this._initialized = false;
     // Set to null rather than cleared; the handler's _initialized check stops it being touched
     // after a reset.
-    this._missingStrings = (HashSet<string>) null;
+    this._missingStrings = null;
     this.DestroyAll();
   }
 
@@ -46,7 +46,7 @@ public class LocalizationLogger : MonoBehaviour, ILoggable, IInitializable, ILif
       return;
     // Dedup key is "language:key", so the same key missing in two languages is reported twice,
     // once per language.
-    string str = string.Format("{0}:{1}", (object) language, (object) key);
+    string str = string.Format("{0}:{1}", language, key);
     if (this._missingStrings.Contains(str))
       return;
     this._missingStrings.Add(str);

@@ -35,25 +35,25 @@ public class Logger : ILoggable, IInitializable, ILifecycleAware
       // Resolved lazily from the injector and cached; Reset clears it so the next access resolves
       // again.
       if (Logger._instance == null)
-        Logger._instance = Injector.Instance.Get<Logger>((string) null, (string) null);
+        Logger._instance = Injector.Instance.Get<Logger>(null, null);
       return Logger._instance;
     }
   }
 
   public void Initialize(InstanceInitializedCallback initializedCallback = null)
   {
-    this.Log((object) "Registering unity log callback");
+    this.Log("Registering unity log callback");
     Application.RegisterLogCallback(new Application.LogCallback(this.UnityLogHook));
     if (initializedCallback == null)
       return;
-    initializedCallback((IInitializable) this);
+    initializedCallback(this);
   }
 
   public void Reset()
   {
-    Logger._instance = (Logger) null;
+    Logger._instance = null;
     // Passing null unregisters the hook, so engine logs stop reaching every sink.
-    Application.RegisterLogCallback((Application.LogCallback) null);
+    Application.RegisterLogCallback(null);
   }
 
   private void UnityLogHook(string logString, string stackTrace, LogType type)
@@ -67,7 +67,7 @@ public class Logger : ILoggable, IInitializable, ILifecycleAware
       ++this._errorCount;
       if (this._errorCount <= MAX_ERRORS_REPORTED_TO_TELEMETRY && this._synergyProxy.IsSetup())
       {
-        string message = (string) null;
+        string message = null;
         // Telemetry message is cut to the first 200 characters.
         if (logString.Length > MAX_ERROR_STRING_LENGTH)
           message = logString.Substring(0, MAX_ERROR_STRING_LENGTH);

@@ -81,7 +81,7 @@ public class MapResourceHandle : ResourceHandle
 
 		if (isArchetype)
 		{
-			GameObject goResource = this.resource as GameObject;
+			GameObject goResource = this.resource;
 
 			// Estimate the amount of memory the asset consumes when it has no instances.
 			if (this.baseMemEstimateBytes == 0)

@@ -34,7 +34,7 @@ public class MatchmakingDO : DomainObject
         // Falls back to the injected Domain when this object has none of its own; the stored
         // opponent index picks from Opponents, so it must be below Opponents.Count or the lookup
         // throws.
-        Domain domain = _domain ?? Injector.Instance.Get<Domain>((string)null, (string)null);
+        Domain domain = _domain ?? Injector.Instance.Get<Domain>(null, null);
         return _Opponents[domain.CurrentPVPOpponent.MatchmakingOpponentsIndex];
     }
 

@@ -179,7 +179,7 @@ public class NexusMapEventDO : DomainObject
 		{
 			// Proto channels are 0 to 255 and are scaled to Unity's 0 to 1 range. With no colour
 			// in the proto the category colour is white.
-			_categoryColor = new Color((float)mapEvent.HighlightColor.R / 255f,(float)mapEvent.HighlightColor.G / 255f,(float)mapEvent.HighlightColor.B / 255f);
+			_categoryColor = new Color(mapEvent.HighlightColor.R / 255f,mapEvent.HighlightColor.G / 255f,mapEvent.HighlightColor.B / 255f);
 		}
 		else
 		{

@@ -480,17 +480,17 @@ public class NexusRewardCelebrationPopupView : PopupView
 		}
 		
 		int currencyElementsPopulated = 0;
-		if(ConfigureCurrencyRewardElement((int)_rewards.Coins, CurrencyEnum.Gold))
+		if(ConfigureCurrencyRewardElement(_rewards.Coins, CurrencyEnum.Gold))
 		{
 			currencyElementsPopulated++;
 		}
 		
-		if(ConfigureCurrencyRewardElement((int)_rewards.Gems, CurrencyEnum.Gems))
+		if(ConfigureCurrencyRewardElement(_rewards.Gems, CurrencyEnum.Gems))
 		{
 			currencyElementsPopulated++;
 		}
 		
-		if(ConfigureCurrencyRewardElement((int)_rewards.Revive_Potions, CurrencyEnum.Revive_Potion))
+		if(ConfigureCurrencyRewardElement(_rewards.Revive_Potions, CurrencyEnum.Revive_Potion))
 		{
 			currencyElementsPopulated++;
 		}

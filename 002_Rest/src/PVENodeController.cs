@@ -23,7 +23,7 @@ public class PVENodeController : MonoBehaviour, ILoggable
   private PVENodeEnergyCostController _energyController;
 
   [Inject]
-  private Domain _domain = (Domain) null;
+  private Domain _domain = null;
   public GameObject IconCube;
   private IQuestMapNodeDO _node;
   private bool _selected;
@@ -78,7 +78,7 @@ public class PVENodeController : MonoBehaviour, ILoggable
     // Selection is taken from the node data and replaces any earlier SetSelected value.
     this._selected = node.IsSelected;
     this._isNexus = isNexus;
-    if ((UnityEngine.Object) this._energyController != (UnityEngine.Object) null)
+    if (this._energyController != null)
       this._energyController.SetData(node, isNexus);
     this.UpdateIcon(usePreviousStateMaterial);
   }
@@ -87,13 +87,13 @@ public class PVENodeController : MonoBehaviour, ILoggable
   {
     // Cancels a pending unlock VFX that is still waiting out its delay.
     this.StopAllCoroutines();
-    if ((UnityEngine.Object) this.vfxGO != (UnityEngine.Object) null)
+    if (this.vfxGO != null)
     {
       // A time of 0 restores full scale at once.
       iTweeniGUI.ScaleTo(this.gameObject, UnityEngine.Vector3.one, 0.0f);
       this.vfxGO.transform.position = UnityEngine.Vector3.zero;
       VFXUtils.StopVFXEffect(this.vfxGO);
-      this.vfxGO = (GameObject) null;
+      this.vfxGO = null;
     }
   }
 
@@ -103,17 +103,17 @@ public class PVENodeController : MonoBehaviour, ILoggable
     // type can be active.
     if (!node.IsBossNode)
     {
-      if ((UnityEngine.Object) this.SelectedEffectNormalNodes != (UnityEngine.Object) null)
+      if (this.SelectedEffectNormalNodes != null)
         this.SelectedEffectNormalNodes.SetActive(selected);
-      if (!((UnityEngine.Object) this.SelectedEffectBossNodes != (UnityEngine.Object) null))
+      if (!(this.SelectedEffectBossNodes != null))
         return;
       this.SelectedEffectBossNodes.SetActive(false);
     }
     else
     {
-      if ((UnityEngine.Object) this.SelectedEffectBossNodes != (UnityEngine.Object) null)
+      if (this.SelectedEffectBossNodes != null)
         this.SelectedEffectBossNodes.SetActive(selected);
-      if (!((UnityEngine.Object) this.SelectedEffectNormalNodes != (UnityEngine.Object) null))
+      if (!(this.SelectedEffectNormalNodes != null))
         return;
       this.SelectedEffectNormalNodes.SetActive(false);
     }
@@ -143,7 +143,7 @@ public class PVENodeController : MonoBehaviour, ILoggable
       material = this._node.IsGrindNode ? (!this._selected ? this.GrindMaterial : this.GrindSelectedMaterial) : (!this._node.IsBossNode ? (!this._selected ? this.LockedMaterial : this.LockedSelectedMaterial) : (!this._selected ? this.BossLockedMaterial : this.BossLockedSelectedMaterial));
     // Falls back to the injector when the field was never injected.
     if (this._domain == null)
-      this._domain = Injector.Instance.Get<Domain>((string) null, (string) null);
+      this._domain = Injector.Instance.Get<Domain>(null, null);
     NexusMapDO nexusMapDo = this._domain.NexusMapEventCollection.FindNexusMap(this._node.MapId);
     // The material is set as shared, so reading material below gives this renderer its own copy;
     // the tint goes to that copy and other nodes sharing the material keep their color.
@@ -165,7 +165,7 @@ public class PVENodeController : MonoBehaviour, ILoggable
     else
       material = this._node.IsGrindNode ? (!this._selected ? this.GrindMaterial : this.GrindSelectedMaterial) : (!this._selected ? this.MasteredMaterial : this.MasteredSelectedMaterial);
     if (this._domain == null)
-      this._domain = Injector.Instance.Get<Domain>((string) null, (string) null);
+      this._domain = Injector.Instance.Get<Domain>(null, null);
     NexusMapDO nexusMapDo = this._domain.NexusMapEventCollection.FindNexusMap(this._node.MapId);
     this.IconCube.GetComponent<Renderer>().sharedMaterial = material;
     if (nexusMapDo != null)
@@ -186,24 +186,24 @@ public class PVENodeController : MonoBehaviour, ILoggable
   private void DoFlipAnimation(float delay)
   {
     Hashtable hashtable = new Hashtable();
-    hashtable.Add((object) "time", (object) 0.5f);
-    hashtable.Add((object) "easetype", (object) "easeInOutQuad");
-    hashtable.Add((object) "x", (object) 0.0f);
+    hashtable.Add("time", 0.5f);
+    hashtable.Add("easetype", "easeInOutQuad");
+    hashtable.Add("x", 0.0f);
     // iTween calls this method by name when the tween finishes, so renaming
     // ProgressionAnimationHelper silently breaks the second half of the flip.
-    hashtable.Add((object) "oncomplete", (object) "ProgressionAnimationHelper");
-    hashtable.Add((object) "oncompletetarget", (object) this.gameObject);
-    hashtable.Add((object) "delay", (object) delay);
+    hashtable.Add("oncomplete", "ProgressionAnimationHelper");
+    hashtable.Add("oncompletetarget", this.gameObject);
+    hashtable.Add("delay", delay);
     iTweeniGUI.ScaleTo(this.gameObject, hashtable);
   }
 
   private IEnumerator DelayedNodeUnlockVFX(float delay, ResourceHandle vfxNodeUnlock)
   {
-    yield return (object) new WaitForSeconds(delay);
+    yield return new WaitForSeconds(delay);
     // Kept so StopProgressionAnimation can stop the effect early.
     this.vfxGO = vfxNodeUnlock.Get() as GameObject;
-    if ((UnityEngine.Object) this.vfxGO == (UnityEngine.Object) null)
-      this.LogError((object) "vfxNodeUnlock's resource was null", (UnityEngine.Object) null);
+    if (this.vfxGO == null)
+      this.LogError("vfxNodeUnlock's resource was null", null);
     else
     {
       VFXUtils.StartVFXEffect(this.vfxGO, this.gameObject.transform.position);
@@ -219,9 +219,9 @@ public class PVENodeController : MonoBehaviour, ILoggable
   {
     this.UpdateIcon(false);
     Hashtable hashtable = new Hashtable();
-    hashtable.Add((object) "time", (object) 0.5f);
-    hashtable.Add((object) "easetype", (object) "easeInOutQuad");
-    hashtable.Add((object) "x", (object) 1f);
+    hashtable.Add("time", 0.5f);
+    hashtable.Add("easetype", "easeInOutQuad");
+    hashtable.Add("x", 1f);
     iTweeniGUI.ScaleTo(this.gameObject, hashtable);
   }
 
@@ -241,13 +241,13 @@ public class PVENodeController : MonoBehaviour, ILoggable
     if (this.originalNodeScale == Vector3.zero)
     {
       this.originalNodeScale = this.IconCube.GetComponent<Renderer>().GetComponent<Transform>().localScale;
-      if ((UnityEngine.Object) this.SelectedEffectBossNodes != (UnityEngine.Object) null)
+      if (this.SelectedEffectBossNodes != null)
         this.originalSelectionEffectScale = this.SelectedEffectBossNodes.GetComponent<Transform>().localScale;
     }
     // A boss cube with base scale (1,1,1) always ends up at (1.3,1.3,1.3), however often this
     // runs.
     this.IconCube.GetComponent<Renderer>().GetComponent<Transform>().localScale = this.originalNodeScale * num;
-    if (!((UnityEngine.Object) this.SelectedEffectBossNodes != (UnityEngine.Object) null))
+    if (!(this.SelectedEffectBossNodes != null))
       return;
     // The boss selection effect grows with the boss cube so it still fits around it.
     this.SelectedEffectBossNodes.GetComponent<Transform>().localScale = this.originalSelectionEffectScale * num;

@@ -116,7 +116,7 @@ public class PaginatedGridLayout : MonoBehaviour
             // Going forward, this anchors to half the span from the new start to the old end,
             // minus the view height. For example, an old end of 19, a new start of 10 and units 50
             // high give 10 units: ceil(250) - 400 = -150 for a 400-high view.
-            float startPos = Mathf.Ceil((float)numVisibleUnits * _collection.DragUnitElementHeight / 2.0f) - _scrollView.rect.height;
+            float startPos = Mathf.Ceil(numVisibleUnits * _collection.DragUnitElementHeight / 2.0f) - _scrollView.rect.height;
             // If the previous button is visible, account for it.
             if (_previousButton != null)
             {
@@ -135,7 +135,7 @@ public class PaginatedGridLayout : MonoBehaviour
             // Going backward, this uses half the units between the new and old starts. For
             // example, an old start of 20, a new start of 10 and units 50 high give ceil(10 * 50 /
             // 2) = 250.
-            float startPos = Mathf.Ceil((float)numVisibleUnits * _collection.DragUnitElementHeight / 2.0f);
+            float startPos = Mathf.Ceil(numVisibleUnits * _collection.DragUnitElementHeight / 2.0f);
             // If the previous button is not visible, account for it.
             if (_previousButton != null)
             {

@@ -72,7 +72,7 @@ public class PlayerLevelUpPopupView : PopupView
 		foreach( CurrencyRewardDO currencyRewardDO in _domain.BattleResult.Opponent.CurrencyRewards )
 		{
 			if( currencyRewardDO.RewardReason == CurrencyRewardDO.RewardReasonCode.PLAYER_LEVEL_UP_BONUS &&
-				currencyRewardDO.CurrencyType == (int) CurrencyType.GOLD )
+				currencyRewardDO.CurrencyType == CurrencyType.GOLD )
 			{
 				Elements.GoldRewardContainer.setEnabled( true );
 				Elements.GoldRewardLabel.label.text = ( "+" + currencyRewardDO.Quantity );

@@ -129,7 +129,7 @@ public class PrefabResourceHandle : ResourceHandle
 					texMemSize = (uint)(tex.width * tex.height * PixelSizeBytes);
 				}
 			
-				memSize = (uint)(memSize + texMemSize);
+				memSize = memSize + texMemSize;
 			}
 		}
 

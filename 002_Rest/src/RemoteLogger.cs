@@ -68,7 +68,7 @@ public class RemoteLogger : MonoBehaviour, ILoggable, IInitializable, ILifecycle
     this._initialized = true;
     if (initializedCallback == null)
       return;
-    initializedCallback((IInitializable) this);
+    initializedCallback(this);
   }
 
   private void HandleOnReset()
@@ -87,12 +87,12 @@ public class RemoteLogger : MonoBehaviour, ILoggable, IInitializable, ILifecycle
   private void StartRemoteReporting()
   {
     if (this._exceptionReportingEnabled && this._exceptionReportingTimeSpanSeconds > 0)
-      this.Log((object) ("StartRemoteReporting(): exceptionReportingTimeSpanSeconds = " + (object) this._exceptionReportingTimeSpanSeconds + ", exceptionReportingMaxMessagesInTimeSpan = " + (object) this._exceptionReportingMaxMessagesInTimeSpan));
+      this.Log("StartRemoteReporting(): exceptionReportingTimeSpanSeconds = " + this._exceptionReportingTimeSpanSeconds + ", exceptionReportingMaxMessagesInTimeSpan = " + this._exceptionReportingMaxMessagesInTimeSpan);
     if (!this._profileReportingEnabled || this._profileReportingInterval <= 0)
       return;
-    this.Log((object) ("StartRemoteReporting(): profileReportingInterval = " + (object) this._profileReportingInterval + ", profileReportingInitialDelay = " + (object) this._profileReportingInitialDelay));
+    this.Log("StartRemoteReporting(): profileReportingInterval = " + this._profileReportingInterval + ", profileReportingInitialDelay = " + this._profileReportingInitialDelay);
     // Called by name, so renaming SendProfileToServer silently stops the reports.
-    this.InvokeRepeating("SendProfileToServer", (float) this._profileReportingInitialDelay, (float) this._profileReportingInterval);
+    this.InvokeRepeating("SendProfileToServer", this._profileReportingInitialDelay, this._profileReportingInterval);
   }
 
   public void SendProfileToServer()
@@ -113,10 +113,10 @@ public class RemoteLogger : MonoBehaviour, ILoggable, IInitializable, ILifecycle
   {
     if (!this._serverPingEnabled || this._serverPingIntervalInSeconds <= 0)
       return;
-    this.Log((object) ("StartServerPing(): serverPingIntervalInSeconds = " + (object) this._serverPingIntervalInSeconds));
+    this.Log("StartServerPing(): serverPingIntervalInSeconds = " + this._serverPingIntervalInSeconds);
     // Called by name, so renaming PingServer silently stops the pings. The initial delay has no
     // check of its own.
-    this.InvokeRepeating("PingServer", (float) this._serverPingInitialDelay, (float) this._serverPingIntervalInSeconds);
+    this.InvokeRepeating("PingServer", this._serverPingInitialDelay, this._serverPingIntervalInSeconds);
   }
 
   public void PingServer()
@@ -125,9 +125,9 @@ public class RemoteLogger : MonoBehaviour, ILoggable, IInitializable, ILifecycle
     if (string.IsNullOrEmpty(this._domain.Authentication.AuthId))
       return;
     ServiceActions serviceActions = new ServiceActions(null, null, null, true, true, true);
-    serviceActions.Completed = new System.Action(() => this.Log((object) "Completed"));
-    serviceActions.Succeeded = new System.Action(() => this.Log((object) "Succeeded"));
-    serviceActions.Failed = new System.Action<string>(error => this.Log((object) "Failed"));
+    serviceActions.Completed = new System.Action(() => this.Log("Completed"));
+    serviceActions.Succeeded = new System.Action(() => this.Log("Succeeded"));
+    serviceActions.Failed = new System.Action<string>(error => this.Log("Failed"));
     // Ping is sent with FTUE update, startup timestamp and the error handler turned off; results
     // are only logged locally.
     this._pingService.Call(serviceActions.UpdateFtueState(false).SendStartupTimestamp(false).ErrorHandlerEnabled(false), new Protos.PingRequest());
@@ -168,14 +168,14 @@ public class RemoteLogger : MonoBehaviour, ILoggable, IInitializable, ILifecycle
     // resets the count to 1. Each sent message moves _lastMessageSent, so steady traffic keeps the
     // window open and after 5 sends everything is dropped until the gap exceeds the span.
     long sinceLastSent = this._timeInfo.GetCurrentTimestamp() - this._lastMessageSent;
-    if ((long) this._exceptionReportingTimeSpanSeconds < sinceLastSent)
+    if (this._exceptionReportingTimeSpanSeconds < sinceLastSent)
     {
       this._messagesSentInTimeSpanCount = 1L;
       this._lastMessageSent = this._timeInfo.GetCurrentTimestamp();
     }
     else
     {
-      if (this._messagesSentInTimeSpanCount >= (long) this._exceptionReportingMaxMessagesInTimeSpan)
+      if (this._messagesSentInTimeSpanCount >= this._exceptionReportingMaxMessagesInTimeSpan)
         return false;
       ++this._messagesSentInTimeSpanCount;
       this._lastMessageSent = this._timeInfo.GetCurrentTimestamp();

@@ -46,7 +46,7 @@ public class SellGearService : Service
 
 		// Adds the server-reported gain to the gold slot, e.g. 120 gold plus an AmountGained of 30
 		// gives 150; WalletChanged must follow so listeners see the new total.
-		_domain.Player.Wallet[(int)CurrencyType.Gold] = _domain.Player.Wallet[(int)CurrencyType.Gold] + response.AmountGained;
+		_domain.Player.Wallet[CurrencyType.Gold] = _domain.Player.Wallet[CurrencyType.Gold] + response.AmountGained;
 		_domain.Player.WalletChanged();
 	}
 

@@ -134,7 +134,7 @@ public class SocialInviteTriggers : ILoggable, IInitializable, ILifecycleAware
 	/// </summary>
 	bool IsConfigured()
 	{
-		return _config != null && (object)_localPrefs != null && _domain != null && _client != null;
+		return _config != null && _localPrefs != null && _domain != null && _client != null;
 	}
 	
 	/// <summary>

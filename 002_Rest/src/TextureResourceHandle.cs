@@ -105,7 +105,7 @@ public class TextureResourceHandle : ResourceHandle
 			if(tex2d.mipmapCount > 1)
 			{
 				// This is only an approximation - real value is 1 + 1/4 + 1/16 + 1/64...
-				byteSize += (uint)((float)byteSize * 0.33333334f);
+				byteSize += (uint)(byteSize * 0.33333334f);
 			}
 		}
 		else

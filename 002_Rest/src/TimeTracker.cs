@@ -92,7 +92,7 @@ public class TimeTracker : ILoggable, IInitializable, ILifecycleAware
 			{
 				// Ticks divided by Stopwatch.Frequency gives seconds, e.g. 25,000,000 ticks at
 				// 10,000,000 per second prints 2.5.
-				text = text + timer.Key + ": " + (float)timer.Ticks / (float)Stopwatch.Frequency + "\n";
+				text = text + timer.Key + ": " + timer.Ticks / (float)Stopwatch.Frequency + "\n";
 			}
 		}
 		else
@@ -104,7 +104,7 @@ public class TimeTracker : ILoggable, IInitializable, ILifecycleAware
 				CumulativeTimer timer2;
 				if (TryGetTimer(key, out timer2))
 				{
-					text = text + key + ": " + (float)timer2.Ticks / (float)Stopwatch.Frequency + "\n";
+					text = text + key + ": " + timer2.Ticks / (float)Stopwatch.Frequency + "\n";
 				}
 			}
 		}

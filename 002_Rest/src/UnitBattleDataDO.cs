@@ -56,7 +56,7 @@ public class UnitBattleDataDO : DomainObject, ILoggable
 	public float PercentHealth
 	{
 		// A MaxHealth of 0 gives NaN or Infinity here, since this is float division.
-		get{ return (float)_health / (float)_maxHealth; }
+		get{ return _health / (float)_maxHealth; }
 	}
 
 	public bool Ally

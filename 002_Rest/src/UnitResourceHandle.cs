@@ -119,7 +119,7 @@ public class UnitResourceHandle : PrefabResourceHandle
         }
         // The cache's ResourceCache is cast to Component, so it must be one; pooled units are
         // parked under its GameObject.
-        var storageParent = ((Component)internalResourceCache.ResourceCache).gameObject;
+        var storageParent = internalResourceCache.ResourceCache.gameObject;
         if (storageParent != null)
         {
             resource.transform.parent = storageParent.transform;

@@ -394,7 +394,7 @@ public class UnitVFXController : MonoBehaviour, ILoggable
           return;
         }
 
-        ProjectileController2 pc = go.AddComponent<ProjectileController2>() as ProjectileController2;
+        ProjectileController2 pc = go.AddComponent<ProjectileController2>();
 
         pc.ImpactCallback += HandleImpact;
         pc.Speed = projectileSpeed;

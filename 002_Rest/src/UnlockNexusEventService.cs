@@ -30,7 +30,7 @@ public class UnlockNexusEventService : Service
 	#region Service
 	public UnlockNexusEventService ()
 	{
-		this.updateDomainHook = (Action<UnlockNexusEventRequest, UnlockNexusEventResponse, byte []>)this.UpdateDomain;
+		this.updateDomainHook = this.UpdateDomain;
 	}
 
 	private void UpdateDomain (UnlockNexusEventRequest request, UnlockNexusEventResponse response, byte[] resultBytes)

@@ -29,7 +29,7 @@ public class UpdateGuildMessagesService : Service
 #region Service
 	public UpdateGuildMessagesService ()
 	{
-		this.updateDomainHook = (Action<GuildMessagesRequest, GuildMessagesResponse, byte[]>)this.UpdateDomain;
+		this.updateDomainHook = this.UpdateDomain;
 	}
 
 	[Inject]

@@ -34,7 +34,7 @@ public class UpdatePlayerFtueStateService : Service
     #region Service
     public UpdatePlayerFtueStateService()
     {
-        this.updateDomainHook = (Action<UpdateFtueStateRequest, UpdateFtueStateResponse, byte[]>)this.UpdateDomain;
+        this.updateDomainHook = this.UpdateDomain;
     }
 
     private void UpdateDomain(UpdateFtueStateRequest request, UpdateFtueStateResponse response, byte[] resultBytes)

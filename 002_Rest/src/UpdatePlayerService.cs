@@ -29,7 +29,7 @@ public class UpdatePlayerService : Service, ILoggable
 	/// </summary>
 	public UpdatePlayerService ()
 	{
-		this.updateDomainHook = (Action<PlayerUpdateRequest, PlayerUpdateResponse, byte[]>)this.UpdateDomain;
+		this.updateDomainHook = this.UpdateDomain;
 	}
 
 	private void UpdateDomain (PlayerUpdateRequest request, PlayerUpdateResponse response, byte[] resultBytes)

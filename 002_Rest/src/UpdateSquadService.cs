@@ -34,7 +34,7 @@ public class UpdateSquadService : Service
     #region Service
     public UpdateSquadService()
     {
-        this.updateDomainHook = (Action<UpdateSquadRequest, UpdateSquadResponse, byte[]>)this.UpdateDomain;
+        this.updateDomainHook = this.UpdateDomain;
     }
 
     private void UpdateDomain(UpdateSquadRequest request, UpdateSquadResponse response, byte[] resultBytes)

@@ -43,7 +43,7 @@ public class VFXResourceHandle : PrefabResourceHandle
         // Unlike unit handles, the object is deactivated before it is reparented, and a missing
         // storage parent is not logged.
         resource.SetActive(false);
-        var storageParent = ((Component)internalResourceCache.ResourceCache).gameObject;
+        var storageParent = internalResourceCache.ResourceCache.gameObject;
         if (storageParent != null)
         {
             resource.transform.parent = storageParent.transform;
