@@ -11,7 +11,7 @@ using ProtoBuf.Meta;
     /// the object is created lazily on the first field, or at the end if the stream has no fields.
     /// An empty message therefore still gives a new instance, never null.
     /// </summary>
-    private static global::Protos.AuthFacebookRequest Read(global::Protos.AuthFacebookRequest hasValue, ProtoReader source) {
+    private static global::Protos.AuthFacebookRequest Read(global::Protos.AuthFacebookRequest instance, ProtoReader source) {
       global::Protos.BindOption bindOption = default(global::Protos.BindOption);
       int field;
       while ((field = source.ReadFieldHeader()) > 0)
@@ -20,21 +20,20 @@ using ProtoBuf.Meta;
         {
         case 1:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
             // The new object is registered with the reader before any field is assigned.
             // protobuf-net uses this registration to track objects it has already built.
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           // ReadString is not expected to return null for a present field. The guard keeps
           // whatever value the property already had if it ever does.
           if (val != null)
           {
-            _instance.OauthToken = val;
+            instance.OauthToken = val;
           }
           else
           {
@@ -43,17 +42,16 @@ using ProtoBuf.Meta;
         }
         case 2:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.DevicePlatform = val;
+            instance.DevicePlatform = val;
           }
           else
           {
@@ -62,17 +60,16 @@ using ProtoBuf.Meta;
         }
         case 3:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.Language = val;
+            instance.Language = val;
           }
           else
           {
@@ -81,13 +78,12 @@ using ProtoBuf.Meta;
         }
         case 4:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           var _FIELD_READ = source.ReadInt32();
           // Maps each wire integer to a named BindOption member, so this table must stay in step
           // with the writer. For example, a wire value of 1 becomes BIND_EXISTING no matter what
@@ -112,22 +108,21 @@ using ProtoBuf.Meta;
           }
           // bindOption is declared once for the whole read. If field 4 repeats, the last value
           // read is the one that is kept.
-          _instance.BindOption = bindOption;
+          instance.BindOption = bindOption;
           break;
         }
         case 5:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.BundleId = val;
+            instance.BundleId = val;
           }
           else
           {
@@ -136,17 +131,16 @@ using ProtoBuf.Meta;
         }
         case 6:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.PlayerName = val;
+            instance.PlayerName = val;
           }
           else
           {
@@ -155,17 +149,16 @@ using ProtoBuf.Meta;
         }
         case 7:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.GuestId = val;
+            instance.GuestId = val;
           }
           else
           {
@@ -174,17 +167,16 @@ using ProtoBuf.Meta;
         }
         case 8:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.Region = val;
+            instance.Region = val;
           }
           else
           {
@@ -193,17 +185,16 @@ using ProtoBuf.Meta;
         }
         case 9:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.SynergyId = val;
+            instance.SynergyId = val;
           }
           else
           {
@@ -215,26 +206,26 @@ using ProtoBuf.Meta;
         // code.
         default:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          source.AppendExtensionData(hasValue);
+          source.AppendExtensionData(instance);
           break;
         }
         }
       }
       // Reached when the stream had no fields at all. A caller always gets an object back, with
       // every property at its default.
-      if (hasValue == null)
+      if (instance == null)
       {
-        global::Protos.AuthFacebookRequest __newItem = new global::Protos.AuthFacebookRequest();
-        ProtoReader.NoteObject(__newItem, source);
-        hasValue = __newItem;
+        global::Protos.AuthFacebookRequest created = new global::Protos.AuthFacebookRequest();
+        ProtoReader.NoteObject(created, source);
+        instance = created;
       }
-      return hasValue;
+      return instance;
     }
     /// <summary>
     /// Writes an AuthFacebookResponse, field by field in ascending order, with the field numbers
@@ -324,7 +315,7 @@ using ProtoBuf.Meta;
     /// Fills an AuthFacebookResponse from the reader. Known fields may arrive in any order; this
     /// uses the same lazy-creation rule as the request reader.
     /// </summary>
-    private static global::Protos.AuthFacebookResponse Read(global::Protos.AuthFacebookResponse hasValue, ProtoReader source) {
+    private static global::Protos.AuthFacebookResponse Read(global::Protos.AuthFacebookResponse instance, ProtoReader source) {
       int field;
       while ((field = source.ReadFieldHeader()) > 0)
       {
@@ -332,17 +323,16 @@ using ProtoBuf.Meta;
         {
         case 1:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookResponse __newItem = new global::Protos.AuthFacebookResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookResponse created = new global::Protos.AuthFacebookResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookResponse _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.AuthId = val;
+            instance.AuthId = val;
           }
           else
           {
@@ -351,17 +341,16 @@ using ProtoBuf.Meta;
         }
         case 2:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookResponse __newItem = new global::Protos.AuthFacebookResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookResponse created = new global::Protos.AuthFacebookResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookResponse _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.AuthToken = val;
+            instance.AuthToken = val;
           }
           else
           {
@@ -370,36 +359,34 @@ using ProtoBuf.Meta;
         }
         case 3:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookResponse __newItem = new global::Protos.AuthFacebookResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookResponse created = new global::Protos.AuthFacebookResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookResponse _instance = hasValue;
           // A bool field only sets the property when it is present. A missing field 3 leaves
           // BindChallenge at whatever value it already had.
-          _instance.BindChallenge = source.ReadBoolean();
+          instance.BindChallenge = source.ReadBoolean();
           break;
         }
         case 4:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookResponse __newItem = new global::Protos.AuthFacebookResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookResponse created = new global::Protos.AuthFacebookResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookResponse _instance = hasValue;
           // New players are appended to the existing list, so reading into an object that already
           // has entries adds to them rather than replacing them.
-          var _FIELD_LIST = _instance.ConflictingPlayer;
+          var conflictingPlayer = instance.ConflictingPlayer;
           // When the property is null, a list is built locally. Items added to it are not assigned
           // back to ConflictingPlayer in this method, so they only reach the object if the
           // property getter already returned a list.
-          if (_FIELD_LIST == null)
+          if (conflictingPlayer == null)
           {
-            _FIELD_LIST = new global::System.Collections.Generic.List<global::Protos.PlayerResponse>();
+            conflictingPlayer = new global::System.Collections.Generic.List<global::Protos.PlayerResponse>();
           }
           // The current field number is saved so the loop can go on consuming back-to-back repeats
           // of the same field without going back to the outer switch.
@@ -411,43 +398,42 @@ using ProtoBuf.Meta;
             // earlier item is reused.
             global::Protos.PlayerResponse item = Read((global::Protos.PlayerResponse)null, source);
             ProtoReader.EndSubItem(token, source);
-            _FIELD_LIST.Add(item);
+            conflictingPlayer.Add(item);
           }
           while (source.TryReadFieldHeader(num));
           break;
         }
         case 5:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookResponse __newItem = new global::Protos.AuthFacebookResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookResponse created = new global::Protos.AuthFacebookResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthFacebookResponse _instance = hasValue;
-          _instance.IsFirstFacebookLogin = source.ReadBoolean();
+          instance.IsFirstFacebookLogin = source.ReadBoolean();
           break;
         }
         default:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthFacebookResponse __newItem = new global::Protos.AuthFacebookResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthFacebookResponse created = new global::Protos.AuthFacebookResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          source.AppendExtensionData(hasValue);
+          source.AppendExtensionData(instance);
           break;
         }
         }
       }
-      if (hasValue == null)
+      if (instance == null)
       {
-        global::Protos.AuthFacebookResponse __newItem = new global::Protos.AuthFacebookResponse();
-        ProtoReader.NoteObject(__newItem, source);
-        hasValue = __newItem;
+        global::Protos.AuthFacebookResponse created = new global::Protos.AuthFacebookResponse();
+        ProtoReader.NoteObject(created, source);
+        instance = created;
       }
-      return hasValue;
+      return instance;
     }
     /// <summary>
     /// Writes an AuthGameCenterRequest. Fields 1 to 10 come out in ascending order; a null or empty
@@ -617,7 +603,7 @@ using ProtoBuf.Meta;
     /// Reads an AuthGameCenterRequest with the same field numbers as its writer, including
     /// FacebookAccessToken at field 9 and SynergyId at field 10.
     /// </summary>
-    private static global::Protos.AuthGameCenterRequest Read(global::Protos.AuthGameCenterRequest hasValue, ProtoReader source) {
+    private static global::Protos.AuthGameCenterRequest Read(global::Protos.AuthGameCenterRequest instance, ProtoReader source) {
       global::Protos.BindOption bindOption = default(global::Protos.BindOption);
       int field;
       while ((field = source.ReadFieldHeader()) > 0)
@@ -626,17 +612,16 @@ using ProtoBuf.Meta;
         {
         case 1:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.GameCenterId = val;
+            instance.GameCenterId = val;
           }
           else
           {
@@ -645,17 +630,16 @@ using ProtoBuf.Meta;
         }
         case 2:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.DevicePlatform = val;
+            instance.DevicePlatform = val;
           }
           else
           {
@@ -664,17 +648,16 @@ using ProtoBuf.Meta;
         }
         case 3:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.Language = val;
+            instance.Language = val;
           }
           else
           {
@@ -683,13 +666,12 @@ using ProtoBuf.Meta;
         }
         case 4:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           // The same integer-to-member table as the Facebook request is used. Both readers must
           // change together if BindOption gains members.
           var _FIELD_READ = source.ReadInt32();
@@ -708,22 +690,21 @@ using ProtoBuf.Meta;
             source.ThrowEnumException(typeof(global::Protos.BindOption), _FIELD_READ);
             break;
           }
-          _instance.BindOption = bindOption;
+          instance.BindOption = bindOption;
           break;
         }
         case 5:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.BundleId = val;
+            instance.BundleId = val;
           }
           else
           {
@@ -732,17 +713,16 @@ using ProtoBuf.Meta;
         }
         case 6:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.PlayerName = val;
+            instance.PlayerName = val;
           }
           else
           {
@@ -751,17 +731,16 @@ using ProtoBuf.Meta;
         }
         case 7:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.GuestId = val;
+            instance.GuestId = val;
           }
           else
           {
@@ -770,17 +749,16 @@ using ProtoBuf.Meta;
         }
         case 8:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.Region = val;
+            instance.Region = val;
           }
           else
           {
@@ -789,17 +767,16 @@ using ProtoBuf.Meta;
         }
         case 9:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.FacebookAccessToken = val;
+            instance.FacebookAccessToken = val;
           }
           else
           {
@@ -808,17 +785,16 @@ using ProtoBuf.Meta;
         }
         case 10:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterRequest _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.SynergyId = val;
+            instance.SynergyId = val;
           }
           else
           {
@@ -827,24 +803,24 @@ using ProtoBuf.Meta;
         }
         default:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          source.AppendExtensionData(hasValue);
+          source.AppendExtensionData(instance);
           break;
         }
         }
       }
-      if (hasValue == null)
+      if (instance == null)
       {
-        global::Protos.AuthGameCenterRequest __newItem = new global::Protos.AuthGameCenterRequest();
-        ProtoReader.NoteObject(__newItem, source);
-        hasValue = __newItem;
+        global::Protos.AuthGameCenterRequest created = new global::Protos.AuthGameCenterRequest();
+        ProtoReader.NoteObject(created, source);
+        instance = created;
       }
-      return hasValue;
+      return instance;
     }
     /// <summary>
     /// Writes an AuthGameCenterResponse. Its layout is the same as AuthFacebookResponse, field for
@@ -922,7 +898,7 @@ using ProtoBuf.Meta;
     /// Reads an AuthGameCenterResponse. Repeated player records are appended, and unknown fields
     /// are kept as extension data.
     /// </summary>
-    private static global::Protos.AuthGameCenterResponse Read(global::Protos.AuthGameCenterResponse hasValue, ProtoReader source) {
+    private static global::Protos.AuthGameCenterResponse Read(global::Protos.AuthGameCenterResponse instance, ProtoReader source) {
       int field;
       while ((field = source.ReadFieldHeader()) > 0)
       {
@@ -930,17 +906,16 @@ using ProtoBuf.Meta;
         {
         case 1:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterResponse __newItem = new global::Protos.AuthGameCenterResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterResponse created = new global::Protos.AuthGameCenterResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterResponse _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.AuthId = val;
+            instance.AuthId = val;
           }
           else
           {
@@ -949,17 +924,16 @@ using ProtoBuf.Meta;
         }
         case 2:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterResponse __newItem = new global::Protos.AuthGameCenterResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterResponse created = new global::Protos.AuthGameCenterResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterResponse _instance = hasValue;
           string val = source.ReadString();
           if (val != null)
           {
-            _instance.AuthToken = val;
+            instance.AuthToken = val;
           }
           else
           {
@@ -968,31 +942,29 @@ using ProtoBuf.Meta;
         }
         case 3:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterResponse __newItem = new global::Protos.AuthGameCenterResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterResponse created = new global::Protos.AuthGameCenterResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterResponse _instance = hasValue;
-          _instance.BindChallenge = source.ReadBoolean();
+          instance.BindChallenge = source.ReadBoolean();
           break;
         }
         case 4:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterResponse __newItem = new global::Protos.AuthGameCenterResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterResponse created = new global::Protos.AuthGameCenterResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterResponse _instance = hasValue;
           // The list has the same append-only behaviour as the Facebook response. Reading into a
           // reused object can add duplicate players.
-          var _FIELD_LIST = _instance.ConflictingPlayer;
-          if (_FIELD_LIST == null)
+          var conflictingPlayer = instance.ConflictingPlayer;
+          if (conflictingPlayer == null)
           {
-            _FIELD_LIST = new global::System.Collections.Generic.List<global::Protos.PlayerResponse>();
+            conflictingPlayer = new global::System.Collections.Generic.List<global::Protos.PlayerResponse>();
           }
           int num = source.FieldNumber;
           do
@@ -1000,43 +972,42 @@ using ProtoBuf.Meta;
             SubItemToken token = ProtoReader.StartSubItem(source);
             global::Protos.PlayerResponse item = Read((global::Protos.PlayerResponse)null, source);
             ProtoReader.EndSubItem(token, source);
-            _FIELD_LIST.Add(item);
+            conflictingPlayer.Add(item);
           }
           while (source.TryReadFieldHeader(num));
           break;
         }
         case 5:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterResponse __newItem = new global::Protos.AuthGameCenterResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterResponse created = new global::Protos.AuthGameCenterResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          global::Protos.AuthGameCenterResponse _instance = hasValue;
-          _instance.IsFirstFacebookLogin = source.ReadBoolean();
+          instance.IsFirstFacebookLogin = source.ReadBoolean();
           break;
         }
         default:
         {
-          if (hasValue == null)
+          if (instance == null)
           {
-            global::Protos.AuthGameCenterResponse __newItem = new global::Protos.AuthGameCenterResponse();
-            ProtoReader.NoteObject(__newItem, source);
-            hasValue = __newItem;
+            global::Protos.AuthGameCenterResponse created = new global::Protos.AuthGameCenterResponse();
+            ProtoReader.NoteObject(created, source);
+            instance = created;
           }
-          source.AppendExtensionData(hasValue);
+          source.AppendExtensionData(instance);
           break;
         }
         }
       }
-      if (hasValue == null)
+      if (instance == null)
       {
-        global::Protos.AuthGameCenterResponse __newItem = new global::Protos.AuthGameCenterResponse();
-        ProtoReader.NoteObject(__newItem, source);
-        hasValue = __newItem;
+        global::Protos.AuthGameCenterResponse created = new global::Protos.AuthGameCenterResponse();
+        ProtoReader.NoteObject(created, source);
+        instance = created;
       }
-      return hasValue;
+      return instance;
     }
     /// <summary>
     /// Writes an AuthGoogleRequest. It follows the game-center request layout for fields 2 to 10,
