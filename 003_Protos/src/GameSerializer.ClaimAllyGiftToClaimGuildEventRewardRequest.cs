@@ -96,11 +96,11 @@ public sealed partial class GameSerializer : TypeModel
 		/// Writes a ClaimAllyGiftResponse. A null Award is left off the wire entirely rather than
 		/// written as an empty sub-message.
 		/// </summary>
-		static void Write(Protos.ClaimAllyGiftResponse delta, ProtoBuf.ProtoWriter writer)
+		static void Write(Protos.ClaimAllyGiftResponse response, ProtoBuf.ProtoWriter writer)
 		{
-			if (delta.GetType() != typeof(Protos.ClaimAllyGiftResponse))
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ClaimAllyGiftResponse), delta.GetType());
-			Protos.InventoryDelta award = delta.Award;
+			if (response.GetType() != typeof(Protos.ClaimAllyGiftResponse))
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ClaimAllyGiftResponse), response.GetType());
+			Protos.InventoryDelta award = response.Award;
 			if (award != null)
 			{
 				// Sub-messages use the length-delimited wire type. StartSubItem and EndSubItem
@@ -110,7 +110,7 @@ public sealed partial class GameSerializer : TypeModel
 				Write(award, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(awardToken, writer);
 			}
-			global::ProtoBuf.ProtoWriter.AppendExtensionData(delta, writer);
+			global::ProtoBuf.ProtoWriter.AppendExtensionData(response, writer);
 		}
 
 		/// <summary>
