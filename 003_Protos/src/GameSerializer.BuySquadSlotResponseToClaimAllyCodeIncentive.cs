@@ -73,9 +73,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.BuySquadSlotResponse o2 = new Protos.BuySquadSlotResponse();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.BuySquadSlotResponse created = new Protos.BuySquadSlotResponse();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 // Field numbers this reader does not know are kept as extension data rather than
                 // skipped. The writer can then append them again unchanged.
@@ -86,9 +86,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         // never receive null.
         if (message == null)
         {
-            Protos.BuySquadSlotResponse o3 = new Protos.BuySquadSlotResponse();
-            ProtoBuf.ProtoReader.NoteObject(o3, reader);
-            message = o3;
+            Protos.BuySquadSlotResponse created = new Protos.BuySquadSlotResponse();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }
@@ -148,9 +148,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.CategoryFilter o2 = new Protos.CategoryFilter();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.CategoryFilter created = new Protos.CategoryFilter();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 Protos.CategoryFilter target2 = message;
                 string value2 = reader.ReadString();
@@ -163,18 +163,18 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.CategoryFilter o3 = new Protos.CategoryFilter();
-                    ProtoBuf.ProtoReader.NoteObject(o3, reader);
-                    message = o3;
+                    Protos.CategoryFilter created = new Protos.CategoryFilter();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 reader.AppendExtensionData(message);
             }
         }
         if (message == null)
         {
-            Protos.CategoryFilter o4 = new Protos.CategoryFilter();
-            ProtoBuf.ProtoReader.NoteObject(o4, reader);
-            message = o4;
+            Protos.CategoryFilter created = new Protos.CategoryFilter();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }
@@ -293,9 +293,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsRequest o2 = new Protos.ChangeSettingsRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.ChangeSettingsRequest created = new Protos.ChangeSettingsRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 Protos.ChangeSettingsRequest target2 = message;
                 string value2 = reader.ReadString();
@@ -308,9 +308,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsRequest o3 = new Protos.ChangeSettingsRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o3, reader);
-                    message = o3;
+                    Protos.ChangeSettingsRequest created = new Protos.ChangeSettingsRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 Protos.ChangeSettingsRequest target3 = message;
                 string value3 = reader.ReadString();
@@ -323,9 +323,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsRequest o4 = new Protos.ChangeSettingsRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o4, reader);
-                    message = o4;
+                    Protos.ChangeSettingsRequest created = new Protos.ChangeSettingsRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 Protos.ChangeSettingsRequest target4 = message;
                 // The status is read as a plain varint and mapped by hand so that only the four
@@ -372,9 +372,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsRequest o5 = new Protos.ChangeSettingsRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o5, reader);
-                    message = o5;
+                    Protos.ChangeSettingsRequest created = new Protos.ChangeSettingsRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 // Icon and RequiredLevel take the raw int32 with no range check, and negative
                 // values are kept as sent.
@@ -384,9 +384,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsRequest o6 = new Protos.ChangeSettingsRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o6, reader);
-                    message = o6;
+                    Protos.ChangeSettingsRequest created = new Protos.ChangeSettingsRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 message.RequiredLevel = reader.ReadInt32();
             }
@@ -394,18 +394,18 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsRequest o7 = new Protos.ChangeSettingsRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o7, reader);
-                    message = o7;
+                    Protos.ChangeSettingsRequest created = new Protos.ChangeSettingsRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 reader.AppendExtensionData(message);
             }
         }
         if (message == null)
         {
-            Protos.ChangeSettingsRequest o8 = new Protos.ChangeSettingsRequest();
-            ProtoBuf.ProtoReader.NoteObject(o8, reader);
-            message = o8;
+            Protos.ChangeSettingsRequest created = new Protos.ChangeSettingsRequest();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }
@@ -767,9 +767,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsResponse o2 = new Protos.ChangeSettingsResponse();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.ChangeSettingsResponse created = new Protos.ChangeSettingsResponse();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 Protos.ChangeSettingsResponse target2 = message;
                 // The existing GuildData is handed to the nested read so that repeated field-2
@@ -787,18 +787,18 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ChangeSettingsResponse o3 = new Protos.ChangeSettingsResponse();
-                    ProtoBuf.ProtoReader.NoteObject(o3, reader);
-                    message = o3;
+                    Protos.ChangeSettingsResponse created = new Protos.ChangeSettingsResponse();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 reader.AppendExtensionData(message);
             }
         }
         if (message == null)
         {
-            Protos.ChangeSettingsResponse o4 = new Protos.ChangeSettingsResponse();
-            ProtoBuf.ProtoReader.NoteObject(o4, reader);
-            message = o4;
+            Protos.ChangeSettingsResponse created = new Protos.ChangeSettingsResponse();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }
@@ -869,9 +869,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.Claim o2 = new Protos.Claim();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.Claim created = new Protos.Claim();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 Protos.Claim target = message;
                 string value = reader.ReadString();
@@ -884,9 +884,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.Claim o3 = new Protos.Claim();
-                    ProtoBuf.ProtoReader.NoteObject(o3, reader);
-                    message = o3;
+                    Protos.Claim created = new Protos.Claim();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 // Quantity is stored as sent, including 0 or negative values. The writer emits
                 // those explicitly because they differ from 1.
@@ -896,9 +896,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.Claim o4 = new Protos.Claim();
-                    ProtoBuf.ProtoReader.NoteObject(o4, reader);
-                    message = o4;
+                    Protos.Claim created = new Protos.Claim();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 message.Claimed = reader.ReadBoolean();
             }
@@ -906,18 +906,18 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.Claim o5 = new Protos.Claim();
-                    ProtoBuf.ProtoReader.NoteObject(o5, reader);
-                    message = o5;
+                    Protos.Claim created = new Protos.Claim();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 reader.AppendExtensionData(message);
             }
         }
         if (message == null)
         {
-            Protos.Claim o6 = new Protos.Claim();
-            ProtoBuf.ProtoReader.NoteObject(o6, reader);
-            message = o6;
+            Protos.Claim created = new Protos.Claim();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }
@@ -969,18 +969,18 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ClaimAchievementRequest o2 = new Protos.ClaimAchievementRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.ClaimAchievementRequest created = new Protos.ClaimAchievementRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 reader.AppendExtensionData(message);
             }
         }
         if (message == null)
         {
-            Protos.ClaimAchievementRequest o3 = new Protos.ClaimAchievementRequest();
-            ProtoBuf.ProtoReader.NoteObject(o3, reader);
-            message = o3;
+            Protos.ClaimAchievementRequest created = new Protos.ClaimAchievementRequest();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }
@@ -1032,18 +1032,18 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ClaimAllyCodeIncentiveRequest o2 = new Protos.ClaimAllyCodeIncentiveRequest();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.ClaimAllyCodeIncentiveRequest created = new Protos.ClaimAllyCodeIncentiveRequest();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 reader.AppendExtensionData(message);
             }
         }
         if (message == null)
         {
-            Protos.ClaimAllyCodeIncentiveRequest o3 = new Protos.ClaimAllyCodeIncentiveRequest();
-            ProtoBuf.ProtoReader.NoteObject(o3, reader);
-            message = o3;
+            Protos.ClaimAllyCodeIncentiveRequest created = new Protos.ClaimAllyCodeIncentiveRequest();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }
@@ -1118,9 +1118,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ClaimAllyCodeIncentiveResponse o2 = new Protos.ClaimAllyCodeIncentiveResponse();
-                    ProtoBuf.ProtoReader.NoteObject(o2, reader);
-                    message = o2;
+                    Protos.ClaimAllyCodeIncentiveResponse created = new Protos.ClaimAllyCodeIncentiveResponse();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 System.Collections.Generic.List<Protos.GalleryEntry> list = message.GalleryEntry;
                 // When GalleryEntry is null, a new list is used for this run of entries.
@@ -1149,9 +1149,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (message == null)
                 {
-                    Protos.ClaimAllyCodeIncentiveResponse o3 = new Protos.ClaimAllyCodeIncentiveResponse();
-                    ProtoBuf.ProtoReader.NoteObject(o3, reader);
-                    message = o3;
+                    Protos.ClaimAllyCodeIncentiveResponse created = new Protos.ClaimAllyCodeIncentiveResponse();
+                    ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    message = created;
                 }
                 // Unrecognized fields are retained for re-emission by the writer.
                 reader.AppendExtensionData(message);
@@ -1159,9 +1159,9 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         }
         if (message == null)
         {
-            Protos.ClaimAllyCodeIncentiveResponse o4 = new Protos.ClaimAllyCodeIncentiveResponse();
-            ProtoBuf.ProtoReader.NoteObject(o4, reader);
-            message = o4;
+            Protos.ClaimAllyCodeIncentiveResponse created = new Protos.ClaimAllyCodeIncentiveResponse();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            message = created;
         }
         return message;
     }

@@ -55,12 +55,11 @@ public sealed partial class GameSerializer : TypeModel {
                         instance = new global::Protos.Filter();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    var x1 = instance;
-                    var value1 = source.ReadString();
+                    var minPveMapUnlocked = source.ReadString();
                     // A null string result leaves the property at its current value instead of
                     // overwriting it with null.
-                    if(value1 != null)
-                        x1.MinPveMapUnlocked = value1;
+                    if(minPveMapUnlocked != null)
+                        instance.MinPveMapUnlocked = minPveMapUnlocked;
                     continue;
                 case 6:
                     if (instance == null) {
@@ -74,10 +73,9 @@ public sealed partial class GameSerializer : TypeModel {
                         instance = new global::Protos.Filter();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    var x2 = instance;
-                    var value2 = source.ReadString();
-                    if(value2 != null)
-                        x2.MaxPveMapUnlocked = value2;
+                    var maxPveMapUnlocked = source.ReadString();
+                    if(maxPveMapUnlocked != null)
+                        instance.MaxPveMapUnlocked = maxPveMapUnlocked;
                     continue;
                 case 8:
                     if (instance == null) {
@@ -136,9 +134,9 @@ public sealed partial class GameSerializer : TypeModel {
         if(instance.GetType() != typeof(global::Protos.FinalizeFacebookAlliancesResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FinalizeFacebookAlliancesResponse), instance.GetType());
         // Each ally is written as its own length-delimited field 1. A null list writes nothing,
         // and so does an empty one; the reader cannot tell the two apart.
-        var x0 = instance.Ally;
-        if(x0 != null) {
-            var items = x0;
+        var ally = instance.Ally;
+        if(ally != null) {
+            var items = ally;
             int i = 0, count = items.Count;
             while(i < count) {
                 global::Protos.Ally subValue;
@@ -249,9 +247,9 @@ public sealed partial class GameSerializer : TypeModel {
     /// </summary>
     private static void Write(global::Protos.FortifyData instance, ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::Protos.FortifyData)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyData), instance.GetType());
-        var x0 = instance.RarityLevelBonus;
-        if(x0 != null) {
-            var items = x0;
+        var rarityLevelBonus = instance.RarityLevelBonus;
+        if(rarityLevelBonus != null) {
+            var items = rarityLevelBonus;
             int i = 0, count = items.Count;
             while(i < count) {
                 global::Protos.FortifyDataRarity subValue;
@@ -262,14 +260,14 @@ public sealed partial class GameSerializer : TypeModel {
                 ProtoBuf.ProtoWriter.EndSubItem(t, dest);
             }
         }
-        Single x1 = instance.FactionBonus;
+        Single factionBonus = instance.FactionBonus;
         // A zero bonus is omitted, and the reader then leaves the property at its default, so zero
         // round-trips. Because -0.0 compares equal to 0, it is omitted too and reads back as +0.
         // NaN is not equal to 0, so it is always written.
-        if(x1 != default(Single)) {
+        if(factionBonus != default(Single)) {
             // Float values use Fixed32, which matches ReadSingle on the reader side.
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed32, dest);
-            ProtoBuf.ProtoWriter.WriteSingle(x1, dest);
+            ProtoBuf.ProtoWriter.WriteSingle(factionBonus, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -321,9 +319,9 @@ public sealed partial class GameSerializer : TypeModel {
     /// </summary>
     private static void Write(global::Protos.FortifyDataRarity instance, ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::Protos.FortifyDataRarity)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyDataRarity), instance.GetType());
-        var x0 = instance.TierLevelBonus;
-        if(x0 != null) {
-            var items = x0;
+        var tierLevelBonus = instance.TierLevelBonus;
+        if(tierLevelBonus != null) {
+            var items = tierLevelBonus;
             int i = 0, count = items.Count;
             while(i < count) {
                 float subValue;
@@ -397,12 +395,12 @@ public sealed partial class GameSerializer : TypeModel {
     /// </summary>
     private static void Write(global::Protos.FortifySlot instance, ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::Protos.FortifySlot)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifySlot), instance.GetType());
-        Int32 x0 = instance.Index;
+        Int32 index = instance.Index;
         // An index of 0 is not written. A reader therefore sees slot 0 and an absent index the
         // same way, with both decoding to 0.
-        if(x0 != default(Int32)) {
+        if(index != default(Int32)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(x0, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(index, dest);
         }
         String xg1 = instance.UnitDefId;
         // Both null and empty ids are omitted, and either one reads back as the property's default
@@ -433,10 +431,9 @@ public sealed partial class GameSerializer : TypeModel {
                         instance = new global::Protos.FortifySlot();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    var x1 = instance;
-                    var value1 = source.ReadString();
-                    if(value1 != null)
-                        x1.UnitDefId = value1;
+                    var unitDefId = source.ReadString();
+                    if(unitDefId != null)
+                        instance.UnitDefId = unitDefId;
                     continue;
                 default:
                     if (instance == null) {
@@ -459,11 +456,11 @@ public sealed partial class GameSerializer : TypeModel {
     /// </summary>
     private static void Write(global::Protos.FortifySlotInput instance, ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::Protos.FortifySlotInput)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifySlotInput), instance.GetType());
-        Int32 x0 = instance.Index;
+        Int32 index = instance.Index;
         // Zero is treated as absent here as well, so a slot index of 0 is never sent explicitly.
-        if(x0 != default(Int32)) {
+        if(index != default(Int32)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteInt32(x0, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(index, dest);
         }
         String xg1 = instance.UnitId;
         if(xg1 != null && xg1 != "") {
@@ -488,10 +485,9 @@ public sealed partial class GameSerializer : TypeModel {
                         instance = new global::Protos.FortifySlotInput();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    var x1 = instance;
-                    var value1 = source.ReadString();
-                    if(value1 != null)
-                        x1.UnitId = value1;
+                    var unitId = source.ReadString();
+                    if(unitId != null)
+                        instance.UnitId = unitId;
                     continue;
                 default:
                     if (instance == null) {
@@ -513,9 +509,9 @@ public sealed partial class GameSerializer : TypeModel {
     /// </summary>
     private static void Write(global::Protos.FortifyUnitRequest instance, ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::Protos.FortifyUnitRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyUnitRequest), instance.GetType());
-        var x0 = instance.Slot;
-        if(x0 != null) {
-            var items = x0;
+        var slot = instance.Slot;
+        if(slot != null) {
+            var items = slot;
             int i = 0, count = items.Count;
             while(i < count) {
                 global::Protos.FortifySlotInput subValue;
@@ -526,11 +522,11 @@ public sealed partial class GameSerializer : TypeModel {
                 ProtoBuf.ProtoWriter.EndSubItem(t, dest);
             }
         }
-        String x1 = instance.ParentUnitId;
+        String parentUnitId = instance.ParentUnitId;
         // An empty parent id is not sent, so the receiver cannot distinguish it from an unset id.
-        if(x1 != null && x1 != "") {
+        if(parentUnitId != null && parentUnitId != "") {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(x1, dest);
+            ProtoBuf.ProtoWriter.WriteString(parentUnitId, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -562,10 +558,9 @@ public sealed partial class GameSerializer : TypeModel {
                         instance = new global::Protos.FortifyUnitRequest();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    var x1 = instance;
-                    var value1 = source.ReadString();
-                    if(value1 != null)
-                        x1.ParentUnitId = value1;
+                    var parentUnitId = source.ReadString();
+                    if(parentUnitId != null)
+                        instance.ParentUnitId = parentUnitId;
                     continue;
                 default:
                     if (instance == null) {
@@ -588,9 +583,9 @@ public sealed partial class GameSerializer : TypeModel {
     /// </summary>
     private static void Write(global::Protos.FortifyUnitResponse instance, ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::Protos.FortifyUnitResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyUnitResponse), instance.GetType());
-        var x0 = instance.FortifySlot;
-        if(x0 != null) {
-            var items = x0;
+        var fortifySlot = instance.FortifySlot;
+        if(fortifySlot != null) {
+            var items = fortifySlot;
             int i = 0, count = items.Count;
             while(i < count) {
                 global::Protos.FortifySlot subValue;
@@ -601,10 +596,10 @@ public sealed partial class GameSerializer : TypeModel {
                 ProtoBuf.ProtoWriter.EndSubItem(t, dest);
             }
         }
-        String x1 = instance.ParentUnitId;
-        if(x1 != null && x1 != "") {
+        String parentUnitId = instance.ParentUnitId;
+        if(parentUnitId != null && parentUnitId != "") {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(x1, dest);
+            ProtoBuf.ProtoWriter.WriteString(parentUnitId, dest);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -635,10 +630,9 @@ public sealed partial class GameSerializer : TypeModel {
                         instance = new global::Protos.FortifyUnitResponse();
                         ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    var x1 = instance;
-                    var value1 = source.ReadString();
-                    if(value1 != null)
-                        x1.ParentUnitId = value1;
+                    var parentUnitId = source.ReadString();
+                    if(parentUnitId != null)
+                        instance.ParentUnitId = parentUnitId;
                     continue;
                 default:
                     if (instance == null) {
@@ -660,9 +654,9 @@ public sealed partial class GameSerializer : TypeModel {
     /// </summary>
     private static void Write(global::Protos.Gallery instance, ProtoBuf.ProtoWriter dest) {
         if(instance.GetType() != typeof(global::Protos.Gallery)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.Gallery), instance.GetType());
-        var x0 = instance.GalleryEntry;
-        if(x0 != null) {
-            var items = x0;
+        var galleryEntry = instance.GalleryEntry;
+        if(galleryEntry != null) {
+            var items = galleryEntry;
             int i = 0, count = items.Count;
             while(i < count) {
                 global::Protos.GalleryEntry subValue;
@@ -723,22 +717,22 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(xg0, dest);
         }
-        Boolean x1 = instance.Owned;
+        Boolean owned = instance.Owned;
         // False flags are omitted, so an absent field 2, 3 or 4 decodes as false. Only true values
         // take up space on the wire.
-        if(x1) {
+        if(owned) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteBoolean(x1, dest);
+            ProtoBuf.ProtoWriter.WriteBoolean(owned, dest);
         }
-        Boolean x2 = instance.Fought;
-        if(x2) {
+        Boolean fought = instance.Fought;
+        if(fought) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteBoolean(x2, dest);
+            ProtoBuf.ProtoWriter.WriteBoolean(fought, dest);
         }
-        Boolean x3 = instance.Defeated;
-        if(x3) {
+        Boolean defeated = instance.Defeated;
+        if(defeated) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-            ProtoBuf.ProtoWriter.WriteBoolean(x3, dest);
+            ProtoBuf.ProtoWriter.WriteBoolean(defeated, dest);
         }
         String xg4 = instance.Type;
         // The entry's Type string goes in field 5. An empty value is dropped exactly like the id.

@@ -29,24 +29,24 @@ public sealed partial class GameSerializer : TypeModel
                     // stored into it. This repeats in every case because any field may come first
                     // on the wire.
                     if(instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
-                    var tmp1 = source.ReadString();
+                    var synergyId = source.ReadString();
                     // A null read leaves the current value in place rather than clearing it.
-                    if(tmp1 != null){instance.SynergyId = tmp1;}
+                    if(synergyId != null){instance.SynergyId = synergyId;}
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
-                    var tmp2 = source.ReadInt32();
-                    instance.Price = tmp2;
+                    var price = source.ReadInt32();
+                    instance.Price = price;
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
-                    var tmp3 = source.ReadInt32();
-                    instance.ItemSellId = tmp3;
+                    var itemSellId = source.ReadInt32();
+                    instance.ItemSellId = itemSellId;
                     continue;
                 case 4:
                     if(instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
-                    var tmp4 = source.ReadString();
-                    if(tmp4 != null){instance.TransactionId = tmp4;}
+                    var transactionId = source.ReadString();
+                    if(transactionId != null){instance.TransactionId = transactionId;}
                     continue;
 
             }
@@ -119,13 +119,12 @@ public sealed partial class GameSerializer : TypeModel
             ProtoWriter.EndSubItem(token, dest);
         }
 
-        List<Protos.Rune> __key1 = instance.Rune;
-        if (__key1 != null)
+        List<Protos.Rune> rune = instance.Rune;
+        if (rune != null)
         {
-            List<Protos.Rune> _sequence1 = __key1;
             // An empty list writes nothing, so the reader cannot tell an empty list from a null
             // one.
-            foreach (Protos.Rune group in _sequence1)
+            foreach (Protos.Rune group in rune)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
                 SubItemToken token0 = ProtoWriter.StartSubItem(group, dest);
@@ -153,16 +152,16 @@ public sealed partial class GameSerializer : TypeModel
                     SubItemToken token0 = ProtoReader.StartSubItem(source);
                     // The existing Roster is passed in, so a repeated field 1 merges into it
                     // rather than replacing it.
-                    Protos.GetRosterResponse tmp0 = Read(instance.Roster, source);
+                    Protos.GetRosterResponse roster = Read(instance.Roster, source);
                     ProtoReader.EndSubItem(token0, source);
-                    if(tmp0!=null)instance.Roster = tmp0;
+                    if(roster!=null)instance.Roster = roster;
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PurgeRosterResponse();ProtoReader.NoteObject(instance, source);}
-                    List<Protos.Rune> _tmp1 = instance.Rune;
-                    if (_tmp1 == null)
+                    List<Protos.Rune> rune = instance.Rune;
+                    if (rune == null)
                     {
-                        _tmp1 = new List<Protos.Rune>();
+                        rune = new List<Protos.Rune>();
                     }
                     // The field number is recorded so TryReadFieldHeader consumes only the next
                     // headers with this same number. Consecutive runes are read in one pass, and
@@ -173,9 +172,9 @@ public sealed partial class GameSerializer : TypeModel
                         SubItemToken token00 = ProtoReader.StartSubItem(source);
                         // A null is passed so every element starts as a fresh object and nothing
                         // is merged into an earlier one.
-                        Protos.Rune tmp00 = Read((Protos.Rune)null, source);
+                        Protos.Rune item = Read((Protos.Rune)null, source);
                         ProtoReader.EndSubItem(token00, source);
-                        _tmp1.Add(tmp00);
+                        rune.Add(item);
                     } while (source.TryReadFieldHeader(_fieldNumber00));
                     continue;
 
@@ -215,11 +214,10 @@ public sealed partial class GameSerializer : TypeModel
             ProtoWriter.WriteInt32(xpGain, dest);
         }
 
-        List<int> __key0 = instance.UnitRarityPreview;
-        if (__key0 != null)
+        List<int> unitRarityPreview = instance.UnitRarityPreview;
+        if (unitRarityPreview != null)
         {
-            List<int> _sequence0 = __key0;
-            foreach (int group in _sequence0)
+            foreach (int group in unitRarityPreview)
             {
                 // Repeated ints are written unpacked, with one header per value. For example, [3,
                 // 5] becomes two field-3 entries.
@@ -228,11 +226,10 @@ public sealed partial class GameSerializer : TypeModel
             }
         }
 
-        List<int> __key1 = instance.RuneRarityPreview;
-        if (__key1 != null)
+        List<int> runeRarityPreview = instance.RuneRarityPreview;
+        if (runeRarityPreview != null)
         {
-            List<int> _sequence1 = __key1;
-            foreach (int group0 in _sequence1)
+            foreach (int group0 in runeRarityPreview)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(group0, dest);
@@ -255,21 +252,21 @@ public sealed partial class GameSerializer : TypeModel
                 case 1:
                     if(instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
                     SubItemToken token00 = ProtoReader.StartSubItem(source);
-                    Protos.InventoryDelta tmp00 = Read(instance.InventoryDelta, source);
+                    Protos.InventoryDelta inventoryDelta = Read(instance.InventoryDelta, source);
                     ProtoReader.EndSubItem(token00, source);
-                    if(tmp00!=null)instance.InventoryDelta = tmp00;
+                    if(inventoryDelta!=null)instance.InventoryDelta = inventoryDelta;
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
-                    int tmp0 = source.ReadInt32();
-                    instance.XpGain = tmp0;
+                    int xpGain = source.ReadInt32();
+                    instance.XpGain = xpGain;
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
-                    List<int> _tmp1 = instance.UnitRarityPreview;
-                    if (_tmp1 == null)
+                    List<int> unitRarityPreview = instance.UnitRarityPreview;
+                    if (unitRarityPreview == null)
                     {
-                        _tmp1 = new List<int>();
+                        unitRarityPreview = new List<int>();
                     }
                     // The reader accepts both layouts for repeated ints. A non-String wire type
                     // means one varint per header. The String type means a packed, length-prefixed
@@ -279,8 +276,8 @@ public sealed partial class GameSerializer : TypeModel
                         int _fieldNumber10 = source.FieldNumber;
                         do
                         {
-                            int tmp1 = source.ReadInt32();
-                            _tmp1.Add(tmp1);
+                            int item = source.ReadInt32();
+                            unitRarityPreview.Add(item);
                         } while (source.TryReadFieldHeader(_fieldNumber10));
                     }
                     else
@@ -290,18 +287,18 @@ public sealed partial class GameSerializer : TypeModel
                         // adds no items.
                         while (ProtoReader.HasSubValue(WireType.Variant, source))
                         {
-                            int tmp10 = source.ReadInt32();
-                            _tmp1.Add(tmp10);
+                            int item = source.ReadInt32();
+                            unitRarityPreview.Add(item);
                         }
                         ProtoReader.EndSubItem(token10, source);
                     }
                     continue;
                 case 4:
                     if(instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
-                    List<int> _tmp2 = instance.RuneRarityPreview;
-                    if (_tmp2 == null)
+                    List<int> runeRarityPreview = instance.RuneRarityPreview;
+                    if (runeRarityPreview == null)
                     {
-                        _tmp2 = new List<int>();
+                        runeRarityPreview = new List<int>();
                     }
                     // The same dual layout applies as for field 3, packed or unpacked.
                     if (wireType != WireType.String)
@@ -309,8 +306,8 @@ public sealed partial class GameSerializer : TypeModel
                         int _fieldNumber20 = source.FieldNumber;
                         do
                         {
-                            int tmp2 = source.ReadInt32();
-                            _tmp2.Add(tmp2);
+                            int item = source.ReadInt32();
+                            runeRarityPreview.Add(item);
                         } while (source.TryReadFieldHeader(_fieldNumber20));
                     }
                     else
@@ -318,8 +315,8 @@ public sealed partial class GameSerializer : TypeModel
                         SubItemToken token20 = ProtoReader.StartSubItem(source);
                         while (ProtoReader.HasSubValue(WireType.Variant, source))
                         {
-                            int tmp20 = source.ReadInt32();
-                            _tmp2.Add(tmp20);
+                            int item = source.ReadInt32();
+                            runeRarityPreview.Add(item);
                         }
                         ProtoReader.EndSubItem(token20, source);
                     }
@@ -360,11 +357,10 @@ public sealed partial class GameSerializer : TypeModel
 
         // Each map node is written as its own nested message under field 3, in list order. The
         // reader appends them in the order they arrive.
-        List<Protos.Node> __key2 = instance.Node;
-        if (__key2 != null)
+        List<Protos.Node> node = instance.Node;
+        if (node != null)
         {
-            List<Protos.Node> _sequence2 = __key2;
-            foreach (Protos.Node group in _sequence2)
+            foreach (Protos.Node group in node)
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
                 SubItemToken token = ProtoWriter.StartSubItem(group, dest);
@@ -388,20 +384,20 @@ public sealed partial class GameSerializer : TypeModel
 			{
                 case 1:
                     if(instance==null){instance = new Protos.PveMap();ProtoReader.NoteObject(instance, source);}
-                    var tmp00 = source.ReadString();
-                    if(tmp00 != null){instance.Id = tmp00;}
+                    var id = source.ReadString();
+                    if(id != null){instance.Id = id;}
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PveMap();ProtoReader.NoteObject(instance, source);}
-                    var tmp01 = source.ReadString();
-                    if(tmp01 != null){instance.Prefab = tmp01;}
+                    var prefab = source.ReadString();
+                    if(prefab != null){instance.Prefab = prefab;}
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PveMap();ProtoReader.NoteObject(instance, source);}
-                    List<Protos.Node> _tmp2 = instance.Node;
-                    if (_tmp2 == null)
+                    List<Protos.Node> node = instance.Node;
+                    if (node == null)
                     {
-                        _tmp2 = new List<Protos.Node>();
+                        node = new List<Protos.Node>();
                     }
                     // Consecutive field-3 nodes are read in one loop. A node that arrives after
                     // another field still gets appended through a later case hit.
@@ -409,9 +405,9 @@ public sealed partial class GameSerializer : TypeModel
                     do
                     {
                         SubItemToken token30 = ProtoReader.StartSubItem(source);
-                        Protos.Node tmp30 = Read((Protos.Node)null, source);
+                        Protos.Node item = Read((Protos.Node)null, source);
                         ProtoReader.EndSubItem(token30, source);
-                        _tmp2.Add(tmp30);
+                        node.Add(item);
                     } while (source.TryReadFieldHeader(_fieldNumber30));
                     continue;
 
@@ -469,18 +465,18 @@ public sealed partial class GameSerializer : TypeModel
 			{
                 case 1:
                     if(instance==null){instance = new Protos.PVESquadRequest();ProtoReader.NoteObject(instance, source);}
-                    var tmp00 = source.ReadString();
-                    if(tmp00 != null){instance.MapId = tmp00;}
+                    var mapId = source.ReadString();
+                    if(mapId != null){instance.MapId = mapId;}
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PVESquadRequest();ProtoReader.NoteObject(instance, source);}
-                    int tmp1 = source.ReadInt32();
-                    instance.Step = tmp1;
+                    int step = source.ReadInt32();
+                    instance.Step = step;
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PVESquadRequest();ProtoReader.NoteObject(instance, source);}
-                    var tmp20 = source.ReadString();
-                    if(tmp20 != null){instance.EventId = tmp20;}
+                    var eventId = source.ReadString();
+                    if(eventId != null){instance.EventId = eventId;}
                     continue;
 
             }
@@ -510,11 +506,10 @@ public sealed partial class GameSerializer : TypeModel
             ProtoWriter.EndSubItem(token, dest);
         }
 
-        List<Protos.Unit> __key3 = instance.Unit;
-        if (__key3 != null)
+        List<Protos.Unit> unit = instance.Unit;
+        if (unit != null)
         {
-            List<Protos.Unit> _sequence3 = __key3;
-            foreach (Protos.Unit group in _sequence3)
+            foreach (Protos.Unit group in unit)
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
                 SubItemToken token0 = ProtoWriter.StartSubItem(group, dest);
@@ -523,11 +518,10 @@ public sealed partial class GameSerializer : TypeModel
             }
         }
 
-        List<Protos.Difficulty> __key4 = instance.RelativeDifficulty;
-        if (__key4 != null)
+        List<Protos.Difficulty> relativeDifficulty = instance.RelativeDifficulty;
+        if (relativeDifficulty != null)
         {
-            List<Protos.Difficulty> _sequence4 = __key4;
-            foreach (Protos.Difficulty group0 in _sequence4)
+            foreach (Protos.Difficulty group0 in relativeDifficulty)
             {
                 // Each difficulty is written unpacked, one varint per value.
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
@@ -551,11 +545,10 @@ public sealed partial class GameSerializer : TypeModel
             }
         }
 
-        List<Protos.UnitBattleData> __key5 = instance.UnitBattleData;
-        if (__key5 != null)
+        List<Protos.UnitBattleData> unitBattleData = instance.UnitBattleData;
+        if (unitBattleData != null)
         {
-            List<Protos.UnitBattleData> _sequence5 = __key5;
-            foreach (Protos.UnitBattleData group1 in _sequence5)
+            foreach (Protos.UnitBattleData group1 in unitBattleData)
             {
                 ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
                 SubItemToken token2 = ProtoWriter.StartSubItem(group1, dest);
@@ -580,32 +573,32 @@ public sealed partial class GameSerializer : TypeModel
                 case 2:
                     if(instance==null){instance = new Protos.PVESquadResponse();ProtoReader.NoteObject(instance, source);}
                     SubItemToken token00 = ProtoReader.StartSubItem(source);
-                    Protos.Squad tmp00 = Read(instance.Squad, source);
+                    Protos.Squad squad = Read(instance.Squad, source);
                     ProtoReader.EndSubItem(token00, source);
-                    if(tmp00!=null)instance.Squad = tmp00;
+                    if(squad!=null)instance.Squad = squad;
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PVESquadResponse();ProtoReader.NoteObject(instance, source);}
-                    List<Protos.Unit> _tmp30 = instance.Unit;
-                    if (_tmp30 == null)
+                    List<Protos.Unit> unit = instance.Unit;
+                    if (unit == null)
                     {
-                        _tmp30 = new List<Protos.Unit>();
+                        unit = new List<Protos.Unit>();
                     }
                     int _fieldNumber30 = source.FieldNumber;
                     do
                     {
                         SubItemToken token30 = ProtoReader.StartSubItem(source);
-                        Protos.Unit tmp30 = Read((Protos.Unit)null, source);
+                        Protos.Unit item = Read((Protos.Unit)null, source);
                         ProtoReader.EndSubItem(token30, source);
-                        _tmp30.Add(tmp30);
+                        unit.Add(item);
                     } while (source.TryReadFieldHeader(_fieldNumber30));
                     continue;
                 case 4:
                     if(instance==null){instance = new Protos.PVESquadResponse();ProtoReader.NoteObject(instance, source);}
-                    List<Protos.Difficulty> _tmp40 = instance.RelativeDifficulty;
-                    if (_tmp40 == null)
+                    List<Protos.Difficulty> relativeDifficulty = instance.RelativeDifficulty;
+                    if (relativeDifficulty == null)
                     {
-                        _tmp40 = new List<Protos.Difficulty>();
+                        relativeDifficulty = new List<Protos.Difficulty>();
                     }
                     if (wireType != WireType.String)
                     {
@@ -618,9 +611,9 @@ public sealed partial class GameSerializer : TypeModel
                             // throws rather than being kept as an unnamed enum value.
                             switch (valueToken)
                             {
-                                case 0: _tmp40.Add(Protos.Difficulty.EASY); break;
-                                case 1: _tmp40.Add(Protos.Difficulty.MEDIUM); break;
-                                case 2: _tmp40.Add(Protos.Difficulty.HARD); break;
+                                case 0: relativeDifficulty.Add(Protos.Difficulty.EASY); break;
+                                case 1: relativeDifficulty.Add(Protos.Difficulty.MEDIUM); break;
+                                case 2: relativeDifficulty.Add(Protos.Difficulty.HARD); break;
                                 default: source.ThrowEnumException(typeof(Protos.Difficulty), valueToken); break;
                             }
                             #pragma warning restore
@@ -637,9 +630,9 @@ public sealed partial class GameSerializer : TypeModel
                             // unknown number.
                             switch (valueToken0)
                             {
-                                case 0: _tmp40.Add(Protos.Difficulty.EASY); break;
-                                case 1: _tmp40.Add(Protos.Difficulty.MEDIUM); break;
-                                case 2: _tmp40.Add(Protos.Difficulty.HARD); break;
+                                case 0: relativeDifficulty.Add(Protos.Difficulty.EASY); break;
+                                case 1: relativeDifficulty.Add(Protos.Difficulty.MEDIUM); break;
+                                case 2: relativeDifficulty.Add(Protos.Difficulty.HARD); break;
                                 default: source.ThrowEnumException(typeof(Protos.Difficulty), valueToken0); break;
                             }
                             #pragma warning restore
@@ -649,18 +642,18 @@ public sealed partial class GameSerializer : TypeModel
                     continue;
                 case 5:
                     if(instance==null){instance = new Protos.PVESquadResponse();ProtoReader.NoteObject(instance, source);}
-                    List<Protos.UnitBattleData> _tmp50 = instance.UnitBattleData;
-                    if (_tmp50 == null)
+                    List<Protos.UnitBattleData> unitBattleData = instance.UnitBattleData;
+                    if (unitBattleData == null)
                     {
-                        _tmp50 = new List<Protos.UnitBattleData>();
+                        unitBattleData = new List<Protos.UnitBattleData>();
                     }
                     int _fieldNumber50 = source.FieldNumber;
                     do
                     {
                         SubItemToken token50 = ProtoReader.StartSubItem(source);
-                        Protos.UnitBattleData tmp50 = Read((Protos.UnitBattleData)null, source);
+                        Protos.UnitBattleData item = Read((Protos.UnitBattleData)null, source);
                         ProtoReader.EndSubItem(token50, source);
-                        _tmp50.Add(tmp50);
+                        unitBattleData.Add(item);
                     } while (source.TryReadFieldHeader(_fieldNumber50));
                     continue;
 
@@ -683,11 +676,10 @@ public sealed partial class GameSerializer : TypeModel
         #pragma warning restore CS0252
         // Map statuses are written before the current step. The reader does not depend on this
         // order.
-        List<Protos.MapStatus> __key1 = instance.MapStatus;
-        if (__key1 != null)
+        List<Protos.MapStatus> mapStatus = instance.MapStatus;
+        if (mapStatus != null)
         {
-            List<Protos.MapStatus> _sequence1 = __key1;
-            foreach (Protos.MapStatus group in _sequence1)
+            foreach (Protos.MapStatus group in mapStatus)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
                 SubItemToken token = ProtoWriter.StartSubItem(group, dest);
@@ -719,24 +711,24 @@ public sealed partial class GameSerializer : TypeModel
 			{
                 case 1:
                     if(instance==null){instance = new Protos.PVEStatus();ProtoReader.NoteObject(instance, source);}
-                    List<Protos.MapStatus> _tmp0 = instance.MapStatus;
-                    if (_tmp0 == null)
+                    List<Protos.MapStatus> mapStatus = instance.MapStatus;
+                    if (mapStatus == null)
                     {
-                        _tmp0 = new List<Protos.MapStatus>();
+                        mapStatus = new List<Protos.MapStatus>();
                     }
                     int _fieldNumber00 = source.FieldNumber;
                     do
                     {
                         SubItemToken token00 = ProtoReader.StartSubItem(source);
-                        Protos.MapStatus tmp00 = Read((Protos.MapStatus)null, source);
+                        Protos.MapStatus item = Read((Protos.MapStatus)null, source);
                         ProtoReader.EndSubItem(token00, source);
-                        _tmp0.Add(tmp00);
+                        mapStatus.Add(item);
                     } while (source.TryReadFieldHeader(_fieldNumber00));
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PVEStatus();ProtoReader.NoteObject(instance, source);}
-                    int tmp1 = source.ReadInt32();
-                    instance.CurrentMapStep = tmp1;
+                    int currentMapStep = source.ReadInt32();
+                    instance.CurrentMapStep = currentMapStep;
                     continue;
 
             }

@@ -10,111 +10,111 @@ if(obj.GetType()!=typeof(Protos.UnitDef)){ThrowUnexpectedSubtype(typeof(Protos.U
 // Each scalar is written only when it is non-zero. A missing field therefore reads back as the
 // object's own default. A negative int32 is still written as a full varint; for example, -1 takes
 // 10 bytes.
-int num = obj.Id;
-if(num!=0)
+int id = obj.Id;
+if(id!=0)
 {
 ProtoWriter.WriteFieldHeader(1,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num,dest);
+ProtoWriter.WriteInt32(id,dest);
 }
-string s = obj.Name;
-if(s == null || s == "") {}
+string name = obj.Name;
+if(name == null || name == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(2,WireType.String,dest);
-ProtoWriter.WriteString(s,dest);
+ProtoWriter.WriteString(name,dest);
 }
-int num2 = obj.Rarity;
-if(num2!=0)
+int rarity = obj.Rarity;
+if(rarity!=0)
 {
 ProtoWriter.WriteFieldHeader(3,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num2,dest);
+ProtoWriter.WriteInt32(rarity,dest);
 }
-string s2 = obj.ThumbImage;
-if(s2 == null || s2 == "") {}
+string thumbImage = obj.ThumbImage;
+if(thumbImage == null || thumbImage == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(4,WireType.String,dest);
-ProtoWriter.WriteString(s2,dest);
+ProtoWriter.WriteString(thumbImage,dest);
 }
-string s3 = obj.UnitPrefab;
-if(s3 == null || s3 == "") {}
+string unitPrefab = obj.UnitPrefab;
+if(unitPrefab == null || unitPrefab == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(5,WireType.String,dest);
-ProtoWriter.WriteString(s3,dest);
+ProtoWriter.WriteString(unitPrefab,dest);
 }
-int num3 = obj.PromotionLevel;
-if(num3!=0)
+int promotionLevel = obj.PromotionLevel;
+if(promotionLevel!=0)
 {
 ProtoWriter.WriteFieldHeader(6,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num3,dest);
+ProtoWriter.WriteInt32(promotionLevel,dest);
 }
-int num4 = obj.MaxPromotionLevel;
-if(num4!=0)
+int maxPromotionLevel = obj.MaxPromotionLevel;
+if(maxPromotionLevel!=0)
 {
 ProtoWriter.WriteFieldHeader(7,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num4,dest);
+ProtoWriter.WriteInt32(maxPromotionLevel,dest);
 }
-int num5 = obj.PromoteTo;
-if(num5!=0)
+int promoteTo = obj.PromoteTo;
+if(promoteTo!=0)
 {
 ProtoWriter.WriteFieldHeader(8,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num5,dest);
+ProtoWriter.WriteInt32(promoteTo,dest);
 }
-int num6 = obj.PromoteGroup;
-if(num6!=0)
+int promoteGroup = obj.PromoteGroup;
+if(promoteGroup!=0)
 {
 ProtoWriter.WriteFieldHeader(9,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num6,dest);
+ProtoWriter.WriteInt32(promoteGroup,dest);
 }
-int num7 = obj.MaxLevel;
-if(num7!=0)
+int maxLevel = obj.MaxLevel;
+if(maxLevel!=0)
 {
 ProtoWriter.WriteFieldHeader(10,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num7,dest);
+ProtoWriter.WriteInt32(maxLevel,dest);
 }
-int num8 = obj.BaseHealth;
-if(num8!=0)
+int baseHealth = obj.BaseHealth;
+if(baseHealth!=0)
 {
 ProtoWriter.WriteFieldHeader(11,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num8,dest);
+ProtoWriter.WriteInt32(baseHealth,dest);
 }
-int num9 = obj.BasePower;
-if(num9!=0)
+int basePower = obj.BasePower;
+if(basePower!=0)
 {
 ProtoWriter.WriteFieldHeader(12,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num9,dest);
+ProtoWriter.WriteInt32(basePower,dest);
 }
-int num10 = obj.MaxTrainingLevel;
-if(num10!=0)
+int maxTrainingLevel = obj.MaxTrainingLevel;
+if(maxTrainingLevel!=0)
 {
 ProtoWriter.WriteFieldHeader(13,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num10,dest);
+ProtoWriter.WriteInt32(maxTrainingLevel,dest);
 }
-int num11 = obj.TrainingXpWorth;
-if(num11!=0)
+int trainingXpWorth = obj.TrainingXpWorth;
+if(trainingXpWorth!=0)
 {
 ProtoWriter.WriteFieldHeader(14,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num11,dest);
+ProtoWriter.WriteInt32(trainingXpWorth,dest);
 }
-string s4 = obj.AbilityDescription;
-if(s4 == null || s4 == "") {}
+string abilityDescription = obj.AbilityDescription;
+if(abilityDescription == null || abilityDescription == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(15,WireType.String,dest);
-ProtoWriter.WriteString(s4,dest);
+ProtoWriter.WriteString(abilityDescription,dest);
 }
-bool flag = obj.Giant;
-if(flag)
+bool giant = obj.Giant;
+if(giant)
 {
 ProtoWriter.WriteFieldHeader(16,WireType.Variant,dest);
-ProtoWriter.WriteBoolean(flag,dest);
+ProtoWriter.WriteBoolean(giant,dest);
 }
-int num12 = obj.Role;
-if(num12!=0)
+int role = obj.Role;
+if(role!=0)
 {
 ProtoWriter.WriteFieldHeader(17,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num12,dest);
+ProtoWriter.WriteInt32(role,dest);
 }
 // Defend is treated as the default and is never written. A reader therefore only sees Defend
 // through its own default value, not from the stream.
@@ -139,11 +139,11 @@ ProtoWriter.ThrowEnumException(dest,initiative);
 break;
 }
 }
-int num14 = obj.Faction;
-if(num14!=0)
+int faction = obj.Faction;
+if(faction!=0)
 {
 ProtoWriter.WriteFieldHeader(19,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num14,dest);
+ProtoWriter.WriteInt32(faction,dest);
 }
 float single = obj.FactionFormationBonus;
 // NaN is written, because NaN != 0 is true. Negative zero compares equal to 0, so it is skipped
@@ -153,42 +153,41 @@ if(single!=0)
 ProtoWriter.WriteFieldHeader(20,WireType.Fixed32,dest);
 ProtoWriter.WriteSingle(single,dest);
 }
-string s5 = obj.BasePrefab;
-if(s5 == null || s5 == "") {}
+string basePrefab = obj.BasePrefab;
+if(basePrefab == null || basePrefab == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(21,WireType.String,dest);
-ProtoWriter.WriteString(s5,dest);
+ProtoWriter.WriteString(basePrefab,dest);
 }
-string s6 = obj.FactionPrefab;
-if(s6 == null || s6 == "") {}
+string factionPrefab = obj.FactionPrefab;
+if(factionPrefab == null || factionPrefab == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(22,WireType.String,dest);
-ProtoWriter.WriteString(s6,dest);
+ProtoWriter.WriteString(factionPrefab,dest);
 }
-bool flag2 = obj.Obtainable;
-if(flag2)
+bool obtainable = obj.Obtainable;
+if(obtainable)
 {
 ProtoWriter.WriteFieldHeader(23,WireType.Variant,dest);
-ProtoWriter.WriteBoolean(flag2,dest);
+ProtoWriter.WriteBoolean(obtainable,dest);
 }
 // Each element is written as its own field 24 entry, so the order of the list is the order on the
 // wire. An empty list writes nothing, which is the same as a null list.
 System.Collections.Generic.List<string> Specialty = obj.Specialty;
 if(Specialty != null)
 {
-System.Collections.Generic.List<string> list2 = Specialty;
 int i = 0;
 // The count is taken once before the loop, so the loop writes exactly the elements that were
 // present when it started.
-int count = list2.Count;
+int count = Specialty.Count;
 while(i < count)
 {
-string s7 = list2[i];
+string item = Specialty[i];
 {
 ProtoWriter.WriteFieldHeader(24,WireType.String,dest);
-ProtoWriter.WriteString(s7,dest);
+ProtoWriter.WriteString(item,dest);
 i++;
 }
 }
@@ -196,62 +195,61 @@ i++;
 System.Collections.Generic.List<string> Group = obj.Group;
 if(Group != null)
 {
-System.Collections.Generic.List<string> list4 = Group;
 int j = 0;
-int count2 = list4.Count;
+int count2 = Group.Count;
 while(j < count2)
 {
-string s8 = list4[j];
+string item = Group[j];
 {
 ProtoWriter.WriteFieldHeader(25,WireType.String,dest);
-ProtoWriter.WriteString(s8,dest);
+ProtoWriter.WriteString(item,dest);
 j++;
 }
 }
 }
 // Written as a 64-bit varint, so the reader must use ReadInt64 for field 26 or the value will be
 // truncated.
-long num15 = obj.ObtainableTime;
-if(num15!=0)
+long obtainableTime = obj.ObtainableTime;
+if(obtainableTime!=0)
 {
 ProtoWriter.WriteFieldHeader(26,WireType.Variant,dest);
-ProtoWriter.WriteInt64(num15,dest);
+ProtoWriter.WriteInt64(obtainableTime,dest);
 }
-string s9 = obj.LoreKey;
-if(s9 == null || s9 == "") {}
+string loreKey = obj.LoreKey;
+if(loreKey == null || loreKey == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(27,WireType.String,dest);
-ProtoWriter.WriteString(s9,dest);
+ProtoWriter.WriteString(loreKey,dest);
 }
 // Field 28 is skipped in both directions. On read it falls through to extension data, so its bytes
 // survive a round trip without being interpreted.
-string s10 = obj.TargetWeightDescriptionKey;
-if(s10 == null || s10 == "") {}
+string targetWeightDescriptionKey = obj.TargetWeightDescriptionKey;
+if(targetWeightDescriptionKey == null || targetWeightDescriptionKey == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(29,WireType.String,dest);
-ProtoWriter.WriteString(s10,dest);
+ProtoWriter.WriteString(targetWeightDescriptionKey,dest);
 }
-string s11 = obj.EquippedRuneDescriptionKey;
-if(s11 == null || s11 == "") {}
+string equippedRuneDescriptionKey = obj.EquippedRuneDescriptionKey;
+if(equippedRuneDescriptionKey == null || equippedRuneDescriptionKey == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(30,WireType.String,dest);
-ProtoWriter.WriteString(s11,dest);
+ProtoWriter.WriteString(equippedRuneDescriptionKey,dest);
 }
-int num16 = obj.AbilityUnitTarget;
-if(num16!=0)
+int abilityUnitTarget = obj.AbilityUnitTarget;
+if(abilityUnitTarget!=0)
 {
 ProtoWriter.WriteFieldHeader(31,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num16,dest);
+ProtoWriter.WriteInt32(abilityUnitTarget,dest);
 }
-string s12 = obj.ConsumeLevelTableRef;
-if(s12 == null || s12 == "") {}
+string consumeLevelTableRef = obj.ConsumeLevelTableRef;
+if(consumeLevelTableRef == null || consumeLevelTableRef == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(32,WireType.String,dest);
-ProtoWriter.WriteString(s12,dest);
+ProtoWriter.WriteString(consumeLevelTableRef,dest);
 }
 float single2 = obj.ConsumeXpWorthMultipler;
 if(single2!=0)
@@ -259,99 +257,98 @@ if(single2!=0)
 ProtoWriter.WriteFieldHeader(33,WireType.Fixed32,dest);
 ProtoWriter.WriteSingle(single2,dest);
 }
-string s13 = obj.ConsumeProgressionTableRef;
-if(s13 == null || s13 == "") {}
+string consumeProgressionTableRef = obj.ConsumeProgressionTableRef;
+if(consumeProgressionTableRef == null || consumeProgressionTableRef == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(34,WireType.String,dest);
-ProtoWriter.WriteString(s13,dest);
+ProtoWriter.WriteString(consumeProgressionTableRef,dest);
 }
-string s14 = obj.Archetype;
-if(s14 == null || s14 == "") {}
+string archetype = obj.Archetype;
+if(archetype == null || archetype == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(35,WireType.String,dest);
-ProtoWriter.WriteString(s14,dest);
+ProtoWriter.WriteString(archetype,dest);
 }
-string s15 = obj.LevelTableRef;
-if(s15 == null || s15 == "") {}
+string levelTableRef = obj.LevelTableRef;
+if(levelTableRef == null || levelTableRef == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(36,WireType.String,dest);
-ProtoWriter.WriteString(s15,dest);
+ProtoWriter.WriteString(levelTableRef,dest);
 }
-int num17 = obj.LevelChangeHealth;
-if(num17!=0)
+int levelChangeHealth = obj.LevelChangeHealth;
+if(levelChangeHealth!=0)
 {
 ProtoWriter.WriteFieldHeader(37,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num17,dest);
+ProtoWriter.WriteInt32(levelChangeHealth,dest);
 }
-int num18 = obj.LevelChangePower;
-if(num18!=0)
+int levelChangePower = obj.LevelChangePower;
+if(levelChangePower!=0)
 {
 ProtoWriter.WriteFieldHeader(38,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num18,dest);
+ProtoWriter.WriteInt32(levelChangePower,dest);
 }
-string s16 = obj.StatCardHeader;
-if(s16 == null || s16 == "") {}
+string statCardHeader = obj.StatCardHeader;
+if(statCardHeader == null || statCardHeader == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(39,WireType.String,dest);
-ProtoWriter.WriteString(s16,dest);
+ProtoWriter.WriteString(statCardHeader,dest);
 }
-string s17 = obj.ConsumeGroup;
-if(s17 == null || s17 == "") {}
+string consumeGroup = obj.ConsumeGroup;
+if(consumeGroup == null || consumeGroup == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(40,WireType.String,dest);
-ProtoWriter.WriteString(s17,dest);
+ProtoWriter.WriteString(consumeGroup,dest);
 }
-int num19 = obj.ConsumePriority;
-if(num19!=0)
+int consumePriority = obj.ConsumePriority;
+if(consumePriority!=0)
 {
 ProtoWriter.WriteFieldHeader(41,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num19,dest);
+ProtoWriter.WriteInt32(consumePriority,dest);
 }
-int num20 = obj.NumGearSlots;
-if(num20!=0)
+int numGearSlots = obj.NumGearSlots;
+if(numGearSlots!=0)
 {
 ProtoWriter.WriteFieldHeader(42,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num20,dest);
+ProtoWriter.WriteInt32(numGearSlots,dest);
 }
-int num21 = obj.StarCount;
-if(num21!=0)
+int starCount = obj.StarCount;
+if(starCount!=0)
 {
 ProtoWriter.WriteFieldHeader(43,WireType.Variant,dest);
-ProtoWriter.WriteInt32(num21,dest);
+ProtoWriter.WriteInt32(starCount,dest);
 }
-string s18 = obj.EvoUpgradeId;
-if(s18 == null || s18 == "") {}
+string evoUpgradeId = obj.EvoUpgradeId;
+if(evoUpgradeId == null || evoUpgradeId == "") {}
 else
 {
 ProtoWriter.WriteFieldHeader(44,WireType.String,dest);
-ProtoWriter.WriteString(s18,dest);
+ProtoWriter.WriteString(evoUpgradeId,dest);
 }
 System.Collections.Generic.List<string> Tag = obj.Tag;
 if(Tag != null)
 {
-System.Collections.Generic.List<string> list6 = Tag;
 int k = 0;
-int count3 = list6.Count;
+int count3 = Tag.Count;
 while(k < count3)
 {
-string s19 = list6[k];
+string item = Tag[k];
 {
 ProtoWriter.WriteFieldHeader(45,WireType.String,dest);
-ProtoWriter.WriteString(s19,dest);
+ProtoWriter.WriteString(item,dest);
 k++;
 }
 }
 }
-bool flag3 = obj.NoGear;
-if(flag3)
+bool noGear = obj.NoGear;
+if(noGear)
 {
 ProtoWriter.WriteFieldHeader(46,WireType.Variant,dest);
-ProtoWriter.WriteBoolean(flag3,dest);
+ProtoWriter.WriteBoolean(noGear,dest);
 }
 // Unknown fields kept from an earlier read are written last, after all known fields, so they are
 // not lost on re-serialization.
@@ -478,13 +475,13 @@ source.AppendExtensionData(obj);
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef2 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef2,source);obj = unitDef2;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.NoGear = source.ReadBoolean();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef3 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef3,source);obj = unitDef3;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 System.Collections.Generic.List<string> tags = obj.Tag;
 if(tags == null)
 {
@@ -492,232 +489,232 @@ tags = new System.Collections.Generic.List<string>();
 }
 // Each repeated field consumes every immediately following header with the same number, one string
 // per entry. A later, non-adjacent run of the same field re-enters this branch.
-int num2 = source.FieldNumber;
+int fieldNumber = source.FieldNumber;
 do
 {
 string val3 = source.ReadString();
 tags.Add(val3);
 }
-while (source.TryReadFieldHeader(num2));
+while (source.TryReadFieldHeader(fieldNumber));
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef5 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef5,source);obj = unitDef5;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 // A null result leaves the current value in place, so a default set on the object survives.
-string text = source.ReadString();
-if(text!=null){
-obj.EvoUpgradeId = text;
+string evoUpgradeId = source.ReadString();
+if(evoUpgradeId!=null){
+obj.EvoUpgradeId = evoUpgradeId;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef6 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef6,source);obj = unitDef6;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.StarCount = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef7 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef7,source);obj = unitDef7;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.NumGearSlots = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef8 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef8,source);obj = unitDef8;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.ConsumePriority = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef9 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef9,source);obj = unitDef9;}
-string text2 = source.ReadString();
-if(text2!=null){
-obj.ConsumeGroup = text2;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string consumeGroup = source.ReadString();
+if(consumeGroup!=null){
+obj.ConsumeGroup = consumeGroup;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef10 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef10,source);obj = unitDef10;}
-string text3 = source.ReadString();
-if(text3!=null){
-obj.StatCardHeader = text3;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string statCardHeader = source.ReadString();
+if(statCardHeader!=null){
+obj.StatCardHeader = statCardHeader;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef11 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef11,source);obj = unitDef11;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.LevelChangePower = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef12 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef12,source);obj = unitDef12;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.LevelChangeHealth = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef13 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef13,source);obj = unitDef13;}
-string text4 = source.ReadString();
-if(text4!=null){
-obj.LevelTableRef = text4;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string levelTableRef = source.ReadString();
+if(levelTableRef!=null){
+obj.LevelTableRef = levelTableRef;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef14 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef14,source);obj = unitDef14;}
-string text5 = source.ReadString();
-if(text5!=null){
-obj.Archetype = text5;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string archetype = source.ReadString();
+if(archetype!=null){
+obj.Archetype = archetype;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef15 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef15,source);obj = unitDef15;}
-string text6 = source.ReadString();
-if(text6!=null){
-obj.ConsumeProgressionTableRef = text6;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string consumeProgressionTableRef = source.ReadString();
+if(consumeProgressionTableRef!=null){
+obj.ConsumeProgressionTableRef = consumeProgressionTableRef;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef16 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef16,source);obj = unitDef16;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 // Read as a Fixed32 single, matching the 4-byte Fixed32 write for field 33.
 obj.ConsumeXpWorthMultipler = source.ReadSingle();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef17 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef17,source);obj = unitDef17;}
-string text7 = source.ReadString();
-if(text7!=null){
-obj.ConsumeLevelTableRef = text7;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string consumeLevelTableRef = source.ReadString();
+if(consumeLevelTableRef!=null){
+obj.ConsumeLevelTableRef = consumeLevelTableRef;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef18 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef18,source);obj = unitDef18;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.AbilityUnitTarget = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef19 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef19,source);obj = unitDef19;}
-string text8 = source.ReadString();
-if(text8!=null){
-obj.EquippedRuneDescriptionKey = text8;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string equippedRuneDescriptionKey = source.ReadString();
+if(equippedRuneDescriptionKey!=null){
+obj.EquippedRuneDescriptionKey = equippedRuneDescriptionKey;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef20 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef20,source);obj = unitDef20;}
-string text9 = source.ReadString();
-if(text9!=null){
-obj.TargetWeightDescriptionKey = text9;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string targetWeightDescriptionKey = source.ReadString();
+if(targetWeightDescriptionKey!=null){
+obj.TargetWeightDescriptionKey = targetWeightDescriptionKey;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef21 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef21,source);obj = unitDef21;}
-string text10 = source.ReadString();
-if(text10!=null){
-obj.LoreKey = text10;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string loreKey = source.ReadString();
+if(loreKey!=null){
+obj.LoreKey = loreKey;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef22 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef22,source);obj = unitDef22;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.ObtainableTime = source.ReadInt64();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef23 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef23,source);obj = unitDef23;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 System.Collections.Generic.List<string> groups = obj.Group;
 if(groups == null)
 {
 groups = new System.Collections.Generic.List<string>();
 }
-int num3 = source.FieldNumber;
+int fieldNumber = source.FieldNumber;
 do
 {
 string val5 = source.ReadString();
 groups.Add(val5);
 }
-while (source.TryReadFieldHeader(num3));
+while (source.TryReadFieldHeader(fieldNumber));
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef25 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef25,source);obj = unitDef25;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 System.Collections.Generic.List<string> specialties = obj.Specialty;
 if(specialties == null)
 {
 specialties = new System.Collections.Generic.List<string>();
 }
-int num4 = source.FieldNumber;
+int fieldNumber = source.FieldNumber;
 do
 {
 string val7 = source.ReadString();
 specialties.Add(val7);
 }
-while (source.TryReadFieldHeader(num4));
+while (source.TryReadFieldHeader(fieldNumber));
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef27 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef27,source);obj = unitDef27;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.Obtainable = source.ReadBoolean();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef28 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef28,source);obj = unitDef28;}
-string text11 = source.ReadString();
-if(text11!=null){
-obj.FactionPrefab = text11;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string factionPrefab = source.ReadString();
+if(factionPrefab!=null){
+obj.FactionPrefab = factionPrefab;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef29 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef29,source);obj = unitDef29;}
-string text12 = source.ReadString();
-if(text12!=null){
-obj.BasePrefab = text12;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string basePrefab = source.ReadString();
+if(basePrefab!=null){
+obj.BasePrefab = basePrefab;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef30 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef30,source);obj = unitDef30;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.FactionFormationBonus = source.ReadSingle();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef31 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef31,source);obj = unitDef31;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.Faction = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef32 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef32,source);obj = unitDef32;}
-int num5 = source.ReadInt32();
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+int wireValue = source.ReadInt32();
 // Only 0, 1 and 2 are accepted. Any other number throws instead of storing an out-of-range enum
 // value.
-switch(num5)
+switch(wireValue)
 {
 case 0:
 val = Protos.Initiative.Attack;
@@ -729,7 +726,7 @@ case 2:
 val = Protos.Initiative.Support;
 break;
 default:
-source.ThrowEnumException(typeof(Protos.Initiative),num5);
+source.ThrowEnumException(typeof(Protos.Initiative),wireValue);
 break;
 }
 obj.Initiative = val;
@@ -737,115 +734,115 @@ obj.Initiative = val;
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef33 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef33,source);obj = unitDef33;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.Role = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef35 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef35,source);obj = unitDef35;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.Giant = source.ReadBoolean();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef34 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef34,source);obj = unitDef34;}
-string text13 = source.ReadString();
-if(text13!=null){
-obj.AbilityDescription = text13;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string abilityDescription = source.ReadString();
+if(abilityDescription!=null){
+obj.AbilityDescription = abilityDescription;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef36 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef36,source);obj = unitDef36;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.TrainingXpWorth = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef37 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef37,source);obj = unitDef37;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.MaxTrainingLevel = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef38 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef38,source);obj = unitDef38;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.BasePower = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef39 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef39,source);obj = unitDef39;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.BaseHealth = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef40 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef40,source);obj = unitDef40;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.MaxLevel = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef41 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef41,source);obj = unitDef41;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.PromoteGroup = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef42 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef42,source);obj = unitDef42;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.PromoteTo = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef43 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef43,source);obj = unitDef43;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.MaxPromotionLevel = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef44 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef44,source);obj = unitDef44;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.PromotionLevel = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef45 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef45,source);obj = unitDef45;}
-string text14 = source.ReadString();
-if(text14!=null){
-obj.UnitPrefab = text14;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string unitPrefab = source.ReadString();
+if(unitPrefab!=null){
+obj.UnitPrefab = unitPrefab;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef46 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef46,source);obj = unitDef46;}
-string text15 = source.ReadString();
-if(text15!=null){
-obj.ThumbImage = text15;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string thumbImage = source.ReadString();
+if(thumbImage!=null){
+obj.ThumbImage = thumbImage;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef47 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef47,source);obj = unitDef47;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.Rarity = source.ReadInt32();
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef48 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef48,source);obj = unitDef48;}
-string text16 = source.ReadString();
-if(text16!=null){
-obj.Name = text16;
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
+string name = source.ReadString();
+if(name!=null){
+obj.Name = name;
 }
 }
 }
 else
 {
-if(obj == null){Protos.UnitDef unitDef49 = new Protos.UnitDef();ProtoReader.NoteObject(unitDef49,source);obj = unitDef49;}
+if(obj == null){Protos.UnitDef created = new Protos.UnitDef();ProtoReader.NoteObject(created,source);obj = created;}
 obj.Id = source.ReadInt32();
 }
 }
@@ -853,9 +850,9 @@ obj.Id = source.ReadInt32();
 // method never returns null.
 if (obj == null)
 {
-Protos.UnitDef unitDef50 = new Protos.UnitDef();
-ProtoReader.NoteObject(unitDef50, source);
-obj = unitDef50;
+Protos.UnitDef created = new Protos.UnitDef();
+ProtoReader.NoteObject(created, source);
+obj = created;
 }
 return obj;
 }
