@@ -83,12 +83,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj0 = obj;
                                 var __typed_val = reader.ReadString();
                                 // A null string leaves the current value alone. When an existing
                                 // obj is passed in, a merge keeps its earlier Text.
                                 if(__typed_val != null)
-                                    obj0.Text = __typed_val;
+                                    obj.Text = __typed_val;
                                 break;
                             }
                         case 2:
@@ -110,10 +109,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj1 = obj;
                                 var __typed_val0 = reader.ReadString();
                                 if(__typed_val0 != null)
-                                    obj1.PlayerName = __typed_val0;
+                                    obj.PlayerName = __typed_val0;
                                 break;
                             }
                         case 4:
@@ -135,7 +133,6 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj2 = obj;
                                 var new_val = reader.ReadInt32();
                                 // An unknown wire number throws rather than being kept as
                                 // extension data. Adding a rank on the sender side therefore
@@ -145,9 +142,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     default:
                                         reader.ThrowEnumException(typeof(global::Protos.GuildRank), new_val);
                                         break;
-                                    case 0: obj2.PlayerRank = global::Protos.GuildRank.RankNone; break;
-                                    case 1: obj2.PlayerRank = global::Protos.GuildRank.Member; break;
-                                    case 2: obj2.PlayerRank = global::Protos.GuildRank.Leader; break;
+                                    case 0: obj.PlayerRank = global::Protos.GuildRank.RankNone; break;
+                                    case 1: obj.PlayerRank = global::Protos.GuildRank.Member; break;
+                                    case 2: obj.PlayerRank = global::Protos.GuildRank.Leader; break;
                                 }
                                 break;
                             }
@@ -431,10 +428,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj0 = obj;
                                 var __typed_val = reader.ReadString();
                                 if(__typed_val != null)
-                                    obj0.Email = __typed_val;
+                                    obj.Email = __typed_val;
                                 break;
                             }
                         case 2:
@@ -445,10 +441,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj1 = obj;
                                 var __typed_val0 = reader.ReadString();
                                 if(__typed_val0 != null)
-                                    obj1.Description = __typed_val0;
+                                    obj.Description = __typed_val0;
                                 break;
                             }
                         case 3:
@@ -459,20 +454,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj2 = obj;
                                 // The existing ClientSpecs is passed in, so a repeated field 3
                                 // merges into the same instance instead of replacing it.
-                                var obj3 = obj.ClientSpecs;
+                                var clientSpecs = obj.ClientSpecs;
                                 // StartSubItem limits the nested Read to the sub-item's length.
                                 // EndSubItem then checks that exactly that many bytes were
                                 // consumed.
                                 var __typed_val1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                                var __newObj0 = Read(obj3, reader);
+                                var __newObj0 = Read(clientSpecs, reader);
                                 global::ProtoBuf.ProtoReader.EndSubItem(__typed_val1, reader);
                                 // The nested Read always returns an instance, so this branch
                                 // assigns ClientSpecs whenever field 3 is present.
                                 if(__newObj0 != null)
-                                    obj2.ClientSpecs = __newObj0;
+                                    obj.ClientSpecs = __newObj0;
                                 break;
                             }
                         case 4:
@@ -483,10 +477,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj4 = obj;
                                 var __typed_val2 = reader.ReadString();
                                 if(__typed_val2 != null)
-                                    obj4.IssueType = __typed_val2;
+                                    obj.IssueType = __typed_val2;
                                 break;
                             }
                         default:
@@ -801,10 +794,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj0 = obj;
                                 var __typed_val = reader.ReadString();
                                 if(__typed_val != null)
-                                    obj0.Type = __typed_val;
+                                    obj.Type = __typed_val;
                                 break;
                             }
                         case 2:
@@ -815,10 +807,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj1 = obj;
                                 var __typed_val0 = reader.ReadString();
                                 if(__typed_val0 != null)
-                                    obj1.Data = __typed_val0;
+                                    obj.Data = __typed_val0;
                                 break;
                             }
                         case 3:
@@ -832,13 +823,13 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                 // Elements are appended to any existing list. A merge into a
                                 // populated obj therefore concatenates the lists rather than
                                 // replacing them.
-                                var obj3 = obj.ListData;
-                                if (obj3 == null)
+                                var listData = obj.ListData;
+                                if (listData == null)
                                 {
                                     // This list is created but never assigned back to
                                     // obj.ListData. Elements read into it are reachable only if
                                     // ListData was already non-null.
-                                    obj3 = new global::System.Collections.Generic.List<string>();
+                                    listData = new global::System.Collections.Generic.List<string>();
                                 }
                                 // The field number is captured so that the loop consumes a
                                 // contiguous run of field 3 entries. A non-adjacent field 3
@@ -846,7 +837,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                 var __fieldNumber = reader.FieldNumber;
                                 do
                                 {
-                                    obj3.Add(reader.ReadString());
+                                    listData.Add(reader.ReadString());
                                 }
                                 while(reader.TryReadFieldHeader(__fieldNumber));
                                 break;
@@ -859,10 +850,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                                     obj = __newObj;
                                 }
-                                var obj4 = obj;
                                 var __typed_val1 = reader.ReadString();
                                 if(__typed_val1 != null)
-                                    obj4.Modifier = __typed_val1;
+                                    obj.Modifier = __typed_val1;
                                 break;
                             }
                         default:

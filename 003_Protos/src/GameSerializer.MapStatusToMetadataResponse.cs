@@ -146,112 +146,112 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         {
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.MatchedPlayer), instance.GetType());
         }
-        string val0 = instance.Id;
-        if(val0 != null && val0 != "")
+        string id = instance.Id;
+        if(id != null && id != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val0, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(id, dest);
         }
-        string val1 = instance.FullName;
-        if(val1 != null && val1 != "")
+        string fullName = instance.FullName;
+        if(fullName != null && fullName != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val1, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(fullName, dest);
         }
         // Integers are written as varints. For example, Xp = 300 becomes header 0x18 ((3 << 3) |
         // 0) followed by 0xAC 0x02. A negative Int32 takes ten bytes in this encoding.
-        int val2 = instance.Xp;
-        if(val2 != 0)
+        int xp = instance.Xp;
+        if(xp != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(xp, dest);
         }
-        int val3 = instance.Level;
-        if(val3 != 0)
+        int level = instance.Level;
+        if(level != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(level, dest);
         }
-        int val4 = instance.SquadXp;
-        if(val4 != 0)
+        int squadXp = instance.SquadXp;
+        if(squadXp != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(squadXp, dest);
         }
-        string val5 = instance.AvatarRef;
-        if(val5 != null && val5 != "")
+        string avatarRef = instance.AvatarRef;
+        if(avatarRef != null && avatarRef != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val5, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(avatarRef, dest);
         }
         // Sub-messages use the length-delimited wire type. For example, field 7 has header 0x3A
         // ((7 << 3) | 2). StartSubItem and EndSubItem frame the nested bytes with their length.
-        var val6 = instance.Squad;
-        if(val6 != null)
+        var squad = instance.Squad;
+        if(squad != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
-            var token = global::ProtoBuf.ProtoWriter.StartSubItem(val6, dest);
-            Write(val6, dest);
+            var token = global::ProtoBuf.ProtoWriter.StartSubItem(squad, dest);
+            Write(squad, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         // Each unit is written as its own field-8 entry, with no packing. A null list writes
         // nothing, and an empty list writes nothing either.
-        var list0 = instance.SquadUnit;
-        if(list0 != null)
+        var squadUnit = instance.SquadUnit;
+        if(squadUnit != null)
         {
-            foreach(var val7 in list0)
+            foreach(var item in squadUnit)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
-                var token = global::ProtoBuf.ProtoWriter.StartSubItem(val7, dest);
-                Write(val7, dest);
+                var token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        var val8 = instance.GuaranteedAward;
-        if(val8 != null)
+        var guaranteedAward = instance.GuaranteedAward;
+        if(guaranteedAward != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
-            var token = global::ProtoBuf.ProtoWriter.StartSubItem(val8, dest);
-            Write(val8, dest);
+            var token = global::ProtoBuf.ProtoWriter.StartSubItem(guaranteedAward, dest);
+            Write(guaranteedAward, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
-        int val9 = instance.TrophiesGain;
-        if(val9 != 0)
+        int trophiesGain = instance.TrophiesGain;
+        if(trophiesGain != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val9, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(trophiesGain, dest);
         }
-        int val10 = instance.TrophiesLoss;
-        if(val10 != 0)
+        int trophiesLoss = instance.TrophiesLoss;
+        if(trophiesLoss != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val10, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(trophiesLoss, dest);
         }
-        int val11 = instance.Trophies;
-        if(val11 != 0)
+        int trophies = instance.Trophies;
+        if(trophies != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val11, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(trophies, dest);
         }
         // Field 13 is never written here, and the reader has no case for it. Field 13 data from
         // elsewhere therefore ends up in extension data.
-        var list1 = instance.Rune;
-        if(list1 != null)
+        var rune = instance.Rune;
+        if(rune != null)
         {
-            foreach(var val12 in list1)
+            foreach(var item in rune)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, dest);
-                var token = global::ProtoBuf.ProtoWriter.StartSubItem(val12, dest);
-                Write(val12, dest);
+                var token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        var val13 = instance.GuildInfo;
-        if(val13 != null)
+        var guildInfo = instance.GuildInfo;
+        if(guildInfo != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, dest);
-            var token = global::ProtoBuf.ProtoWriter.StartSubItem(val13, dest);
-            Write(val13, dest);
+            var token = global::ProtoBuf.ProtoWriter.StartSubItem(guildInfo, dest);
+            Write(guildInfo, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         // Extension data goes after the known fields. It holds whatever unknown fields the last
@@ -336,10 +336,10 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     // The existing Squad is passed in, so a repeated field 7 merges into it
                     // instead of replacing it. It is assigned only when the nested Read returns a
                     // value.
-                    var val2 = instance.Squad;
+                    var squad = instance.Squad;
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var newVal = Read(val2, source);
+                        var newVal = Read(squad, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(newVal != null) instance.Squad = newVal;
                     }
@@ -353,15 +353,15 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // Each field-8 entry is read as a fresh Unit. Consecutive entries with the
                     // same field number are consumed by the loop below.
-                    var list0 = instance.SquadUnit;
-                    if(list0 == null) list0 = new global::System.Collections.Generic.List<global::Protos.Unit>();
+                    var squadUnit = instance.SquadUnit;
+                    if(squadUnit == null) squadUnit = new global::System.Collections.Generic.List<global::Protos.Unit>();
                     var token1 = source.FieldNumber;
                     do
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         var newVal = Read((global::Protos.Unit)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                        list0.Add(newVal);
+                        squadUnit.Add(newVal);
                     } while(source.TryReadFieldHeader(token1));
                     break;
                 case 9: // GuaranteedAward
@@ -372,10 +372,10 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = obj;
                     }
                     // GuaranteedAward merges into any existing value, like Squad above.
-                    var val3 = instance.GuaranteedAward;
+                    var guaranteedAward = instance.GuaranteedAward;
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var newVal = Read(val3, source);
+                        var newVal = Read(guaranteedAward, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(newVal != null) instance.GuaranteedAward = newVal;
                     }
@@ -416,15 +416,15 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // Rune entries are read the same way as SquadUnit. The loop keys on field
                     // number 14.
-                    var list1 = instance.Rune;
-                    if(list1 == null) list1 = new global::System.Collections.Generic.List<global::Protos.Rune>();
+                    var rune = instance.Rune;
+                    if(rune == null) rune = new global::System.Collections.Generic.List<global::Protos.Rune>();
                     var token2 = source.FieldNumber;
                     do
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         var newVal = Read((global::Protos.Rune)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                        list1.Add(newVal);
+                        rune.Add(newVal);
                     } while(source.TryReadFieldHeader(token2));
                     break;
                 case 15: // GuildInfo
@@ -435,10 +435,10 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = obj;
                     }
                     // GuildInfo merges into any existing value, like Squad.
-                    var val4 = instance.GuildInfo;
+                    var guildInfo = instance.GuildInfo;
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var newVal = Read(val4, source);
+                        var newVal = Read(guildInfo, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(newVal != null) instance.GuildInfo = newVal;
                     }
@@ -474,17 +474,17 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.MatchMakingRequest), instance.GetType());
         }
         // A null or empty id is omitted, and reads back as the type's default.
-        string val0 = instance.EnemyPlayerId;
-        if(val0 != null && val0 != "")
+        string enemyPlayerId = instance.EnemyPlayerId;
+        if(enemyPlayerId != null && enemyPlayerId != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val0, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(enemyPlayerId, dest);
         }
-        string val1 = instance.EventId;
-        if(val1 != null && val1 != "")
+        string eventId = instance.EventId;
+        if(eventId != null && eventId != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val1, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(eventId, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -550,37 +550,37 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         }
         // Player is serialized through the MatchedPlayer writer above, so that writer's exact-type
         // check applies to it as well.
-        var val0 = instance.Player;
-        if(val0 != null)
+        var player = instance.Player;
+        if(player != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            var token = global::ProtoBuf.ProtoWriter.StartSubItem(val0, dest);
-            Write(val0, dest);
+            var token = global::ProtoBuf.ProtoWriter.StartSubItem(player, dest);
+            Write(player, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         // Each entry is written as its own field-3 entry. Field 2 is never written.
-        var list0 = instance.UnitBattleData;
-        if(list0 != null)
+        var unitBattleData = instance.UnitBattleData;
+        if(unitBattleData != null)
         {
-            foreach(var val1 in list0)
+            foreach(var item in unitBattleData)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-                var token = global::ProtoBuf.ProtoWriter.StartSubItem(val1, dest);
-                Write(val1, dest);
+                var token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        int val2 = instance.CurrentGuildEventRank;
-        if(val2 != 0)
+        int currentGuildEventRank = instance.CurrentGuildEventRank;
+        if(currentGuildEventRank != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(currentGuildEventRank, dest);
         }
-        int val3 = instance.RemainingNexts;
-        if(val3 != 0)
+        int remainingNexts = instance.RemainingNexts;
+        if(remainingNexts != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(remainingNexts, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -602,10 +602,10 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = obj;
                     }
                     // An existing Player is merged with the incoming bytes rather than replaced.
-                    var val0 = instance.Player;
+                    var player = instance.Player;
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var newVal = Read(val0, source);
+                        var newVal = Read(player, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(newVal != null) instance.Player = newVal;
                     }
@@ -619,15 +619,15 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // Entries are read as fresh UnitBattleData objects. Consecutive field-3
                     // headers are read in one loop.
-                    var list0 = instance.UnitBattleData;
-                    if(list0 == null) list0 = new global::System.Collections.Generic.List<global::Protos.UnitBattleData>();
+                    var unitBattleData = instance.UnitBattleData;
+                    if(unitBattleData == null) unitBattleData = new global::System.Collections.Generic.List<global::Protos.UnitBattleData>();
                     var token1 = source.FieldNumber;
                     do
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         var newVal = Read((global::Protos.UnitBattleData)null, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                        list0.Add(newVal);
+                        unitBattleData.Add(newVal);
                     } while(source.TryReadFieldHeader(token1));
                     break;
                 case 4: // CurrentGuildEventRank
@@ -678,12 +678,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         {
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.MetadataRequest), instance.GetType());
         }
-        var val0 = instance.ClientSpecs;
-        if(val0 != null)
+        var clientSpecs = instance.ClientSpecs;
+        if(clientSpecs != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            var token = global::ProtoBuf.ProtoWriter.StartSubItem(val0, dest);
-            Write(val0, dest);
+            var token = global::ProtoBuf.ProtoWriter.StartSubItem(clientSpecs, dest);
+            Write(clientSpecs, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -706,10 +706,10 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = obj;
                     }
                     // Repeated field-1 entries merge into the same ClientSpecs object.
-                    var val0 = instance.ClientSpecs;
+                    var clientSpecs = instance.ClientSpecs;
                     {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        var newVal = Read(val0, source);
+                        var newVal = Read(clientSpecs, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                         if(newVal != null) instance.ClientSpecs = newVal;
                     }
@@ -744,71 +744,71 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.MetadataResponse), instance.GetType());
         }
         // Each config entry is written as a separate field-1 sub-message.
-        var list0 = instance.Config;
-        if(list0 != null)
+        var config = instance.Config;
+        if(config != null)
         {
-            foreach(var val0 in list0)
+            foreach(var item in config)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                var token = global::ProtoBuf.ProtoWriter.StartSubItem(val0, dest);
-                Write(val0, dest);
+                var token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
         // Only null is skipped here. An empty string is still written as a zero-length field 2,
         // unlike the AssetSubpath, TexFormat and localization fields, which also skip empty
         // strings.
-        string val1 = instance.LatestStoreCatalogVersion;
-        if(val1 != null)
+        string latestStoreCatalogVersion = instance.LatestStoreCatalogVersion;
+        if(latestStoreCatalogVersion != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val1, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(latestStoreCatalogVersion, dest);
         }
         // Like field 2, an empty string is still written as a zero-length field 3; only null is
         // skipped.
-        string val2 = instance.LatestUnitDefinitionVersion;
-        if(val2 != null)
+        string latestUnitDefinitionVersion = instance.LatestUnitDefinitionVersion;
+        if(latestUnitDefinitionVersion != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val2, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(latestUnitDefinitionVersion, dest);
         }
-        int val3 = instance.AssetVersion;
-        if(val3 != 0)
+        int assetVersion = instance.AssetVersion;
+        if(assetVersion != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(assetVersion, dest);
         }
-        string val4 = instance.AssetSubpath;
-        if(val4 != null && val4 != "")
+        string assetSubpath = instance.AssetSubpath;
+        if(assetSubpath != null && assetSubpath != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val4, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(assetSubpath, dest);
         }
-        string val5 = instance.TexFormat;
-        if(val5 != null && val5 != "")
+        string texFormat = instance.TexFormat;
+        if(texFormat != null && texFormat != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val5, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(texFormat, dest);
         }
         // A 64-bit varint is used. A zero value is omitted and reads back as 0.
-        long val6 = instance.ServerTimestamp;
-        if(val6 != 0L)
+        long serverTimestamp = instance.ServerTimestamp;
+        if(serverTimestamp != 0L)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(val6, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt64(serverTimestamp, dest);
         }
         // Only true is written. False is the default and needs no bytes.
-        bool val7 = instance.DebugMode;
-        if(val7)
+        bool debugMode = instance.DebugMode;
+        if(debugMode)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(val7, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(debugMode, dest);
         }
-        string val8 = instance.LatestLocalizationBundleVersion;
-        if(val8 != null && val8 != "")
+        string latestLocalizationBundleVersion = instance.LatestLocalizationBundleVersion;
+        if(latestLocalizationBundleVersion != null && latestLocalizationBundleVersion != "")
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.ProtoWriter.WriteString(val8, dest);
+            global::ProtoBuf.ProtoWriter.WriteString(latestLocalizationBundleVersion, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
