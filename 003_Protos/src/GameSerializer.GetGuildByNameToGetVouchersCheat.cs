@@ -48,12 +48,11 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetGuildByNameRequest(), reader);
             }
-            var tmp = obj;
             string val;
             val = reader.ReadString();
             // The name is assigned only when a string was read, so an existing value is not
             // replaced with null.
-            if (val != null) tmp.GuildName = val;
+            if (val != null) obj.GuildName = val;
             }
             continue;
         }
@@ -71,15 +70,15 @@ public sealed partial class GameSerializer : TypeModel {
         var actual = ((object)obj).GetType();
         if(actual != typeof(global::Protos.GetGuildSearchResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetGuildSearchResponse), actual);
         List<global::Protos.GuildData> val;
-        global::Protos.GuildResponseCode tmp;
-        tmp = obj.ResponseCode;
+        global::Protos.GuildResponseCode responseCode;
+        responseCode = obj.ResponseCode;
 
         // The response code is always written, even when it is zero, unlike the integer fields
         // elsewhere that are skipped at their default.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Values outside 0 through 20 throw rather than writing a number that a reader with the
         // same range check would reject.
-        switch ((int)tmp)
+        switch ((int)responseCode)
         {
             case (int)0: ProtoWriter.WriteInt32((int)0, writer); break;
             case (int)1: ProtoWriter.WriteInt32((int)1, writer); break;
@@ -102,22 +101,21 @@ public sealed partial class GameSerializer : TypeModel {
             case (int)18: ProtoWriter.WriteInt32((int)18, writer); break;
             case (int)19: ProtoWriter.WriteInt32((int)19, writer); break;
             case (int)20: ProtoWriter.WriteInt32((int)20, writer); break;
-            default: ProtoWriter.ThrowEnumException(writer, tmp); break;
+            default: ProtoWriter.ThrowEnumException(writer, responseCode); break;
         }
 
         val = obj.GuildData;
         if (val != null) {
-        List<global::Protos.GuildData> tmp3 = val;
         
-        foreach (var tmp1 in tmp3) {
+        foreach (var item in val) {
 
             // Each guild entry gets its own field-2 header and length prefix; an empty list writes
             // nothing, so an empty list and a null list look the same on the wire.
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
             // StartSubItem reserves space for the length prefix, and EndSubItem fills it in once
             // the nested message has been written.
-            SubItemToken tok = ProtoWriter.StartSubItem(tmp1, writer);
-            Write(tmp1, writer);
+            SubItemToken tok = ProtoWriter.StartSubItem(item, writer);
+            Write(item, writer);
             ProtoWriter.EndSubItem(tok, writer);
         }
         }
@@ -145,11 +143,10 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetGuildSearchResponse(), reader);
             }
-            var tmp = obj;
-            int tmp2 = reader.ReadInt32();
+            int wireValue = reader.ReadInt32();
             // Only codes 0 through 20 are accepted; any other number, for example 21 or -1, throws
             // instead of producing an undefined enum value.
-            switch (tmp2)
+            switch (wireValue)
             {
                 case 0: val = (global::Protos.GuildResponseCode)0; break;
                 case 1: val = (global::Protos.GuildResponseCode)1; break;
@@ -172,13 +169,13 @@ public sealed partial class GameSerializer : TypeModel {
                 case 18: val = (global::Protos.GuildResponseCode)18; break;
                 case 19: val = (global::Protos.GuildResponseCode)19; break;
                 case 20: val = (global::Protos.GuildResponseCode)20; break;
-                default: reader.ThrowEnumException(typeof(global::Protos.GuildResponseCode), tmp2); break;
+                default: reader.ThrowEnumException(typeof(global::Protos.GuildResponseCode), wireValue); break;
             }
 
 
                 // The code is stored only after it passes the range switch, so the property never
                 // holds an out-of-range value.
-                tmp.ResponseCode = val;
+                obj.ResponseCode = val;
             }
             continue;
         case 2:
@@ -188,10 +185,10 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetGuildSearchResponse(), reader);
             }
-            List<global::Protos.GuildData> tmp1 = obj.GuildData;
+            List<global::Protos.GuildData> guildData = obj.GuildData;
             // When the object has no list yet, a new one is created here and filled from every
             // consecutive field-2 entry.
-            if (tmp1 == null) tmp1 = new List<global::Protos.GuildData>();
+            if (guildData == null) guildData = new List<global::Protos.GuildData>();
             int fieldNumber = reader.FieldNumber;
             // Repeated messages arrive as one length-prefixed entry per element;
             // TryReadFieldHeader keeps consuming as long as the next header has the same field
@@ -203,7 +200,7 @@ public sealed partial class GameSerializer : TypeModel {
                 SubItemToken tok = ProtoReader.StartSubItem(reader);
                 // Each element is read into a fresh object by passing null, so an element never
                 // merges into an earlier one.
-                tmp1.Add(Read((global::Protos.GuildData)null, reader));
+                guildData.Add(Read((global::Protos.GuildData)null, reader));
                 // EndSubItem must follow every StartSubItem; it checks that the nested read
                 // consumed exactly the prefixed length and restores the outer limit.
                 ProtoReader.EndSubItem(tok, reader);
@@ -408,11 +405,10 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetRosterRequest(), reader);
             }
-            var tmp = obj;
             string val;
             val = reader.ReadString();
             // An empty string on the wire is still assigned, because only null is filtered.
-            if (val != null) tmp.UnitDefList = val;
+            if (val != null) obj.UnitDefList = val;
             }
             continue;
         }
@@ -431,50 +427,48 @@ public sealed partial class GameSerializer : TypeModel {
 
         val = obj.Unit;
         if (val != null) {
-        List<global::Protos.Unit> tmp = val;
         
-        foreach (var tmp1 in tmp) {
+        foreach (var item in val) {
 
             // Units use field 1, squads field 2, the slot count field 3 and the gallery field 4;
             // readers depend on these numbers, so they must not be reordered or reused.
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            SubItemToken tok = ProtoWriter.StartSubItem(tmp1, writer);
-            Write(tmp1, writer);
+            SubItemToken tok = ProtoWriter.StartSubItem(item, writer);
+            Write(item, writer);
             ProtoWriter.EndSubItem(tok, writer);
         }
         }
-        List<global::Protos.Squad> val1;
+        List<global::Protos.Squad> squad;
 
-        val1 = obj.Squad;
-        if (val1 != null) {
-        List<global::Protos.Squad> tmp3 = val1;
+        squad = obj.Squad;
+        if (squad != null) {
         
-        foreach (var tmp4 in tmp3) {
+        foreach (var item in squad) {
 
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-            SubItemToken tok = ProtoWriter.StartSubItem(tmp4, writer);
-            Write(tmp4, writer);
+            SubItemToken tok = ProtoWriter.StartSubItem(item, writer);
+            Write(item, writer);
             ProtoWriter.EndSubItem(tok, writer);
         }
         }
-        int val6;
+        int squadSlotsAvailable;
 
-        val6 = obj.SquadSlotsAvailable;
+        squadSlotsAvailable = obj.SquadSlotsAvailable;
         // A slot count of zero is not written and reads back as the default.
-        if (val6 != default(int)) {
+        if (squadSlotsAvailable != default(int)) {
         
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(val6, writer);
+            ProtoWriter.WriteInt32(squadSlotsAvailable, writer);
         }
-        global::Protos.Gallery val7;
+        global::Protos.Gallery gallery;
 
-        val7 = obj.Gallery;
+        gallery = obj.Gallery;
         // The gallery is a single nested message, written only when present.
-        if (val7 != null) {
+        if (gallery != null) {
         
             ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
-            SubItemToken tok = ProtoWriter.StartSubItem(val7, writer);
-            Write(val7, writer);
+            SubItemToken tok = ProtoWriter.StartSubItem(gallery, writer);
+            Write(gallery, writer);
             ProtoWriter.EndSubItem(tok, writer);
         }
         ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
@@ -498,13 +492,13 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetRosterResponse(), reader);
             }
-            List<global::Protos.Unit> tmp1 = obj.Unit;
-            if (tmp1 == null) tmp1 = new List<global::Protos.Unit>();
+            List<global::Protos.Unit> unit = obj.Unit;
+            if (unit == null) unit = new List<global::Protos.Unit>();
             int fieldNumber = reader.FieldNumber;
             do {
                 {
                 SubItemToken tok = ProtoReader.StartSubItem(reader);
-                tmp1.Add(Read((global::Protos.Unit)null, reader));
+                unit.Add(Read((global::Protos.Unit)null, reader));
                 ProtoReader.EndSubItem(tok, reader);
                 }
             } while(reader.TryReadFieldHeader(fieldNumber));
@@ -518,13 +512,13 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetRosterResponse(), reader);
             }
-            List<global::Protos.Squad> tmp1 = obj.Squad;
-            if (tmp1 == null) tmp1 = new List<global::Protos.Squad>();
+            List<global::Protos.Squad> squad = obj.Squad;
+            if (squad == null) squad = new List<global::Protos.Squad>();
             int fieldNumber = reader.FieldNumber;
             do {
                 {
                 SubItemToken tok = ProtoReader.StartSubItem(reader);
-                tmp1.Add(Read((global::Protos.Squad)null, reader));
+                squad.Add(Read((global::Protos.Squad)null, reader));
                 ProtoReader.EndSubItem(tok, reader);
                 }
             } while(reader.TryReadFieldHeader(fieldNumber));
@@ -548,16 +542,15 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetRosterResponse(), reader);
             }
-            var tmp = obj;
             // The existing gallery is passed into Read so a second field-4 entry merges into it
             // instead of replacing it, as protobuf requires for repeated singular messages.
-            global::Protos.Gallery tmp6 = obj.Gallery;
+            global::Protos.Gallery gallery = obj.Gallery;
             SubItemToken tok7 = ProtoReader.StartSubItem(reader);
-            global::Protos.Gallery tmp8 = Read(tmp6, reader);
+            global::Protos.Gallery readGallery = Read(gallery, reader);
             ProtoReader.EndSubItem(tok7, reader);
             // The gallery is only replaced when the nested read returned an object, so an existing
             // gallery is never cleared here.
-            if (tmp8 != null) tmp.Gallery = tmp8;
+            if (readGallery != null) obj.Gallery = readGallery;
             }
             continue;
         }
@@ -601,13 +594,12 @@ public sealed partial class GameSerializer : TypeModel {
 
         val = obj.Rune;
         if (val != null) {
-        List<global::Protos.Rune> tmp = val;
         
-        foreach (var tmp1 in tmp) {
+        foreach (var item in val) {
 
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            SubItemToken tok = ProtoWriter.StartSubItem(tmp1, writer);
-            Write(tmp1, writer);
+            SubItemToken tok = ProtoWriter.StartSubItem(item, writer);
+            Write(item, writer);
             ProtoWriter.EndSubItem(tok, writer);
         }
         }
@@ -632,13 +624,13 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetRunesResponse(), reader);
             }
-            List<global::Protos.Rune> tmp1 = obj.Rune;
-            if (tmp1 == null) tmp1 = new List<global::Protos.Rune>();
+            List<global::Protos.Rune> rune = obj.Rune;
+            if (rune == null) rune = new List<global::Protos.Rune>();
             int fieldNumber = reader.FieldNumber;
             do {
                 {
                 SubItemToken tok = ProtoReader.StartSubItem(reader);
-                tmp1.Add(Read((global::Protos.Rune)null, reader));
+                rune.Add(Read((global::Protos.Rune)null, reader));
                 ProtoReader.EndSubItem(tok, reader);
                 }
             } while(reader.TryReadFieldHeader(fieldNumber));

@@ -388,16 +388,16 @@ public sealed partial class GameSerializer : TypeModel
                 case 3:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance.TextureKey;
-                    if(valLocal == null) valLocal = new List<string>();
+                    var textureKey = instance.TextureKey;
+                    if(textureKey == null) textureKey = new List<string>();
                     // Consecutive elements with the same field number are consumed in one pass.
                     // TryReadFieldHeader only advances when the next header matches this field.
-                    int fnLocalTemp = reader.FieldNumber;
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        valLocal.Add(reader.ReadString());
+                        textureKey.Add(reader.ReadString());
                     }
-                    while(reader.TryReadFieldHeader(fnLocalTemp));
+                    while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 case 4:
@@ -430,20 +430,19 @@ public sealed partial class GameSerializer : TypeModel
                 case 5:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance.Param;
-                    if(valLocal == null) valLocal = new List<Protos.InterstitialParam>();
-                    int fnLocalTemp = reader.FieldNumber;
+                    var param = instance.Param;
+                    if(param == null) param = new List<Protos.InterstitialParam>();
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        var valLocalTemp2 = valLocal;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         // Each element is read into a fresh object, so the passed-in value plays
                         // no part in list entries.
-                        var valLocalTemp = Read((Protos.InterstitialParam)null, reader);
+                        var item = Read((Protos.InterstitialParam)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        valLocalTemp2.Add(valLocalTemp);
+                        param.Add(item);
                     }
-                    while(reader.TryReadFieldHeader(fnLocalTemp));
+                    while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 case 6:
@@ -455,14 +454,14 @@ public sealed partial class GameSerializer : TypeModel
                 case 7:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance.Data;
-                    if(valLocal == null) valLocal = new List<string>();
-                    int fnLocalTemp = reader.FieldNumber;
+                    var data = instance.Data;
+                    if(data == null) data = new List<string>();
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        valLocal.Add(reader.ReadString());
+                        data.Add(reader.ReadString());
                     }
-                    while(reader.TryReadFieldHeader(fnLocalTemp));
+                    while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 case 10:
@@ -585,18 +584,17 @@ public sealed partial class GameSerializer : TypeModel
                 case 22:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance.GuaranteeMessage;
-                    if(valLocal == null) valLocal = new List<Protos.GuaranteeMessage>();
-                    int fnLocalTemp = reader.FieldNumber;
+                    var guaranteeMessage = instance.GuaranteeMessage;
+                    if(guaranteeMessage == null) guaranteeMessage = new List<Protos.GuaranteeMessage>();
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        var valLocalTemp2 = valLocal;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        var valLocalTemp = Read((Protos.GuaranteeMessage)null, reader);
+                        var item = Read((Protos.GuaranteeMessage)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        valLocalTemp2.Add(valLocalTemp);
+                        guaranteeMessage.Add(item);
                     }
-                    while(reader.TryReadFieldHeader(fnLocalTemp));
+                    while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 case 23:
@@ -618,31 +616,31 @@ public sealed partial class GameSerializer : TypeModel
                     var valLocal = instance;
                     var valTemp = instance.Award;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    var valLocalTemp = Read(valTemp, reader);
+                    var award = Read(valTemp, reader);
                     ProtoReader.EndSubItem(token, reader);
                     // Award is only replaced when the nested Read returns an object.
-                    if(valLocalTemp != null)
+                    if(award != null)
                     {
-                        valLocal.Award = valLocalTemp;
+                        valLocal.Award = award;
                     }
                     break;
                 }
                 case 25:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance.InterstitialType;
-                    if(valLocal == null) valLocal = new List<int>();
+                    var interstitialType = instance.InterstitialType;
+                    if(interstitialType == null) interstitialType = new List<int>();
                     // Field 25 is accepted in both encodings. A varint wire type means one header
                     // per value. String wire type means a packed, length-delimited block of
                     // varints, read until the block is exhausted.
                     if(reader.WireType != WireType.String)
                     {
-                        int fnLocalTemp = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do
                         {
-                            valLocal.Add(reader.ReadInt32());
+                            interstitialType.Add(reader.ReadInt32());
                         }
-                        while(reader.TryReadFieldHeader(fnLocalTemp));
+                        while(reader.TryReadFieldHeader(fieldNumber));
                     }
                     else
                     {
@@ -650,7 +648,7 @@ public sealed partial class GameSerializer : TypeModel
                         // HasSubValue stops at the sub-item boundary set by StartSubItem.
                         // EndSubItem must follow to restore the outer limit.
                         while(ProtoReader.HasSubValue(WireType.Variant, reader))
-                            valLocal.Add(reader.ReadInt32());
+                            interstitialType.Add(reader.ReadInt32());
                         ProtoReader.EndSubItem(token, reader);
                     }
                     break;
@@ -675,18 +673,17 @@ public sealed partial class GameSerializer : TypeModel
                 case 28:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance.AnnouncementContent;
-                    if(valLocal == null) valLocal = new List<Protos.InterstitialAnnouncementContent>();
-                    int fnLocalTemp = reader.FieldNumber;
+                    var announcementContent = instance.AnnouncementContent;
+                    if(announcementContent == null) announcementContent = new List<Protos.InterstitialAnnouncementContent>();
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        var valLocalTemp2 = valLocal;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        var valLocalTemp = Read((Protos.InterstitialAnnouncementContent)null, reader);
+                        var item = Read((Protos.InterstitialAnnouncementContent)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        valLocalTemp2.Add(valLocalTemp);
+                        announcementContent.Add(item);
                     }
-                    while(reader.TryReadFieldHeader(fnLocalTemp));
+                    while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 case 29:
@@ -726,18 +723,17 @@ public sealed partial class GameSerializer : TypeModel
                 case 33:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance.Claim;
-                    if(valLocal == null) valLocal = new List<Protos.Claim>();
-                    int fnLocalTemp = reader.FieldNumber;
+                    var claim = instance.Claim;
+                    if(claim == null) claim = new List<Protos.Claim>();
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        var valLocalTemp2 = valLocal;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        var valLocalTemp = Read((Protos.Claim)null, reader);
+                        var item = Read((Protos.Claim)null, reader);
                         ProtoReader.EndSubItem(token, reader);
-                        valLocalTemp2.Add(valLocalTemp);
+                        claim.Add(item);
                     }
-                    while(reader.TryReadFieldHeader(fnLocalTemp));
+                    while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 // Field numbers with no case, including 8 and 9, are kept as extension data rather
