@@ -234,8 +234,8 @@ using ProtoBuf.Meta;
     private static void Write(global::Protos.AuthFacebookResponse instance, ProtoWriter dest) {
       // Only the exact type is accepted. A subclass would lose its extra members silently, so it
       // is rejected with an exception.
-      if (((object)instance).GetType() != typeof(global::Protos.AuthFacebookResponse)) {
-        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthFacebookResponse), ((object)instance).GetType());
+      if (instance.GetType() != typeof(global::Protos.AuthFacebookResponse)) {
+        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthFacebookResponse), instance.GetType());
       }
       {
         string val = instance.AuthId;
@@ -440,8 +440,8 @@ using ProtoBuf.Meta;
     /// string, or a default value, is left out.
     /// </summary>
     private static void Write(global::Protos.AuthGameCenterRequest instance, ProtoWriter dest) {
-      if (((object)instance).GetType() != typeof(global::Protos.AuthGameCenterRequest)) {
-        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthGameCenterRequest), ((object)instance).GetType());
+      if (instance.GetType() != typeof(global::Protos.AuthGameCenterRequest)) {
+        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthGameCenterRequest), instance.GetType());
       }
       {
         string val = instance.GameCenterId;
@@ -827,8 +827,8 @@ using ProtoBuf.Meta;
     /// field, so one decoder shape fits both replies.
     /// </summary>
     private static void Write(global::Protos.AuthGameCenterResponse instance, ProtoWriter dest) {
-      if (((object)instance).GetType() != typeof(global::Protos.AuthGameCenterResponse)) {
-        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthGameCenterResponse), ((object)instance).GetType());
+      if (instance.GetType() != typeof(global::Protos.AuthGameCenterResponse)) {
+        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthGameCenterResponse), instance.GetType());
       }
       {
         string val = instance.AuthId;
@@ -1014,8 +1014,8 @@ using ProtoBuf.Meta;
     /// but field 1 holds the OAuth token and field 11 adds the auth code.
     /// </summary>
     private static void Write(global::Protos.AuthGoogleRequest instance, ProtoWriter dest) {
-      if (((object)instance).GetType() != typeof(global::Protos.AuthGoogleRequest)) {
-        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthGoogleRequest), ((object)instance).GetType());
+      if (instance.GetType() != typeof(global::Protos.AuthGoogleRequest)) {
+        TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.AuthGoogleRequest), instance.GetType());
       }
       {
         string val = instance.OauthToken;

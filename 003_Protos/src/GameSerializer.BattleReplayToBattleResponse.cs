@@ -33,7 +33,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         // A null result leaves the current AllySquad untouched rather than
                         // clearing it.
-                        if ((object)value != null)
+                        if (value != null)
                             baseInstance.AllySquad = value;
                     }
                     continue;
@@ -74,7 +74,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
                         // and only a non-null result replaces it.
                         var value = Read(aInstance, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        if ((object)value != null)
+                        if (value != null)
                             baseInstance.EnemySquad = value;
                     }
                     continue;
@@ -251,7 +251,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
     private static void Write(global::Protos.BattleReplayRequest instance, global::ProtoBuf.ProtoWriter writer) {
         // Only the exact type is serialized. A derived type throws here, because this writer would
         // otherwise drop the subtype's extra members without any signal.
-        if ((object)instance.GetType() != (object)typeof(global::Protos.BattleReplayRequest))
+        if (instance.GetType() != (object)typeof(global::Protos.BattleReplayRequest))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.BattleReplayRequest), instance.GetType());
         string battleId = instance.BattleId;
         // Null and empty strings are both omitted from the output, which matches the proto3
@@ -267,7 +267,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
         }
         // Unknown fields captured during an earlier read are emitted after the known ones, which
         // keeps them intact on a round trip.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)instance, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
     private static global::Protos.BattleReplayRequest Read(global::Protos.BattleReplayRequest instance, global::ProtoBuf.ProtoReader reader) {
@@ -316,7 +316,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
     }
 
     private static void Write(global::Protos.BattleReplayResponse instance, global::ProtoBuf.ProtoWriter writer) {
-        if ((object)instance.GetType() != (object)typeof(global::Protos.BattleReplayResponse))
+        if (instance.GetType() != (object)typeof(global::Protos.BattleReplayResponse))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.BattleReplayResponse), instance.GetType());
         // BattleReplay is written as a length-delimited sub-message (WireType.String).
         // StartSubItem and EndSubItem wrap the nested Write so that the length prefix covers
@@ -324,13 +324,13 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
         Protos.BattleReplay battleReplay = instance.BattleReplay;
         // A null replay writes nothing at all, so on the reading side BattleReplay stays at
         // whatever the instance already held.
-        if ((object)battleReplay != null) {
+        if (battleReplay != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.SubItemToken value = global::ProtoBuf.ProtoWriter.StartSubItem(battleReplay, writer);
             Write(battleReplay, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(value, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)instance, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
     private static global::Protos.BattleReplayResponse Read(global::Protos.BattleReplayResponse instance, global::ProtoBuf.ProtoReader reader) {
@@ -350,7 +350,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
                         // into the same replay object instead of creating a new one.
                         var value = Read(aInstance, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        if ((object)value != null)
+                        if (value != null)
                             baseInstance.BattleReplay = value;
                     }
                     continue;
@@ -370,7 +370,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
     }
 
     private static void Write(global::Protos.BattleRequest instance, global::ProtoBuf.ProtoWriter writer) {
-        if ((object)instance.GetType() != (object)typeof(global::Protos.BattleRequest))
+        if (instance.GetType() != (object)typeof(global::Protos.BattleRequest))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.BattleRequest), instance.GetType());
         string targetId = instance.TargetId;
         if ((object)targetId != null && targetId != "") {
@@ -398,7 +398,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(eventId, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)instance, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
     private static global::Protos.BattleRequest Read(global::Protos.BattleRequest instance, global::ProtoBuf.ProtoReader reader) {
@@ -463,18 +463,18 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
     }
 
     private static void Write(global::Protos.BattleResponse instance, global::ProtoBuf.ProtoWriter writer) {
-        if ((object)instance.GetType() != (object)typeof(global::Protos.BattleResponse))
+        if (instance.GetType() != (object)typeof(global::Protos.BattleResponse))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.BattleResponse), instance.GetType());
         // The battle result is sent as a nested message under field 1. When it is null, only the
         // extension data is written.
         Protos.BattleResult result = instance.Result;
-        if ((object)result != null) {
+        if (result != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.SubItemToken value = global::ProtoBuf.ProtoWriter.StartSubItem(result, writer);
             Write(result, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(value, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)instance, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
     private static global::Protos.BattleResponse Read(global::Protos.BattleResponse instance, global::ProtoBuf.ProtoReader reader) {
@@ -494,7 +494,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel {
                         // merge into one object, and a null return keeps the current value.
                         var value = Read(aInstance, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        if ((object)value != null)
+                        if (value != null)
                             baseInstance.Result = value;
                     }
                     continue;

@@ -7,7 +7,7 @@ public sealed partial class GameSerializer : TypeModel {
 
     #pragma warning disable 675
     private static void Write(global::Protos.GetGuildByNameRequest obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         // Only the exact type is written. A subclass would carry members this method does not
         // know, so it throws instead of silently dropping them.
         if(actual != typeof(global::Protos.GetGuildByNameRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetGuildByNameRequest), actual);
@@ -21,7 +21,7 @@ public sealed partial class GameSerializer : TypeModel {
         }
         // Fields the reader kept as unknown are written back after the known ones, so data from a
         // newer schema survives a read and a write.
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetGuildByNameRequest Read(global::Protos.GetGuildByNameRequest obj, ProtoReader reader) {
@@ -39,7 +39,7 @@ public sealed partial class GameSerializer : TypeModel {
                     // registers it with the reader before it is filled.
                     ProtoReader.NoteObject(obj = new global::Protos.GetGuildByNameRequest(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -59,7 +59,7 @@ public sealed partial class GameSerializer : TypeModel {
         }
         // An empty message still yields a new object rather than null, so callers always get an
         // instance.
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetGuildByNameRequest(), reader);
         }
@@ -67,7 +67,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetGuildSearchResponse obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetGuildSearchResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetGuildSearchResponse), actual);
         List<global::Protos.GuildData> val;
         global::Protos.GuildResponseCode responseCode;
@@ -80,27 +80,27 @@ public sealed partial class GameSerializer : TypeModel {
         // same range check would reject.
         switch ((int)responseCode)
         {
-            case (int)0: ProtoWriter.WriteInt32((int)0, writer); break;
-            case (int)1: ProtoWriter.WriteInt32((int)1, writer); break;
-            case (int)2: ProtoWriter.WriteInt32((int)2, writer); break;
-            case (int)3: ProtoWriter.WriteInt32((int)3, writer); break;
-            case (int)4: ProtoWriter.WriteInt32((int)4, writer); break;
-            case (int)5: ProtoWriter.WriteInt32((int)5, writer); break;
-            case (int)6: ProtoWriter.WriteInt32((int)6, writer); break;
-            case (int)7: ProtoWriter.WriteInt32((int)7, writer); break;
-            case (int)8: ProtoWriter.WriteInt32((int)8, writer); break;
-            case (int)9: ProtoWriter.WriteInt32((int)9, writer); break;
-            case (int)10: ProtoWriter.WriteInt32((int)10, writer); break;
-            case (int)11: ProtoWriter.WriteInt32((int)11, writer); break;
-            case (int)12: ProtoWriter.WriteInt32((int)12, writer); break;
-            case (int)13: ProtoWriter.WriteInt32((int)13, writer); break;
-            case (int)14: ProtoWriter.WriteInt32((int)14, writer); break;
-            case (int)15: ProtoWriter.WriteInt32((int)15, writer); break;
-            case (int)16: ProtoWriter.WriteInt32((int)16, writer); break;
-            case (int)17: ProtoWriter.WriteInt32((int)17, writer); break;
-            case (int)18: ProtoWriter.WriteInt32((int)18, writer); break;
-            case (int)19: ProtoWriter.WriteInt32((int)19, writer); break;
-            case (int)20: ProtoWriter.WriteInt32((int)20, writer); break;
+            case 0: ProtoWriter.WriteInt32(0, writer); break;
+            case 1: ProtoWriter.WriteInt32(1, writer); break;
+            case 2: ProtoWriter.WriteInt32(2, writer); break;
+            case 3: ProtoWriter.WriteInt32(3, writer); break;
+            case 4: ProtoWriter.WriteInt32(4, writer); break;
+            case 5: ProtoWriter.WriteInt32(5, writer); break;
+            case 6: ProtoWriter.WriteInt32(6, writer); break;
+            case 7: ProtoWriter.WriteInt32(7, writer); break;
+            case 8: ProtoWriter.WriteInt32(8, writer); break;
+            case 9: ProtoWriter.WriteInt32(9, writer); break;
+            case 10: ProtoWriter.WriteInt32(10, writer); break;
+            case 11: ProtoWriter.WriteInt32(11, writer); break;
+            case 12: ProtoWriter.WriteInt32(12, writer); break;
+            case 13: ProtoWriter.WriteInt32(13, writer); break;
+            case 14: ProtoWriter.WriteInt32(14, writer); break;
+            case 15: ProtoWriter.WriteInt32(15, writer); break;
+            case 16: ProtoWriter.WriteInt32(16, writer); break;
+            case 17: ProtoWriter.WriteInt32(17, writer); break;
+            case 18: ProtoWriter.WriteInt32(18, writer); break;
+            case 19: ProtoWriter.WriteInt32(19, writer); break;
+            case 20: ProtoWriter.WriteInt32(20, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, responseCode); break;
         }
 
@@ -119,7 +119,7 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoWriter.EndSubItem(tok, writer);
         }
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetGuildSearchResponse Read(global::Protos.GetGuildSearchResponse obj, ProtoReader reader) {
@@ -134,7 +134,7 @@ public sealed partial class GameSerializer : TypeModel {
                 {
                     ProtoReader.NoteObject(obj = new global::Protos.GetGuildSearchResponse(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -148,7 +148,7 @@ public sealed partial class GameSerializer : TypeModel {
             // instead of producing an undefined enum value.
             switch (wireValue)
             {
-                case 0: val = (global::Protos.GuildResponseCode)0; break;
+                case 0: val = 0; break;
                 case 1: val = (global::Protos.GuildResponseCode)1; break;
                 case 2: val = (global::Protos.GuildResponseCode)2; break;
                 case 3: val = (global::Protos.GuildResponseCode)3; break;
@@ -211,7 +211,7 @@ public sealed partial class GameSerializer : TypeModel {
             continue;
         }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetGuildSearchResponse(), reader);
         }
@@ -219,7 +219,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetKeysCheatRequest obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetKeysCheatRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetKeysCheatRequest), actual);
         int val;
 
@@ -239,7 +239,7 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetKeysCheatRequest Read(global::Protos.GetKeysCheatRequest obj, ProtoReader reader) {
@@ -251,7 +251,7 @@ public sealed partial class GameSerializer : TypeModel {
                 {
                     ProtoReader.NoteObject(obj = new global::Protos.GetKeysCheatRequest(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -276,7 +276,7 @@ public sealed partial class GameSerializer : TypeModel {
             continue;
         }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetKeysCheatRequest(), reader);
         }
@@ -284,7 +284,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetKeysCheatResponse obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetKeysCheatResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetKeysCheatResponse), actual);
         int val;
 
@@ -301,7 +301,7 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetKeysCheatResponse Read(global::Protos.GetKeysCheatResponse obj, ProtoReader reader) {
@@ -313,7 +313,7 @@ public sealed partial class GameSerializer : TypeModel {
                 {
                     ProtoReader.NoteObject(obj = new global::Protos.GetKeysCheatResponse(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -337,7 +337,7 @@ public sealed partial class GameSerializer : TypeModel {
             continue;
         }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetKeysCheatResponse(), reader);
         }
@@ -345,10 +345,10 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetRecommendedGuildsRequest obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetRecommendedGuildsRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetRecommendedGuildsRequest), actual);
         // This message has no known fields; only the kept unknown data is written.
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetRecommendedGuildsRequest Read(global::Protos.GetRecommendedGuildsRequest obj, ProtoReader reader) {
@@ -360,11 +360,11 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetRecommendedGuildsRequest(), reader);
             }
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+            reader.AppendExtensionData(obj);
         }
         continue;
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetRecommendedGuildsRequest(), reader);
         }
@@ -372,7 +372,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetRosterRequest obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetRosterRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetRosterRequest), actual);
         string val;
 
@@ -384,7 +384,7 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
             ProtoWriter.WriteString(val, writer);
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetRosterRequest Read(global::Protos.GetRosterRequest obj, ProtoReader reader) {
@@ -396,7 +396,7 @@ public sealed partial class GameSerializer : TypeModel {
                 {
                     ProtoReader.NoteObject(obj = new global::Protos.GetRosterRequest(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -413,7 +413,7 @@ public sealed partial class GameSerializer : TypeModel {
             continue;
         }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetRosterRequest(), reader);
         }
@@ -421,7 +421,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetRosterResponse obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetRosterResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetRosterResponse), actual);
         List<global::Protos.Unit> val;
 
@@ -471,7 +471,7 @@ public sealed partial class GameSerializer : TypeModel {
             Write(gallery, writer);
             ProtoWriter.EndSubItem(tok, writer);
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetRosterResponse Read(global::Protos.GetRosterResponse obj, ProtoReader reader) {
@@ -483,7 +483,7 @@ public sealed partial class GameSerializer : TypeModel {
                 {
                     ProtoReader.NoteObject(obj = new global::Protos.GetRosterResponse(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -555,7 +555,7 @@ public sealed partial class GameSerializer : TypeModel {
             continue;
         }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetRosterResponse(), reader);
         }
@@ -563,9 +563,9 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetRunesRequest obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetRunesRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetRunesRequest), actual);
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetRunesRequest Read(global::Protos.GetRunesRequest obj, ProtoReader reader) {
@@ -576,11 +576,11 @@ public sealed partial class GameSerializer : TypeModel {
             {
                 ProtoReader.NoteObject(obj = new global::Protos.GetRunesRequest(), reader);
             }
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+            reader.AppendExtensionData(obj);
         }
         continue;
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetRunesRequest(), reader);
         }
@@ -588,7 +588,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetRunesResponse obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetRunesResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetRunesResponse), actual);
         List<global::Protos.Rune> val;
 
@@ -603,7 +603,7 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoWriter.EndSubItem(tok, writer);
         }
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetRunesResponse Read(global::Protos.GetRunesResponse obj, ProtoReader reader) {
@@ -615,7 +615,7 @@ public sealed partial class GameSerializer : TypeModel {
                 {
                     ProtoReader.NoteObject(obj = new global::Protos.GetRunesResponse(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -639,7 +639,7 @@ public sealed partial class GameSerializer : TypeModel {
             continue;
         }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetRunesResponse(), reader);
         }
@@ -647,7 +647,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetVouchersCheatRequest obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetVouchersCheatRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetVouchersCheatRequest), actual);
         int val;
 
@@ -666,7 +666,7 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.GetVouchersCheatRequest Read(global::Protos.GetVouchersCheatRequest obj, ProtoReader reader) {
@@ -678,7 +678,7 @@ public sealed partial class GameSerializer : TypeModel {
                 {
                     ProtoReader.NoteObject(obj = new global::Protos.GetVouchersCheatRequest(), reader);
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
         case 1:
 
@@ -703,7 +703,7 @@ public sealed partial class GameSerializer : TypeModel {
             continue;
         }
         }
-        if ((object)obj == null)
+        if (obj == null)
         {
             ProtoReader.NoteObject(obj = new global::Protos.GetVouchersCheatRequest(), reader);
         }
@@ -711,7 +711,7 @@ public sealed partial class GameSerializer : TypeModel {
     }
 
     private static void Write(global::Protos.GetVouchersCheatResponse obj, ProtoWriter writer) {
-        var actual = ((object)obj).GetType();
+        var actual = obj.GetType();
         if(actual != typeof(global::Protos.GetVouchersCheatResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GetVouchersCheatResponse), actual);
         int val;
 
@@ -728,6 +728,6 @@ public sealed partial class GameSerializer : TypeModel {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
-        ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 }

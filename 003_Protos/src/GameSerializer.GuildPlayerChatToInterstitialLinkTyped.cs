@@ -553,7 +553,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 var __typed_val = obj.R;
                 // A zero channel is omitted. For example, (255, 0, 0) writes field 1 alone, and a
                 // reader gets back zeros for G and B only if the type's defaults are zero.
-                if (__typed_val != (int)0)
+                if (__typed_val != 0)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -562,14 +562,14 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.ProtoWriter.WriteInt32(__typed_val, writer);
                 }
                 var __typed_val0 = obj.G;
-                if (__typed_val0 != (int)0)
+                if (__typed_val0 != 0)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(__typed_val0, writer);
                 }
                 var __typed_val1 = obj.B;
-                if (__typed_val1 != (int)0)
+                if (__typed_val1 != 0)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -648,7 +648,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 // The skipped value is 1 rather than 0. A LevelDelta of 1 is absent from the wire,
                 // and readers must therefore default the property to 1. A delta of 0 is written
                 // explicitly.
-                if (__typed_val != (int)1)
+                if (__typed_val != 1)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -762,7 +762,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 {
                     // Each element gets its own header for field 3, so the list is written
                     // unpacked. Only strings appear here, so packing would not apply anyway.
-                    foreach (var __item in (global::System.Collections.Generic.List<string>)__typed_val1)
+                    foreach (var __item in __typed_val1)
                     {
                         // Writing a null element reaches WriteString with null, so callers should
                         // keep the list free of nulls.

@@ -22,7 +22,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)1, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -34,7 +34,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)2, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -45,7 +45,7 @@ public sealed partial class GameSerializer : TypeModel
         if((listTemp = instance.TextureKey) != null)
             foreach(var i in listTemp)
             {
-                ProtoWriter.WriteFieldHeader((int)3, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
                 ProtoWriter.WriteString(i, writer);
             }
         // NoLink is treated as the default and is never put on the wire. Its wire value 2 in the
@@ -53,23 +53,23 @@ public sealed partial class GameSerializer : TypeModel
         Protos.InterstitialLinkTyped valInterstitialLinkTypedTemp;
         if((valInterstitialLinkTypedTemp = instance.LinkTyped) != Protos.InterstitialLinkTyped.NoLink)
         {
-            ProtoWriter.WriteFieldHeader((int)4, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             // The wire numbers are mapped explicitly rather than taken from the enum's underlying
             // values. Shop=0, Event=1, NoLink=2, LoadingScreen=3 must stay in step with the
             // reader's switch.
             switch(valInterstitialLinkTypedTemp)
             {
                 case Protos.InterstitialLinkTyped.Shop:
-                    ProtoWriter.WriteInt32((int)0, writer);
+                    ProtoWriter.WriteInt32(0, writer);
                     break;
                 case Protos.InterstitialLinkTyped.Event:
-                    ProtoWriter.WriteInt32((int)1, writer);
+                    ProtoWriter.WriteInt32(1, writer);
                     break;
                 case Protos.InterstitialLinkTyped.NoLink:
-                    ProtoWriter.WriteInt32((int)2, writer);
+                    ProtoWriter.WriteInt32(2, writer);
                     break;
                 case Protos.InterstitialLinkTyped.LoadingScreen:
-                    ProtoWriter.WriteInt32((int)3, writer);
+                    ProtoWriter.WriteInt32(3, writer);
                     break;
                 // Any enum value outside these four cases, for example one cast from an int,
                 // throws instead of writing an unknown number.
@@ -82,7 +82,7 @@ public sealed partial class GameSerializer : TypeModel
         if((listInterstitialParamTemp = instance.Param) != null)
             foreach(var i in listInterstitialParamTemp)
             {
-                ProtoWriter.WriteFieldHeader((int)5, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
                 // StartSubItem and EndSubItem must always be paired around the nested Write.
                 // Together they produce the length prefix of the embedded message.
                 token = ProtoWriter.StartSubItem(i, writer);
@@ -92,15 +92,15 @@ public sealed partial class GameSerializer : TypeModel
         long valInt64Temp;
         // A zero ExpireTime is omitted, so after a read zero means "not set" or "left at the
         // object's initial value".
-        if((valInt64Temp = instance.ExpireTime) != (long)0)
+        if((valInt64Temp = instance.ExpireTime) != 0)
         {
-            ProtoWriter.WriteFieldHeader((int)6, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
         if((listTemp = instance.Data) != null)
             foreach(var i in listTemp)
             {
-                ProtoWriter.WriteFieldHeader((int)7, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
                 ProtoWriter.WriteString(i, writer);
             }
         switch(strTemp = instance.Id)
@@ -110,7 +110,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)10, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -119,9 +119,9 @@ public sealed partial class GameSerializer : TypeModel
         // gets 1 back if the object's initial MaxViewCount is 1. Zero, by contrast, is written
         // explicitly.
         int valInt32Temp;
-        if((valInt32Temp = instance.MaxViewCount) != (int)1)
+        if((valInt32Temp = instance.MaxViewCount) != 1)
         {
-            ProtoWriter.WriteFieldHeader((int)11, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
             ProtoWriter.WriteInt32(valInt32Temp, writer);
         }
         switch(strTemp = instance.Link)
@@ -131,7 +131,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)12, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -143,7 +143,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)13, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -155,7 +155,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)14, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(14, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -167,20 +167,20 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)15, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(15, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
         }
         // A zero weight is omitted, like the other numeric defaults.
-        if((valInt32Temp = instance.LoadingScreenWeight) != (int)0)
+        if((valInt32Temp = instance.LoadingScreenWeight) != 0)
         {
-            ProtoWriter.WriteFieldHeader((int)16, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
             ProtoWriter.WriteInt32(valInt32Temp, writer);
         }
-        if((valInt64Temp = instance.StartTime) != (long)0)
+        if((valInt64Temp = instance.StartTime) != 0)
         {
-            ProtoWriter.WriteFieldHeader((int)17, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
         switch(strTemp = instance.LoadingScreenTextKey)
@@ -190,7 +190,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)18, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(18, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -202,7 +202,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)19, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -214,7 +214,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)20, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(20, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -226,7 +226,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)21, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(21, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -235,7 +235,7 @@ public sealed partial class GameSerializer : TypeModel
         if((listGuaranteeMessageTemp = instance.GuaranteeMessage) != null)
             foreach(var i in listGuaranteeMessageTemp)
             {
-                ProtoWriter.WriteFieldHeader((int)22, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(22, WireType.String, writer);
                 token = ProtoWriter.StartSubItem(i, writer);
                 Write(i, writer);
                 ProtoWriter.EndSubItem(token, writer);
@@ -247,7 +247,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)23, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(23, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -257,7 +257,7 @@ public sealed partial class GameSerializer : TypeModel
         Protos.InventoryDelta valInventoryDeltaTemp;
         if((valInventoryDeltaTemp = instance.Award) != null)
         {
-            ProtoWriter.WriteFieldHeader((int)24, WireType.String, writer);
+            ProtoWriter.WriteFieldHeader(24, WireType.String, writer);
             token = ProtoWriter.StartSubItem(valInventoryDeltaTemp, writer);
             Write(valInventoryDeltaTemp, writer);
             ProtoWriter.EndSubItem(token, writer);
@@ -268,7 +268,7 @@ public sealed partial class GameSerializer : TypeModel
         if((listInt32 = instance.InterstitialType) != null)
             foreach(var i in listInt32)
             {
-                ProtoWriter.WriteFieldHeader((int)25, WireType.Variant, writer);
+                ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(i, writer);
             }
         switch(strTemp = instance.UrlLink)
@@ -278,23 +278,23 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)26, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(26, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
         }
         bool valBooleanTemp;
         // Only true is written; false is the omitted default.
-        if((valBooleanTemp = instance.Featured) != (bool)false)
+        if((valBooleanTemp = instance.Featured) != false)
         {
-            ProtoWriter.WriteFieldHeader((int)27, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(valBooleanTemp, writer);
         }
         List<Protos.InterstitialAnnouncementContent> listInterstitialAnnouncementContentTemp;
         if((listInterstitialAnnouncementContentTemp = instance.AnnouncementContent) != null)
             foreach(var i in listInterstitialAnnouncementContentTemp)
             {
-                ProtoWriter.WriteFieldHeader((int)28, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(28, WireType.String, writer);
                 token = ProtoWriter.StartSubItem(i, writer);
                 Write(i, writer);
                 ProtoWriter.EndSubItem(token, writer);
@@ -306,7 +306,7 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)29, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(29, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
@@ -318,27 +318,27 @@ public sealed partial class GameSerializer : TypeModel
                 break;
             default:
             {
-                ProtoWriter.WriteFieldHeader((int)30, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(30, WireType.String, writer);
                 ProtoWriter.WriteString(strTemp, writer);
                 break;
             }
         }
         // HiddenUntil and HiddenAfter follow the same rule as the other longs: zero is not sent.
-        if((valInt64Temp = instance.HiddenUntil) != (long)0)
+        if((valInt64Temp = instance.HiddenUntil) != 0)
         {
-            ProtoWriter.WriteFieldHeader((int)31, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(31, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
-        if((valInt64Temp = instance.HiddenAfter) != (long)0)
+        if((valInt64Temp = instance.HiddenAfter) != 0)
         {
-            ProtoWriter.WriteFieldHeader((int)32, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
             ProtoWriter.WriteInt64(valInt64Temp, writer);
         }
         List<Protos.Claim> listClaimTemp;
         if((listClaimTemp = instance.Claim) != null)
             foreach(var i in listClaimTemp)
             {
-                ProtoWriter.WriteFieldHeader((int)33, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(33, WireType.String, writer);
                 token = ProtoWriter.StartSubItem(i, writer);
                 Write(i, writer);
                 ProtoWriter.EndSubItem(token, writer);
@@ -409,16 +409,16 @@ public sealed partial class GameSerializer : TypeModel
                     // throws instead of storing an undefined enum value.
                     switch(valTemp)
                     {
-                        case (int)0:
+                        case 0:
                             valLocal.LinkTyped = Protos.InterstitialLinkTyped.Shop;
                             break;
-                        case (int)1:
+                        case 1:
                             valLocal.LinkTyped = Protos.InterstitialLinkTyped.Event;
                             break;
-                        case (int)2:
+                        case 2:
                             valLocal.LinkTyped = Protos.InterstitialLinkTyped.NoLink;
                             break;
-                        case (int)3:
+                        case 3:
                             valLocal.LinkTyped = Protos.InterstitialLinkTyped.LoadingScreen;
                             break;
                         default:
@@ -792,7 +792,7 @@ public sealed partial class GameSerializer : TypeModel
         if((listInterstitialMessageTemp = instance.Messages) != null)
             foreach(var i in listInterstitialMessageTemp)
             {
-                ProtoWriter.WriteFieldHeader((int)1, WireType.String, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(i, writer);
                 Write(i, writer);
                 ProtoWriter.EndSubItem(token, writer);

@@ -54,7 +54,7 @@ public sealed partial class GameSerializer : TypeModel
             // This is reached for any field number the switch does not handle. Its bytes are kept
             // as extension data so a later Write can send them back out rather than dropping them.
             if (instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        // This handles a message with no fields at all. It still returns a new, registered
        // instance, so callers never get null back.
@@ -91,7 +91,7 @@ public sealed partial class GameSerializer : TypeModel
 			WireType wireType = source.WireType;
 
             if (instance==null){instance = new Protos.PurgeRosterRequest();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PurgeRosterRequest();
@@ -181,7 +181,7 @@ public sealed partial class GameSerializer : TypeModel
             }
 
             if (instance==null){instance = new Protos.PurgeRosterResponse();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PurgeRosterResponse();
@@ -325,7 +325,7 @@ public sealed partial class GameSerializer : TypeModel
             }
 
             if (instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PVEAward();
@@ -414,7 +414,7 @@ public sealed partial class GameSerializer : TypeModel
             }
 
             if (instance==null){instance = new Protos.PveMap();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PveMap();
@@ -482,7 +482,7 @@ public sealed partial class GameSerializer : TypeModel
             }
 
             if (instance==null){instance = new Protos.PVESquadRequest();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PVESquadRequest();
@@ -539,7 +539,7 @@ public sealed partial class GameSerializer : TypeModel
                     case Protos.Difficulty.HARD:
                         ProtoWriter.WriteInt32(2, dest); continue;
                     default:
-                        ProtoWriter.ThrowEnumException(dest, (object)value); continue;
+                        ProtoWriter.ThrowEnumException(dest, value); continue;
                 }
                 #pragma warning restore
             }
@@ -660,7 +660,7 @@ public sealed partial class GameSerializer : TypeModel
             }
 
             if (instance==null){instance = new Protos.PVESquadResponse();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PVESquadResponse();
@@ -734,7 +734,7 @@ public sealed partial class GameSerializer : TypeModel
             }
 
             if (instance==null){instance = new Protos.PVEStatus();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PVEStatus();
@@ -767,7 +767,7 @@ public sealed partial class GameSerializer : TypeModel
 			WireType wireType = source.WireType;
 
             if (instance==null){instance = new Protos.PVEStatusRequest();ProtoReader.NoteObject(instance, source);}
-            source.AppendExtensionData((IExtensible)instance);
+            source.AppendExtensionData(instance);
        }
        if (instance == null) {
             instance = new Protos.PVEStatusRequest();

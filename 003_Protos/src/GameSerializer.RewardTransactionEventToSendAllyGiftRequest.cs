@@ -48,7 +48,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
     /// Fills obj, or a new instance if obj is null, field by field until the end of the current
@@ -114,7 +114,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::Protos.RewardTransactionEvent(), reader);
-        return (global::Protos.RewardTransactionEvent)obj;
+        return obj;
     }
 
     /// <summary>
@@ -155,7 +155,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(obj.NewlyOwned, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
     /// Reads a Rune, merging into obj if one is given. A repeated scalar field overwrites the
@@ -209,7 +209,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::Protos.Rune(), reader);
-        return (global::Protos.Rune)obj;
+        return obj;
     }
 
     /// <summary>
@@ -241,7 +241,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             case 3: value = global::Protos.RuneCraftingMode.Tiered; break;
             default: reader.ThrowEnumException(typeof(global::Protos.RuneCraftingMode), __enumVal); break;
         }
-        return (global::Protos.RuneCraftingMode)value;
+        return value;
     }
 
     /// <summary>
@@ -279,7 +279,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             case 5: value = global::Protos.RuneCraftingResponseCode.NotReadyToPublish; break;
             default: reader.ThrowEnumException(typeof(global::Protos.RuneCraftingResponseCode), __enumVal); break;
         }
-        return (global::Protos.RuneCraftingResponseCode)value;
+        return value;
     }
 
     /// <summary>
@@ -353,7 +353,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(obj.CraftToId, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
     /// Reads a RuneDef. A repeated field takes the last value, and unknown numbers, including 3 and
@@ -468,7 +468,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::Protos.RuneDef(), reader);
-        return (global::Protos.RuneDef)obj;
+        return obj;
     }
 
     /// <summary>
@@ -484,7 +484,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(obj.GearId, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Protos.SellGearRequest Read(global::Protos.SellGearRequest obj, ProtoBuf.ProtoReader reader)
     {
@@ -508,7 +508,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::Protos.SellGearRequest(), reader);
-        return (global::Protos.SellGearRequest)obj;
+        return obj;
     }
 
     /// <summary>
@@ -543,7 +543,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.AmountGained, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
     /// Reads a SellGearResponse. Codes outside 0 to 7 throw. A missing field 1 leaves ResponseCode
@@ -593,7 +593,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::Protos.SellGearResponse(), reader);
-        return (global::Protos.SellGearResponse)obj;
+        return obj;
     }
 
     /// <summary>
@@ -608,7 +608,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         {
             // The cast assumes AllyId holds a List<string>. Any other collection type makes this
             // cast throw.
-            var __items = (System.Collections.Generic.List<string>)obj.AllyId;
+            var __items = obj.AllyId;
             foreach (string item in __items)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
@@ -616,7 +616,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteString(item, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static global::Protos.SendAllyGiftRequest Read(global::Protos.SendAllyGiftRequest obj, ProtoBuf.ProtoReader reader)
     {
@@ -646,6 +646,6 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::Protos.SendAllyGiftRequest(), reader);
-        return (global::Protos.SendAllyGiftRequest)obj;
+        return obj;
     }
 }

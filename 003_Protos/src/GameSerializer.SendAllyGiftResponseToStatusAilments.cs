@@ -8,7 +8,7 @@ private static void Write(Protos.SendAllyGiftResponse obj, ProtoWriter writer)
 {
 // Only the exact type is accepted, because a subclass's extra members would be silently dropped;
 // any subtype throws before a byte is written.
-if (((object)obj).GetType() != typeof(Protos.SendAllyGiftResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SendAllyGiftResponse), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SendAllyGiftResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SendAllyGiftResponse), obj.GetType());}
 { long field = obj.NextEligibleGiftTime; if(field != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt64(field, writer); }}
 // Unknown fields captured on read are written back after the known ones, so fields this code does
 // not know survive a round trip.
@@ -39,7 +39,7 @@ return obj;
 }
 private static void Write(Protos.SetAllowPushNotificationsRequest obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.SetAllowPushNotificationsRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetAllowPushNotificationsRequest), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SetAllowPushNotificationsRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetAllowPushNotificationsRequest), obj.GetType());}
 { bool field = obj.AllowPushNotifications; ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteBoolean(field, writer); }
 ProtoWriter.AppendExtensionData(obj, writer);
 }
@@ -62,7 +62,7 @@ return obj;
 }
 private static void Write(Protos.SetAllowPushNotificationsResponse obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.SetAllowPushNotificationsResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetAllowPushNotificationsResponse), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SetAllowPushNotificationsResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetAllowPushNotificationsResponse), obj.GetType());}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.SetAllowPushNotificationsResponse Read(Protos.SetAllowPushNotificationsResponse obj, ProtoReader reader)
@@ -80,7 +80,7 @@ return obj;
 }
 private static void Write(Protos.SetEarlyFeatureAccessRequest obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.SetEarlyFeatureAccessRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetEarlyFeatureAccessRequest), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SetEarlyFeatureAccessRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetEarlyFeatureAccessRequest), obj.GetType());}
 { bool field = obj.EarlyFeatureAccess; if(field) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteBoolean(field, writer); }}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
@@ -103,7 +103,7 @@ return obj;
 }
 private static void Write(Protos.SetEarlyFeatureAccessResponse obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.SetEarlyFeatureAccessResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetEarlyFeatureAccessResponse), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SetEarlyFeatureAccessResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SetEarlyFeatureAccessResponse), obj.GetType());}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.SetEarlyFeatureAccessResponse Read(Protos.SetEarlyFeatureAccessResponse obj, ProtoReader reader)
@@ -121,21 +121,21 @@ return obj;
 }
 private static void Write(Protos.ShareIncentiveRequest obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.ShareIncentiveRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ShareIncentiveRequest), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.ShareIncentiveRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ShareIncentiveRequest), obj.GetType());}
 { Protos.ShareType field = obj.ShareType; if(field != Protos.ShareType.TWITTER) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 switch(field)
 {
 case Protos.ShareType.LINE: {
-ProtoWriter.WriteInt32((int)1, writer); break;
+ProtoWriter.WriteInt32(1, writer); break;
 }
 case Protos.ShareType.COMMUNITY: {
-ProtoWriter.WriteInt32((int)2, writer); break;
+ProtoWriter.WriteInt32(2, writer); break;
 }
 case Protos.ShareType.EMAIL: {
-ProtoWriter.WriteInt32((int)3, writer); break;
+ProtoWriter.WriteInt32(3, writer); break;
 }
 case Protos.ShareType.TWITTER: {
-ProtoWriter.WriteInt32((int)4, writer); break;
+ProtoWriter.WriteInt32(4, writer); break;
 }
 default: {
 ProtoWriter.ThrowEnumException(writer, field); break;
@@ -179,9 +179,9 @@ return obj;
 }
 private static void Write(Protos.ShareIncentiveResponse obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.ShareIncentiveResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ShareIncentiveResponse), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.ShareIncentiveResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ShareIncentiveResponse), obj.GetType());}
 { Protos.InventoryDelta field = obj.ShareIncentive; if(field != null) { ProtoWriter.WriteFieldHeader(20, WireType.String, writer); var __typesubtoken = ProtoWriter.StartSubItem(field, writer);  Write(field, writer); ProtoWriter.EndSubItem(__typesubtoken, writer); }}
-{ List<Protos.Achievement> field = obj.Achievement; if(field != null) { foreach(Protos.Achievement item in (List<Protos.Achievement>)field){ ProtoWriter.WriteFieldHeader(21, WireType.String, writer); var __typesubtoken = ProtoWriter.StartSubItem(item, writer);  Write(item, writer); ProtoWriter.EndSubItem(__typesubtoken, writer); }}}
+{ List<Protos.Achievement> field = obj.Achievement; if(field != null) { foreach(Protos.Achievement item in field) { ProtoWriter.WriteFieldHeader(21, WireType.String, writer); var __typesubtoken = ProtoWriter.StartSubItem(item, writer);  Write(item, writer); ProtoWriter.EndSubItem(__typesubtoken, writer); }}}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.ShareIncentiveResponse Read(Protos.ShareIncentiveResponse obj, ProtoReader reader)
@@ -220,16 +220,16 @@ private static void Write(Protos.ShareType value, ProtoWriter writer)
 switch(value)
 {
 case Protos.ShareType.LINE: {
-ProtoWriter.WriteInt32((int)1, writer); break;
+ProtoWriter.WriteInt32(1, writer); break;
 }
 case Protos.ShareType.COMMUNITY: {
-ProtoWriter.WriteInt32((int)2, writer); break;
+ProtoWriter.WriteInt32(2, writer); break;
 }
 case Protos.ShareType.EMAIL: {
-ProtoWriter.WriteInt32((int)3, writer); break;
+ProtoWriter.WriteInt32(3, writer); break;
 }
 case Protos.ShareType.TWITTER: {
-ProtoWriter.WriteInt32((int)4, writer); break;
+ProtoWriter.WriteInt32(4, writer); break;
 }
 default: {
 ProtoWriter.ThrowEnumException(writer, value); break;
@@ -252,7 +252,7 @@ return result;
 }
 private static void Write(Protos.ShowroomItem obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.ShowroomItem)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ShowroomItem), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.ShowroomItem)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.ShowroomItem), obj.GetType());}
 { string field = obj.Id; if(field != null && field.Length != 0) { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(field, writer); }}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
@@ -276,11 +276,11 @@ return obj;
 }
 private static void Write(Protos.Squad obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.Squad)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.Squad), ((object)obj).GetType());}
-{ List<Protos.SquadCell> field = obj.Cell; if(field != null) { foreach(Protos.SquadCell item in (List<Protos.SquadCell>)field){ ProtoWriter.WriteFieldHeader(1, WireType.String, writer); var __typesubtoken = ProtoWriter.StartSubItem(item, writer);  Write(item, writer); ProtoWriter.EndSubItem(__typesubtoken, writer); }}}
+if (obj.GetType() != typeof(Protos.Squad)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.Squad), obj.GetType());}
+{ List<Protos.SquadCell> field = obj.Cell; if(field != null) { foreach(Protos.SquadCell item in field) { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); var __typesubtoken = ProtoWriter.StartSubItem(item, writer);  Write(item, writer); ProtoWriter.EndSubItem(__typesubtoken, writer); }}}
 { string field = obj.GiantUnitId; if(field != null && field.Length != 0) { ProtoWriter.WriteFieldHeader(2, WireType.String, writer); ProtoWriter.WriteString(field, writer); }}
 { int field = obj.SquadIndex; if(field != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
-{ List<string> field = obj.RuneId; if(field != null) { foreach(string item in (List<string>)field) { ProtoWriter.WriteFieldHeader(4, WireType.String, writer); ProtoWriter.WriteString(item, writer); }}}
+{ List<string> field = obj.RuneId; if(field != null) { foreach(string item in field) { ProtoWriter.WriteFieldHeader(4, WireType.String, writer); ProtoWriter.WriteString(item, writer); }}}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
 private static Protos.Squad Read(Protos.Squad obj, ProtoReader reader)
@@ -320,7 +320,7 @@ return obj;
 }
 private static void Write(Protos.SquadCell obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.SquadCell)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadCell), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SquadCell)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadCell), obj.GetType());}
 { string field = obj.UnitId; if(field != null && field.Length != 0) { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(field, writer); }}
 { int field = obj.X; if(field != 0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
 { int field = obj.Y; if(field != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
@@ -354,7 +354,7 @@ return obj;
 }
 private static void Write(Protos.SquadMaxLevelUpRequest obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.SquadMaxLevelUpRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadMaxLevelUpRequest), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SquadMaxLevelUpRequest)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadMaxLevelUpRequest), obj.GetType());}
 { int field = obj.SquadIndex; if(field != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(field, writer); }}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
@@ -377,7 +377,7 @@ return obj;
 }
 private static void Write(Protos.SquadMaxLevelUpResponse obj, ProtoWriter writer)
 {
-if (((object)obj).GetType() != typeof(Protos.SquadMaxLevelUpResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadMaxLevelUpResponse), ((object)obj).GetType());}
+if (obj.GetType() != typeof(Protos.SquadMaxLevelUpResponse)){TypeModel.ThrowUnexpectedSubtype(typeof(Protos.SquadMaxLevelUpResponse), obj.GetType());}
 { Protos.GetRosterResponse field = obj.Roster; if(field != null) { ProtoWriter.WriteFieldHeader(1, WireType.String, writer); var __typesubtoken = ProtoWriter.StartSubItem(field, writer);  Write(field, writer); ProtoWriter.EndSubItem(__typesubtoken, writer); }}
 ProtoWriter.AppendExtensionData(obj, writer);
 }
@@ -408,22 +408,22 @@ private static void Write(Protos.StatusAilments value, ProtoWriter writer)
 switch(value)
 {
 case Protos.StatusAilments.GROGGY: {
-ProtoWriter.WriteInt32((int)1, writer); break;
+ProtoWriter.WriteInt32(1, writer); break;
 }
 case Protos.StatusAilments.EXHAUSTED: {
-ProtoWriter.WriteInt32((int)2, writer); break;
+ProtoWriter.WriteInt32(2, writer); break;
 }
 case Protos.StatusAilments.SLUMBER: {
-ProtoWriter.WriteInt32((int)3, writer); break;
+ProtoWriter.WriteInt32(3, writer); break;
 }
 case Protos.StatusAilments.AFFECTION_HIGH: {
-ProtoWriter.WriteInt32((int)4, writer); break;
+ProtoWriter.WriteInt32(4, writer); break;
 }
 case Protos.StatusAilments.AFFECTION_LOW: {
-ProtoWriter.WriteInt32((int)5, writer); break;
+ProtoWriter.WriteInt32(5, writer); break;
 }
 case Protos.StatusAilments.SPORE_OVERDOSE: {
-ProtoWriter.WriteInt32((int)6, writer); break;
+ProtoWriter.WriteInt32(6, writer); break;
 }
 default: {
 ProtoWriter.ThrowEnumException(writer, value); break;

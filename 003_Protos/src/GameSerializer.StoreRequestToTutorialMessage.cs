@@ -2,7 +2,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(Protos.StoreRequest obj, ProtoBuf.ProtoWriter writer) {
 		// Only the exact type is serialised. A derived instance throws, because this writer would
 		// otherwise drop any fields the subclass adds.
-		if((object)obj.GetType() != (object)typeof(Protos.StoreRequest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreRequest), obj.GetType());
+		if(obj.GetType() != (object)typeof(Protos.StoreRequest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreRequest), obj.GetType());
 		var platform = obj.StorePlatform;
 		// StorePlatform value 5 is treated as the default and is never written, so a reader that
 		// receives no field 1 leaves the property at whatever the object already holds. Values 1
@@ -49,7 +49,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 			switch(field) {
 				case 1:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						// The object is created lazily on the first field. NoteObject registers it
 						// with the reader before any nested data is read, so reference tracking
 						// sees the same instance the caller gets back.
@@ -89,7 +89,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				default:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -102,14 +102,14 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		// An empty message still yields a fresh instance, never null, so callers do not need a
 		// null check after reading.
-		if((object)obj == null) {
+		if(obj == null) {
 			var created = new Protos.StoreRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 			obj = created;
 		}
 		return obj;
 	}
 	private static void Write(Protos.StoreResponse obj, ProtoBuf.ProtoWriter writer) {
-		if((object)obj.GetType() != (object)typeof(Protos.StoreResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreResponse), obj.GetType());
+		if(obj.GetType() != (object)typeof(Protos.StoreResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreResponse), obj.GetType());
 		var items = obj.StoreItem;
 		// A null list and an empty list both produce no bytes, so a reader cannot tell them apart.
 		if (items != null)
@@ -139,7 +139,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 			switch(field) {
 				case 1:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -168,7 +168,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 2:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -183,7 +183,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				default:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -192,14 +192,14 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 			}
 		}
-		if((object)obj == null) {
+		if(obj == null) {
 			var created = new Protos.StoreResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 			obj = created;
 		}
 		return obj;
 	}
 	private static void Write(Protos.StoreTransactionRequest obj, ProtoBuf.ProtoWriter writer) {
-		if((object)obj.GetType() != (object)typeof(Protos.StoreTransactionRequest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreTransactionRequest), obj.GetType());
+		if(obj.GetType() != (object)typeof(Protos.StoreTransactionRequest)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreTransactionRequest), obj.GetType());
 		var itemId = obj.ItemId;
 		if (itemId != null)
 			if (!(itemId == ""))
@@ -275,7 +275,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 			switch(field) {
 				case 1:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -288,7 +288,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 2:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -298,7 +298,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 4:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -311,7 +311,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 5:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -324,7 +324,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 7:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -358,7 +358,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 8:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -371,7 +371,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				default:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -380,14 +380,14 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 			}
 		}
-		if((object)obj == null) {
+		if(obj == null) {
 			var created = new Protos.StoreTransactionRequest(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 			obj = created;
 		}
 		return obj;
 	}
 	private static void Write(Protos.StoreTransactionResponse obj, ProtoBuf.ProtoWriter writer) {
-		if((object)obj.GetType() != (object)typeof(Protos.StoreTransactionResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreTransactionResponse), obj.GetType());
+		if(obj.GetType() != (object)typeof(Protos.StoreTransactionResponse)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.StoreTransactionResponse), obj.GetType());
 		var inventory = obj.Inventory;
 		// Nested messages are written only when non-null. An empty but non-null message still
 		// emits a header and a zero length prefix, which a reader will turn into an instance.
@@ -467,7 +467,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 			switch(field) {
 				case 1:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -487,7 +487,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 2:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -502,7 +502,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 3:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -526,7 +526,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 4:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -548,7 +548,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 5:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -557,7 +557,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 6:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -572,7 +572,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 7:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -581,7 +581,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 8:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -590,7 +590,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 9:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -599,7 +599,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				default:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -608,14 +608,14 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 			}
 		}
-		if((object)obj == null) {
+		if(obj == null) {
 			var created = new Protos.StoreTransactionResponse(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 			obj = created;
 		}
 		return obj;
 	}
 	private static void Write(Protos.Target obj, ProtoBuf.ProtoWriter writer) {
-		if((object)obj.GetType() != (object)typeof(Protos.Target)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.Target), obj.GetType());
+		if(obj.GetType() != (object)typeof(Protos.Target)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.Target), obj.GetType());
 		var targetUnitId = obj.TargetUnitId;
 		if (targetUnitId != null)
 			if (!(targetUnitId == ""))
@@ -668,7 +668,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 			switch(field) {
 				case 1:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -681,7 +681,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 2:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -694,7 +694,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 3:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -704,7 +704,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 4:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -714,7 +714,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 5:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -724,7 +724,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				case 6:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -746,7 +746,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 				default:
 				{
-					if((object)obj == null) {
+					if(obj == null) {
 						var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 						obj = created;
 					}
@@ -755,14 +755,14 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel {
 				}
 			}
 		}
-		if((object)obj == null) {
+		if(obj == null) {
 			var created = new Protos.Target(); ProtoBuf.ProtoReader.NoteObject(created, reader);
 			obj = created;
 		}
 		return obj;
 	}
 	private static void Write(Protos.TutorialMessage obj, ProtoBuf.ProtoWriter writer) {
-		if((object)obj.GetType() != (object)typeof(Protos.TutorialMessage)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.TutorialMessage), obj.GetType());
+		if(obj.GetType() != (object)typeof(Protos.TutorialMessage)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protos.TutorialMessage), obj.GetType());
 		// TutorialMessage carries only optional strings in fields 1 to 5. Null and empty are both
 		// omitted, so an empty string does not survive a round trip as distinct from null.
 		var id = obj.Id;

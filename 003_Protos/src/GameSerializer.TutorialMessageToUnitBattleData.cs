@@ -285,11 +285,11 @@ private static void Write(Protos.Unit instance, ProtoWriter writer) {
 		// Each slot is written as its own length-prefixed field 24 entry, not as a packed block.
 		// StartSubItem and EndSubItem must bracket the nested Write so the length prefix covers
 		// exactly that item.
-		if ((valueList = ((List<Protos.FortifySlot>) instance.FortifySlot)) != null)
+		if ((valueList = instance.FortifySlot) != null)
 		foreach (Protos.FortifySlot value in valueList) {
 			ProtoWriter.WriteFieldHeader(24, WireType.String, writer);
 			SubItemToken token_ = ProtoWriter.StartSubItem(value, writer);
-			Write((Protos.FortifySlot) value, writer);
+			Write(value, writer);
 			ProtoWriter.EndSubItem(token_, writer);
 		}
 	}
@@ -302,7 +302,7 @@ private static void Write(Protos.Unit instance, ProtoWriter writer) {
 		foreach (Protos.Gear value in valueList) {
 			ProtoWriter.WriteFieldHeader(25, WireType.String, writer);
 			SubItemToken token_ = ProtoWriter.StartSubItem(value, writer);
-			Write((Protos.Gear) value, writer);
+			Write(value, writer);
 			ProtoWriter.EndSubItem(token_, writer);
 		}
 	}

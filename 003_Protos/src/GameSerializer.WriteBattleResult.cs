@@ -6,7 +6,7 @@ public sealed partial class GameSerializer : TypeModel {
 	private static void Write(global::Protos.BattleResult obj, global::ProtoBuf.ProtoWriter writer) {
 		// Only an exact BattleResult is accepted; a derived type throws here rather than being
 		// written with this type's field layout.
-		if ((object)((global::ProtoBuf.IExtensible)obj).GetType() != (object)typeof(global::Protos.BattleResult)) ThrowUnexpectedSubtype(typeof(global::Protos.BattleResult), ((object)obj).GetType());
+		if (obj.GetType() != (object)typeof(global::Protos.BattleResult)) ThrowUnexpectedSubtype(typeof(global::Protos.BattleResult), obj.GetType());
 		// Null and empty Id are both left off the wire, so a reader cannot tell them apart and
 		// gets the default.
 		string id = obj.Id;
@@ -29,9 +29,9 @@ public sealed partial class GameSerializer : TypeModel {
 		// EndSubItem must be paired, with the same token, around exactly one Write call, or the
 		// prefix will not match the bytes written.
 		global::Protos.Squad enemySquad = obj.EnemySquad;
-		if ((object)enemySquad != null) {
+		if (enemySquad != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)enemySquad, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(enemySquad, writer);
 			Write(enemySquad, writer);
 			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		} else {
@@ -44,7 +44,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.Unit item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -55,7 +55,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.BattleAction item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -98,9 +98,9 @@ public sealed partial class GameSerializer : TypeModel {
 		// This is a single optional message. A null inventory writes nothing, while a non-null but
 		// empty one still writes a header and a zero-length body.
 		global::Protos.Inventory playerInventory = obj.PlayerInventory;
-		if ((object)playerInventory != null) {
+		if (playerInventory != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
-			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)playerInventory, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(playerInventory, writer);
 			Write(playerInventory, writer);
 			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		} else {
@@ -112,7 +112,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.InventoryDelta item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -123,7 +123,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.Unit item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -191,9 +191,9 @@ public sealed partial class GameSerializer : TypeModel {
 		// The replay award is a single InventoryDelta here, unlike the repeated BattleAward in
 		// field 10.
 		global::Protos.InventoryDelta replayAward = obj.ReplayAward;
-		if ((object)replayAward != null) {
+		if (replayAward != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, writer);
-			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)replayAward, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(replayAward, writer);
 			Write(replayAward, writer);
 			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		} else {
@@ -228,7 +228,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.BattleTip item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -241,7 +241,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.Rune item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -254,7 +254,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.Rune item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -285,7 +285,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.Achievement item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(35, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -296,7 +296,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.GalleryEntry item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(36, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -313,7 +313,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.GameChangerEffect item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(38, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -338,7 +338,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.UnitEquippedRune item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(41, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -349,24 +349,24 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.UnitEquippedRune item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(42, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 		// Rank and LossOffer are optional single messages and are omitted when null.
 		global::Protos.Rank playerRank = obj.PlayerRank;
-		if ((object)playerRank != null) {
+		if (playerRank != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(43, global::ProtoBuf.WireType.String, writer);
-			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)playerRank, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(playerRank, writer);
 			Write(playerRank, writer);
 			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		} else {
 		}
 		global::Protos.LossOffer lossOffer = obj.LossOffer;
-		if ((object)lossOffer != null) {
+		if (lossOffer != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(44, global::ProtoBuf.WireType.String, writer);
-			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)lossOffer, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(lossOffer, writer);
 			Write(lossOffer, writer);
 			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		} else {
@@ -386,7 +386,7 @@ public sealed partial class GameSerializer : TypeModel {
 			while (enumerator.MoveNext()) {
 				global::Protos.UnitBattleData item = enumerator.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(46, global::ProtoBuf.WireType.String, writer);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)item, writer);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
@@ -394,6 +394,6 @@ public sealed partial class GameSerializer : TypeModel {
 		// Unknown fields captured when this object was read are appended after all the known
 		// fields. This lets data from newer peers pass through unchanged. It must stay after the
 		// known fields so that it does not split a sub-item.
-		global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
+		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
 	}
 }

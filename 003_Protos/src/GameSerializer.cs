@@ -188,7 +188,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           global::ProtoBuf.ProtoReader.NoteObject(battleAction, source);
           instance = battleAction;
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible) instance);
+        source.AppendExtensionData(instance);
         continue;
       }
     }
@@ -209,8 +209,8 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
   {
     // Only the exact type is written. A subclass throws, because its extra members have no field
     // numbers here.
-    if((object) ((object) instance).GetType() != typeof (Protos.BattleEnvironment))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleEnvironment), ((object) instance).GetType());
+    if((object)instance.GetType() != typeof (Protos.BattleEnvironment))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleEnvironment), instance.GetType());
     string name = instance.Name;
     // Null and the empty string are both left out, so after a round trip an empty name comes back
     // as whatever the reader's instance already holds.
@@ -233,7 +233,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     }
     // Extension data goes last, after the known fields, so unknown fields from a newer writer
     // round-trip.
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) instance, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
 
   /// <summary>
@@ -280,7 +280,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           global::ProtoBuf.ProtoReader.NoteObject(battleEnvironment, source);
           instance = battleEnvironment;
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible) instance);
+        source.AppendExtensionData(instance);
         continue;
       }
     }
@@ -297,8 +297,8 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
   /// </summary>
   private static void Write(Protos.BattleHistoryRequest instance, global::ProtoBuf.ProtoWriter dest)
   {
-    if((object) ((object) instance).GetType() != typeof (Protos.BattleHistoryRequest))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleHistoryRequest), ((object) instance).GetType());
+    if((object)instance.GetType() != typeof (Protos.BattleHistoryRequest))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleHistoryRequest), instance.GetType());
     string eventId = instance.EventId;
     // An empty or null event id produces no field at all, so an otherwise empty request encodes as
     // zero bytes.
@@ -308,7 +308,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       global::ProtoBuf.ProtoWriter.WriteString(eventId, dest);
       break;
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) instance, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
 
   /// <summary>
@@ -338,7 +338,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           global::ProtoBuf.ProtoReader.NoteObject(historyRequest, source);
           instance = historyRequest;
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible) instance);
+        source.AppendExtensionData(instance);
         continue;
       }
     }
@@ -356,8 +356,8 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
   /// </summary>
   private static void Write(Protos.BattleHistoryResponse instance, global::ProtoBuf.ProtoWriter dest)
   {
-    if((object) ((object) instance).GetType() != typeof (Protos.BattleHistoryResponse))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleHistoryResponse), ((object) instance).GetType());
+    if((object)instance.GetType() != typeof (Protos.BattleHistoryResponse))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleHistoryResponse), instance.GetType());
     System.Collections.Generic.List<Protos.BattleRecord> battleRecordList = instance.Battle;
     if (battleRecordList != null) {
       System.Collections.Generic.List<Protos.BattleRecord>.Enumerator enumerator = battleRecordList.GetEnumerator();
@@ -367,7 +367,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
           // StartSubItem and EndSubItem frame the record with its length, and the pair must not be
           // split or reordered.
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) battleRecord, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(battleRecord, dest);
           GameSerializer.Write(battleRecord, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -375,7 +375,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         enumerator.Dispose();
       }
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) instance, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
 
   /// <summary>
@@ -412,7 +412,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           global::ProtoBuf.ProtoReader.NoteObject(historyResponse, source);
           instance = historyResponse;
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible) instance);
+        source.AppendExtensionData(instance);
         continue;
       }
     }
@@ -429,8 +429,8 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
   /// </summary>
   private static void Write(Protos.BattleRecord instance, global::ProtoBuf.ProtoWriter dest)
   {
-    if((object) ((object) instance).GetType() != typeof (Protos.BattleRecord))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleRecord), ((object) instance).GetType());
+    if((object)instance.GetType() != typeof (Protos.BattleRecord))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleRecord), instance.GetType());
     string id = instance.Id;
     switch((id != null ? (id == "" ? 1 : 0) : 1)) {
     case 0:
@@ -461,7 +461,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
       default:
-        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) outcome1);
+        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, outcome1);
         break;
       }
     }
@@ -512,11 +512,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     // A null guild info writes nothing. Otherwise it is framed as a length-delimited sub-message.
     if (targetGuildInfo != null) {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
-      global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) targetGuildInfo, dest);
+      global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(targetGuildInfo, dest);
       GameSerializer.Write(targetGuildInfo, dest);
       global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) instance, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
 
   /// <summary>
@@ -670,7 +670,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           global::ProtoBuf.ProtoReader.NoteObject(battleRecord, source);
           instance = battleRecord;
         }
-        source.AppendExtensionData((global::ProtoBuf.IExtensible) instance);
+        source.AppendExtensionData(instance);
         continue;
       }
     }
@@ -688,12 +688,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
   /// </summary>
   private static void Write(Protos.BattleReplay instance, global::ProtoBuf.ProtoWriter dest)
   {
-    if((object) ((object) instance).GetType() != typeof (Protos.BattleReplay))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleReplay), ((object) instance).GetType());
+    if((object)instance.GetType() != typeof (Protos.BattleReplay))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Protos.BattleReplay), instance.GetType());
     Protos.Squad squad1 = instance.AllySquad;
     if (squad1 != null) {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-      global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) squad1, dest);
+      global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(squad1, dest);
       GameSerializer.Write(squad1, dest);
       global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
     }
@@ -706,7 +706,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         while(enumerator.MoveNext()) {
           Protos.Unit unit = enumerator.Current;
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) unit, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(unit, dest);
           GameSerializer.Write(unit, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -717,7 +717,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     Protos.Squad squad2 = instance.EnemySquad;
     if (squad2 != null) {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-      global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) squad2, dest);
+      global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(squad2, dest);
       GameSerializer.Write(squad2, dest);
       global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
     }
@@ -728,7 +728,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         while(enumerator.MoveNext()) {
           Protos.Unit unit = enumerator.Current;
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) unit, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(unit, dest);
           GameSerializer.Write(unit, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -744,7 +744,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         while(enumerator.MoveNext()) {
           Protos.BattleAction battleAction = enumerator.Current;
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) battleAction, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(battleAction, dest);
           GameSerializer.Write(battleAction, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -765,7 +765,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
       default:
-        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) outcome1);
+        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, outcome1);
         break;
       }
     }
@@ -783,7 +783,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
       default:
-        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) outcomeReason1);
+        global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, outcomeReason1);
         break;
       }
     }
@@ -796,7 +796,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         while(enumerator.MoveNext()) {
           Protos.Rune rune = enumerator.Current;
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) rune, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(rune, dest);
           GameSerializer.Write(rune, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -811,7 +811,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         while(enumerator.MoveNext()) {
           Protos.Rune rune = enumerator.Current;
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) rune, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(rune, dest);
           GameSerializer.Write(rune, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -826,7 +826,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         while(enumerator.MoveNext()) {
           Protos.UnitBattleData unitBattleData = enumerator.Current;
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, dest);
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) unitBattleData, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(unitBattleData, dest);
           GameSerializer.Write(unitBattleData, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -835,6 +835,6 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     // Unknown fields kept from an earlier read are written last so a newer replay keeps them.
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) instance, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
   }
 }
