@@ -169,8 +169,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                     obj = __newObj;
                 }
-                var result = obj;
-                return result;
+                return obj;
             }
         
             /// <summary>
@@ -501,8 +500,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                     obj = __newObj;
                 }
-                var result = obj;
-                return result;
+                return obj;
             }
         
             private static void Write(global::Protos.HelpResponse obj, global::ProtoBuf.ProtoWriter writer)
@@ -542,8 +540,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                     obj = __newObj;
                 }
-                var result = obj;
-                return result;
+                return obj;
             }
         
             private static void Write(global::Protos.HighlightColor obj, global::ProtoBuf.ProtoWriter writer)
@@ -636,8 +633,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                     obj = __newObj;
                 }
-                var result = obj;
-                return result;
+                return obj;
             }
         
             private static void Write(global::Protos.IncreaseSquadLevelRequest obj, global::ProtoBuf.ProtoWriter writer)
@@ -696,8 +692,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                     obj = __newObj;
                 }
-                var result = obj;
-                return result;
+                return obj;
             }
         
             /// <summary>
@@ -874,8 +869,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
                     obj = __newObj;
                 }
-                var result = obj;
-                return result;
+                return obj;
             }
         
             /// <summary>

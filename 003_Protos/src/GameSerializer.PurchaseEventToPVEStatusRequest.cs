@@ -35,13 +35,11 @@ public sealed partial class GameSerializer : TypeModel
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
-                    var price = source.ReadInt32();
-                    instance.Price = price;
+                    instance.Price = source.ReadInt32();
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
-                    var itemSellId = source.ReadInt32();
-                    instance.ItemSellId = itemSellId;
+                    instance.ItemSellId = source.ReadInt32();
                     continue;
                 case 4:
                     if(instance==null){instance = new Protos.PurchaseEvent();ProtoReader.NoteObject(instance, source);}
@@ -258,8 +256,7 @@ public sealed partial class GameSerializer : TypeModel
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
-                    int xpGain = source.ReadInt32();
-                    instance.XpGain = xpGain;
+                    instance.XpGain = source.ReadInt32();
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
@@ -276,8 +273,7 @@ public sealed partial class GameSerializer : TypeModel
                         int _fieldNumber10 = source.FieldNumber;
                         do
                         {
-                            int item = source.ReadInt32();
-                            unitRarityPreview.Add(item);
+                            unitRarityPreview.Add(source.ReadInt32());
                         } while (source.TryReadFieldHeader(_fieldNumber10));
                     }
                     else
@@ -287,8 +283,7 @@ public sealed partial class GameSerializer : TypeModel
                         // adds no items.
                         while (ProtoReader.HasSubValue(WireType.Variant, source))
                         {
-                            int item = source.ReadInt32();
-                            unitRarityPreview.Add(item);
+                            unitRarityPreview.Add(source.ReadInt32());
                         }
                         ProtoReader.EndSubItem(token10, source);
                     }
@@ -306,8 +301,7 @@ public sealed partial class GameSerializer : TypeModel
                         int _fieldNumber20 = source.FieldNumber;
                         do
                         {
-                            int item = source.ReadInt32();
-                            runeRarityPreview.Add(item);
+                            runeRarityPreview.Add(source.ReadInt32());
                         } while (source.TryReadFieldHeader(_fieldNumber20));
                     }
                     else
@@ -315,8 +309,7 @@ public sealed partial class GameSerializer : TypeModel
                         SubItemToken token20 = ProtoReader.StartSubItem(source);
                         while (ProtoReader.HasSubValue(WireType.Variant, source))
                         {
-                            int item = source.ReadInt32();
-                            runeRarityPreview.Add(item);
+                            runeRarityPreview.Add(source.ReadInt32());
                         }
                         ProtoReader.EndSubItem(token20, source);
                     }
@@ -470,8 +463,7 @@ public sealed partial class GameSerializer : TypeModel
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PVESquadRequest();ProtoReader.NoteObject(instance, source);}
-                    int step = source.ReadInt32();
-                    instance.Step = step;
+                    instance.Step = source.ReadInt32();
                     continue;
                 case 3:
                     if(instance==null){instance = new Protos.PVESquadRequest();ProtoReader.NoteObject(instance, source);}
@@ -727,8 +719,7 @@ public sealed partial class GameSerializer : TypeModel
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PVEStatus();ProtoReader.NoteObject(instance, source);}
-                    int currentMapStep = source.ReadInt32();
-                    instance.CurrentMapStep = currentMapStep;
+                    instance.CurrentMapStep = source.ReadInt32();
                     continue;
 
             }

@@ -492,8 +492,7 @@ tags = new System.Collections.Generic.List<string>();
 int fieldNumber = source.FieldNumber;
 do
 {
-string val3 = source.ReadString();
-tags.Add(val3);
+tags.Add(source.ReadString());
 }
 while (source.TryReadFieldHeader(fieldNumber));
 }
@@ -649,8 +648,7 @@ groups = new System.Collections.Generic.List<string>();
 int fieldNumber = source.FieldNumber;
 do
 {
-string val5 = source.ReadString();
-groups.Add(val5);
+groups.Add(source.ReadString());
 }
 while (source.TryReadFieldHeader(fieldNumber));
 }
@@ -666,8 +664,7 @@ specialties = new System.Collections.Generic.List<string>();
 int fieldNumber = source.FieldNumber;
 do
 {
-string val7 = source.ReadString();
-specialties.Add(val7);
+specialties.Add(source.ReadString());
 }
 while (source.TryReadFieldHeader(fieldNumber));
 }
