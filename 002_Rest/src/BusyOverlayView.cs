@@ -10,7 +10,7 @@ using iGUI;
 internal class BusyOverlayView : GlobalView
 {
     /// <summary>
-    /// Matches the 1000 ms used in ClearWaitMessage, so a tip stays up at least one second.
+    /// A tip stays up at least this long.
     /// </summary>
     private const float MIN_LOADING_DURATION_SECONDS = 1f;
     [Inject]
@@ -258,10 +258,10 @@ internal class BusyOverlayView : GlobalView
         {
             // Waits for the rest of the one-second minimum. Example: shown 300 ms ago gives 1 -
             // 0.3 = 0.7 s; past 1000 ms it clamps to 0.
-            float num = this._timeInfo.GetCurrentTimestampMS() - this._timeTipsLastShownMS;
-            num = 1f - num / 1000f;
-            num = Math.Max(0f, num);
-            this._coroutineCreator.DelayAction(new Action(this.ClearWaitMessageFadeFinished), num);
+            float delay = this._timeInfo.GetCurrentTimestampMS() - this._timeTipsLastShownMS;
+            delay = MIN_LOADING_DURATION_SECONDS - delay / 1000f;
+            delay = Math.Max(0f, delay);
+            this._coroutineCreator.DelayAction(new Action(this.ClearWaitMessageFadeFinished), delay);
             return;
         }
         this.ClearWaitMessageFadeFinished();
