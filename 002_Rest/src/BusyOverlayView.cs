@@ -137,11 +137,11 @@ internal class BusyOverlayView : GlobalView
         {
             while (enumerator.MoveNext())
             {
-                InterstitialMessageDO current = enumerator.Current;
-                if (current.LoadingScreenWeight > 0)
+                InterstitialMessageDO message = enumerator.Current;
+                if (message.LoadingScreenWeight > 0)
                 {
                     ResourceCacheUtil.LoadTextureIntoIGUIImage(
-                        current.TextureKey, this.Elements.BusyOverlay_InterstitialImage, this._textureHandles,
+                        message.TextureKey, this.Elements.BusyOverlay_InterstitialImage, this._textureHandles,
                         null, null, true);
                 }
             }
@@ -198,16 +198,15 @@ internal class BusyOverlayView : GlobalView
                     this.Elements.WaitingLabel.label.text = this._localizationManager.Localize(tipsMessageKey);
                     // First-time hints show only for a loaded player who has not finished the
                     // FTUE. A null player counts as not in the FTUE.
-                    bool flag;
+                    bool active;
                     if (this._domain.Player != null)
                     {
-                        flag = !this._domain.Player.FTUEComplete;
+                        active = !this._domain.Player.FTUEComplete;
                     }
                     else
                     {
-                        flag = false;
+                        active = false;
                     }
-                    bool active = flag;
                     this.Elements.ClickCatcherFTUEMessageContainer.setEnabled(active);
                     this.Elements.ClickCatcherFTUELoadingImage.setEnabled(active);
                     this.Elements.BusyOverlayTipsImageContainer.setEnabled(false);
@@ -309,11 +308,11 @@ internal class BusyOverlayView : GlobalView
             // Rebases the roll into the interstitial range and walks it with the same Active
             // filter used for the total.
             roll -= tipWeight;
-            using (List<InterstitialMessageDO>.Enumerator enumerator2 = this._domain.InterstitialMessages.InterstitialMessages.GetEnumerator())
+            using (List<InterstitialMessageDO>.Enumerator enumerator = this._domain.InterstitialMessages.InterstitialMessages.GetEnumerator())
             {
-                while (enumerator2.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    InterstitialMessageDO message = enumerator2.Current;
+                    InterstitialMessageDO message = enumerator.Current;
                     if (message.Active)
                     {
                         if (roll < message.LoadingScreenWeight)
@@ -354,11 +353,11 @@ internal class BusyOverlayView : GlobalView
         else
         {
             this.Elements.BusyOverlay_InterstitialDurationLabel.setEnabled(true);
-            long num = message.ExpireTime - this._domain.DeviceInfo.ServerAdjustedCurrentTime;
+            long secondsLeft = message.ExpireTime - this._domain.DeviceInfo.ServerAdjustedCurrentTime;
             // Clamped so expired messages read zero instead of a negative time. The int cast
             // truncates very large spans.
-            num = Mathf.Max((int)num, 0);
-            this.Elements.BusyOverlay_InterstitialDurationLabel.label.text = TimeUtil.ShortTimeString(num);
+            secondsLeft = Mathf.Max((int)secondsLeft, 0);
+            this.Elements.BusyOverlay_InterstitialDurationLabel.label.text = TimeUtil.ShortTimeString(secondsLeft);
         }
         ResourceCacheUtil.LoadTextureIntoIGUIImage(message.TextureKey, this.Elements.BusyOverlay_InterstitialImage,
             this._textureHandles, null, null, true);
