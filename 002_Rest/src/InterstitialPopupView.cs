@@ -307,9 +307,9 @@ public class InterstitialPopupView : PopupView
         // The marker must be a bool when present, since it is unboxed directly.
         if (this.HasTransitionInfoItem("SHOW_NEWSFEED_ON_CLOSE") && (bool)this.GetTransitionInfoItem("SHOW_NEWSFEED_ON_CLOSE"))
         {
-            Hashtable hashtable = new Hashtable();
-            hashtable.Add("current-interstitial", this._currentInterstitial);
-            UIC.ShowView<NewsFeedPopupView>(hashtable, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen, 0f);
+            Hashtable newsFeedInfo = new Hashtable();
+            newsFeedInfo.Add("current-interstitial", this._currentInterstitial);
+            UIC.ShowView<NewsFeedPopupView>(newsFeedInfo, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen, 0f);
         }
         this.OnClose(null);
     }
@@ -323,17 +323,17 @@ public class InterstitialPopupView : PopupView
         // first, then unit level ups, then the event rewards, then the plain results.
         if (this.GetTransitionInfoItem("in-battle-result-flow") != null && (bool)this.GetTransitionInfoItem("in-battle-result-flow"))
         {
-            int num;
+            int battleModeValue;
             if (this.GetTransitionInfoItem("battleMode") != null)
             {
                 // A battleMode entry must be a boxed int, since it is unboxed directly.
-                num = (int)this.TransitionInfo["battleMode"];
+                battleModeValue = (int)this.TransitionInfo["battleMode"];
             }
             else
             {
-                num = 0;
+                battleModeValue = 0;
             }
-            BattleMode battleMode = (BattleMode)num;
+            BattleMode battleMode = (BattleMode)battleModeValue;
             GameEventDO gameEventDO = this.GetTransitionInfoItem("current-game-event") as GameEventDO;
             Hashtable transitionInfo = this.TransitionInfo;
             if (this._domain.Leveling.PlayerLevelPre < this._domain.Leveling.PlayerLevelPost)
@@ -532,14 +532,14 @@ public class InterstitialPopupView : PopupView
         // description key. Otherwise there is one guarantee per bullet point.
         if (storeItem.BulletPoints.Count == 0)
         {
-            string text = "#_PACK_DESCRIPTION".Replace("#", localizedId);
-            InterstitialPopupView.AddInterstitialGuarantee(string.Empty, text, interstitialMessageDO);
+            string textKey = "#_PACK_DESCRIPTION".Replace("#", localizedId);
+            InterstitialPopupView.AddInterstitialGuarantee(string.Empty, textKey, interstitialMessageDO);
         }
         else
         {
-            foreach (StoreItemDO.BulletPoint current in storeItem.BulletPoints)
+            foreach (StoreItemDO.BulletPoint bulletPoint in storeItem.BulletPoints)
             {
-                InterstitialPopupView.AddInterstitialGuarantee(current.uiIcon, current.textKey, interstitialMessageDO);
+                InterstitialPopupView.AddInterstitialGuarantee(bulletPoint.uiIcon, bulletPoint.textKey, interstitialMessageDO);
             }
         }
         global::UIC.ShowView<InterstitialPopupView>(transitionInfo, true, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
@@ -547,12 +547,12 @@ public class InterstitialPopupView : PopupView
 
     private static void AddInterstitialGuarantee(string icon, string textKey, InterstitialMessageDO interstitialMessageInfo)
     {
-        GuaranteeDO item = new GuaranteeDO
+        GuaranteeDO guarantee = new GuaranteeDO
         {
             IconKey = icon,
             IconDescriptionKey = textKey
         };
-        interstitialMessageInfo.Guarantees.Add(item);
+        interstitialMessageInfo.Guarantees.Add(guarantee);
     }
 
     private void SendInterstitialActionTelemetryEvent(bool clickedbutton)
