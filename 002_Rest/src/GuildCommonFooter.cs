@@ -173,9 +173,9 @@ public class GuildCommonFooter : PopupView
 	protected void OnReportAbuse(iGUI.iGUIElement caller)
 	{
 		AudioPoolSystem.Instance.PlayUIBigButtonClick();
-		Hashtable hashtable = new Hashtable();
-		hashtable.Add("display-state", ReportAbusePopupView.DISPLAY_STATE.GUILD);
-		ReportAbusePopupView reportAbusePopupView = base.UIC.ShowView<ReportAbusePopupView>(hashtable, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen, 0f);
+		Hashtable reportAbuseInfo = new Hashtable();
+		reportAbuseInfo.Add("display-state", ReportAbusePopupView.DISPLAY_STATE.GUILD);
+		ReportAbusePopupView reportAbusePopupView = base.UIC.ShowView<ReportAbusePopupView>(reportAbuseInfo, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen, 0f);
 		reportAbusePopupView.SetupCallbacks(new Action<ReportAbusePopupView.AbuseType>(this.OnSubmitGuildAbuse));
 	}
 
@@ -219,9 +219,9 @@ public class GuildCommonFooter : PopupView
 	/// </summary>
 	protected void ShowLeaveGuildButton()
 	{
-		bool flag = this._guildHelper.IsPlayerAGuildMember();
-		this._leaveGuildButton.enabled = flag;
-		this._leaveGuildDisabledButton.enabled = !flag;
+		bool isMember = this._guildHelper.IsPlayerAGuildMember();
+		this._leaveGuildButton.enabled = isMember;
+		this._leaveGuildDisabledButton.enabled = !isMember;
 	}
 
 	/// <summary>
@@ -229,9 +229,9 @@ public class GuildCommonFooter : PopupView
 	/// </summary>
 	protected void ShowGuildSettingsButton()
 	{
-		bool flag = this._guildHelper.IsPlayerAGuildMember();
-		this._guildSettingsButton.enabled = flag;
-		this._guildSettingsDisabledButton.enabled = !flag;
+		bool isMember = this._guildHelper.IsPlayerAGuildMember();
+		this._guildSettingsButton.enabled = isMember;
+		this._guildSettingsDisabledButton.enabled = !isMember;
 	}
 
 	protected void ShowApplicationsButton(bool forceHidden)
@@ -239,15 +239,15 @@ public class GuildCommonFooter : PopupView
 		// The applications button is active only when all of these hold: it is not forced hidden,
 		// the player is a member, and the guild status is APPLICATION_ONLY. Otherwise the disabled
 		// twin is shown instead.
-		bool flag = !forceHidden;
-		flag &= this._guildHelper.IsPlayerAGuildMember();
-		flag &= (this._guildData.Status == GuildStatus.APPLICATION_ONLY);
-		this._applicationsButtonContainer.enabled = flag;
-		this._applicationsDisabledButton.enabled = !flag;
+		bool active = !forceHidden;
+		active &= this._guildHelper.IsPlayerAGuildMember();
+		active &= (this._guildData.Status == GuildStatus.APPLICATION_ONLY);
+		this._applicationsButtonContainer.enabled = active;
+		this._applicationsDisabledButton.enabled = !active;
 		int count = this._guildData.PendingRequests.Count;
 		// The badge appears only on an active button with pending requests. For example, 3 pending
 		// requests show "3", and 0 hides the badge.
-		if (flag && count > 0)
+		if (active && count > 0)
 		{
 			this._applicationsBadgeLabel.enabled = true;
 			this._applicationsBadgeLabel.label.text = count.ToString();
