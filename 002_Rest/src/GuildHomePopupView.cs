@@ -506,10 +506,10 @@ public class GuildHomePopupView : GuildCommonFooter
 		// The overlay is cleared before the state change, which brings up its own rotating-tips
 		// overlay.
 		UnblockInput();
-		Hashtable hashtable = new Hashtable();
-		hashtable.Add("battleMode", BattleMode.PVP);
-		hashtable.Add("opponentId", _selectedDuelOpponent.Id);
-		StateController.Instance.EnterState<BattleMatchmakingScreenState>(hashtable, BusyOverlay.BusyOverlayMode.rotatingTips, 0f, "CLICKCATCHER_WAIT");
+		Hashtable matchmakingInfo = new Hashtable();
+		matchmakingInfo.Add("battleMode", BattleMode.PVP);
+		matchmakingInfo.Add("opponentId", _selectedDuelOpponent.Id);
+		StateController.Instance.EnterState<BattleMatchmakingScreenState>(matchmakingInfo, BusyOverlay.BusyOverlayMode.rotatingTips, 0f, "CLICKCATCHER_WAIT");
 	}
 
 	private void PromoteCallback(GuildMemberDO guildMember)
@@ -726,13 +726,13 @@ public class GuildHomePopupView : GuildCommonFooter
 		// The request is stored so the accept, reject and report callbacks from the application
 		// popup act on the application that was opened.
 		_selectedPendingJoinRequest = pendingJoinRequest;
-		Hashtable hashtable = new Hashtable();
+		Hashtable applicationInfo = new Hashtable();
 		// Display state 1 opens the application popup in review mode for this applicant.
 		// OnJoinConfirm and OnReportAbuseGuildApplication pass 0 instead.
-		hashtable.Add("display-state", 1);
-		hashtable.Add("player-name", pendingJoinRequest.Name);
-		hashtable.Add("application-text", pendingJoinRequest.ApplicationText);
-		GuildApplicationPopupView view = UIC.ShowView<GuildApplicationPopupView>(hashtable);
+		applicationInfo.Add("display-state", 1);
+		applicationInfo.Add("player-name", pendingJoinRequest.Name);
+		applicationInfo.Add("application-text", pendingJoinRequest.ApplicationText);
+		GuildApplicationPopupView view = UIC.ShowView<GuildApplicationPopupView>(applicationInfo);
 		view.SetupCallbacks(OnSubmitGuildApplication, OnAcceptGuildApplication, OnRejectGuildApplication, OnReportAbuseGuildApplication);
 	}
 
@@ -753,11 +753,11 @@ public class GuildHomePopupView : GuildCommonFooter
 
 	private void OnReportAbuseGuildApplication()
 	{
-		Hashtable hashtable = new Hashtable();
-		hashtable.Add("display-state", 0);
-		hashtable.Add("player-name", _selectedPendingJoinRequest.Name);
-		hashtable.Add("application-text", _selectedPendingJoinRequest.ApplicationText);
-		ReportAbusePopupView view = UIC.ShowView<ReportAbusePopupView>(hashtable);
+		Hashtable reportAbuseInfo = new Hashtable();
+		reportAbuseInfo.Add("display-state", 0);
+		reportAbuseInfo.Add("player-name", _selectedPendingJoinRequest.Name);
+		reportAbuseInfo.Add("application-text", _selectedPendingJoinRequest.ApplicationText);
+		ReportAbusePopupView view = UIC.ShowView<ReportAbusePopupView>(reportAbuseInfo);
 		view.SetupCallbacks(OnSubmitApplicationAbuse);
 	}
 
@@ -798,9 +798,9 @@ public class GuildHomePopupView : GuildCommonFooter
 	{
 		if (_guildData.Status == GuildStatus.APPLICATION_ONLY)
 		{
-			Hashtable hashtable = new Hashtable();
-			hashtable.Add("display-state", 0);
-			GuildApplicationPopupView guildApplicationPopupView = UIC.ShowView<GuildApplicationPopupView>(hashtable);
+			Hashtable applicationInfo = new Hashtable();
+			applicationInfo.Add("display-state", 0);
+			GuildApplicationPopupView guildApplicationPopupView = UIC.ShowView<GuildApplicationPopupView>(applicationInfo);
 			guildApplicationPopupView.SetupCallbacks(OnSubmitGuildApplication, OnAcceptGuildApplication, OnRejectGuildApplication, OnReportAbuseGuildApplication);
 		}
 		else
@@ -900,9 +900,9 @@ public class GuildHomePopupView : GuildCommonFooter
 				// Joining is offered unless the guild is CLOSED or the player is below its minimum
 				// level. Otherwise the disabled twin of the button is shown, so exactly one of the
 				// two is visible.
-				bool flag = _guildData.Status != GuildStatus.CLOSED && _domain.Player.Level >= _guildData.MinimumPlayerLevel;
-				this.Elements.JoinGuildButton.enabled = flag;
-				this.Elements.DisabledJoinGuildButton.enabled = !flag;
+				bool canJoin = _guildData.Status != GuildStatus.CLOSED && _domain.Player.Level >= _guildData.MinimumPlayerLevel;
+				this.Elements.JoinGuildButton.enabled = canJoin;
+				this.Elements.DisabledJoinGuildButton.enabled = !canJoin;
 			}
 			break;
 		}
