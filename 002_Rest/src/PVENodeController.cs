@@ -185,16 +185,16 @@ public class PVENodeController : MonoBehaviour, ILoggable
   /// </summary>
   private void DoFlipAnimation(float delay)
   {
-    Hashtable hashtable = new Hashtable();
-    hashtable.Add("time", 0.5f);
-    hashtable.Add("easetype", "easeInOutQuad");
-    hashtable.Add("x", 0.0f);
+    Hashtable flipOutArgs = new Hashtable();
+    flipOutArgs.Add("time", 0.5f);
+    flipOutArgs.Add("easetype", "easeInOutQuad");
+    flipOutArgs.Add("x", 0.0f);
     // iTween calls this method by name when the tween finishes, so renaming
     // ProgressionAnimationHelper silently breaks the second half of the flip.
-    hashtable.Add("oncomplete", "ProgressionAnimationHelper");
-    hashtable.Add("oncompletetarget", this.gameObject);
-    hashtable.Add("delay", delay);
-    iTweeniGUI.ScaleTo(this.gameObject, hashtable);
+    flipOutArgs.Add("oncomplete", "ProgressionAnimationHelper");
+    flipOutArgs.Add("oncompletetarget", this.gameObject);
+    flipOutArgs.Add("delay", delay);
+    iTweeniGUI.ScaleTo(this.gameObject, flipOutArgs);
   }
 
   private IEnumerator DelayedNodeUnlockVFX(float delay, ResourceHandle vfxNodeUnlock)
@@ -218,11 +218,11 @@ public class PVENodeController : MonoBehaviour, ILoggable
   private void ProgressionAnimationHelper()
   {
     this.UpdateIcon(false);
-    Hashtable hashtable = new Hashtable();
-    hashtable.Add("time", 0.5f);
-    hashtable.Add("easetype", "easeInOutQuad");
-    hashtable.Add("x", 1f);
-    iTweeniGUI.ScaleTo(this.gameObject, hashtable);
+    Hashtable flipBackArgs = new Hashtable();
+    flipBackArgs.Add("time", 0.5f);
+    flipBackArgs.Add("easetype", "easeInOutQuad");
+    flipBackArgs.Add("x", 1f);
+    iTweeniGUI.ScaleTo(this.gameObject, flipBackArgs);
   }
 
   private void UpdateIcon(bool usePreviousStateMaterial)
@@ -235,7 +235,7 @@ public class PVENodeController : MonoBehaviour, ILoggable
     else
       this.SetCurrentStateMaterial();
     this.ToggleSelectedEffect(this._node, this._selected);
-    float num = !this._node.IsBossNode ? 1f : PVENodeController.BOSS_NODE_SCALE_FACTOR;
+    float scaleFactor = !this._node.IsBossNode ? 1f : PVENodeController.BOSS_NODE_SCALE_FACTOR;
     // Zero marks "not yet captured": the base scale is read once, so later calls multiply the base
     // rather than the already-scaled value and never compound.
     if (this.originalNodeScale == Vector3.zero)
@@ -246,10 +246,10 @@ public class PVENodeController : MonoBehaviour, ILoggable
     }
     // A boss cube with base scale (1,1,1) always ends up at (1.3,1.3,1.3), however often this
     // runs.
-    this.IconCube.GetComponent<Renderer>().GetComponent<Transform>().localScale = this.originalNodeScale * num;
+    this.IconCube.GetComponent<Renderer>().GetComponent<Transform>().localScale = this.originalNodeScale * scaleFactor;
     if (!(this.SelectedEffectBossNodes != null))
       return;
     // The boss selection effect grows with the boss cube so it still fits around it.
-    this.SelectedEffectBossNodes.GetComponent<Transform>().localScale = this.originalSelectionEffectScale * num;
+    this.SelectedEffectBossNodes.GetComponent<Transform>().localScale = this.originalSelectionEffectScale * scaleFactor;
   }
 }
