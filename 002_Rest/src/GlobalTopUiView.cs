@@ -498,15 +498,15 @@ public class GlobalTopUiView : GlobalView
 			// the leaderboard, and LeaderboardRank opens nothing more.
 			if (PVPProgressMode.Equals(PVPProgressDisplayMode.Banners))
 			{
-				Hashtable hashtable = new Hashtable();
-				hashtable.Add("current-game-event", CurrentGameEvent);
-				UIC.ShowView<PVPEventInfoPopupView>(hashtable, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+				Hashtable eventInfo = new Hashtable();
+				eventInfo.Add("current-game-event", CurrentGameEvent);
+				UIC.ShowView<PVPEventInfoPopupView>(eventInfo, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
 			}
 			else if (PVPProgressMode.Equals(PVPProgressDisplayMode.Trophies))
 			{
-				Hashtable hashtable = new Hashtable();
-				hashtable.Add("GO_TO_LEADERBOARD", true);
-				UIC.ShowView<LeaderboardPopupView>(hashtable, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
+				Hashtable leaderboardInfo = new Hashtable();
+				leaderboardInfo.Add("GO_TO_LEADERBOARD", true);
+				UIC.ShowView<LeaderboardPopupView>(leaderboardInfo, true, null, BusyOverlay.BusyOverlayMode.darkenedScreen);
 			}
 		}
 	}
@@ -649,10 +649,10 @@ public class GlobalTopUiView : GlobalView
 			}
 			AudioPoolSystem.Instance.PlayUIHomeSound();
 			FTUEManager.Instance.HideAllScreens();
-			Hashtable hashtable = new Hashtable();
-			hashtable.Add("current-game-event", this._domain.GameEvents.CurrentActiveEvent);
-			hashtable.Add("GO_TO_LEADERBOARD", true);
-			UIC.ShowView<PVPEventInfoPopupView>(hashtable, true, null, BusyOverlay.BusyOverlayMode.disabled);
+			Hashtable eventInfo = new Hashtable();
+			eventInfo.Add("current-game-event", this._domain.GameEvents.CurrentActiveEvent);
+			eventInfo.Add("GO_TO_LEADERBOARD", true);
+			UIC.ShowView<PVPEventInfoPopupView>(eventInfo, true, null, BusyOverlay.BusyOverlayMode.disabled);
 		}
 	}
 
