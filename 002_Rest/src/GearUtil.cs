@@ -132,9 +132,9 @@ public class GearUtil
         {
             while (enumerator.MoveNext())
             {
-                GearDO current = enumerator.Current;
+                GearDO gear = enumerator.Current;
                 // Match is by definition id; empty slots are skipped.
-                if (current != null && !(current.GearDefintion.Id != gearDO.Id))
+                if (gear != null && !(gear.GearDefintion.Id != gearDO.Id))
                     return true;
             }
         }

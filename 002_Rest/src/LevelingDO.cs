@@ -124,8 +124,8 @@ public class LevelingDO : DomainObject
 		{
 			while (enumerator.MoveNext())
 			{
-				UnitLevelingDO current = enumerator.Current;
-				if (current.post.level != current.pre.level)
+				UnitLevelingDO unitLeveling = enumerator.Current;
+				if (unitLeveling.post.level != unitLeveling.pre.level)
 				{
 					return true;
 				}

@@ -14,10 +14,10 @@ public class MapDefinitionCollectionDO
 		{
 			while (enumerator.MoveNext())
 			{
-				MapStatus current = enumerator.Current;
+				MapStatus status = enumerator.Current;
 				// Writing by key means a repeated id replaces the earlier definition, even one
 				// added by the other overload.
-				_mapDefinitions[current.Id] = new MapDefinitionDO(current, unitDefs, runeDefs);
+				_mapDefinitions[status.Id] = new MapDefinitionDO(status, unitDefs, runeDefs);
 			}
 		}
 	}
@@ -28,8 +28,8 @@ public class MapDefinitionCollectionDO
 		{
 			while (enumerator.MoveNext())
 			{
-				PveMap current = enumerator.Current;
-				_mapDefinitions[current.Id] = new MapDefinitionDO(current, unitDefs, runeDefs);
+				PveMap map = enumerator.Current;
+				_mapDefinitions[map.Id] = new MapDefinitionDO(map, unitDefs, runeDefs);
 			}
 		}
 	}
