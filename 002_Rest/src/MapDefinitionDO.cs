@@ -114,28 +114,27 @@ public class MapDefinitionDO : DomainObject, IMapDefinition
 		{
 			while (enumerator.MoveNext())
 			{
-				Node current = enumerator.Current;
-				MapNodeDO obj = new MapNodeDO(map)
+				Node node = enumerator.Current;
+				MapNodeDO mapNodeDO = new MapNodeDO(map)
 				{
-					IsBossNode = current.Boss,
-					BattleEnvironment = current.BattleEnvironment,
-					Step = current.Step,
-					Wins = ((winsMap != null && winsMap.ContainsKey(current.Step)) ? winsMap[current.Step] : current.Wins),
-					PreviousWins = ((previousWinsMap != null && previousWinsMap.ContainsKey(current.Step)) ? previousWinsMap[current.Step] : 0),
-					Losses = ((lossesMap != null && lossesMap.ContainsKey(current.Step)) ? lossesMap[current.Step] : current.Losses),
-					WinsToMaster = current.WinsToMaster,
-					IsGrindNode = current.Grind,
-					IsOnEvent = current.OnEvent,
-					EventEndTime = current.EventEndTime,
-					EnergyCost = current.EnergyCost,
-					ChargeOnRetry = current.ChargeOnRetry,
-					PotionCost = current.PotionCost
+					IsBossNode = node.Boss,
+					BattleEnvironment = node.BattleEnvironment,
+					Step = node.Step,
+					Wins = ((winsMap != null && winsMap.ContainsKey(node.Step)) ? winsMap[node.Step] : node.Wins),
+					PreviousWins = ((previousWinsMap != null && previousWinsMap.ContainsKey(node.Step)) ? previousWinsMap[node.Step] : 0),
+					Losses = ((lossesMap != null && lossesMap.ContainsKey(node.Step)) ? lossesMap[node.Step] : node.Losses),
+					WinsToMaster = node.WinsToMaster,
+					IsGrindNode = node.Grind,
+					IsOnEvent = node.OnEvent,
+					EventEndTime = node.EventEndTime,
+					EnergyCost = node.EnergyCost,
+					ChargeOnRetry = node.ChargeOnRetry,
+					PotionCost = node.PotionCost
 				};
-				MapNodeDO mapNodeDO = obj;
 				// Rewards are assigned after the node is built because the reward object keeps the
 				// node. The grind version rereads the node's Wins on every query.
-				mapNodeDO.Rewards = (current.Grind ? (IQuestMapNodeRewardsDO)new MapNodeGrindRewardsDO(obj, current, _unitDefs, _runeDefs) : new MapNodeRewardsDO(obj, current, _unitDefs, _runeDefs));
-				list.Add(obj);
+				mapNodeDO.Rewards = (node.Grind ? (IQuestMapNodeRewardsDO)new MapNodeGrindRewardsDO(mapNodeDO, node, _unitDefs, _runeDefs) : new MapNodeRewardsDO(mapNodeDO, node, _unitDefs, _runeDefs));
+				list.Add(mapNodeDO);
 			}
 		}
 		return list;
