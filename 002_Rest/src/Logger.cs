@@ -89,17 +89,17 @@ public class Logger : ILoggable, IInitializable, ILifecycleAware
   private string AbbreviateStackTrace(string stackTrace)
   {
     // Blank lines are dropped before counting frames.
-    string[] strArray = stackTrace.Split(Logger.STACK_TRACE_SPLIT_SEPARATOR, StringSplitOptions.RemoveEmptyEntries);
-    if (strArray.Length > 1)
+    string[] lines = stackTrace.Split(Logger.STACK_TRACE_SPLIT_SEPARATOR, StringSplitOptions.RemoveEmptyEntries);
+    if (lines.Length > 1)
     {
       StringBuilder stringBuilder = new StringBuilder();
-      int num = strArray.Length;
-      if (num > MAX_STACK_TRACE_FRAMES)
-        num = MAX_STACK_TRACE_FRAMES;
+      int frameCount = lines.Length;
+      if (frameCount > MAX_STACK_TRACE_FRAMES)
+        frameCount = MAX_STACK_TRACE_FRAMES;
       // Skips the first line and keeps at most 7 more: 20 lines give lines 1 to 7. A single-line
       // trace is returned unchanged.
-      for (int index = 1; index < num; ++index)
-        stringBuilder.AppendLine(strArray[index]);
+      for (int index = 1; index < frameCount; ++index)
+        stringBuilder.AppendLine(lines[index]);
       return stringBuilder.ToString();
     }
     return stackTrace;

@@ -105,15 +105,15 @@ public class MapNodeGrindRewardsDO : QuestMapNodeRewardsDO, IQuestMapNodeRewards
 		{
 			list.AddRange(_grindRewards);
 		}
-		int num = 0;
+		int total = 0;
 		foreach (CurrencyRewardDO item in list)
 		{
 			if (item.CurrencyType == (int)type)
 			{
-				num += item.Quantity;
+				total += item.Quantity;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	/// <summary>

@@ -213,16 +213,16 @@ public class SquadDO : DomainObject {
 
     public int NumberOfUnitsInSquad {
         get {
-            int num = 0;
+            int count = 0;
             foreach (SquadCellDO cell in _cells) {
                 if (!string.IsNullOrEmpty(cell.UUID)) {
-                    num++;
+                    count++;
                 }
             }
             if (!string.IsNullOrEmpty(GiantUnitId)) {
-                num++;
+                count++;
             }
-            return num;
+            return count;
         }
     }
 
