@@ -84,11 +84,10 @@ public class AssetDownloadBuilder : ILoggable, IAssetDownloadBuilder
                 // Frame yielding only happens in the cache-check path; with useCache false every
                 // record is processed in a single frame.
                 if (useCache) {
-                    int num;
-                    frameCounter = (num = frameCounter + 1);
+                    frameCounter = frameCounter + 1;
                     // E.g. an interval of 10 yields once after every 10 records, spreading the
                     // cache lookups over frames.
-                    if (num >= this._updateFrameInterval){
+                    if (frameCounter >= this._updateFrameInterval){
                         yield return null;
                         frameCounter = 0;
                     }
