@@ -37,23 +37,23 @@ public class ApplyRunesService : Service
 
 	private void UpdateDomain(ApplyRunesRequest request, ApplyRunesResponse response, byte[] resultBytes)
 	{
-		HashSet<string> hashSet = new HashSet<string>();
+		HashSet<string> requestedRuneIds = new HashSet<string>();
 		foreach (Rune rune in request.Rune)
 		{
-			hashSet.Add(rune.Id);
+			requestedRuneIds.Add(rune.Id);
 		}
 		// Change events stay suspended while the list is cleared and refilled, so listeners never
 		// see the empty intermediate list.
 		_domain.Runes.SuspendChangeEvents = true;
-		Dictionary<string, RuneDO> dictionary = new Dictionary<string, RuneDO>();
+		Dictionary<string, RuneDO> possiblyExpiredRunes = new Dictionary<string, RuneDO>();
 		// Runes not yet activated and expiring after the last reported expiry time are collected
 		// here. Any of them missing from the reply are reported as expired below.
 		long lastReportedRuneExpireTime = RuneUtil.GetLastReportedRuneExpireTime();
-		foreach (RuneDO rune2 in _domain.Runes.Runes)
+		foreach (RuneDO ownedRune in _domain.Runes.Runes)
 		{
-			if (!rune2.HasBeenActivated && rune2.InventoryExpireTime > lastReportedRuneExpireTime)
+			if (!ownedRune.HasBeenActivated && ownedRune.InventoryExpireTime > lastReportedRuneExpireTime)
 			{
-				dictionary.Add(rune2.UUID, rune2);
+				possiblyExpiredRunes.Add(ownedRune.UUID, ownedRune);
 			}
 		}
 		if (_config.GetSquadBasedRunesFeatureEnabled())
@@ -61,24 +61,24 @@ public class ApplyRunesService : Service
 			// With squad-based runes, deleted runes are removed before requested ones are added,
 			// so a rune in both lists ends up on the squad.
 			SquadDO squadAtIndex = _domain.Squads.GetSquadAtIndex(request.SquadIndex);
-			foreach (Rune item in request.RuneToDelete)
+			foreach (Rune runeToDelete in request.RuneToDelete)
 			{
-				squadAtIndex.RemoveRuneFromSquad(item.Id);
+				squadAtIndex.RemoveRuneFromSquad(runeToDelete.Id);
 			}
-			foreach (Rune item2 in request.Rune)
+			foreach (Rune runeToAdd in request.Rune)
 			{
-				squadAtIndex.AddRuneToSquad(item2.Id);
+				squadAtIndex.AddRuneToSquad(runeToAdd.Id);
 			}
 		}
 		_domain.Runes.ClearRunes();
-		foreach (Rune item3 in response.Rune)
+		foreach (Rune runeProto in response.Rune)
 		{
-			RuneDO runeDO = RuneUtil.CreateRuneDO(item3);
+			RuneDO runeDO = RuneUtil.CreateRuneDO(runeProto);
 			_domain.Runes.AddRune(runeDO);
-			dictionary.Remove(runeDO.UUID);
+			possiblyExpiredRunes.Remove(runeDO.UUID);
 			// Telemetry is sent only for runes this request asked to apply that the server reports
 			// as activated. The squad value is -1 when squad-based runes are off.
-			if (runeDO.HasBeenActivated && hashSet.Contains(runeDO.UUID))
+			if (runeDO.HasBeenActivated && requestedRuneIds.Contains(runeDO.UUID))
 			{
 				int value = (_config.GetSquadBasedRunesFeatureEnabled() ? request.SquadIndex : (-1));
 				_synergyProxy.SendGameTelemetryEvent((int)CustomSynergyTrackingEventType.CEVT_RUNE_ACTIVATION, SynergyTrackingEventKey.Section, runeDO.DefinitionId, SynergyTrackingEventKey.Section, runeDO.Rarity.ToString(), SynergyTrackingEventKey.Section, value.ToString());
@@ -87,9 +87,9 @@ public class ApplyRunesService : Service
 		// Events resume before expirations are reported and mission updates run, so those steps
 		// see the rebuilt list.
 		_domain.Runes.SuspendChangeEvents = false;
-		foreach (RuneDO value2 in dictionary.Values)
+		foreach (RuneDO expiredRune in possiblyExpiredRunes.Values)
 		{
-			RuneUtil.ReportRuneExpiration(value2);
+			RuneUtil.ReportRuneExpiration(expiredRune);
 		}
 		_missionsHelper.UpdateMissionsFromProto(response.Achievement);
 	}
