@@ -22,7 +22,7 @@ public class GetStoreHelper
 
 	public void UpdateDomain(List<StoreItem> storeItems, string storeVersion)
 	{
-		Dictionary<string, StoreItemDO> dictionary = new Dictionary<string, StoreItemDO>();
+		Dictionary<string, StoreItemDO> storeItemsById = new Dictionary<string, StoreItemDO>();
 		_domain.Store.Version = storeVersion;
 		foreach (StoreItem storeItem in storeItems)
 		{
@@ -33,10 +33,10 @@ public class GetStoreHelper
 				Debug.LogWarning("Store item " + storeItem.Id + " does not have a valid offer. Ignoring.");
 				continue;
 			}
-			List<KeyValuePair<string, int>> list = new List<KeyValuePair<string, int>>();
+			List<KeyValuePair<string, int>> packCounters = new List<KeyValuePair<string, int>>();
 			foreach (PackCounter packCounter in storeItem.PackCounter)
 			{
-				list.Add(new KeyValuePair<string, int>(packCounter.Id, packCounter.Value));
+				packCounters.Add(new KeyValuePair<string, int>(packCounter.Id, packCounter.Value));
 			}
 			StoreItemDO storeItemDO = new StoreItemDO
 			{
@@ -59,7 +59,7 @@ public class GetStoreHelper
 				FeaturedImage = storeItem.FeaturedImage,
 				HideUnaffordable = storeItem.HideUnaffordable,
 				MinGearSpace = storeItem.MinGearSpace,
-				PackCounters = list,
+				PackCounters = packCounters,
 				LootBoxInfo = storeItem.LootBoxInfo
 			};
 			// Without a filter the level, spend and map-node limits keep their StoreItemDO
@@ -75,34 +75,34 @@ public class GetStoreHelper
 				storeItemDO.MaxMapUnlocked = storeItem.Filter.MaxPveMapUnlocked;
 				storeItemDO.MinMapUnlocked = storeItem.Filter.MinPveMapUnlocked;
 			}
-			foreach (Offer item in storeItem.Offer)
+			foreach (Offer offer in storeItem.Offer)
 			{
 				storeItemDO.Offers.Add(new OfferDO
 				{
-					CurrencySubType = item.CurrencySubtype,
-					CurrencyType = item.PaymentCurrency,
-					Price = item.Price,
-					ProductId = item.InAppProductId,
-					CostKey = (string.IsNullOrEmpty(item.CostKey) ? null : item.CostKey)
+					CurrencySubType = offer.CurrencySubtype,
+					CurrencyType = offer.PaymentCurrency,
+					Price = offer.Price,
+					ProductId = offer.InAppProductId,
+					CostKey = (string.IsNullOrEmpty(offer.CostKey) ? null : offer.CostKey)
 				});
 			}
 			if (storeItem.BulletPoint != null)
 			{
-				foreach (BulletPoint item2 in storeItem.BulletPoint)
+				foreach (BulletPoint bulletPoint in storeItem.BulletPoint)
 				{
-					storeItemDO.BulletPoints.Add(new StoreItemDO.BulletPoint(item2.IconKey, item2.TextKey));
+					storeItemDO.BulletPoints.Add(new StoreItemDO.BulletPoint(bulletPoint.IconKey, bulletPoint.TextKey));
 				}
 			}
 			// Dictionary.Add throws on a duplicate item id, so a response with two items sharing
 			// an id aborts the rebuild after Version was already set.
-			dictionary.Add(storeItem.Id, storeItemDO);
+			storeItemsById.Add(storeItem.Id, storeItemDO);
 		}
 		// The whole dictionary is swapped in at once; items absent from this response disappear
 		// from the store.
-		_domain.Store.StoreItems = dictionary;
-		foreach (KeyValuePair<string, StoreItemDO> storeItem2 in _domain.Store.StoreItems)
+		_domain.Store.StoreItems = storeItemsById;
+		foreach (KeyValuePair<string, StoreItemDO> storeItemEntry in _domain.Store.StoreItems)
 		{
-			storeItem2.Value.Offers.Sort(CompareOffersByVoucher);
+			storeItemEntry.Value.Offers.Sort(CompareOffersByVoucher);
 		}
 		// Runs after StoreItems is replaced so the revealed-to-user state is built from the new
 		// item set.
