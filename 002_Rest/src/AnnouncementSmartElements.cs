@@ -183,59 +183,59 @@ public class AnnouncementSmartElements : Elements, ILoggable
 		_announcementTwoColumnPrefabIndex = 0;
 		// The order here matters: prefabs for GEAR and UNIT are added once per element, matching
 		// the per-kind counters consumed in CreateContent_New.
-		List<string> list = new List<string>();
+		List<string> resourceNames = new List<string>();
 		foreach (InterstitialMessageDO.AnnouncementElement item in interstitial.AnnouncementContent)
 		{
 			if (item.type.Equals("IMAGE", StringComparison.CurrentCultureIgnoreCase))
 			{
-				string item2;
+				string imageName;
 				// listData[0] wins over data, mirroring the lookup in CreateContent_New so the
 				// same id is loaded and later found.
 				if (item.listData != null && item.listData.Count > 0)
 				{
-					item2 = item.listData[0];
+					imageName = item.listData[0];
 				}
 				else
 				{
-					item2 = item.data;
+					imageName = item.data;
 				}
-				list.Add(item2);
+				resourceNames.Add(imageName);
 			}
 			else if (item.type.Equals("GEAR", StringComparison.CurrentCultureIgnoreCase))
 			{
-				list.Add("ui.GearDetailsSmart");
-				list.Add("ui.AnnouncementGearCardSmart");
+				resourceNames.Add("ui.GearDetailsSmart");
+				resourceNames.Add("ui.AnnouncementGearCardSmart");
 				// Only the texture at listData[1] is loaded; listData[0] is a gear or unit id, not
 				// a resource.
 				if (item.listData.Count >= 2)
 				{
-					list.Add(item.listData[1]);
+					resourceNames.Add(item.listData[1]);
 				}
 			}
 			else if (item.type.Equals("UNIT", StringComparison.CurrentCultureIgnoreCase))
 			{
-				list.Add("ui.UnitDetailsSmart");
-				list.Add("ui.AnnouncementUnitCardSmart");
+				resourceNames.Add("ui.UnitDetailsSmart");
+				resourceNames.Add("ui.AnnouncementUnitCardSmart");
 				if (item.listData.Count >= 2)
 				{
-					list.Add(item.listData[1]);
+					resourceNames.Add(item.listData[1]);
 				}
 			}
 			else if (item.type.Equals("TWO_COLUMN", StringComparison.CurrentCultureIgnoreCase))
 			{
-				list.Add("ui.AnnouncementTwoColumnSmart");
+				resourceNames.Add("ui.AnnouncementTwoColumnSmart");
 				// The two-column image is listData[0]; the rest are localization keys.
 				if (item.listData.Count >= 1)
 				{
-					list.Add(item.listData[0]);
+					resourceNames.Add(item.listData[0]);
 				}
 			}
 		}
 		// Content is built in both the success and failure callbacks; on failure _imageObjects is
 		// left unset, so image and card builders skip or log.
-		if (list.Count > 0)
+		if (resourceNames.Count > 0)
 		{
-			ResourceCache.Instance.GetResources(list, delegate(ResourceCollection resCollection, List<object> payload)
+			ResourceCache.Instance.GetResources(resourceNames, delegate(ResourceCollection resCollection, List<object> payload)
 			{
 				_imageObjects = resCollection;
 				CreateContent(interstitial.AnnouncementContent);
