@@ -149,9 +149,8 @@ public class RemoteLogger : MonoBehaviour, ILoggable, IInitializable, ILifecycle
     // the number.
     if (logType == LogType.Exception)
       ++this._exceptionNumber;
-    Dictionary<string, string> dictionary = new Dictionary<string, string>();
-    dictionary.Add("LogLevel", logType.ToString());
-    Dictionary<string, string> extraParameters = dictionary;
+    Dictionary<string, string> extraParameters = new Dictionary<string, string>();
+    extraParameters.Add("LogLevel", logType.ToString());
     if (!string.IsNullOrEmpty(stacktrace))
       extraParameters.Add("StackTrace", (logType != LogType.Exception ? string.Empty : message) + stacktrace);
     if (!string.IsNullOrEmpty(message))
