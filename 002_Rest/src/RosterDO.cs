@@ -107,13 +107,13 @@ public class RosterDO : DomainObject
 
             bool canBePromoted = false;
             // check ready to be promoted (another unit in roster to eat)
-            foreach (var tmp in (_domain ?? Injector.Instance.Get<Domain>()).Roster.Units)
+            foreach (var partner in (_domain ?? Injector.Instance.Get<Domain>()).Roster.Units)
             {
                 // The partner must be a different object in the roster. Two entries for one unit
                 // compare by reference here.
-                bool notUnitPromoCandidate = !ReferenceEquals(tmp, unit);
-                bool promoCanEatAnotherUnitDef = tmp.UnitDef.PromoteTo != 0;
-                bool promoIsInTheSameGroup = unit.UnitDef.PromoteGroup == tmp.UnitDef.PromoteGroup;
+                bool notUnitPromoCandidate = !ReferenceEquals(partner, unit);
+                bool promoCanEatAnotherUnitDef = partner.UnitDef.PromoteTo != 0;
+                bool promoIsInTheSameGroup = unit.UnitDef.PromoteGroup == partner.UnitDef.PromoteGroup;
                 // don't count self, vCharacters(0pro), invalid promogroups
                 if (notUnitPromoCandidate && promoCanEatAnotherUnitDef && promoIsInTheSameGroup)
                 {

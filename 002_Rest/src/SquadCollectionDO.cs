@@ -117,9 +117,9 @@ public class SquadCollectionDO : DomainObject
             // leave gaps in the indices.
             if(_squads[i] != null)
             {
-                Protos.Squad tmp = _squads[i].GetSquadProto();
-                tmp.SquadIndex = i;
-                squadProtos.Add(tmp);
+                Protos.Squad squadProto = _squads[i].GetSquadProto();
+                squadProto.SquadIndex = i;
+                squadProtos.Add(squadProto);
             }
         }
 

@@ -74,8 +74,8 @@ public class UIImageCycler : MonoBehaviour
 		{
 			// Only Texture2D results are kept, so _textures may be shorter than _imageNames and
 			// colors may not line up.
-			object obj = rc.Get(imageName)[0].Get();
-			Texture2D texture2D = obj as Texture2D;
+			object resource = rc.Get(imageName)[0].Get();
+			Texture2D texture2D = resource as Texture2D;
 			if (texture2D != null)
 			{
 				_textures.Add(texture2D);
