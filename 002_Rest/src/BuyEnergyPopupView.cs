@@ -114,7 +114,7 @@ public class BuyEnergyPopupView : PopupView
 		{
 			// Seconds times 10^7 gives DateTime ticks; formatting as HH:mm:ss assumes a span under
 			// 24 hours. Example: 125 s shows 00:02:05.
-			long ticks = Mathf.RoundToInt(this._energyUpdater.SecondsUntilNextRefill()) * 10000000L;
+			long ticks = Mathf.RoundToInt(this._energyUpdater.SecondsUntilNextRefill()) * TimeSpan.TicksPerSecond;
 			this.Elements.TimerLabel.label.text = new DateTime(ticks).ToString("HH:mm:ss");
 		}
 	}

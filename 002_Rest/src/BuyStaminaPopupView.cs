@@ -136,8 +136,8 @@ public class BuyStaminaPopupView : PopupView
             // DateTime ticks are 100 ns, so seconds are scaled by 10,000,000; for example 3725 s
             // becomes "01:02:05". Durations of 24 hours or more would wrap, because HH shows only
             // the hour of the day.
-            long secondsUntilReady = (Mathf.RoundToInt(this._staminaUpdater.SecondsUntilNextRefill()) * 10000000L);
-            this.Elements.TimerLabel.label.text = new DateTime(secondsUntilReady).ToString("HH:mm:ss");
+            long ticksUntilReady = (Mathf.RoundToInt(this._staminaUpdater.SecondsUntilNextRefill()) * TimeSpan.TicksPerSecond);
+            this.Elements.TimerLabel.label.text = new DateTime(ticksUntilReady).ToString("HH:mm:ss");
         }
     }
 
