@@ -26,11 +26,11 @@ public sealed class GuildRpc
         gameSerializer.Serialize(memoryStream, request);
         // ToArray copies only the bytes written, not the stream's spare buffer capacity. The copy
         // is taken before Close so the array does not depend on the stream staying open.
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
         // The service name and method name are sent as plain strings. They must match the names
         // the service expects, and renaming this method does not rename the remote call.
-        return new GuildRpc.CreateGuildResponseTask("GuildRpc", "CreateGuild", array, serviceActions);
+        return new GuildRpc.CreateGuildResponseTask("GuildRpc", "CreateGuild", requestBytes, serviceActions);
     }
 
     public static GuildRpc.GuildInfoResponseTask GetGuildInfo(Protos.GuildInfoRequest request, ServiceActions serviceActions)
@@ -38,9 +38,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.GuildInfoResponseTask("GuildRpc", "GetGuildInfo", array, serviceActions);
+        return new GuildRpc.GuildInfoResponseTask("GuildRpc", "GetGuildInfo", requestBytes, serviceActions);
     }
 
     public static GuildRpc.ChangeSettingsResponseTask ChangeSettings(Protos.ChangeSettingsRequest request, ServiceActions serviceActions)
@@ -48,9 +48,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.ChangeSettingsResponseTask("GuildRpc", "ChangeSettings", array, serviceActions);
+        return new GuildRpc.ChangeSettingsResponseTask("GuildRpc", "ChangeSettings", requestBytes, serviceActions);
     }
 
     /// <summary>
@@ -62,9 +62,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.GuildMessagesResponseTask("GuildRpc", "UpdateGuildMessages", array, serviceActions);
+        return new GuildRpc.GuildMessagesResponseTask("GuildRpc", "UpdateGuildMessages", requestBytes, serviceActions);
     }
 
     /// <summary>
@@ -76,9 +76,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.GetGuildSearchResponseTask("GuildRpc", "GetGuildByName", array, serviceActions);
+        return new GuildRpc.GetGuildSearchResponseTask("GuildRpc", "GetGuildByName", requestBytes, serviceActions);
     }
 
     /// <summary>
@@ -90,9 +90,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.GetGuildSearchResponseTask("GuildRpc", "GetRecommendedGuilds", array, serviceActions);
+        return new GuildRpc.GetGuildSearchResponseTask("GuildRpc", "GetRecommendedGuilds", requestBytes, serviceActions);
     }
 
     public static GuildRpc.JoinGuildResponseTask JoinGuild(Protos.JoinGuildRequest request, ServiceActions serviceActions)
@@ -100,9 +100,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.JoinGuildResponseTask("GuildRpc", "JoinGuild", array, serviceActions);
+        return new GuildRpc.JoinGuildResponseTask("GuildRpc", "JoinGuild", requestBytes, serviceActions);
     }
 
     /// <summary>
@@ -114,9 +114,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.AcceptJoinResponseTask("GuildRpc", "AcceptJoin", array, serviceActions);
+        return new GuildRpc.AcceptJoinResponseTask("GuildRpc", "AcceptJoin", requestBytes, serviceActions);
     }
 
     public static GuildRpc.RemovePlayerResponseTask RemovePlayer(Protos.RemovePlayerRequest request, ServiceActions serviceActions)
@@ -124,9 +124,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.RemovePlayerResponseTask("GuildRpc", "RemovePlayer", array, serviceActions);
+        return new GuildRpc.RemovePlayerResponseTask("GuildRpc", "RemovePlayer", requestBytes, serviceActions);
     }
 
     public static GuildRpc.LeaveGuildResponseTask LeaveGuild(Protos.LeaveGuildRequest request, ServiceActions serviceActions)
@@ -134,9 +134,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.LeaveGuildResponseTask("GuildRpc", "LeaveGuild", array, serviceActions);
+        return new GuildRpc.LeaveGuildResponseTask("GuildRpc", "LeaveGuild", requestBytes, serviceActions);
     }
 
     /// <summary>
@@ -148,9 +148,9 @@ public sealed class GuildRpc
         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
         GameSerializer gameSerializer = new GameSerializer();
         gameSerializer.Serialize(memoryStream, request);
-        byte[] array = memoryStream.ToArray();
+        byte[] requestBytes = memoryStream.ToArray();
         memoryStream.Close();
-        return new GuildRpc.RankChangeResponseTask("GuildRpc", "RankChange", array, serviceActions);
+        return new GuildRpc.RankChangeResponseTask("GuildRpc", "RankChange", requestBytes, serviceActions);
     }
 
     /// <summary>
