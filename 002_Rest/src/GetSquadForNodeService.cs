@@ -59,11 +59,11 @@ public class GetSquadForNodeService : Service
 		}
 		// The giant unit id is copied as sent, without checking it against the cells.
 		opponentsDO.OpponentSquads.GiantUnitId = response.Squad.GiantUnitId;
-		using (List<Unit>.Enumerator enumerator2 = response.Unit.GetEnumerator())
+		using (List<Unit>.Enumerator enumerator = response.Unit.GetEnumerator())
 		{
-			while (enumerator2.MoveNext())
+			while (enumerator.MoveNext())
 			{
-				Unit unit = enumerator2.Current;
+				Unit unit = enumerator.Current;
 				// Units are converted in server order; an empty list gives an opponent with no
 				// units.
 				opponentsDO.OpponentUnits.Add(UnitUtil.CreateUnitDO(unit));
