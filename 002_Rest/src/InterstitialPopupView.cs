@@ -409,9 +409,9 @@ public class InterstitialPopupView : PopupView
             case InterstitialLink.RUNE_STORE:
                 {
                     this._asyncBlockInputBO.Show(BusyOverlay.BusyOverlayMode.darkenedScreen, 0f, "CLICKCATCHER_WAIT", null);
-                    StoreItemDO storeItemDO2 = this._domain.Store.StoreItems[this._currentInterstitial.PackID];
-                    this.AddTransitionInfoItem("AutoScroll_to_store_item", storeItemDO2);
-                    this.AddTransitionInfoItem("Store_Item_Button_Glow", storeItemDO2);
+                    StoreItemDO storeItemDO = this._domain.Store.StoreItems[this._currentInterstitial.PackID];
+                    this.AddTransitionInfoItem("AutoScroll_to_store_item", storeItemDO);
+                    this.AddTransitionInfoItem("Store_Item_Button_Glow", storeItemDO);
                     callback = delegate (IView view, bool result)
                     {
                         this._asyncBlockInputBO.Hide();
@@ -462,26 +462,25 @@ public class InterstitialPopupView : PopupView
                     // PvE hub opens on that event.
                     if (this._currentInterstitial.Params.ContainsKey(InterstitialParamKey.NEXUS_EVENT_ID))
                     {
-                        string text = this._currentInterstitial.Params[InterstitialParamKey.NEXUS_EVENT_ID];
-                        NexusMapEventDO nexusMapEventDO = this._domain.NexusMapEventCollection.FindNexusMapEvent(text);
+                        string nexusEventId = this._currentInterstitial.Params[InterstitialParamKey.NEXUS_EVENT_ID];
+                        NexusMapEventDO nexusMapEventDO = this._domain.NexusMapEventCollection.FindNexusMapEvent(nexusEventId);
                         if (nexusMapEventDO != null)
                         {
                             if (nexusMapEventDO.IsCommitted())
                             {
-                                StateController stateController = this._stateController;
                                 Hashtable nexusScreenInfo = new Hashtable();
                                 nexusScreenInfo.Add(NexusScreenView.SELECTED_NEXUS_MAP, nexusMapEventDO.GetCommittedMap());
-                                stateController.EnterState<NexusScreenState>(nexusScreenInfo, BusyOverlay.BusyOverlayMode.disabled, 0f, "CLICKCATCHER_WAIT");
+                                this._stateController.EnterState<NexusScreenState>(nexusScreenInfo, BusyOverlay.BusyOverlayMode.disabled, 0f, "CLICKCATCHER_WAIT");
                                 return;
                             }
                             Hashtable pveHubParams = new Hashtable();
-                            pveHubParams.Add("ShowNexusEvent", text);
+                            pveHubParams.Add("ShowNexusEvent", nexusEventId);
                             UIC.ShowView<PVEHubPopupView>(pveHubParams, false, null, BusyOverlay.BusyOverlayMode.disabled, 0f);
                             return;
                         }
                         else
                         {
-                            this.LogError("Failed to find event with id " + text + " for interstitial " + this._currentInterstitial.Id, null);
+                            this.LogError("Failed to find event with id " + nexusEventId + " for interstitial " + this._currentInterstitial.Id, null);
                             return;
                         }
                     }
