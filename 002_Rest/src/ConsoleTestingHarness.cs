@@ -156,8 +156,7 @@ public class ConsoleTestingHarness : IConsoleModule, ILoggable
 	{
 		// float.Parse throws on non-numeric input, so a bad value never reaches the FTUE manager.
 		// Fractional step numbers are accepted.
-		float val = float.Parse(targetStep);
-		_ftueManager.AutoFTUETargetStep = val;
+		_ftueManager.AutoFTUETargetStep = float.Parse(targetStep);
 	}
 
 	private void PauseAutoFtueOnViewType(string viewType)
