@@ -5,11 +5,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AcceptJoinRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.AcceptJoinRequest), value.GetType());
     {
-      string tmp = value.PlayerId;
-      if(tmp != null && tmp != "")
+      string playerId = value.PlayerId;
+      if(playerId != null && playerId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(playerId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -43,9 +43,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AcceptJoinResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.AcceptJoinResponse), value.GetType());
     {
-      global::Protos.GuildResponseCode tmp = value.ResponseCode;
+      global::Protos.GuildResponseCode responseCode = value.ResponseCode;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-      switch(tmp)
+      switch(responseCode)
       {
         case global::Protos.GuildResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
         case global::Protos.GuildResponseCode.ALREADYINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
@@ -68,16 +68,16 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         case global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS: global::ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
         case global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY: global::ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
         case global::Protos.GuildResponseCode.CHATMESSAGETOOLONG: global::ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, responseCode); break;
       }
     }
     {
-      global::Protos.GuildData tmp = value.GuildData;
-      if(tmp != null)
+      global::Protos.GuildData guildData = value.GuildData;
+      if(guildData != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(guildData, writer);
+        Write(guildData, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -144,85 +144,85 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Achievement))
       ThrowUnexpectedSubtype(typeof(global::Protos.Achievement), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      long tmp = value.Progress;
-      if(tmp != default(long))
+      long progress = value.Progress;
+      if(progress != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(progress, writer);
       }
     }
     {
-      long tmp = value.ProgressDelta;
-      if(tmp != default(long))
+      long progressDelta = value.ProgressDelta;
+      if(progressDelta != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(progressDelta, writer);
       }
     }
     {
-      bool tmp = value.Achieved;
-      if(tmp != default(bool))
+      bool achieved = value.Achieved;
+      if(achieved != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(achieved, writer);
       }
     }
     {
-      global::Protos.InventoryDelta tmp = value.Award;
-      if(tmp != null)
+      global::Protos.InventoryDelta award = value.Award;
+      if(award != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(award, writer);
+        Write(award, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      long tmp = value.CompletionQuantity;
-      if(tmp != default(long))
+      long completionQuantity = value.CompletionQuantity;
+      if(completionQuantity != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(completionQuantity, writer);
       }
     }
     {
-      bool tmp = value.Claimed;
-      if(tmp != default(bool))
+      bool claimed = value.Claimed;
+      if(claimed != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(claimed, writer);
       }
     }
     {
-      int tmp = value.Order;
-      if(tmp != default(int))
+      int order = value.Order;
+      if(order != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(order, writer);
       }
     }
     {
-      int tmp = value.MissionOrder;
-      if(tmp != default(int))
+      int missionOrder = value.MissionOrder;
+      if(missionOrder != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(missionOrder, writer);
       }
     }
     {
-      string tmp = value.PlatformAchievementId;
-      if(tmp != null && tmp != "")
+      string platformAchievementId = value.PlatformAchievementId;
+      if(platformAchievementId != null && platformAchievementId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(platformAchievementId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -388,57 +388,57 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Ally))
       ThrowUnexpectedSubtype(typeof(global::Protos.Ally), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      long tmp = value.AllyCode;
-      if(tmp != default(long))
+      long allyCode = value.AllyCode;
+      if(allyCode != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(allyCode, writer);
       }
     }
     {
-      string tmp = value.Name;
-      if(tmp != null && tmp != "")
+      string name = value.Name;
+      if(name != null && name != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(name, writer);
       }
     }
     {
-      int tmp = value.Level;
-      if(tmp != default(int))
+      int level = value.Level;
+      if(level != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(level, writer);
       }
     }
     {
-      int tmp = value.Trophies;
-      if(tmp != default(int))
+      int trophies = value.Trophies;
+      if(trophies != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(trophies, writer);
       }
     }
     {
-      global::Protos.AllyStatus tmp = value.Status;
-      if(tmp != global::Protos.AllyStatus.ALLIED)
+      global::Protos.AllyStatus status = value.Status;
+      if(status != global::Protos.AllyStatus.ALLIED)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(status)
         {
           case global::Protos.AllyStatus.ALLIED: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.AllyStatus.REQUESTSENT: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
           case global::Protos.AllyStatus.REQUESTRECEIVED: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
           case global::Protos.AllyStatus.REQUESTEXPIRED: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, status); break;
         }
       }
     }
@@ -510,11 +510,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AllyChangeRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.AllyChangeRequest), value.GetType());
     {
-      string tmp = value.AllyId;
-      if(tmp != null && tmp != "")
+      string allyId = value.AllyId;
+      if(allyId != null && allyId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(allyId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -548,22 +548,22 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AllyChangeResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.AllyChangeResponse), value.GetType());
     {
-      global::Protos.Ally tmp = value.Ally;
-      if(tmp != null)
+      global::Protos.Ally ally = value.Ally;
+      if(ally != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(ally, writer);
+        Write(ally, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      global::Protos.InventoryDelta tmp = value.Award;
-      if(tmp != null)
+      global::Protos.InventoryDelta award = value.Award;
+      if(award != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(award, writer);
+        Write(award, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -647,11 +647,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      int tmp = value.MaxSize;
-      if(tmp != default(int))
+      int maxSize = value.MaxSize;
+      if(maxSize != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(maxSize, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -722,12 +722,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AllyListResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.AllyListResponse), value.GetType());
     {
-      global::Protos.AllyList tmp = value.AllyList;
-      if(tmp != null)
+      global::Protos.AllyList allyList = value.AllyList;
+      if(allyList != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(allyList, writer);
+        Write(allyList, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -790,11 +790,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      int tmp = value.SquadIndex;
-      if(tmp != default(int))
+      int squadIndex = value.SquadIndex;
+      if(squadIndex != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(squadIndex, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -930,11 +930,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ArchetypeDef))
       ThrowUnexpectedSubtype(typeof(global::Protos.ArchetypeDef), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
@@ -994,19 +994,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ArchetypeSlot))
       ThrowUnexpectedSubtype(typeof(global::Protos.ArchetypeSlot), value.GetType());
     {
-      int tmp = value.TargetAttribute;
-      if(tmp != default(int))
+      int targetAttribute = value.TargetAttribute;
+      if(targetAttribute != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(targetAttribute, writer);
       }
     }
     {
-      float tmp = value.Value;
-      if(tmp != default(float))
+      float slotValue = value.Value;
+      if(slotValue != default(float))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, writer);
-        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(slotValue, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1046,19 +1046,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AssignGearRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.AssignGearRequest), value.GetType());
     {
-      string tmp = value.UnitId;
-      if(tmp != null && tmp != "")
+      string unitId = value.UnitId;
+      if(unitId != null && unitId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(unitId, writer);
       }
     }
     {
-      string tmp = value.GearId;
-      if(tmp != null && tmp != "")
+      string gearId = value.GearId;
+      if(gearId != null && gearId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(gearId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1098,9 +1098,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AssignGearResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.AssignGearResponse), value.GetType());
     {
-      global::Protos.GearResponseCode tmp = value.ResponseCode;
+      global::Protos.GearResponseCode responseCode = value.ResponseCode;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-      switch(tmp)
+      switch(responseCode)
       {
         case global::Protos.GearResponseCode.GRCSUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
         case global::Protos.GearResponseCode.GRCGEARDEFINITIONNOTFOUND: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
@@ -1110,25 +1110,25 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         case global::Protos.GearResponseCode.GRCGEARCATEGORYEXCLUSION: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
         case global::Protos.GearResponseCode.GRCDUPLICATEGEARNOTALLOWED: global::ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
         case global::Protos.GearResponseCode.GRCDEFENDERAURASCANNOTSTACK: global::ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
-        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, responseCode); break;
       }
     }
     {
-      global::Protos.Unit tmp = value.Unit;
-      if(tmp != null)
+      global::Protos.Unit unit = value.Unit;
+      if(unit != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(unit, writer);
+        Write(unit, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      string tmp = value.GearUsed;
-      if(tmp != null && tmp != "")
+      string gearUsed = value.GearUsed;
+      if(gearUsed != null && gearUsed != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(gearUsed, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1187,35 +1187,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AttackRange))
       ThrowUnexpectedSubtype(typeof(global::Protos.AttackRange), value.GetType());
     {
-      int tmp = value.StartInclusive;
-      if(tmp != default(int))
+      int startInclusive = value.StartInclusive;
+      if(startInclusive != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(startInclusive, writer);
       }
     }
     {
-      int tmp = value.EndInclusive;
-      if(tmp != default(int))
+      int endInclusive = value.EndInclusive;
+      if(endInclusive != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(endInclusive, writer);
       }
     }
     {
-      int tmp = value.AbsoluteRange;
-      if(tmp != default(int))
+      int absoluteRange = value.AbsoluteRange;
+      if(absoluteRange != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(absoluteRange, writer);
       }
     }
     {
-      int tmp = value.RelativeRange;
-      if(tmp != default(int))
+      int relativeRange = value.RelativeRange;
+      if(relativeRange != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(relativeRange, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1267,81 +1267,81 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AuthFacebookRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.AuthFacebookRequest), value.GetType());
     {
-      string tmp = value.OauthToken;
-      if(tmp != null && tmp != "")
+      string oauthToken = value.OauthToken;
+      if(oauthToken != null && oauthToken != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(oauthToken, writer);
       }
     }
     {
-      string tmp = value.DevicePlatform;
-      if(tmp != null && tmp != "")
+      string devicePlatform = value.DevicePlatform;
+      if(devicePlatform != null && devicePlatform != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(devicePlatform, writer);
       }
     }
     {
-      string tmp = value.Language;
-      if(tmp != null && tmp != "")
+      string language = value.Language;
+      if(language != null && language != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(language, writer);
       }
     }
     {
-      global::Protos.BindOption tmp = value.BindOption;
-      if(tmp != global::Protos.BindOption.BINDOPTIONNULL)
+      global::Protos.BindOption bindOption = value.BindOption;
+      if(bindOption != global::Protos.BindOption.BINDOPTIONNULL)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(bindOption)
         {
           case global::Protos.BindOption.BIND: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.BindOption.DONTBIND: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
           case global::Protos.BindOption.BINDOPTIONNULL: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, bindOption); break;
         }
       }
     }
     {
-      string tmp = value.BundleId;
-      if(tmp != null && tmp != "")
+      string bundleId = value.BundleId;
+      if(bundleId != null && bundleId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(bundleId, writer);
       }
     }
     {
-      string tmp = value.PlayerName;
-      if(tmp != null && tmp != "")
+      string playerName = value.PlayerName;
+      if(playerName != null && playerName != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(playerName, writer);
       }
     }
     {
-      string tmp = value.GuestId;
-      if(tmp != null && tmp != "")
+      string guestId = value.GuestId;
+      if(guestId != null && guestId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(guestId, writer);
       }
     }
     {
-      string tmp = value.Region;
-      if(tmp != null && tmp != "")
+      string region = value.Region;
+      if(region != null && region != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(region, writer);
       }
     }
     {
-      string tmp = value.SynergyId;
-      if(tmp != null && tmp != "")
+      string synergyId = value.SynergyId;
+      if(synergyId != null && synergyId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(synergyId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1441,27 +1441,27 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AuthGoogleResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.AuthGoogleResponse), value.GetType());
     {
-      string tmp = value.AuthId;
-      if(tmp != null && tmp != "")
+      string authId = value.AuthId;
+      if(authId != null && authId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authId, writer);
       }
     }
     {
-      string tmp = value.AuthToken;
-      if(tmp != null && tmp != "")
+      string authToken = value.AuthToken;
+      if(authToken != null && authToken != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authToken, writer);
       }
     }
     {
-      bool tmp = value.BindChallenge;
-      if(tmp != default(bool))
+      bool bindChallenge = value.BindChallenge;
+      if(bindChallenge != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(bindChallenge, writer);
       }
     }
     {
@@ -1478,11 +1478,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      bool tmp = value.IsFirstFacebookLogin;
-      if(tmp != default(bool))
+      bool isFirstFacebookLogin = value.IsFirstFacebookLogin;
+      if(isFirstFacebookLogin != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(isFirstFacebookLogin, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1547,59 +1547,59 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AuthGuestRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.AuthGuestRequest), value.GetType());
     {
-      string tmp = value.Uid;
-      if(tmp != null && tmp != "")
+      string uid = value.Uid;
+      if(uid != null && uid != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(uid, writer);
       }
     }
     {
-      string tmp = value.DevicePlatform;
-      if(tmp != null && tmp != "")
+      string devicePlatform = value.DevicePlatform;
+      if(devicePlatform != null && devicePlatform != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(devicePlatform, writer);
       }
     }
     {
-      string tmp = value.Language;
-      if(tmp != null && tmp != "")
+      string language = value.Language;
+      if(language != null && language != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(language, writer);
       }
     }
     {
-      string tmp = value.BundleId;
-      if(tmp != null && tmp != "")
+      string bundleId = value.BundleId;
+      if(bundleId != null && bundleId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(bundleId, writer);
       }
     }
     {
-      string tmp = value.PlayerName;
-      if(tmp != null && tmp != "")
+      string playerName = value.PlayerName;
+      if(playerName != null && playerName != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(playerName, writer);
       }
     }
     {
-      string tmp = value.Region;
-      if(tmp != null && tmp != "")
+      string region = value.Region;
+      if(region != null && region != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(region, writer);
       }
     }
     {
-      string tmp = value.SynergyId;
-      if(tmp != null && tmp != "")
+      string synergyId = value.SynergyId;
+      if(synergyId != null && synergyId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(synergyId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1669,19 +1669,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.AuthGuestResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.AuthGuestResponse), value.GetType());
     {
-      string tmp = value.AuthId;
-      if(tmp != null && tmp != "")
+      string authId = value.AuthId;
+      if(authId != null && authId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authId, writer);
       }
     }
     {
-      string tmp = value.AuthToken;
-      if(tmp != null && tmp != "")
+      string authToken = value.AuthToken;
+      if(authToken != null && authToken != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authToken, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1769,19 +1769,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.BattleAction))
       ThrowUnexpectedSubtype(typeof(global::Protos.BattleAction), value.GetType());
     {
-      string tmp = value.UnitId;
-      if(tmp != null && tmp != "")
+      string unitId = value.UnitId;
+      if(unitId != null && unitId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(unitId, writer);
       }
     }
     {
-      string tmp = value.AbilityId;
-      if(tmp != null && tmp != "")
+      string abilityId = value.AbilityId;
+      if(abilityId != null && abilityId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(abilityId, writer);
       }
     }
     {
@@ -1818,27 +1818,27 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      bool tmp = value.Crit;
-      if(tmp != default(bool))
+      bool crit = value.Crit;
+      if(crit != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(crit, writer);
       }
     }
     {
-      string tmp = value.ActionId;
-      if(tmp != null && tmp != "")
+      string actionId = value.ActionId;
+      if(actionId != null && actionId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(actionId, writer);
       }
     }
     {
-      bool tmp = value.ReplayAttack;
-      if(tmp != default(bool))
+      bool replayAttack = value.ReplayAttack;
+      if(replayAttack != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(replayAttack, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1951,11 +1951,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ClaimProvingGroundsRewardRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.ClaimProvingGroundsRewardRequest), value.GetType());
     {
-      string tmp = value.EventId;
-      if(tmp != null && tmp != "")
+      string eventId = value.EventId;
+      if(eventId != null && eventId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(eventId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -2091,11 +2091,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ClaimRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.ClaimRequest), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -2129,45 +2129,45 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ClaimResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.ClaimResponse), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      global::Protos.InventoryDelta tmp = value.InventoryDelta;
-      if(tmp != null)
+      global::Protos.InventoryDelta inventoryDelta = value.InventoryDelta;
+      if(inventoryDelta != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(inventoryDelta, writer);
+        Write(inventoryDelta, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      long tmp = value.CurrentServerTime;
-      if(tmp != default(long))
+      long currentServerTime = value.CurrentServerTime;
+      if(currentServerTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(currentServerTime, writer);
       }
     }
     {
-      long tmp = value.StaminaFullTime;
-      if(tmp != default(long))
+      long staminaFullTime = value.StaminaFullTime;
+      if(staminaFullTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(staminaFullTime, writer);
       }
     }
     {
-      long tmp = value.EnergyFullTime;
-      if(tmp != default(long))
+      long energyFullTime = value.EnergyFullTime;
+      if(energyFullTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(energyFullTime, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
