@@ -5,27 +5,27 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ClientLog))
       ThrowUnexpectedSubtype(typeof(global::Protos.ClientLog), value.GetType());
     {
-      string tmp = value.Level;
-      if(tmp != null && tmp != "")
+      string level = value.Level;
+      if(level != null && level != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(level, writer);
       }
     }
     {
-      string tmp = value.Message;
-      if(tmp != null && tmp != "")
+      string message = value.Message;
+      if(message != null && message != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(message, writer);
       }
     }
     {
-      string tmp = value.StackTrace;
-      if(tmp != null && tmp != "")
+      string stackTrace = value.StackTrace;
+      if(stackTrace != null && stackTrace != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(stackTrace, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -169,19 +169,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ConfigEntry))
       ThrowUnexpectedSubtype(typeof(global::Protos.ConfigEntry), value.GetType());
     {
-      string tmp = value.Key;
-      if(tmp != null && tmp != "")
+      string key = value.Key;
+      if(key != null && key != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(key, writer);
       }
     }
     {
-      string tmp = value.Value;
-      if(tmp != null && tmp != "")
+      string entryValue = value.Value;
+      if(entryValue != null && entryValue != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(entryValue, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -245,35 +245,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ConsumeProgressionTable))
       ThrowUnexpectedSubtype(typeof(global::Protos.ConsumeProgressionTable), value.GetType());
     {
-      int tmp = value.Index;
+      int index = value.Index;
       if(value.IndexSpecified)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(index, writer);
       }
     }
     {
-      int tmp = value.Min;
+      int min = value.Min;
       if(value.MinSpecified)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(min, writer);
       }
     }
     {
-      int tmp = value.Max;
+      int max = value.Max;
       if(value.MaxSpecified)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(max, writer);
       }
     }
     {
-      string tmp = value.Description;
-      if(tmp != null && tmp != "")
+      string description = value.Description;
+      if(description != null && description != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(description, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -325,11 +325,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ConsumeUnitsRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.ConsumeUnitsRequest), value.GetType());
     {
-      string tmp = value.TargetId;
-      if(tmp != null && tmp != "")
+      string targetId = value.TargetId;
+      if(targetId != null && targetId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(targetId, writer);
       }
     }
     {
@@ -385,12 +385,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ConsumeUnitsResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.ConsumeUnitsResponse), value.GetType());
     {
-      global::Protos.Unit tmp = value.Unit;
-      if(tmp != null)
+      global::Protos.Unit unit = value.Unit;
+      if(unit != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(unit, writer);
+        Write(unit, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -479,16 +479,16 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.CraftRunesRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.CraftRunesRequest), value.GetType());
     {
-      global::Protos.RuneCraftingMode tmp = value.CraftingMode;
-      if(tmp != global::Protos.RuneCraftingMode.SINGLE)
+      global::Protos.RuneCraftingMode craftingMode = value.CraftingMode;
+      if(craftingMode != global::Protos.RuneCraftingMode.SINGLE)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(craftingMode)
         {
           case global::Protos.RuneCraftingMode.SINGLE: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
           case global::Protos.RuneCraftingMode.TYPE: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
           case global::Protos.RuneCraftingMode.RARITY: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, craftingMode); break;
         }
       }
     }
@@ -555,9 +555,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.CraftRunesResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.CraftRunesResponse), value.GetType());
     {
-      global::Protos.RuneCraftingResponseCode tmp = value.ResponseCode;
+      global::Protos.RuneCraftingResponseCode responseCode = value.ResponseCode;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-      switch(tmp)
+      switch(responseCode)
       {
         case global::Protos.RuneCraftingResponseCode.RCRCSUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
         case global::Protos.RuneCraftingResponseCode.RCRCEXPIRED: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
@@ -565,15 +565,15 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         case global::Protos.RuneCraftingResponseCode.RCRCRUNEMISMATCH: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
         case global::Protos.RuneCraftingResponseCode.RCRCNOUPGRADE: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
         case global::Protos.RuneCraftingResponseCode.RCRCRUNEALREADYASSIGNED: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, responseCode); break;
       }
     }
     {
-      int tmp = value.CraftedRuneCount;
-      if(tmp != default(int))
+      int craftedRuneCount = value.CraftedRuneCount;
+      if(craftedRuneCount != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(craftedRuneCount, writer);
       }
     }
     {
@@ -648,65 +648,65 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.CreateGuildRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.CreateGuildRequest), value.GetType());
     {
-      string tmp = value.Name;
-      if(tmp != null && tmp != "")
+      string name = value.Name;
+      if(name != null && name != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(name, writer);
       }
     }
     {
-      string tmp = value.Description;
-      if(tmp != null && tmp != "")
+      string description = value.Description;
+      if(description != null && description != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(description, writer);
       }
     }
     {
-      string tmp = value.MessageOfTheDay;
-      if(tmp != null && tmp != "")
+      string messageOfTheDay = value.MessageOfTheDay;
+      if(messageOfTheDay != null && messageOfTheDay != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(messageOfTheDay, writer);
       }
     }
     {
-      string tmp = value.Language;
-      if(tmp != null && tmp != "")
+      string language = value.Language;
+      if(language != null && language != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(language, writer);
       }
     }
     {
-      int tmp = value.Icon;
-      if(tmp != default(int))
+      int icon = value.Icon;
+      if(icon != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(icon, writer);
       }
     }
     {
-      int tmp = value.RequiredLevel;
-      if(tmp != default(int))
+      int requiredLevel = value.RequiredLevel;
+      if(requiredLevel != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(requiredLevel, writer);
       }
     }
     {
-      global::Protos.GuildStatus tmp = value.Status;
-      if(tmp != global::Protos.GuildStatus.OPEN)
+      global::Protos.GuildStatus status = value.Status;
+      if(status != global::Protos.GuildStatus.OPEN)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(status)
         {
           case global::Protos.GuildStatus.OPEN: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.GuildStatus.APPLICATIONONLY: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
           case global::Protos.GuildStatus.CLOSED: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
           case global::Protos.GuildStatus.INVALID: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, status); break;
         }
       }
     }
@@ -784,9 +784,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.CreateGuildResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.CreateGuildResponse), value.GetType());
     {
-      global::Protos.GuildResponseCode tmp = value.ResponseCode;
+      global::Protos.GuildResponseCode responseCode = value.ResponseCode;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-      switch(tmp)
+      switch(responseCode)
       {
         case global::Protos.GuildResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
         case global::Protos.GuildResponseCode.ALREADYINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
@@ -809,25 +809,25 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         case global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS: global::ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
         case global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY: global::ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
         case global::Protos.GuildResponseCode.CHATMESSAGETOOLONG: global::ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, responseCode); break;
       }
     }
     {
-      global::Protos.GuildData tmp = value.GuildData;
-      if(tmp != null)
+      global::Protos.GuildData guildData = value.GuildData;
+      if(guildData != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(guildData, writer);
+        Write(guildData, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      int tmp = value.PlayerRemainingGold;
-      if(tmp != default(int))
+      int playerRemainingGold = value.PlayerRemainingGold;
+      if(playerRemainingGold != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(playerRemainingGold, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -923,11 +923,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.EvoUpgradeUnitRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.EvoUpgradeUnitRequest), value.GetType());
     {
-      string tmp = value.UnitId;
-      if(tmp != null && tmp != "")
+      string unitId = value.UnitId;
+      if(unitId != null && unitId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(unitId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -961,12 +961,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.EvoUpgradeUnitResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.EvoUpgradeUnitResponse), value.GetType());
     {
-      global::Protos.Unit tmp = value.Unit;
-      if(tmp != null)
+      global::Protos.Unit unit = value.Unit;
+      if(unit != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(unit, writer);
+        Write(unit, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -1103,67 +1103,67 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Filter))
       ThrowUnexpectedSubtype(typeof(global::Protos.Filter), value.GetType());
     {
-      int tmp = value.MinPlayerLevel;
-      if(tmp != default(int))
+      int minPlayerLevel = value.MinPlayerLevel;
+      if(minPlayerLevel != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(minPlayerLevel, writer);
       }
     }
     {
-      int tmp = value.MaxPlayerLevel;
-      if(tmp != default(int))
+      int maxPlayerLevel = value.MaxPlayerLevel;
+      if(maxPlayerLevel != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(maxPlayerLevel, writer);
       }
     }
     {
-      double tmp = value.MinPlayerSpend;
-      if(tmp != default(double))
+      double minPlayerSpend = value.MinPlayerSpend;
+      if(minPlayerSpend != default(double))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed64, writer);
-        global::ProtoBuf.ProtoWriter.WriteDouble(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteDouble(minPlayerSpend, writer);
       }
     }
     {
-      double tmp = value.MaxPlayerSpend;
-      if(tmp != default(double))
+      double maxPlayerSpend = value.MaxPlayerSpend;
+      if(maxPlayerSpend != default(double))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Fixed64, writer);
-        global::ProtoBuf.ProtoWriter.WriteDouble(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteDouble(maxPlayerSpend, writer);
       }
     }
     {
-      string tmp = value.MinPveMapUnlocked;
-      if(tmp != null && tmp != "")
+      string minPveMapUnlocked = value.MinPveMapUnlocked;
+      if(minPveMapUnlocked != null && minPveMapUnlocked != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(minPveMapUnlocked, writer);
       }
     }
     {
-      int tmp = value.MinPveMapNodeUnlocked;
-      if(tmp != default(int))
+      int minPveMapNodeUnlocked = value.MinPveMapNodeUnlocked;
+      if(minPveMapNodeUnlocked != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(minPveMapNodeUnlocked, writer);
       }
     }
     {
-      string tmp = value.MaxPveMapUnlocked;
-      if(tmp != null && tmp != "")
+      string maxPveMapUnlocked = value.MaxPveMapUnlocked;
+      if(maxPveMapUnlocked != null && maxPveMapUnlocked != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(maxPveMapUnlocked, writer);
       }
     }
     {
-      int tmp = value.MaxPveMapNodeUnlocked;
-      if(tmp != default(int))
+      int maxPveMapNodeUnlocked = value.MaxPveMapNodeUnlocked;
+      if(maxPveMapNodeUnlocked != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(maxPveMapNodeUnlocked, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1204,32 +1204,32 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.InterstitialParam))
       ThrowUnexpectedSubtype(typeof(global::Protos.InterstitialParam), value.GetType());
     {
-      global::Protos.InterstitialParamKeyTyped tmp = value.KeyTyped;
-      if(tmp != global::Protos.InterstitialParamKeyTyped.PVEMAPID)
+      global::Protos.InterstitialParamKeyTyped keyTyped = value.KeyTyped;
+      if(keyTyped != global::Protos.InterstitialParamKeyTyped.PVEMAPID)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(keyTyped)
         {
           case global::Protos.InterstitialParamKeyTyped.PVEMAPID: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.InterstitialParamKeyTyped.PVEMAPNODEID: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, keyTyped); break;
         }
       }
     }
     {
-      string tmp = value.Value;
-      if(tmp != null && tmp != "")
+      string paramValue = value.Value;
+      if(paramValue != null && paramValue != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(paramValue, writer);
       }
     }
     {
-      string tmp = value.Key;
-      if(tmp != null && tmp != "")
+      string key = value.Key;
+      if(key != null && key != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(key, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1306,51 +1306,51 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      long tmp = value.VipBronzeEnd;
-      if(tmp != default(long))
+      long vipBronzeEnd = value.VipBronzeEnd;
+      if(vipBronzeEnd != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(vipBronzeEnd, writer);
       }
     }
     {
-      int tmp = value.VipBronzeDaysToClaim;
-      if(tmp != default(int))
+      int vipBronzeDaysToClaim = value.VipBronzeDaysToClaim;
+      if(vipBronzeDaysToClaim != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(vipBronzeDaysToClaim, writer);
       }
     }
     {
-      long tmp = value.VipSilverEnd;
-      if(tmp != default(long))
+      long vipSilverEnd = value.VipSilverEnd;
+      if(vipSilverEnd != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(vipSilverEnd, writer);
       }
     }
     {
-      int tmp = value.VipSilverDaysToClaim;
-      if(tmp != default(int))
+      int vipSilverDaysToClaim = value.VipSilverDaysToClaim;
+      if(vipSilverDaysToClaim != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(vipSilverDaysToClaim, writer);
       }
     }
     {
-      long tmp = value.VipGoldEnd;
-      if(tmp != default(long))
+      long vipGoldEnd = value.VipGoldEnd;
+      if(vipGoldEnd != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(vipGoldEnd, writer);
       }
     }
     {
-      int tmp = value.VipGoldDaysToClaim;
-      if(tmp != default(int))
+      int vipGoldDaysToClaim = value.VipGoldDaysToClaim;
+      if(vipGoldDaysToClaim != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(vipGoldDaysToClaim, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1514,19 +1514,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      string tmp = value.Reason;
-      if(tmp != null && tmp != "")
+      string reason = value.Reason;
+      if(reason != null && reason != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(reason, writer);
       }
     }
     {
-      string tmp = value.UnitId;
-      if(tmp != null && tmp != "")
+      string unitId = value.UnitId;
+      if(unitId != null && unitId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(unitId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1739,9 +1739,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.LeaveGuildResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.LeaveGuildResponse), value.GetType());
     {
-      global::Protos.GuildResponseCode tmp = value.ResponseCode;
+      global::Protos.GuildResponseCode responseCode = value.ResponseCode;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-      switch(tmp)
+      switch(responseCode)
       {
         case global::Protos.GuildResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
         case global::Protos.GuildResponseCode.ALREADYINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
@@ -1764,7 +1764,7 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         case global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS: global::ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
         case global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY: global::ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
         case global::Protos.GuildResponseCode.CHATMESSAGETOOLONG: global::ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, responseCode); break;
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1846,19 +1846,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.LinkFacebookResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.LinkFacebookResponse), value.GetType());
     {
-      string tmp = value.AuthId;
-      if(tmp != null && tmp != "")
+      string authId = value.AuthId;
+      if(authId != null && authId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authId, writer);
       }
     }
     {
-      string tmp = value.AuthToken;
-      if(tmp != null && tmp != "")
+      string authToken = value.AuthToken;
+      if(authToken != null && authToken != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authToken, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
