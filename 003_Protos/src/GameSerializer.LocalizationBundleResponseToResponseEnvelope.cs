@@ -51,11 +51,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.LossOffer))
       ThrowUnexpectedSubtype(typeof(global::Protos.LossOffer), value.GetType());
     {
-      string tmp = value.InterstitialId;
-      if(tmp != null && tmp != "")
+      string interstitialId = value.InterstitialId;
+      if(interstitialId != null && interstitialId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(interstitialId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -89,43 +89,43 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.MapStatus))
       ThrowUnexpectedSubtype(typeof(global::Protos.MapStatus), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      int tmp = value.CurrentStep;
-      if(tmp != default(int))
+      int currentStep = value.CurrentStep;
+      if(currentStep != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(currentStep, writer);
       }
     }
     {
-      int tmp = value.TotalSteps;
-      if(tmp != default(int))
+      int totalSteps = value.TotalSteps;
+      if(totalSteps != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(totalSteps, writer);
       }
     }
     {
-      bool tmp = value.Completed;
-      if(tmp != default(bool))
+      bool completed = value.Completed;
+      if(completed != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(completed, writer);
       }
     }
     {
-      string tmp = value.Prefab;
-      if(tmp != null && tmp != "")
+      string prefab = value.Prefab;
+      if(prefab != null && prefab != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(prefab, writer);
       }
     }
     {
@@ -142,19 +142,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      int tmp = value.Step;
-      if(tmp != default(int))
+      int step = value.Step;
+      if(step != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(step, writer);
       }
     }
     {
-      string tmp = value.EventId;
-      if(tmp != null && tmp != "")
+      string eventId = value.EventId;
+      if(eventId != null && eventId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(eventId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -165,35 +165,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.NexusNodeStatus))
       ThrowUnexpectedSubtype(typeof(global::Protos.NexusNodeStatus), value.GetType());
     {
-      int tmp = value.NodeStep;
-      if(tmp != default(int))
+      int nodeStep = value.NodeStep;
+      if(nodeStep != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(nodeStep, writer);
       }
     }
     {
-      int tmp = value.Wins;
-      if(tmp != default(int))
+      int wins = value.Wins;
+      if(wins != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(wins, writer);
       }
     }
     {
-      int tmp = value.Losses;
-      if(tmp != default(int))
+      int losses = value.Losses;
+      if(losses != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(losses, writer);
       }
     }
     {
-      int tmp = value.PreviousWins;
-      if(tmp != default(int))
+      int previousWins = value.PreviousWins;
+      if(previousWins != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(previousWins, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -245,167 +245,167 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Node))
       ThrowUnexpectedSubtype(typeof(global::Protos.Node), value.GetType());
     {
-      int tmp = value.Step;
-      if(tmp != default(int))
+      int step = value.Step;
+      if(step != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(step, writer);
       }
     }
     {
-      string tmp = value.BattleEnvironment;
-      if(tmp != null && tmp != "")
+      string battleEnvironment = value.BattleEnvironment;
+      if(battleEnvironment != null && battleEnvironment != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(battleEnvironment, writer);
       }
     }
     {
-      int tmp = value.Wins;
-      if(tmp != default(int))
+      int wins = value.Wins;
+      if(wins != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(wins, writer);
       }
     }
     {
-      int tmp = value.WinsToMaster;
-      if(tmp != default(int))
+      int winsToMaster = value.WinsToMaster;
+      if(winsToMaster != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(winsToMaster, writer);
       }
     }
     {
-      global::Protos.PVEAward tmp = value.NodeMasteryAward;
-      if(tmp != null)
+      global::Protos.PVEAward nodeMasteryAward = value.NodeMasteryAward;
+      if(nodeMasteryAward != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(nodeMasteryAward, writer);
+        Write(nodeMasteryAward, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      global::Protos.PVEAward tmp = value.FirstWinAward;
-      if(tmp != null)
+      global::Protos.PVEAward firstWinAward = value.FirstWinAward;
+      if(firstWinAward != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(firstWinAward, writer);
+        Write(firstWinAward, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      global::Protos.PVEAward tmp = value.DefaultAward;
-      if(tmp != null)
+      global::Protos.PVEAward defaultAward = value.DefaultAward;
+      if(defaultAward != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(defaultAward, writer);
+        Write(defaultAward, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      global::Protos.PVEAward tmp = value.ChallengeAward;
-      if(tmp != null)
+      global::Protos.PVEAward challengeAward = value.ChallengeAward;
+      if(challengeAward != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(challengeAward, writer);
+        Write(challengeAward, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      global::Protos.PVEAward tmp = value.GrindAward;
-      if(tmp != null)
+      global::Protos.PVEAward grindAward = value.GrindAward;
+      if(grindAward != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(grindAward, writer);
+        Write(grindAward, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      bool tmp = value.Grind;
-      if(tmp != default(bool))
+      bool grind = value.Grind;
+      if(grind != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(grind, writer);
       }
     }
     {
-      bool tmp = value.Boss;
-      if(tmp != default(bool))
+      bool boss = value.Boss;
+      if(boss != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(boss, writer);
       }
     }
     {
-      int tmp = value.Losses;
-      if(tmp != default(int))
+      int losses = value.Losses;
+      if(losses != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(losses, writer);
       }
     }
     {
-      bool tmp = value.OnEvent;
-      if(tmp != default(bool))
+      bool onEvent = value.OnEvent;
+      if(onEvent != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(onEvent, writer);
       }
     }
     {
-      long tmp = value.EventEndTime;
-      if(tmp != default(long))
+      long eventEndTime = value.EventEndTime;
+      if(eventEndTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(eventEndTime, writer);
       }
     }
     {
-      global::Protos.NodePosition tmp = value.Position;
-      if(tmp != null)
+      global::Protos.NodePosition position = value.Position;
+      if(position != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(position, writer);
+        Write(position, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      string tmp = value.Prefab;
-      if(tmp != null && tmp != "")
+      string prefab = value.Prefab;
+      if(prefab != null && prefab != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(prefab, writer);
       }
     }
     {
-      int tmp = value.EnergyCost;
-      if(tmp != default(int))
+      int energyCost = value.EnergyCost;
+      if(energyCost != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(energyCost, writer);
       }
     }
     {
-      bool tmp = value.ChargeOnRetry;
-      if(tmp != default(bool))
+      bool chargeOnRetry = value.ChargeOnRetry;
+      if(chargeOnRetry != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(chargeOnRetry, writer);
       }
     }
     {
-      int tmp = value.PotionCost;
-      if(tmp != default(int))
+      int potionCost = value.PotionCost;
+      if(potionCost != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(potionCost, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -559,27 +559,27 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.NodePosition))
       ThrowUnexpectedSubtype(typeof(global::Protos.NodePosition), value.GetType());
     {
-      float tmp = value.X;
-      if(tmp != default(float))
+      float x = value.X;
+      if(x != default(float))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Fixed32, writer);
-        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(x, writer);
       }
     }
     {
-      float tmp = value.Y;
-      if(tmp != default(float))
+      float y = value.Y;
+      if(y != default(float))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, writer);
-        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(y, writer);
       }
     }
     {
-      float tmp = value.Z;
-      if(tmp != default(float))
+      float z = value.Z;
+      if(z != default(float))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, writer);
-        global::ProtoBuf.ProtoWriter.WriteSingle(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(z, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -625,24 +625,24 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ObservedGuildInfo))
       ThrowUnexpectedSubtype(typeof(global::Protos.ObservedGuildInfo), value.GetType());
     {
-      string tmp = value.GuildName;
-      if(tmp != null)
+      string guildName = value.GuildName;
+      if(guildName != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(guildName, writer);
       }
     }
     {
-      int tmp = value.GuildIcon;
+      int guildIcon = value.GuildIcon;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-      global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+      global::ProtoBuf.ProtoWriter.WriteInt32(guildIcon, writer);
     }
     {
-      int tmp = value.GuildEventRank;
-      if(tmp != default(int))
+      int guildEventRank = value.GuildEventRank;
+      if(guildEventRank != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(guildEventRank, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -688,43 +688,43 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Offer))
       ThrowUnexpectedSubtype(typeof(global::Protos.Offer), value.GetType());
     {
-      int tmp = value.PaymentCurrency;
-      if(tmp != default(int))
+      int paymentCurrency = value.PaymentCurrency;
+      if(paymentCurrency != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(paymentCurrency, writer);
       }
     }
     {
-      int tmp = value.CurrencySubtype;
-      if(tmp != default(int))
+      int currencySubtype = value.CurrencySubtype;
+      if(currencySubtype != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(currencySubtype, writer);
       }
     }
     {
-      int tmp = value.Price;
-      if(tmp != default(int))
+      int price = value.Price;
+      if(price != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(price, writer);
       }
     }
     {
-      int tmp = value.InAppProductId;
-      if(tmp != default(int))
+      int inAppProductId = value.InAppProductId;
+      if(inAppProductId != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(inAppProductId, writer);
       }
     }
     {
-      string tmp = value.CostKey;
-      if(tmp != null && tmp != "")
+      string costKey = value.CostKey;
+      if(costKey != null && costKey != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(costKey, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -782,20 +782,20 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.PVPEventAward))
       ThrowUnexpectedSubtype(typeof(global::Protos.PVPEventAward), value.GetType());
     {
-      int tmp = value.Banners;
-      if(tmp != default(int))
+      int banners = value.Banners;
+      if(banners != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(banners, writer);
       }
     }
     {
-      global::Protos.InventoryDelta tmp = value.InventoryDelta;
-      if(tmp != null)
+      global::Protos.InventoryDelta inventoryDelta = value.InventoryDelta;
+      if(inventoryDelta != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(inventoryDelta, writer);
+        Write(inventoryDelta, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -822,59 +822,59 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      int tmp = value.XpGain;
-      if(tmp != default(int))
+      int xpGain = value.XpGain;
+      if(xpGain != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(xpGain, writer);
       }
     }
     {
-      int tmp = value.TrophyGain;
-      if(tmp != default(int))
+      int trophyGain = value.TrophyGain;
+      if(trophyGain != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(trophyGain, writer);
       }
     }
     {
-      int tmp = value.Rank;
-      if(tmp != default(int))
+      int rank = value.Rank;
+      if(rank != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(rank, writer);
       }
     }
     {
-      string tmp = value.TitleKey;
-      if(tmp != null && tmp != "")
+      string titleKey = value.TitleKey;
+      if(titleKey != null && titleKey != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(titleKey, writer);
       }
     }
     {
-      global::Protos.DisplayItemType tmp = value.DisplayItemType;
-      if(tmp != global::Protos.DisplayItemType.DITNONE)
+      global::Protos.DisplayItemType displayItemType = value.DisplayItemType;
+      if(displayItemType != global::Protos.DisplayItemType.DITNONE)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(displayItemType)
         {
           case global::Protos.DisplayItemType.DITNONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.DisplayItemType.DITUNIT: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
           case global::Protos.DisplayItemType.DITRUNE: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
           case global::Protos.DisplayItemType.DITGEAR: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
           case global::Protos.DisplayItemType.DITCURRENCY: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, displayItemType); break;
         }
       }
     }
     {
-      string tmp = value.DisplayItemId;
-      if(tmp != null && tmp != "")
+      string displayItemId = value.DisplayItemId;
+      if(displayItemId != null && displayItemId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(displayItemId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1008,19 +1008,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.PackCounter))
       ThrowUnexpectedSubtype(typeof(global::Protos.PackCounter), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      int tmp = value.Value;
-      if(tmp != default(int))
+      int counterValue = value.Value;
+      if(counterValue != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(counterValue, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1060,19 +1060,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.PayToContinueRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.PayToContinueRequest), value.GetType());
     {
-      string tmp = value.MapId;
-      if(tmp != null && tmp != "")
+      string mapId = value.MapId;
+      if(mapId != null && mapId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(mapId, writer);
       }
     }
     {
-      string tmp = value.EventId;
-      if(tmp != null && tmp != "")
+      string eventId = value.EventId;
+      if(eventId != null && eventId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(eventId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1112,12 +1112,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.PayToContinueResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.PayToContinueResponse), value.GetType());
     {
-      global::Protos.Inventory tmp = value.Inventory;
-      if(tmp != null)
+      global::Protos.Inventory inventory = value.Inventory;
+      if(inventory != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(inventory, writer);
+        Write(inventory, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -1202,11 +1202,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.PlayerUpdateRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.PlayerUpdateRequest), value.GetType());
     {
-      string tmp = value.SynergySellId;
-      if(tmp != null && tmp != "")
+      string synergySellId = value.SynergySellId;
+      if(synergySellId != null && synergySellId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(synergySellId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1264,53 +1264,53 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ProvingGroundsEvent))
       ThrowUnexpectedSubtype(typeof(global::Protos.ProvingGroundsEvent), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      long tmp = value.StartTime;
-      if(tmp != default(long))
+      long startTime = value.StartTime;
+      if(startTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(startTime, writer);
       }
     }
     {
-      long tmp = value.EndTime;
-      if(tmp != default(long))
+      long endTime = value.EndTime;
+      if(endTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(endTime, writer);
       }
     }
     {
-      bool tmp = value.Completed;
-      if(tmp != default(bool))
+      bool completed = value.Completed;
+      if(completed != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(completed, writer);
       }
     }
     {
-      global::Protos.Rank tmp = value.PlayerRank;
-      if(tmp != null)
+      global::Protos.Rank playerRank = value.PlayerRank;
+      if(playerRank != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(playerRank, writer);
+        Write(playerRank, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
     {
-      bool tmp = value.ClaimedReward;
-      if(tmp != default(bool))
+      bool claimedReward = value.ClaimedReward;
+      if(claimedReward != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(claimedReward, writer);
       }
     }
     {
@@ -1402,35 +1402,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.PurchaseEvent))
       ThrowUnexpectedSubtype(typeof(global::Protos.PurchaseEvent), value.GetType());
     {
-      string tmp = value.SynergyId;
-      if(tmp != null && tmp != "")
+      string synergyId = value.SynergyId;
+      if(synergyId != null && synergyId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(synergyId, writer);
       }
     }
     {
-      int tmp = value.Price;
-      if(tmp != default(int))
+      int price = value.Price;
+      if(price != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(price, writer);
       }
     }
     {
-      int tmp = value.ItemSellId;
-      if(tmp != default(int))
+      int itemSellId = value.ItemSellId;
+      if(itemSellId != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(itemSellId, writer);
       }
     }
     {
-      string tmp = value.TransactionId;
-      if(tmp != null && tmp != "")
+      string transactionId = value.TransactionId;
+      if(transactionId != null && transactionId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(transactionId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1441,19 +1441,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.PurchasedItem))
       ThrowUnexpectedSubtype(typeof(global::Protos.PurchasedItem), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      int tmp = value.Quantity;
-      if(tmp != default(int))
+      int quantity = value.Quantity;
+      if(quantity != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(quantity, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1493,19 +1493,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Rank))
       ThrowUnexpectedSubtype(typeof(global::Protos.Rank), value.GetType());
     {
-      int tmp = value.Place;
-      if(tmp != default(int))
+      int place = value.Place;
+      if(place != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(place, writer);
       }
     }
     {
-      int tmp = value.Size;
-      if(tmp != default(int))
+      int size = value.Size;
+      if(size != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(size, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1547,22 +1547,22 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.RankChangeRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.RankChangeRequest), value.GetType());
     {
-      string tmp = value.PlayerId;
-      if(tmp != null)
+      string playerId = value.PlayerId;
+      if(playerId != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(playerId, writer);
       }
     }
     {
-      global::Protos.GuildRank tmp = value.TargetRank;
+      global::Protos.GuildRank targetRank = value.TargetRank;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-      switch(tmp)
+      switch(targetRank)
       {
         case global::Protos.GuildRank.MEMBER: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
         case global::Protos.GuildRank.OFFICER: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
         case global::Protos.GuildRank.LEADER: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, targetRank); break;
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1608,9 +1608,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.RankChangeResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.RankChangeResponse), value.GetType());
     {
-      global::Protos.GuildResponseCode tmp = value.ResponseCode;
+      global::Protos.GuildResponseCode responseCode = value.ResponseCode;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-      switch(tmp)
+      switch(responseCode)
       {
         case global::Protos.GuildResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
         case global::Protos.GuildResponseCode.ALREADYINGUILD: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
@@ -1633,16 +1633,16 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
         case global::Protos.GuildResponseCode.GUILDCANNOTCHANGESTATUSWITHPENDINGAPPLICATIONS: global::ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
         case global::Protos.GuildResponseCode.GUILDNAMECONTAINSPROFANITY: global::ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
         case global::Protos.GuildResponseCode.CHATMESSAGETOOLONG: global::ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+        default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, responseCode); break;
       }
     }
     {
-      global::Protos.GuildData tmp = value.GuildData;
-      if(tmp != null)
+      global::Protos.GuildData guildData = value.GuildData;
+      if(guildData != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(guildData, writer);
+        Write(guildData, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -1709,11 +1709,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.RawAssetManifest))
       ThrowUnexpectedSubtype(typeof(global::Protos.RawAssetManifest), value.GetType());
     {
-      int tmp = value.Version;
-      if(tmp != default(int))
+      int version = value.Version;
+      if(version != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(version, writer);
       }
     }
     {
@@ -1773,43 +1773,43 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.RawAssetManifestRecord))
       ThrowUnexpectedSubtype(typeof(global::Protos.RawAssetManifestRecord), value.GetType());
     {
-      string tmp = value.Name;
-      if(tmp != null && tmp != "")
+      string name = value.Name;
+      if(name != null && name != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(name, writer);
       }
     }
     {
-      int tmp = value.Version;
-      if(tmp != default(int))
+      int version = value.Version;
+      if(version != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(version, writer);
       }
     }
     {
-      int tmp = value.Size;
-      if(tmp != default(int))
+      int size = value.Size;
+      if(size != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(size, writer);
       }
     }
     {
-      bool tmp = value.Shared;
-      if(tmp != default(bool))
+      bool shared = value.Shared;
+      if(shared != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(shared, writer);
       }
     }
     {
-      int tmp = value.Rank;
-      if(tmp != default(int))
+      int rank = value.Rank;
+      if(rank != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(rank, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1820,64 +1820,64 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.RequestEnvelope))
       ThrowUnexpectedSubtype(typeof(global::Protos.RequestEnvelope), value.GetType());
     {
-      byte[] tmp = value.Payload;
-      if(tmp != null)
+      byte[] payload = value.Payload;
+      if(payload != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteBytes(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBytes(payload, writer);
       }
     }
     {
-      int tmp = value.CorrelationId;
-      if(tmp != default(int))
+      int correlationId = value.CorrelationId;
+      if(correlationId != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(correlationId, writer);
       }
     }
     {
-      global::Protos.AcceptEncoding tmp = value.AcceptEncoding;
-      if(tmp != global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING)
+      global::Protos.AcceptEncoding acceptEncoding = value.AcceptEncoding;
+      if(acceptEncoding != global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(acceptEncoding)
         {
           case global::Protos.AcceptEncoding.DEFAULTACCEPTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.AcceptEncoding.GZIPACCEPTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, acceptEncoding); break;
         }
       }
     }
     {
-      string tmp = value.AuthId;
-      if(tmp != null && tmp != "")
+      string authId = value.AuthId;
+      if(authId != null && authId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authId, writer);
       }
     }
     {
-      string tmp = value.AuthToken;
-      if(tmp != null && tmp != "")
+      string authToken = value.AuthToken;
+      if(authToken != null && authToken != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(authToken, writer);
       }
     }
     {
-      int tmp = value.FtueState;
-      if(tmp != default(int))
+      int ftueState = value.FtueState;
+      if(ftueState != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(ftueState, writer);
       }
     }
     {
-      long tmp = value.ClientStartupTimestamp;
-      if(tmp != default(long))
+      long clientStartupTimestamp = value.ClientStartupTimestamp;
+      if(clientStartupTimestamp != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(clientStartupTimestamp, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1952,19 +1952,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ResetMapProgressRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.ResetMapProgressRequest), value.GetType());
     {
-      string tmp = value.MapId;
-      if(tmp != null && tmp != "")
+      string mapId = value.MapId;
+      if(mapId != null && mapId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(mapId, writer);
       }
     }
     {
-      string tmp = value.EventId;
-      if(tmp != null && tmp != "")
+      string eventId = value.EventId;
+      if(eventId != null && eventId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(eventId, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -2076,40 +2076,40 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.ResponseEnvelope))
       ThrowUnexpectedSubtype(typeof(global::Protos.ResponseEnvelope), value.GetType());
     {
-      byte[] tmp = value.Payload;
-      if(tmp != null)
+      byte[] payload = value.Payload;
+      if(payload != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteBytes(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBytes(payload, writer);
       }
     }
     {
-      int tmp = value.CorrelationId;
-      if(tmp != default(int))
+      int correlationId = value.CorrelationId;
+      if(correlationId != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(correlationId, writer);
       }
     }
     {
-      global::Protos.ContentEncoding tmp = value.ContentEncoding;
-      if(tmp != global::Protos.ContentEncoding.DEFAULTCONTENTENCODING)
+      global::Protos.ContentEncoding contentEncoding = value.ContentEncoding;
+      if(contentEncoding != global::Protos.ContentEncoding.DEFAULTCONTENTENCODING)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(contentEncoding)
         {
           case global::Protos.ContentEncoding.DEFAULTCONTENTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.ContentEncoding.GZIPCONTENTENCODING: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, contentEncoding); break;
         }
       }
     }
     {
-      global::Protos.ResponseCode tmp = value.Code;
-      if(tmp != global::Protos.ResponseCode.SUCCESS)
+      global::Protos.ResponseCode code = value.Code;
+      if(code != global::Protos.ResponseCode.SUCCESS)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        switch(tmp)
+        switch(code)
         {
           case global::Protos.ResponseCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
           case global::Protos.ResponseCode.ERROR_APPLICATION: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
@@ -2117,16 +2117,16 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
           case global::Protos.ResponseCode.ERROR_SERVER_MAINTENANCE: global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
           case global::Protos.ResponseCode.ERROR_CLIENT_UPGRADE: global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
           case global::Protos.ResponseCode.ERROR_CLIENT_RESTART: global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
+          default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, code); break;
         }
       }
     }
     {
-      string tmp = value.Message;
-      if(tmp != null && tmp != "")
+      string message = value.Message;
+      if(message != null && message != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(message, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
