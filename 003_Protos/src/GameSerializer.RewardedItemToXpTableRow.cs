@@ -42,11 +42,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      string tmp = value.StoreVersion;
-      if(tmp != null && tmp != "")
+      string storeVersion = value.StoreVersion;
+      if(storeVersion != null && storeVersion != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(storeVersion, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -93,172 +93,172 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.StoreItem))
       ThrowUnexpectedSubtype(typeof(global::Protos.StoreItem), value.GetType());
     {
-      string tmp = value.Id;
-      if(tmp != null && tmp != "")
+      string id = value.Id;
+      if(id != null && id != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(id, writer);
       }
     }
     {
-      int tmp = value.Order;
-      if(tmp != default(int))
+      int order = value.Order;
+      if(order != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(order, writer);
       }
     }
     {
-      bool tmp = value.Hidden;
-      if(tmp != default(bool))
+      bool hidden = value.Hidden;
+      if(hidden != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(hidden, writer);
       }
     }
     {
-      int tmp = value.ItemType;
-      if(tmp != default(int))
+      int itemType = value.ItemType;
+      if(itemType != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(itemType, writer);
       }
     }
     {
-      int tmp = value.Quantity;
-      if(tmp != default(int))
+      int quantity = value.Quantity;
+      if(quantity != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(quantity, writer);
       }
     }
     {
-      int tmp = value.PurchaseLimit;
-      if(tmp != default(int))
+      int purchaseLimit = value.PurchaseLimit;
+      if(purchaseLimit != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(purchaseLimit, writer);
       }
     }
     {
-      string tmp = value.UiHeaderbg;
-      if(tmp != null && tmp != "")
+      string uiHeaderbg = value.UiHeaderbg;
+      if(uiHeaderbg != null && uiHeaderbg != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(uiHeaderbg, writer);
       }
     }
     {
-      string tmp = value.UiMainbg;
-      if(tmp != null && tmp != "")
+      string uiMainbg = value.UiMainbg;
+      if(uiMainbg != null && uiMainbg != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(uiMainbg, writer);
       }
     }
     {
-      string tmp = value.UiIcon;
-      if(tmp != null && tmp != "")
+      string uiIcon = value.UiIcon;
+      if(uiIcon != null && uiIcon != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(uiIcon, writer);
       }
     }
     {
-      int tmp = value.MinRosterSpace;
-      if(tmp != default(int))
+      int minRosterSpace = value.MinRosterSpace;
+      if(minRosterSpace != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(minRosterSpace, writer);
       }
     }
     {
-      long tmp = value.StartTime;
-      if(tmp != default(long))
+      long startTime = value.StartTime;
+      if(startTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(startTime, writer);
       }
     }
     {
-      long tmp = value.EndTime;
-      if(tmp != default(long))
+      long endTime = value.EndTime;
+      if(endTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(endTime, writer);
       }
     }
     {
-      string tmp = value.Category;
-      if(tmp != null && tmp != "")
+      string category = value.Category;
+      if(category != null && category != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(category, writer);
       }
     }
     {
-      bool tmp = value.ShowBanner;
-      if(tmp != default(bool))
+      bool showBanner = value.ShowBanner;
+      if(showBanner != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(showBanner, writer);
       }
     }
     {
-      string tmp = value.BannerTextLocKey;
-      if(tmp != null && tmp != "")
+      string bannerTextLocKey = value.BannerTextLocKey;
+      if(bannerTextLocKey != null && bannerTextLocKey != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(bannerTextLocKey, writer);
       }
     }
     {
-      bool tmp = value.Featured;
-      if(tmp != default(bool))
+      bool featured = value.Featured;
+      if(featured != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(featured, writer);
       }
     }
     {
-      string tmp = value.FeaturedImage;
-      if(tmp != null && tmp != "")
+      string featuredImage = value.FeaturedImage;
+      if(featuredImage != null && featuredImage != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(featuredImage, writer);
       }
     }
     {
-      bool tmp = value.HideUnaffordable;
-      if(tmp != default(bool))
+      bool hideUnaffordable = value.HideUnaffordable;
+      if(hideUnaffordable != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(hideUnaffordable, writer);
       }
     }
     {
-      int tmp = value.MinGearSpace;
-      if(tmp != default(int))
+      int minGearSpace = value.MinGearSpace;
+      if(minGearSpace != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(minGearSpace, writer);
       }
     }
     {
-      string tmp = value.LootBoxInfo;
-      if(tmp != null && tmp != "")
+      string lootBoxInfo = value.LootBoxInfo;
+      if(lootBoxInfo != null && lootBoxInfo != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(lootBoxInfo, writer);
       }
     }
     {
-      global::Protos.Filter tmp = value.Filter;
-      if(tmp != null)
+      global::Protos.Filter filter = value.Filter;
+      if(filter != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(filter, writer);
+        Write(filter, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -493,35 +493,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.UnitEquippedRune))
       ThrowUnexpectedSubtype(typeof(global::Protos.UnitEquippedRune), value.GetType());
     {
-      string tmp = value.BuffType;
-      if(tmp != null && tmp != "")
+      string buffType = value.BuffType;
+      if(buffType != null && buffType != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(buffType, writer);
       }
     }
     {
-      int tmp = value.BuffValue;
-      if(tmp != default(int))
+      int buffValue = value.BuffValue;
+      if(buffValue != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(buffValue, writer);
       }
     }
     {
-      string tmp = value.Icon;
-      if(tmp != null && tmp != "")
+      string icon = value.Icon;
+      if(icon != null && icon != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(icon, writer);
       }
     }
     {
-      string tmp = value.BuffTypeIcon;
-      if(tmp != null && tmp != "")
+      string buffTypeIcon = value.BuffTypeIcon;
+      if(buffTypeIcon != null && buffTypeIcon != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(buffTypeIcon, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -621,27 +621,27 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.UnlockNexusEventRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.UnlockNexusEventRequest), value.GetType());
     {
-      string tmp = value.NexusEventId;
-      if(tmp != null && tmp != "")
+      string nexusEventId = value.NexusEventId;
+      if(nexusEventId != null && nexusEventId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(nexusEventId, writer);
       }
     }
     {
-      int tmp = value.InvItemId;
-      if(tmp != default(int))
+      int invItemId = value.InvItemId;
+      if(invItemId != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(invItemId, writer);
       }
     }
     {
-      int tmp = value.InvItemQty;
-      if(tmp != default(int))
+      int invItemQty = value.InvItemQty;
+      if(invItemQty != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(invItemQty, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -687,35 +687,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.UnlockNexusEventResponse))
       ThrowUnexpectedSubtype(typeof(global::Protos.UnlockNexusEventResponse), value.GetType());
     {
-      string tmp = value.NexusEventId;
-      if(tmp != null && tmp != "")
+      string nexusEventId = value.NexusEventId;
+      if(nexusEventId != null && nexusEventId != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(nexusEventId, writer);
       }
     }
     {
-      long tmp = value.TimeUnlockedUnixTime;
-      if(tmp != default(long))
+      long timeUnlockedUnixTime = value.TimeUnlockedUnixTime;
+      if(timeUnlockedUnixTime != default(long))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(timeUnlockedUnixTime, writer);
       }
     }
     {
-      int tmp = value.InvItemId;
-      if(tmp != default(int))
+      int invItemId = value.InvItemId;
+      if(invItemId != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(invItemId, writer);
       }
     }
     {
-      int tmp = value.InvItemQty;
-      if(tmp != default(int))
+      int invItemQty = value.InvItemQty;
+      if(invItemQty != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(invItemQty, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -767,35 +767,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.UpdateFtueStateRequest))
       ThrowUnexpectedSubtype(typeof(global::Protos.UpdateFtueStateRequest), value.GetType());
     {
-      int tmp = value.FtueState;
-      if(tmp != default(int))
+      int ftueState = value.FtueState;
+      if(ftueState != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(ftueState, writer);
       }
     }
     {
-      bool tmp = value.FtueComplete;
-      if(tmp != default(bool))
+      bool ftueComplete = value.FtueComplete;
+      if(ftueComplete != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(ftueComplete, writer);
       }
     }
     {
-      bool tmp = value.FtueCompleteFortify;
-      if(tmp != default(bool))
+      bool ftueCompleteFortify = value.FtueCompleteFortify;
+      if(ftueCompleteFortify != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(ftueCompleteFortify, writer);
       }
     }
     {
-      bool tmp = value.FtueCompleteConsume;
-      if(tmp != default(bool))
+      bool ftueCompleteConsume = value.FtueCompleteConsume;
+      if(ftueCompleteConsume != default(bool))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(ftueCompleteConsume, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -860,12 +860,12 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
       }
     }
     {
-      global::Protos.InventoryDelta tmp = value.FtueCompleteReward;
-      if(tmp != null)
+      global::Protos.InventoryDelta ftueCompleteReward = value.FtueCompleteReward;
+      if(ftueCompleteReward != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(tmp, writer);
-        Write(tmp, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(ftueCompleteReward, writer);
+        Write(ftueCompleteReward, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
     }
@@ -1041,51 +1041,51 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.Voucher))
       ThrowUnexpectedSubtype(typeof(global::Protos.Voucher), value.GetType());
     {
-      int tmp = value.InventoryId;
-      if(tmp != default(int))
+      int inventoryId = value.InventoryId;
+      if(inventoryId != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(inventoryId, writer);
       }
     }
     {
-      string tmp = value.LargeIcon;
-      if(tmp != null && tmp != "")
+      string largeIcon = value.LargeIcon;
+      if(largeIcon != null && largeIcon != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(largeIcon, writer);
       }
     }
     {
-      string tmp = value.SmallIcon;
-      if(tmp != null && tmp != "")
+      string smallIcon = value.SmallIcon;
+      if(smallIcon != null && smallIcon != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(smallIcon, writer);
       }
     }
     {
-      string tmp = value.Name;
-      if(tmp != null && tmp != "")
+      string name = value.Name;
+      if(name != null && name != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(name, writer);
       }
     }
     {
-      string tmp = value.UnaffordableTitleKey;
-      if(tmp != null && tmp != "")
+      string unaffordableTitleKey = value.UnaffordableTitleKey;
+      if(unaffordableTitleKey != null && unaffordableTitleKey != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(unaffordableTitleKey, writer);
       }
     }
     {
-      string tmp = value.UnaffordableMessageKey;
-      if(tmp != null && tmp != "")
+      string unaffordableMessageKey = value.UnaffordableMessageKey;
+      if(unaffordableMessageKey != null && unaffordableMessageKey != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(unaffordableMessageKey, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -1149,11 +1149,11 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.XpTable))
       ThrowUnexpectedSubtype(typeof(global::Protos.XpTable), value.GetType());
     {
-      string tmp = value.Name;
-      if(tmp != null && tmp != "")
+      string name = value.Name;
+      if(name != null && name != "")
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.ProtoWriter.WriteString(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteString(name, writer);
       }
     }
     {
@@ -1213,19 +1213,19 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
     if((object)value.GetType() != typeof(global::Protos.XpTableRow))
       ThrowUnexpectedSubtype(typeof(global::Protos.XpTableRow), value.GetType());
     {
-      int tmp = value.Index;
-      if(tmp != default(int))
+      int index = value.Index;
+      if(index != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(index, writer);
       }
     }
     {
-      int tmp = value.Xp;
-      if(tmp != default(int))
+      int xp = value.Xp;
+      if(xp != default(int))
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(xp, writer);
       }
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
