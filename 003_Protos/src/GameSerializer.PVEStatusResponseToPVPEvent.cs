@@ -16,7 +16,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(Protos.PVEStatusResponse value, ProtoBuf.ProtoWriter writer) {
         // The type must match exactly, not just be assignable. A subclass instance is rejected
         // here because this method would write only the base fields and silently drop the rest.
-        if((object)(((object)value).GetType())!= (object)(typeof(Protos.PVEStatusResponse)))ThrowUnexpectedSubtype(typeof(Protos.PVEStatusResponse),((object)value).GetType());
+        if((object)(value.GetType())!= typeof(Protos.PVEStatusResponse))ThrowUnexpectedSubtype(typeof(Protos.PVEStatusResponse),value.GetType());
         global::System.Collections.Generic.List<Protos.MapStatus> mapStatuses = value.MapStatus;
         // A null list writes nothing at all, the same as an empty list, so the reader cannot tell
         // null from empty.
@@ -24,7 +24,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             global::System.Collections.Generic.List<Protos.MapStatus> mapStatusList = mapStatuses;
             global::System.Collections.Generic.List<Protos.MapStatus>.Enumerator mapStatusEnumerator;
             for(mapStatusEnumerator = mapStatusList.GetEnumerator(); mapStatusEnumerator.MoveNext();){
-                Protos.MapStatus mapStatus = (Protos.MapStatus)mapStatusEnumerator.Current;
+                Protos.MapStatus mapStatus = mapStatusEnumerator.Current;
                 // Each element gets its own header, as field 1 with wire type String, which is
                 // length-delimited. For field 1 the header is the single byte 0x0A, that is (1 <<
                 // 3) | 2.
@@ -32,8 +32,8 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 // StartSubItem and EndSubItem must stay paired around the nested Write so the
                 // element's length prefix covers exactly its bytes. An exception between them
                 // leaves the writer in an unusable state.
-                global::ProtoBuf.SubItemToken mapStatusToken = ProtoWriter.StartSubItem((object)(mapStatus),writer);
-                Write(((Protos.MapStatus)(mapStatus)),writer);
+                global::ProtoBuf.SubItemToken mapStatusToken = ProtoWriter.StartSubItem(mapStatus,writer);
+                Write(mapStatus,writer);
                 ProtoWriter.EndSubItem(mapStatusToken,writer);
             }
         }
@@ -47,7 +47,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         }else{}
         // Unknown fields captured on read are appended after the known ones. This lets a message
         // with newer fields pass through this code without losing them.
-        ProtoWriter.AppendExtensionData((IExtensible)(value),writer);
+        ProtoWriter.AppendExtensionData(value,writer);
     }
     /// <summary>
     /// Reads fields until the header returns 0, which marks the end of the message or of the
@@ -61,7 +61,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 // NoteObject registers the new instance with the reader as soon as it exists,
                 // before any nested reads. Reference tracking can then resolve it while its fields
                 // are still being filled.
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVEStatusResponse()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVEStatusResponse(),reader);
                 global::System.Collections.Generic.List<Protos.MapStatus> mapStatuses = (value).MapStatus;
                 if(mapStatuses == null)mapStatuses = new global::System.Collections.Generic.List<Protos.MapStatus>();
                 // The current field number is remembered so the loop below can consume a run of
@@ -80,17 +80,17 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 2){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVEStatusResponse()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVEStatusResponse(),reader);
                 (value).CurrentMapStep = reader.ReadInt32();
                 continue;
             }
             // Any field number not handled above is kept as raw extension data rather than
             // skipped. Write appends it back out, so unknown data survives a read-write round
             // trip.
-            if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVEStatusResponse()),reader);
-            reader.AppendExtensionData((IExtensible)(value));
+            if(value== null)ProtoReader.NoteObject(value = new Protos.PVEStatusResponse(),reader);
+            reader.AppendExtensionData(value);
         }
-        if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVEStatusResponse()),reader);
+        if(value== null)ProtoReader.NoteObject(value = new Protos.PVEStatusResponse(),reader);
         return value;
     }
 
@@ -100,7 +100,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
     /// An event with every field unset therefore encodes to zero bytes, plus any extension data.
     /// </summary>
     private static void Write(Protos.PVPEvent value, ProtoBuf.ProtoWriter writer) {
-        if((object)(((object)value).GetType())!= (object)(typeof(Protos.PVPEvent)))ThrowUnexpectedSubtype(typeof(Protos.PVPEvent),((object)value).GetType());
+        if((object)(value.GetType())!= typeof(Protos.PVPEvent))ThrowUnexpectedSubtype(typeof(Protos.PVPEvent),value.GetType());
         global::System.String id = value.Id;
         // Both null and the empty string are skipped. On read, an absent field leaves the property
         // untouched, so "" and null cannot be told apart after a round trip.
@@ -138,12 +138,12 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         global::System.Collections.Generic.List<Protos.PVPEventAward>.Enumerator eventAwardEnumerator;{if(eventAwards == null){}else{
             global::System.Collections.Generic.List<Protos.PVPEventAward> eventAwardList = eventAwards;
             for(eventAwardEnumerator = eventAwardList.GetEnumerator(); eventAwardEnumerator.MoveNext();){
-                Protos.PVPEventAward eventAward = (Protos.PVPEventAward)eventAwardEnumerator.Current;
+                Protos.PVPEventAward eventAward = eventAwardEnumerator.Current;
                 // Field numbers 16 and above need a two-byte header: 16 << 3 = 128 no longer fits
                 // in a single varint byte. Fields 1 to 15 fit in one byte.
                 ProtoWriter.WriteFieldHeader(7,global::ProtoBuf.WireType.String,writer);
-                global::ProtoBuf.SubItemToken eventAwardToken = ProtoWriter.StartSubItem((object)(eventAward),writer);
-                Write(((Protos.PVPEventAward)(eventAward)),writer);
+                global::ProtoBuf.SubItemToken eventAwardToken = ProtoWriter.StartSubItem(eventAward,writer);
+                Write(eventAward,writer);
                 ProtoWriter.EndSubItem(eventAwardToken,writer);
             }
         }}
@@ -152,10 +152,10 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             global::System.Collections.Generic.List<Protos.BattleEnvironment> battleEnvironmentList = battleEnvironments;
             global::System.Collections.Generic.List<Protos.BattleEnvironment>.Enumerator battleEnvironmentEnumerator;
             for(battleEnvironmentEnumerator = battleEnvironmentList.GetEnumerator(); battleEnvironmentEnumerator.MoveNext();){
-                Protos.BattleEnvironment battleEnvironment = (Protos.BattleEnvironment)battleEnvironmentEnumerator.Current;
+                Protos.BattleEnvironment battleEnvironment = battleEnvironmentEnumerator.Current;
                 ProtoWriter.WriteFieldHeader(8,global::ProtoBuf.WireType.String,writer);
-                global::ProtoBuf.SubItemToken battleEnvironmentToken = ProtoWriter.StartSubItem((object)(battleEnvironment),writer);
-                Write(((Protos.BattleEnvironment)(battleEnvironment)),writer);
+                global::ProtoBuf.SubItemToken battleEnvironmentToken = ProtoWriter.StartSubItem(battleEnvironment,writer);
+                Write(battleEnvironment,writer);
                 ProtoWriter.EndSubItem(battleEnvironmentToken,writer);
             }
         }
@@ -164,10 +164,10 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             global::System.Collections.Generic.List<Protos.LoadingScreen> loadingScreenList = loadingScreens;
             global::System.Collections.Generic.List<Protos.LoadingScreen>.Enumerator loadingScreenEnumerator;
             for(loadingScreenEnumerator = loadingScreenList.GetEnumerator(); loadingScreenEnumerator.MoveNext();){
-                Protos.LoadingScreen loadingScreen = (Protos.LoadingScreen)loadingScreenEnumerator.Current;
+                Protos.LoadingScreen loadingScreen = loadingScreenEnumerator.Current;
                 ProtoWriter.WriteFieldHeader(9,global::ProtoBuf.WireType.String,writer);
-                global::ProtoBuf.SubItemToken loadingScreenToken = ProtoWriter.StartSubItem((object)(loadingScreen),writer);
-                Write(((Protos.LoadingScreen)(loadingScreen)),writer);
+                global::ProtoBuf.SubItemToken loadingScreenToken = ProtoWriter.StartSubItem(loadingScreen,writer);
+                Write(loadingScreen,writer);
                 ProtoWriter.EndSubItem(loadingScreenToken,writer);
             }
         }
@@ -216,10 +216,10 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             global::System.Collections.Generic.List<Protos.PVPEventAward> rankedEventAwardList = rankedEventAwards;
             global::System.Collections.Generic.List<Protos.PVPEventAward>.Enumerator rankedEventAwardEnumerator;
             for(rankedEventAwardEnumerator = rankedEventAwardList.GetEnumerator(); rankedEventAwardEnumerator.MoveNext();){
-                Protos.PVPEventAward rankedEventAward = (Protos.PVPEventAward)rankedEventAwardEnumerator.Current;
+                Protos.PVPEventAward rankedEventAward = rankedEventAwardEnumerator.Current;
                 ProtoWriter.WriteFieldHeader(17,global::ProtoBuf.WireType.String,writer);
-                global::ProtoBuf.SubItemToken rankedEventAwardToken = ProtoWriter.StartSubItem((object)(rankedEventAward),writer);
-                Write(((Protos.PVPEventAward)(rankedEventAward)),writer);
+                global::ProtoBuf.SubItemToken rankedEventAwardToken = ProtoWriter.StartSubItem(rankedEventAward,writer);
+                Write(rankedEventAward,writer);
                 ProtoWriter.EndSubItem(rankedEventAwardToken,writer);
             }
         }
@@ -235,8 +235,8 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             // Field 19 with wire type String gives 19 << 3 | 2 = 154, which is sent as the two
             // header bytes 0x9A 0x01.
             ProtoWriter.WriteFieldHeader(19,global::ProtoBuf.WireType.String,writer);
-            global::ProtoBuf.SubItemToken playerRankToken = ProtoWriter.StartSubItem((object)(playerRank),writer);
-            Write(((Protos.Rank)(playerRank)),writer);
+            global::ProtoBuf.SubItemToken playerRankToken = ProtoWriter.StartSubItem(playerRank,writer);
+            Write(playerRank,writer);
             ProtoWriter.EndSubItem(playerRankToken,writer);
         }
         var completed = value.Completed;
@@ -274,10 +274,10 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             global::System.Collections.Generic.List<Protos.AttackRange> attackRangeList = attackRanges;
             global::System.Collections.Generic.List<Protos.AttackRange>.Enumerator attackRangeEnumerator;
             for(attackRangeEnumerator = attackRangeList.GetEnumerator(); attackRangeEnumerator.MoveNext();){
-                Protos.AttackRange attackRange = (Protos.AttackRange)attackRangeEnumerator.Current;
+                Protos.AttackRange attackRange = attackRangeEnumerator.Current;
                 ProtoWriter.WriteFieldHeader(26,global::ProtoBuf.WireType.String,writer);
-                global::ProtoBuf.SubItemToken attackRangeToken = ProtoWriter.StartSubItem((object)(attackRange),writer);
-                Write(((Protos.AttackRange)(attackRange)),writer);
+                global::ProtoBuf.SubItemToken attackRangeToken = ProtoWriter.StartSubItem(attackRange,writer);
+                Write(attackRange,writer);
                 ProtoWriter.EndSubItem(attackRangeToken,writer);
             }
         }
@@ -286,10 +286,10 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             global::System.Collections.Generic.List<Protos.GameChanger> gameChangerList = gameChangers;
             global::System.Collections.Generic.List<Protos.GameChanger>.Enumerator gameChangerEnumerator;
             for(gameChangerEnumerator = gameChangerList.GetEnumerator(); gameChangerEnumerator.MoveNext();){
-                Protos.GameChanger gameChanger = (Protos.GameChanger)gameChangerEnumerator.Current;
+                Protos.GameChanger gameChanger = gameChangerEnumerator.Current;
                 ProtoWriter.WriteFieldHeader(27,global::ProtoBuf.WireType.String,writer);
-                global::ProtoBuf.SubItemToken gameChangerToken = ProtoWriter.StartSubItem((object)(gameChanger),writer);
-                Write(((Protos.GameChanger)(gameChanger)),writer);
+                global::ProtoBuf.SubItemToken gameChangerToken = ProtoWriter.StartSubItem(gameChanger,writer);
+                Write(gameChanger,writer);
                 ProtoWriter.EndSubItem(gameChangerToken,writer);
             }
         }
@@ -303,18 +303,18 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
             global::System.Collections.Generic.List<Protos.PVPEventAward> guildAwardList = guildAwards;
             global::System.Collections.Generic.List<Protos.PVPEventAward>.Enumerator guildAwardEnumerator;
             for(guildAwardEnumerator = guildAwardList.GetEnumerator(); guildAwardEnumerator.MoveNext();){
-                Protos.PVPEventAward guildAward = (Protos.PVPEventAward)guildAwardEnumerator.Current;
+                Protos.PVPEventAward guildAward = guildAwardEnumerator.Current;
                 ProtoWriter.WriteFieldHeader(29,global::ProtoBuf.WireType.String,writer);
-                global::ProtoBuf.SubItemToken guildAwardToken = ProtoWriter.StartSubItem((object)(guildAward),writer);
-                Write(((Protos.PVPEventAward)(guildAward)),writer);
+                global::ProtoBuf.SubItemToken guildAwardToken = ProtoWriter.StartSubItem(guildAward,writer);
+                Write(guildAward,writer);
                 ProtoWriter.EndSubItem(guildAwardToken,writer);
             }
         }
         Protos.Rank guildRank = value.GuildRank;
         if(guildRank == null){}else{
             ProtoWriter.WriteFieldHeader(30,global::ProtoBuf.WireType.String,writer);
-            global::ProtoBuf.SubItemToken guildRankToken = ProtoWriter.StartSubItem((object)(guildRank),writer);
-            Write(((Protos.Rank)(guildRank)),writer);
+            global::ProtoBuf.SubItemToken guildRankToken = ProtoWriter.StartSubItem(guildRank,writer);
+            Write(guildRank,writer);
             ProtoWriter.EndSubItem(guildRankToken,writer);
         }
         var claimedGuildReward = value.ClaimedGuildReward;
@@ -329,7 +329,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         }else{}
         // Extension data goes last, after field 32, matching the order used by the
         // PVEStatusResponse writer.
-        ProtoWriter.AppendExtensionData((IExtensible)(value),writer);
+        ProtoWriter.AppendExtensionData(value,writer);
     }
     /// <summary>
     /// Mirror of the PVPEvent writer. Each branch creates the value lazily and assigns only what
@@ -340,7 +340,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
         int fieldNumber;
         while(((fieldNumber = reader.ReadFieldHeader()))> 0){
             if(fieldNumber == 1){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String id = reader.ReadString();
                 // A null from the reader leaves the existing string as it was rather than
                 // overwriting it.
@@ -348,37 +348,37 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 2){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String titleKey = reader.ReadString();
                 if(titleKey != null)value.TitleKey = titleKey;
                 continue;
             }
             if(fieldNumber == 3){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String descriptionKey = reader.ReadString();
                 if(descriptionKey != null)value.DescriptionKey = descriptionKey;
                 continue;
             }
             if(fieldNumber == 4){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String textureKey = reader.ReadString();
                 if(textureKey != null)value.TextureKey = textureKey;
                 continue;
             }
             if(fieldNumber == 5){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 // Scalars are simply overwritten. If a field appears more than once, the last
                 // occurrence wins.
                 value.StartTime = reader.ReadInt64();
                 continue;
             }
             if(fieldNumber == 6){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.EndTime = reader.ReadInt64();
                 continue;
             }
             if(fieldNumber == 7){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.Collections.Generic.List<Protos.PVPEventAward> eventAwards = (value).EventAward;
                 if(eventAwards == null)eventAwards = new global::System.Collections.Generic.List<Protos.PVPEventAward>();
                 // Same run-reading pattern as the map status list: consecutive elements of field 7
@@ -394,7 +394,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 8){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.Collections.Generic.List<Protos.BattleEnvironment> battleEnvironments = (value).BattleEnvironment;
                 if(battleEnvironments == null)battleEnvironments = new global::System.Collections.Generic.List<Protos.BattleEnvironment>();
                 int listField = reader.FieldNumber;
@@ -408,7 +408,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 9){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.Collections.Generic.List<Protos.LoadingScreen> loadingScreens = (value).LoadingScreen;
                 if(loadingScreens == null)loadingScreens = new global::System.Collections.Generic.List<Protos.LoadingScreen>();
                 int listField = reader.FieldNumber;
@@ -422,43 +422,43 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 10){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.GameChangerType = reader.ReadInt32();
                 continue;
             }
             if(fieldNumber == 11){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String gameChangerValue = reader.ReadString();
                 if(gameChangerValue != null)value.GameChangerValue = gameChangerValue;
                 continue;
             }
             if(fieldNumber == 12){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.Banners = reader.ReadInt32();
                 continue;
             }
             if(fieldNumber == 13){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.MaxBanners = reader.ReadInt32();
                 continue;
             }
             if(fieldNumber == 14){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.FinalRank = reader.ReadInt32();
                 continue;
             }
             if(fieldNumber == 15){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.FinalLeaderboardSize = reader.ReadInt32();
                 continue;
             }
             if(fieldNumber == 16){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.ClaimedReward = reader.ReadBoolean();
                 continue;
             }
             if(fieldNumber == 17){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.Collections.Generic.List<Protos.PVPEventAward> rankedEventAwards = (value).RankedEventAward;
                 if(rankedEventAwards == null)rankedEventAwards = new global::System.Collections.Generic.List<Protos.PVPEventAward>();
                 int listField = reader.FieldNumber;
@@ -472,59 +472,59 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 18){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String eventInstructionsKey = reader.ReadString();
                 if(eventInstructionsKey != null)value.EventInstructionsKey = eventInstructionsKey;
                 continue;
             }
             if(fieldNumber == 19){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 Protos.PVPEvent target = (value);
                 global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(reader);
                 // The existing PlayerRank is passed in, so a repeated field 19 merges into the
                 // same Rank instead of replacing it. When the property is null, Read creates a new
                 // Rank.
-                Protos.Rank playerRank = Read(((Protos.Rank)target.PlayerRank),reader);
+                Protos.Rank playerRank = Read(target.PlayerRank,reader);
                 ProtoReader.EndSubItem(token,reader);
                 // Assigned only when non-null, so an existing rank is never cleared by this
                 // branch.
-                if((object)(playerRank)!= null)target.PlayerRank = playerRank;
+                if(playerRank!= null)target.PlayerRank = playerRank;
                 continue;
             }
             if(fieldNumber == 20){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.Completed = reader.ReadBoolean();
                 continue;
             }
             if(fieldNumber == 21){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.RewardColumnsToDisplay = reader.ReadInt32();
                 continue;
             }
             if(fieldNumber == 22){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String eventType = reader.ReadString();
                 if(eventType != null)value.EventType = eventType;
                 continue;
             }
             if(fieldNumber == 23){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.MultileaderboardEvent = reader.ReadBoolean();
                 continue;
             }
             if(fieldNumber == 24){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.String leaderboardName = reader.ReadString();
                 if(leaderboardName != null)value.LeaderboardName = leaderboardName;
                 continue;
             }
             if(fieldNumber == 25){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.PlayersDisplayedAbove = reader.ReadInt32();
                 continue;
             }
             if(fieldNumber == 26){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.Collections.Generic.List<Protos.AttackRange> attackRanges = (value).AttackRanges;
                 if(attackRanges == null)attackRanges = new global::System.Collections.Generic.List<Protos.AttackRange>();
                 int listField = reader.FieldNumber;
@@ -538,7 +538,7 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 27){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.Collections.Generic.List<Protos.GameChanger> gameChangers = (value).GameChanger;
                 if(gameChangers == null)gameChangers = new global::System.Collections.Generic.List<Protos.GameChanger>();
                 int listField = reader.FieldNumber;
@@ -552,12 +552,12 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 28){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.GuildEvent = reader.ReadBoolean();
                 continue;
             }
             if(fieldNumber == 29){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 global::System.Collections.Generic.List<Protos.PVPEventAward> guildAwards = (value).GuildAward;
                 if(guildAwards == null)guildAwards = new global::System.Collections.Generic.List<Protos.PVPEventAward>();
                 int listField = reader.FieldNumber;
@@ -571,34 +571,34 @@ public sealed partial class GameSerializer : ProtoBuf.Meta.TypeModel
                 continue;
             }
             if(fieldNumber == 30){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 Protos.PVPEvent target = (value);
                 global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(reader);
                 // Same merge rule as the player rank: the current GuildRank is read into, and it
                 // is kept if the result is null.
-                Protos.Rank guildRank = Read(((Protos.Rank)target.GuildRank),reader);
+                Protos.Rank guildRank = Read(target.GuildRank,reader);
                 ProtoReader.EndSubItem(token,reader);
-                if((object)(guildRank)!= null)target.GuildRank = guildRank;
+                if(guildRank!= null)target.GuildRank = guildRank;
                 continue;
             }
             if(fieldNumber == 31){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.ClaimedGuildReward = reader.ReadBoolean();
                 continue;
             }
             if(fieldNumber == 32){
-                if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+                if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
                 value.GuildEventMinimumBanners = reader.ReadInt32();
                 continue;
             }
             // Unknown field numbers, including ones above 32, go to extension data instead of
             // causing an error.
-            if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
-            reader.AppendExtensionData((IExtensible)(value));
+            if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
+            reader.AppendExtensionData(value);
         }
         // Ensures an empty input still yields a registered, non-null PVPEvent with every field at
         // its default.
-        if((object)(value)== null)ProtoReader.NoteObject((object)(value = new Protos.PVPEvent()),reader);
+        if(value== null)ProtoReader.NoteObject(value = new Protos.PVPEvent(),reader);
         return value;
     }
 }

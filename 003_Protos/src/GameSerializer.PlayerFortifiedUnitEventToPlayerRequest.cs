@@ -9,8 +9,8 @@ public sealed partial class GameSerializer : TypeModel
 	    {
       // Only the exact type is accepted. A subclass would be rejected here, because this method
       // writes only this type's own fields and a subclass's extra data would be lost.
-      if (((object) obj).GetType() != typeof (global::Protos.PlayerFortifiedUnitEvent))
-        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerFortifiedUnitEvent), ((object) obj).GetType());
+      if (obj.GetType() != typeof (global::Protos.PlayerFortifiedUnitEvent))
+        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerFortifiedUnitEvent), obj.GetType());
       if (obj.Player != null)
       {
         // WireType.String marks a length-delimited field. Nested messages use it as well as text.
@@ -18,7 +18,7 @@ public sealed partial class GameSerializer : TypeModel
         // The token ties the length prefix to the bytes written up to EndSubItem. Every
         // StartSubItem must be paired with exactly one EndSubItem, or the nested length is never
         // closed.
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) obj.Player, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(obj.Player, writer);
         GameSerializer.Write(obj.Player, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
@@ -27,7 +27,7 @@ public sealed partial class GameSerializer : TypeModel
       if (obj.ParentUnit != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) obj.ParentUnit, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(obj.ParentUnit, writer);
         GameSerializer.Write(obj.ParentUnit, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
@@ -66,7 +66,7 @@ public sealed partial class GameSerializer : TypeModel
       }
       // Unknown fields captured on an earlier read are appended after the known ones. This lets a
       // message pass through this code without losing fields it does not understand.
-      global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, writer);
+      global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.PlayerFortifiedUnitEvent Read(global::Protos.PlayerFortifiedUnitEvent obj, global::ProtoBuf.ProtoReader reader)
@@ -84,7 +84,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerFortifiedUnitEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerFortifiedUnitEvent fortifiedUnitEvent1 = obj;
             global::Protos.EventPlayer player1 = obj.Player;
@@ -105,7 +105,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerFortifiedUnitEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerFortifiedUnitEvent fortifiedUnitEvent2 = obj;
             global::Protos.Unit parentUnit = obj.ParentUnit;
@@ -122,7 +122,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerFortifiedUnitEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             List<string> unitsRemoved = obj.UnitsRemoved;
             if (unitsRemoved == null)
@@ -140,7 +140,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerFortifiedUnitEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             // For scalar fields a repeated occurrence overwrites the previous one, so the last
             // value on the wire wins.
@@ -150,7 +150,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerFortifiedUnitEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.IsUnfortify = reader.ReadBoolean();
             continue;
@@ -158,7 +158,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerFortifiedUnitEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.Cost = reader.ReadInt32();
             continue;
@@ -166,11 +166,11 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerFortifiedUnitEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             // Any field number not handled above is stored as extension data rather than skipped,
             // so the Write method can emit it again.
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+            reader.AppendExtensionData(obj);
             continue;
         }
       }
@@ -179,14 +179,14 @@ public sealed partial class GameSerializer : TypeModel
       if (obj == null)
       {
         obj = new global::Protos.PlayerFortifiedUnitEvent();
-        global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+        global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
       }
       return obj;
     }
     private static void Write(global::Protos.PlayerGameEvent obj, global::ProtoBuf.ProtoWriter writer)
 	    {
-      if (((object) obj).GetType() != typeof (global::Protos.PlayerGameEvent))
-        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerGameEvent), ((object) obj).GetType());
+      if (obj.GetType() != typeof (global::Protos.PlayerGameEvent))
+        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerGameEvent), obj.GetType());
       string playerId = obj.PlayerId;
       // Null and empty strings are both skipped. On read an absent field leaves the property as it
       // was, so the two are not distinguished across the wire.
@@ -213,7 +213,7 @@ public sealed partial class GameSerializer : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
         global::ProtoBuf.ProtoWriter.WriteString(originalName, writer);
       }
-      global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, writer);
+      global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.PlayerGameEvent Read(global::Protos.PlayerGameEvent obj, global::ProtoBuf.ProtoReader reader)
@@ -227,7 +227,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerGameEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerGameEvent playerGameEvent1 = obj;
             string playerId = reader.ReadString();
@@ -243,7 +243,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerGameEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerGameEvent playerGameEvent2 = obj;
             string appVersion = reader.ReadString();
@@ -257,7 +257,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerGameEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerGameEvent playerGameEvent3 = obj;
             string name = reader.ReadString();
@@ -271,7 +271,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerGameEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerGameEvent playerGameEvent4 = obj;
             string originalName = reader.ReadString();
@@ -285,23 +285,23 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerGameEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+            reader.AppendExtensionData(obj);
             continue;
         }
       }
       if (obj == null)
       {
         obj = new global::Protos.PlayerGameEvent();
-        global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+        global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
       }
       return obj;
     }
     private static void Write(global::Protos.PlayerLevelUpRequest obj, global::ProtoBuf.ProtoWriter writer)
 	    {
-      if (((object) obj).GetType() != typeof (global::Protos.PlayerLevelUpRequest))
-        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerLevelUpRequest), ((object) obj).GetType());
+      if (obj.GetType() != typeof (global::Protos.PlayerLevelUpRequest))
+        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerLevelUpRequest), obj.GetType());
       // Only true is written. A request with false and level 0 serializes to no bytes beyond any
       // extension data.
       bool levelUpNextXp = obj.LevelUpNextXp;
@@ -317,7 +317,7 @@ public sealed partial class GameSerializer : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(level, writer);
       }
-      global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, writer);
+      global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.PlayerLevelUpRequest Read(global::Protos.PlayerLevelUpRequest obj, global::ProtoBuf.ProtoReader reader)
@@ -331,7 +331,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.LevelUpNextXp = reader.ReadBoolean();
             continue;
@@ -339,7 +339,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.Level = reader.ReadInt32();
             continue;
@@ -347,23 +347,23 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+            reader.AppendExtensionData(obj);
             continue;
         }
       }
       if (obj == null)
       {
         obj = new global::Protos.PlayerLevelUpRequest();
-        global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+        global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
       }
       return obj;
     }
     private static void Write(global::Protos.PlayerLevelUpResponse obj, global::ProtoBuf.ProtoWriter writer)
 	    {
-      if (((object) obj).GetType() != typeof (global::Protos.PlayerLevelUpResponse))
-        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerLevelUpResponse), ((object) obj).GetType());
+      if (obj.GetType() != typeof (global::Protos.PlayerLevelUpResponse))
+        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerLevelUpResponse), obj.GetType());
       int playerLevel = obj.PlayerLevel;
       // Every field in this response is omitted at zero, so a reply of all zeros is empty on the
       // wire.
@@ -402,7 +402,7 @@ public sealed partial class GameSerializer : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(maxEnergy, writer);
       }
-      global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, writer);
+      global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.PlayerLevelUpResponse Read(global::Protos.PlayerLevelUpResponse obj, global::ProtoBuf.ProtoReader reader)
@@ -416,7 +416,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.PlayerLevel = reader.ReadInt32();
             continue;
@@ -424,7 +424,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.PlayerXp = reader.ReadInt32();
             continue;
@@ -432,7 +432,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.CurrentLevelXp = reader.ReadInt32();
             continue;
@@ -440,7 +440,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.NextLevelXp = reader.ReadInt32();
             continue;
@@ -448,7 +448,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.MaxStamina = reader.ReadInt32();
             continue;
@@ -456,7 +456,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.MaxEnergy = reader.ReadInt32();
             continue;
@@ -464,28 +464,28 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerLevelUpResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+            reader.AppendExtensionData(obj);
             continue;
         }
       }
       if (obj == null)
       {
         obj = new global::Protos.PlayerLevelUpResponse();
-        global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+        global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
       }
       return obj;
     }
     private static void Write(global::Protos.PlayerPurchaseEvent obj, global::ProtoBuf.ProtoWriter writer)
 	    {
-      if (((object) obj).GetType() != typeof (global::Protos.PlayerPurchaseEvent))
-        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerPurchaseEvent), ((object) obj).GetType());
+      if (obj.GetType() != typeof (global::Protos.PlayerPurchaseEvent))
+        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerPurchaseEvent), obj.GetType());
       // A null player is omitted. Reading merges any field 1 into the existing Player.
       if (obj.Player != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) obj.Player, writer);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(obj.Player, writer);
         GameSerializer.Write(obj.Player, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
@@ -528,7 +528,7 @@ public sealed partial class GameSerializer : TypeModel
         {
           global::Protos.RewardedItem current = enumerator.Current;
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) current, writer);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(current, writer);
           GameSerializer.Write(current, writer);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
@@ -539,7 +539,7 @@ public sealed partial class GameSerializer : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt64(timestamp, writer);
       }
-      global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, writer);
+      global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.PlayerPurchaseEvent Read(global::Protos.PlayerPurchaseEvent obj, global::ProtoBuf.ProtoReader reader)
@@ -553,7 +553,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerPurchaseEvent playerPurchaseEvent1 = obj;
             global::Protos.EventPlayer player1 = obj.Player;
@@ -570,7 +570,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerPurchaseEvent playerPurchaseEvent2 = obj;
             string appVersion = reader.ReadString();
@@ -584,7 +584,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerPurchaseEvent playerPurchaseEvent3 = obj;
             string itemId = reader.ReadString();
@@ -598,7 +598,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.Cost = reader.ReadInt32();
             continue;
@@ -606,7 +606,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.Quantity = reader.ReadInt32();
             continue;
@@ -614,7 +614,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.Currency = reader.ReadInt32();
             continue;
@@ -622,7 +622,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             List<global::Protos.RewardedItem> rewardedItem = obj.RewardedItem;
             if (rewardedItem == null)
@@ -644,7 +644,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.Timestamp = reader.ReadInt64();
             continue;
@@ -652,23 +652,23 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerPurchaseEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+            reader.AppendExtensionData(obj);
             continue;
         }
       }
       if (obj == null)
       {
         obj = new global::Protos.PlayerPurchaseEvent();
-        global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+        global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
       }
       return obj;
     }
     private static void Write(global::Protos.PlayerRequest obj, global::ProtoBuf.ProtoWriter writer)
 	    {
-      if (((object) obj).GetType() != typeof (global::Protos.PlayerRequest))
-        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerRequest), ((object) obj).GetType());
+      if (obj.GetType() != typeof (global::Protos.PlayerRequest))
+        TypeModel.ThrowUnexpectedSubtype(typeof (global::Protos.PlayerRequest), obj.GetType());
       bool supportPveGrind = obj.SupportPveGrind;
       if (supportPveGrind)
       {
@@ -718,7 +718,7 @@ public sealed partial class GameSerializer : TypeModel
           default:
             // Any enum value outside the six listed cases throws instead of writing an undefined
             // number. The field header has already been written at this point.
-            global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object) storePlatform);
+            global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, storePlatform);
             break;
         }
       }
@@ -728,7 +728,7 @@ public sealed partial class GameSerializer : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteBoolean(combined, writer);
       }
-      global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, writer);
+      global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static global::Protos.PlayerRequest Read(global::Protos.PlayerRequest obj, global::ProtoBuf.ProtoReader reader)
@@ -742,7 +742,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.SupportPveGrind = reader.ReadBoolean();
             continue;
@@ -750,7 +750,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             obj.HardReset = reader.ReadBoolean();
             continue;
@@ -758,7 +758,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerRequest playerRequest1 = obj;
             string unitDefList = reader.ReadString();
@@ -772,7 +772,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             global::Protos.PlayerRequest playerRequest2 = obj;
             // Only wire values 1 to 6 are accepted, and anything else throws. For example, 3 maps
@@ -808,7 +808,7 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             // Like the other flags, Combined is sent only when true, so false and absent read the
             // same.
@@ -818,10 +818,10 @@ public sealed partial class GameSerializer : TypeModel
             if (obj == null)
             {
               obj = new global::Protos.PlayerRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+              global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
             }
             // Unrecognised fields, including 3 and 5, are retained for re-serialization.
-            reader.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+            reader.AppendExtensionData(obj);
             continue;
         }
       }
@@ -830,7 +830,7 @@ public sealed partial class GameSerializer : TypeModel
       if (obj == null)
       {
         obj = new global::Protos.PlayerRequest();
-        global::ProtoBuf.ProtoReader.NoteObject((object) obj, reader);
+        global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
       }
       return obj;
     }

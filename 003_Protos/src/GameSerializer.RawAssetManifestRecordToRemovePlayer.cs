@@ -119,17 +119,17 @@ public sealed partial class GameSerializer : TypeModel {
         long serverTime = response.CurrentServerTime;
         // A zero time is left out of the output, so a reader sees the property's default in its
         // place; a real time of 0 cannot be told apart from "not set".
-        if (serverTime != (long)0) {
+        if (serverTime != 0) {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt64(serverTime, writer);
         }
         long staminaTime = response.StaminaFullTime;
-        if (staminaTime != (long)0) {
+        if (staminaTime != 0) {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt64(staminaTime, writer);
         }
         long energyTime = response.EnergyFullTime;
-        if (energyTime != (long)0) {
+        if (energyTime != 0) {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt64(energyTime, writer);
         }
@@ -367,27 +367,27 @@ public sealed partial class GameSerializer : TypeModel {
         // renumbering or reordering the GuildResponseCode members does not change the wire format,
         // and the cases must keep the same numbers as the read switch.
         switch (code) {
-            case global::Protos.GuildResponseCode.SUCCESS: ProtoWriter.WriteInt32(((int)0),writer); break;
-            case global::Protos.GuildResponseCode.NO_SUCH_PLAYER: ProtoWriter.WriteInt32(((int)1),writer); break;
-            case global::Protos.GuildResponseCode.PLAYER_NOT_IN_YOUR_GUILD: ProtoWriter.WriteInt32(((int)2),writer); break;
-            case global::Protos.GuildResponseCode.PLAYER_IN_ANOTHER_GUILD: ProtoWriter.WriteInt32(((int)3),writer); break;
-            case global::Protos.GuildResponseCode.WRONG_GUILD_PASSCODE: ProtoWriter.WriteInt32(((int)4),writer); break;
-            case global::Protos.GuildResponseCode.INSUFFICIENT_PERMISSIONS: ProtoWriter.WriteInt32(((int)5),writer); break;
-            case global::Protos.GuildResponseCode.GUILD_IS_FULL: ProtoWriter.WriteInt32(((int)6),writer); break;
-            case global::Protos.GuildResponseCode.FACEBOOK_ACCOUNT_ALREADY_LINKED: ProtoWriter.WriteInt32(((int)7),writer); break;
-            case global::Protos.GuildResponseCode.INVALID_GUILD_PASSCODE: ProtoWriter.WriteInt32(((int)8),writer); break;
-            case global::Protos.GuildResponseCode.DISPLAY_NAME_REJECTED: ProtoWriter.WriteInt32(((int)9),writer); break;
-            case global::Protos.GuildResponseCode.PLAYER_ALREADY_EXISTS: ProtoWriter.WriteInt32(((int)10),writer); break;
-            case global::Protos.GuildResponseCode.GUILD_NOT_FOUND: ProtoWriter.WriteInt32(((int)11),writer); break;
-            case global::Protos.GuildResponseCode.FACEBOOK_URL_REJECTED: ProtoWriter.WriteInt32(((int)12),writer); break;
-            case global::Protos.GuildResponseCode.DEVICE_HASH_ALREADY_EXISTS: ProtoWriter.WriteInt32(((int)13),writer); break;
-            case global::Protos.GuildResponseCode.GUILD_REPLACED: ProtoWriter.WriteInt32(((int)14),writer); break;
-            case global::Protos.GuildResponseCode.GUEST_ACCOUNTS_NOT_ENABLED: ProtoWriter.WriteInt32(((int)15),writer); break;
-            case global::Protos.GuildResponseCode.GUILD_NAME_EXISTS: ProtoWriter.WriteInt32(((int)16),writer); break;
-            case global::Protos.GuildResponseCode.GUILD_NAME_REJECTED: ProtoWriter.WriteInt32(((int)17),writer); break;
-            case global::Protos.GuildResponseCode.AUTHS_MISMATCH: ProtoWriter.WriteInt32(((int)18),writer); break;
-            case global::Protos.GuildResponseCode.INVALID_PLAYER_NAME: ProtoWriter.WriteInt32(((int)19),writer); break;
-            case global::Protos.GuildResponseCode.INVALID_GUILD_NAME: ProtoWriter.WriteInt32(((int)20),writer); break;
+            case global::Protos.GuildResponseCode.SUCCESS: ProtoWriter.WriteInt32(0,writer); break;
+            case global::Protos.GuildResponseCode.NO_SUCH_PLAYER: ProtoWriter.WriteInt32(1,writer); break;
+            case global::Protos.GuildResponseCode.PLAYER_NOT_IN_YOUR_GUILD: ProtoWriter.WriteInt32(2,writer); break;
+            case global::Protos.GuildResponseCode.PLAYER_IN_ANOTHER_GUILD: ProtoWriter.WriteInt32(3,writer); break;
+            case global::Protos.GuildResponseCode.WRONG_GUILD_PASSCODE: ProtoWriter.WriteInt32(4,writer); break;
+            case global::Protos.GuildResponseCode.INSUFFICIENT_PERMISSIONS: ProtoWriter.WriteInt32(5,writer); break;
+            case global::Protos.GuildResponseCode.GUILD_IS_FULL: ProtoWriter.WriteInt32(6,writer); break;
+            case global::Protos.GuildResponseCode.FACEBOOK_ACCOUNT_ALREADY_LINKED: ProtoWriter.WriteInt32(7,writer); break;
+            case global::Protos.GuildResponseCode.INVALID_GUILD_PASSCODE: ProtoWriter.WriteInt32(8,writer); break;
+            case global::Protos.GuildResponseCode.DISPLAY_NAME_REJECTED: ProtoWriter.WriteInt32(9,writer); break;
+            case global::Protos.GuildResponseCode.PLAYER_ALREADY_EXISTS: ProtoWriter.WriteInt32(10,writer); break;
+            case global::Protos.GuildResponseCode.GUILD_NOT_FOUND: ProtoWriter.WriteInt32(11,writer); break;
+            case global::Protos.GuildResponseCode.FACEBOOK_URL_REJECTED: ProtoWriter.WriteInt32(12,writer); break;
+            case global::Protos.GuildResponseCode.DEVICE_HASH_ALREADY_EXISTS: ProtoWriter.WriteInt32(13,writer); break;
+            case global::Protos.GuildResponseCode.GUILD_REPLACED: ProtoWriter.WriteInt32(14,writer); break;
+            case global::Protos.GuildResponseCode.GUEST_ACCOUNTS_NOT_ENABLED: ProtoWriter.WriteInt32(15,writer); break;
+            case global::Protos.GuildResponseCode.GUILD_NAME_EXISTS: ProtoWriter.WriteInt32(16,writer); break;
+            case global::Protos.GuildResponseCode.GUILD_NAME_REJECTED: ProtoWriter.WriteInt32(17,writer); break;
+            case global::Protos.GuildResponseCode.AUTHS_MISMATCH: ProtoWriter.WriteInt32(18,writer); break;
+            case global::Protos.GuildResponseCode.INVALID_PLAYER_NAME: ProtoWriter.WriteInt32(19,writer); break;
+            case global::Protos.GuildResponseCode.INVALID_GUILD_NAME: ProtoWriter.WriteInt32(20,writer); break;
             // A code outside the listed cases throws instead of being sent as a raw number, so a
             // new member of GuildResponseCode must be added here and in the read switch together.
             default: ProtoWriter.ThrowEnumException(writer, code); break;
@@ -420,27 +420,27 @@ public sealed partial class GameSerializer : TypeModel {
                     global::Protos.RemovePlayerResponse target = response;
                     int value = reader.ReadInt32();
                     switch (value) {
-                        case ((int)0): code=global::Protos.GuildResponseCode.SUCCESS; break;
-                        case ((int)1): code=global::Protos.GuildResponseCode.NO_SUCH_PLAYER; break;
-                        case ((int)2): code=global::Protos.GuildResponseCode.PLAYER_NOT_IN_YOUR_GUILD; break;
-                        case ((int)3): code=global::Protos.GuildResponseCode.PLAYER_IN_ANOTHER_GUILD; break;
-                        case ((int)4): code=global::Protos.GuildResponseCode.WRONG_GUILD_PASSCODE; break;
-                        case ((int)5): code=global::Protos.GuildResponseCode.INSUFFICIENT_PERMISSIONS; break;
-                        case ((int)6): code=global::Protos.GuildResponseCode.GUILD_IS_FULL; break;
-                        case ((int)7): code=global::Protos.GuildResponseCode.FACEBOOK_ACCOUNT_ALREADY_LINKED; break;
-                        case ((int)8): code=global::Protos.GuildResponseCode.INVALID_GUILD_PASSCODE; break;
-                        case ((int)9): code=global::Protos.GuildResponseCode.DISPLAY_NAME_REJECTED; break;
-                        case ((int)10): code=global::Protos.GuildResponseCode.PLAYER_ALREADY_EXISTS; break;
-                        case ((int)11): code=global::Protos.GuildResponseCode.GUILD_NOT_FOUND; break;
-                        case ((int)12): code=global::Protos.GuildResponseCode.FACEBOOK_URL_REJECTED; break;
-                        case ((int)13): code=global::Protos.GuildResponseCode.DEVICE_HASH_ALREADY_EXISTS; break;
-                        case ((int)14): code=global::Protos.GuildResponseCode.GUILD_REPLACED; break;
-                        case ((int)15): code=global::Protos.GuildResponseCode.GUEST_ACCOUNTS_NOT_ENABLED; break;
-                        case ((int)16): code=global::Protos.GuildResponseCode.GUILD_NAME_EXISTS; break;
-                        case ((int)17): code=global::Protos.GuildResponseCode.GUILD_NAME_REJECTED; break;
-                        case ((int)18): code=global::Protos.GuildResponseCode.AUTHS_MISMATCH; break;
-                        case ((int)19): code=global::Protos.GuildResponseCode.INVALID_PLAYER_NAME; break;
-                        case ((int)20): code=global::Protos.GuildResponseCode.INVALID_GUILD_NAME; break;
+                        case 0: code=global::Protos.GuildResponseCode.SUCCESS; break;
+                        case 1: code=global::Protos.GuildResponseCode.NO_SUCH_PLAYER; break;
+                        case 2: code=global::Protos.GuildResponseCode.PLAYER_NOT_IN_YOUR_GUILD; break;
+                        case 3: code=global::Protos.GuildResponseCode.PLAYER_IN_ANOTHER_GUILD; break;
+                        case 4: code=global::Protos.GuildResponseCode.WRONG_GUILD_PASSCODE; break;
+                        case 5: code=global::Protos.GuildResponseCode.INSUFFICIENT_PERMISSIONS; break;
+                        case 6: code=global::Protos.GuildResponseCode.GUILD_IS_FULL; break;
+                        case 7: code=global::Protos.GuildResponseCode.FACEBOOK_ACCOUNT_ALREADY_LINKED; break;
+                        case 8: code=global::Protos.GuildResponseCode.INVALID_GUILD_PASSCODE; break;
+                        case 9: code=global::Protos.GuildResponseCode.DISPLAY_NAME_REJECTED; break;
+                        case 10: code=global::Protos.GuildResponseCode.PLAYER_ALREADY_EXISTS; break;
+                        case 11: code=global::Protos.GuildResponseCode.GUILD_NOT_FOUND; break;
+                        case 12: code=global::Protos.GuildResponseCode.FACEBOOK_URL_REJECTED; break;
+                        case 13: code=global::Protos.GuildResponseCode.DEVICE_HASH_ALREADY_EXISTS; break;
+                        case 14: code=global::Protos.GuildResponseCode.GUILD_REPLACED; break;
+                        case 15: code=global::Protos.GuildResponseCode.GUEST_ACCOUNTS_NOT_ENABLED; break;
+                        case 16: code=global::Protos.GuildResponseCode.GUILD_NAME_EXISTS; break;
+                        case 17: code=global::Protos.GuildResponseCode.GUILD_NAME_REJECTED; break;
+                        case 18: code=global::Protos.GuildResponseCode.AUTHS_MISMATCH; break;
+                        case 19: code=global::Protos.GuildResponseCode.INVALID_PLAYER_NAME; break;
+                        case 20: code=global::Protos.GuildResponseCode.INVALID_GUILD_NAME; break;
                         // An unknown wire value throws here instead of being stored, so a server
                         // that adds a result code breaks older clients until both enum switches
                         // gain the new case.
