@@ -20,67 +20,67 @@ private static void Write(Protos.GuildInfoResponse instance, ProtoWriter dest)
     switch(instance.ResponseCode)
     {
         case Protos.GuildResponseCode.RESPONSE_SUCCESS:
-            ProtoWriter.WriteInt32((int)0, dest);
+            ProtoWriter.WriteInt32(0, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_FAILURE:
-            ProtoWriter.WriteInt32((int)1, dest);
+            ProtoWriter.WriteInt32(1, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_PERMISSION:
-            ProtoWriter.WriteInt32((int)2, dest);
+            ProtoWriter.WriteInt32(2, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_GUILD:
-            ProtoWriter.WriteInt32((int)3, dest);
+            ProtoWriter.WriteInt32(3, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_PLAYERSTATS:
-            ProtoWriter.WriteInt32((int)4, dest);
+            ProtoWriter.WriteInt32(4, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_EXCEPTION:
-            ProtoWriter.WriteInt32((int)5, dest);
+            ProtoWriter.WriteInt32(5, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_GUILD_NAME:
-            ProtoWriter.WriteInt32((int)6, dest);
+            ProtoWriter.WriteInt32(6, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_MEMBERS:
-            ProtoWriter.WriteInt32((int)7, dest);
+            ProtoWriter.WriteInt32(7, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_MOTD:
-            ProtoWriter.WriteInt32((int)8, dest);
+            ProtoWriter.WriteInt32(8, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_PUBLIC:
-            ProtoWriter.WriteInt32((int)9, dest);
+            ProtoWriter.WriteInt32(9, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_JOIN_PASSWORD:
-            ProtoWriter.WriteInt32((int)10, dest);
+            ProtoWriter.WriteInt32(10, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_APPLICATION_TEXT:
-            ProtoWriter.WriteInt32((int)11, dest);
+            ProtoWriter.WriteInt32(11, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_ALREADY_IN_GUILD:
-            ProtoWriter.WriteInt32((int)12, dest);
+            ProtoWriter.WriteInt32(12, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_APPLICATION:
-            ProtoWriter.WriteInt32((int)13, dest);
+            ProtoWriter.WriteInt32(13, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_TOO_MANY_APPLICATIONS:
-            ProtoWriter.WriteInt32((int)14, dest);
+            ProtoWriter.WriteInt32(14, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_INVALID_INVITE:
-            ProtoWriter.WriteInt32((int)15, dest);
+            ProtoWriter.WriteInt32(15, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_APPLICANT:
-            ProtoWriter.WriteInt32((int)16, dest);
+            ProtoWriter.WriteInt32(16, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_IN_STASH:
-            ProtoWriter.WriteInt32((int)17, dest);
+            ProtoWriter.WriteInt32(17, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_INVALID_PROMOTE:
-            ProtoWriter.WriteInt32((int)18, dest);
+            ProtoWriter.WriteInt32(18, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_SAVE_ERROR:
-            ProtoWriter.WriteInt32((int)19, dest);
+            ProtoWriter.WriteInt32(19, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_CHARACTER_OFFLINE:
-            ProtoWriter.WriteInt32((int)20, dest);
+            ProtoWriter.WriteInt32(20, dest);
             break;
         // A code outside the mapped 0 to 20 range throws rather than sending a number the reader
         // would reject.
@@ -186,12 +186,12 @@ private static void Write(Protos.GuildMember instance, ProtoWriter dest)
     if(instance.Id != null)
     {
     ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-        ProtoWriter.WriteString((string)instance.Id, dest);
+        ProtoWriter.WriteString(instance.Id, dest);
     }
     if(instance.Name != null)
     {
     ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        ProtoWriter.WriteString((string)instance.Name, dest);
+        ProtoWriter.WriteString(instance.Name, dest);
     }
     // Rank is always written. GuildLeader, for example, becomes header 24, which is (3<<3)|0,
     // followed by varint 2.
@@ -199,13 +199,13 @@ private static void Write(Protos.GuildMember instance, ProtoWriter dest)
     switch(instance.Rank)
     {
         case Protos.GuildRank.GuildMember:
-            ProtoWriter.WriteInt32((int)0, dest);
+            ProtoWriter.WriteInt32(0, dest);
             break;
         case Protos.GuildRank.GuildOfficer:
-            ProtoWriter.WriteInt32((int)1, dest);
+            ProtoWriter.WriteInt32(1, dest);
             break;
         case Protos.GuildRank.GuildLeader:
-            ProtoWriter.WriteInt32((int)2, dest);
+            ProtoWriter.WriteInt32(2, dest);
             break;
         // A rank outside 0 to 2 throws, which keeps unknown ranks off the wire.
         default:
@@ -215,11 +215,11 @@ private static void Write(Protos.GuildMember instance, ProtoWriter dest)
     
     // Fields 4 to 6 are required and written unconditionally, zero included.
     ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-    ProtoWriter.WriteInt64((long)instance.JoinDate, dest);
+    ProtoWriter.WriteInt64(instance.JoinDate, dest);
     ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-    ProtoWriter.WriteInt64((long)instance.LastLoginDate, dest);
+    ProtoWriter.WriteInt64(instance.LastLoginDate, dest);
     ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-    ProtoWriter.WriteInt32((int)instance.PlayerLevel, dest);
+    ProtoWriter.WriteInt32(instance.PlayerLevel, dest);
     
     ProtoWriter.AppendExtensionData(instance, dest);
 }
@@ -289,13 +289,13 @@ private static void Write(Protos.GuildMessagesRequest instance, ProtoWriter dest
     if(instance.LastKnownMessageTime != default(long))
     {
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt64((long)instance.LastKnownMessageTime, dest);
+        ProtoWriter.WriteInt64(instance.LastKnownMessageTime, dest);
     }
     // Both null and "" are skipped, unlike Id and Name in the other messages.
     if((instance.NewChatText != null) && (instance.NewChatText != ""))
     {
     ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        ProtoWriter.WriteString((string)instance.NewChatText, dest);
+        ProtoWriter.WriteString(instance.NewChatText, dest);
     }
     ProtoWriter.AppendExtensionData(instance, dest);
 }
@@ -337,67 +337,67 @@ private static void Write(Protos.GuildMessagesResponse instance, ProtoWriter des
     switch(instance.ResponseCode)
     {
         case Protos.GuildResponseCode.RESPONSE_SUCCESS:
-            ProtoWriter.WriteInt32((int)0, dest);
+            ProtoWriter.WriteInt32(0, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_FAILURE:
-            ProtoWriter.WriteInt32((int)1, dest);
+            ProtoWriter.WriteInt32(1, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_PERMISSION:
-            ProtoWriter.WriteInt32((int)2, dest);
+            ProtoWriter.WriteInt32(2, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_GUILD:
-            ProtoWriter.WriteInt32((int)3, dest);
+            ProtoWriter.WriteInt32(3, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_PLAYERSTATS:
-            ProtoWriter.WriteInt32((int)4, dest);
+            ProtoWriter.WriteInt32(4, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_EXCEPTION:
-            ProtoWriter.WriteInt32((int)5, dest);
+            ProtoWriter.WriteInt32(5, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_GUILD_NAME:
-            ProtoWriter.WriteInt32((int)6, dest);
+            ProtoWriter.WriteInt32(6, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_MEMBERS:
-            ProtoWriter.WriteInt32((int)7, dest);
+            ProtoWriter.WriteInt32(7, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_MOTD:
-            ProtoWriter.WriteInt32((int)8, dest);
+            ProtoWriter.WriteInt32(8, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_PUBLIC:
-            ProtoWriter.WriteInt32((int)9, dest);
+            ProtoWriter.WriteInt32(9, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_JOIN_PASSWORD:
-            ProtoWriter.WriteInt32((int)10, dest);
+            ProtoWriter.WriteInt32(10, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_APPLICATION_TEXT:
-            ProtoWriter.WriteInt32((int)11, dest);
+            ProtoWriter.WriteInt32(11, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_ALREADY_IN_GUILD:
-            ProtoWriter.WriteInt32((int)12, dest);
+            ProtoWriter.WriteInt32(12, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_APPLICATION:
-            ProtoWriter.WriteInt32((int)13, dest);
+            ProtoWriter.WriteInt32(13, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_TOO_MANY_APPLICATIONS:
-            ProtoWriter.WriteInt32((int)14, dest);
+            ProtoWriter.WriteInt32(14, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_INVALID_INVITE:
-            ProtoWriter.WriteInt32((int)15, dest);
+            ProtoWriter.WriteInt32(15, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_NO_APPLICANT:
-            ProtoWriter.WriteInt32((int)16, dest);
+            ProtoWriter.WriteInt32(16, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_IN_STASH:
-            ProtoWriter.WriteInt32((int)17, dest);
+            ProtoWriter.WriteInt32(17, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_INVALID_PROMOTE:
-            ProtoWriter.WriteInt32((int)18, dest);
+            ProtoWriter.WriteInt32(18, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_SAVE_ERROR:
-            ProtoWriter.WriteInt32((int)19, dest);
+            ProtoWriter.WriteInt32(19, dest);
             break;
         case Protos.GuildResponseCode.RESPONSE_CHARACTER_OFFLINE:
-            ProtoWriter.WriteInt32((int)20, dest);
+            ProtoWriter.WriteInt32(20, dest);
             break;
         default:
             ProtoWriter.ThrowEnumException(dest, instance.ResponseCode);
@@ -533,23 +533,23 @@ private static void Write(Protos.GuildPendingJoinRequest instance, ProtoWriter d
     if(instance.Id != null)
     {
     ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-        ProtoWriter.WriteString((string)instance.Id, dest);
+        ProtoWriter.WriteString(instance.Id, dest);
     }
     if(instance.Name != null)
     {
     ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        ProtoWriter.WriteString((string)instance.Name, dest);
+        ProtoWriter.WriteString(instance.Name, dest);
     }
     // Written even when 0, despite being declared optional.
     ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-    ProtoWriter.WriteInt32((int)instance.PlayerLevel, dest);
+    ProtoWriter.WriteInt32(instance.PlayerLevel, dest);
     ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-    ProtoWriter.WriteInt64((long)instance.RequestDate, dest);
+    ProtoWriter.WriteInt64(instance.RequestDate, dest);
     // Skipped when null or empty, so an applicant with no text adds nothing for field 5.
     if((instance.ApplicationText != null) && (instance.ApplicationText != ""))
     {
     ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-        ProtoWriter.WriteString((string)instance.ApplicationText, dest);
+        ProtoWriter.WriteString(instance.ApplicationText, dest);
     }
     ProtoWriter.AppendExtensionData(instance, dest);
 }
