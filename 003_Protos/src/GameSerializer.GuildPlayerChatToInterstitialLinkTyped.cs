@@ -8,41 +8,41 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                     global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.GuildPlayerChat), obj.GetType());
                 // A null Text leaves field 1 out entirely. An empty string is still written,
                 // unlike the HelpRequest strings below, which skip empty values.
-                var __typed_val = obj.Text;
-                if (__typed_val != null)
+                var text = obj.Text;
+                if (text != null)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(text, writer);
                 }
-                var __typed_val0 = obj.Time;
+                var time = obj.Time;
                 // Time and PlayerLevel are written even when they are zero, so these two fields
                 // always appear on the wire.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                 // Time is a signed int64 varint. Negative values take the full ten bytes on the
                 // wire, because they are not zigzag-encoded.
-                global::ProtoBuf.ProtoWriter.WriteInt64(__typed_val0, writer);
-                var __typed_val1 = obj.PlayerName;
-                if (__typed_val1 != null)
+                global::ProtoBuf.ProtoWriter.WriteInt64(time, writer);
+                var playerName = obj.PlayerName;
+                if (playerName != null)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val1, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(playerName, writer);
                 }
-                var __typed_val2 = obj.PlayerLevel;
+                var playerLevel = obj.PlayerLevel;
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-                global::ProtoBuf.ProtoWriter.WriteInt32(__typed_val2, writer);
-                var __typed_val3 = obj.PlayerRank;
+                global::ProtoBuf.ProtoWriter.WriteInt32(playerLevel, writer);
+                var playerRank = obj.PlayerRank;
                 // The header for field 5 goes out before the switch. An undefined rank then throws
                 // after the header has been emitted, which leaves the writer's output unusable.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
                 // Each enum member is mapped explicitly to its wire number. The enum's underlying
                 // values do not matter, but the numbers 0 to 2 must stay in step with the Read
                 // mapping below.
-                switch(__typed_val3)
+                switch(playerRank)
                 {
                     default:
-                        global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, __typed_val3);
+                        global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, playerRank);
                         break;
                     case global::Protos.GuildRank.RankNone:
                         global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
@@ -76,27 +76,27 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.GuildPlayerChat __newObj = new global::Protos.GuildPlayerChat();
+                                    global::Protos.GuildPlayerChat created = new global::Protos.GuildPlayerChat();
                                     // NoteObject registers the new instance with the reader before
                                     // any field is assigned, so that reference tracking can
                                     // resolve the object.
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val = reader.ReadString();
+                                var text = reader.ReadString();
                                 // A null string leaves the current value alone. When an existing
                                 // obj is passed in, a merge keeps its earlier Text.
-                                if(__typed_val != null)
-                                    obj.Text = __typed_val;
+                                if(text != null)
+                                    obj.Text = text;
                                 break;
                             }
                         case 2:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.GuildPlayerChat __newObj = new global::Protos.GuildPlayerChat();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.GuildPlayerChat created = new global::Protos.GuildPlayerChat();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 obj.Time = reader.ReadInt64();
                                 break;
@@ -105,22 +105,22 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.GuildPlayerChat __newObj = new global::Protos.GuildPlayerChat();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.GuildPlayerChat created = new global::Protos.GuildPlayerChat();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val0 = reader.ReadString();
-                                if(__typed_val0 != null)
-                                    obj.PlayerName = __typed_val0;
+                                var playerName = reader.ReadString();
+                                if(playerName != null)
+                                    obj.PlayerName = playerName;
                                 break;
                             }
                         case 4:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.GuildPlayerChat __newObj = new global::Protos.GuildPlayerChat();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.GuildPlayerChat created = new global::Protos.GuildPlayerChat();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 obj.PlayerLevel = reader.ReadInt32();
                                 break;
@@ -129,9 +129,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.GuildPlayerChat __newObj = new global::Protos.GuildPlayerChat();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.GuildPlayerChat created = new global::Protos.GuildPlayerChat();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 var new_val = reader.ReadInt32();
                                 // An unknown wire number throws rather than being kept as
@@ -152,9 +152,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.GuildPlayerChat __newObj = new global::Protos.GuildPlayerChat();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.GuildPlayerChat created = new global::Protos.GuildPlayerChat();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 // Unrecognised field numbers are stored on the object rather than
                                 // dropped, so a later Write can emit them again.
@@ -165,9 +165,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 } // while
                 if(obj == null)
                 {
-                    global::Protos.GuildPlayerChat __newObj = new global::Protos.GuildPlayerChat();
-                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                    obj = __newObj;
+                    global::Protos.GuildPlayerChat created = new global::Protos.GuildPlayerChat();
+                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    obj = created;
                 }
                 return obj;
             }
@@ -375,40 +375,40 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
             {
                 if(obj.GetType()!=typeof(global::Protos.HelpRequest))
                     global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.HelpRequest), obj.GetType());
-                var __typed_val = obj.Email;
+                var email = obj.Email;
                 // A null or empty string is skipped, so a round trip turns "" into the property's
                 // default. That gives a null Email only if the type's default is null.
-                if (__typed_val is object && (!(__typed_val is string) || (string)(object)__typed_val != ""))
+                if (email is object && (!(email is string) || (string)(object)email != ""))
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(email, writer);
                 }
-                var __typed_val0 = obj.Description;
-                if (__typed_val0 is object && (!(__typed_val0 is string) || (string)(object)__typed_val0 != ""))
+                var description = obj.Description;
+                if (description is object && (!(description is string) || (string)(object)description != ""))
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val0, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(description, writer);
                 }
-                var __typed_val1 = obj.ClientSpecs;
+                var clientSpecs = obj.ClientSpecs;
                 // ClientSpecs is nested as a length-delimited sub-item. StartSubItem and
                 // EndSubItem must bracket the inner Write so that the length prefix is correct.
-                if (__typed_val1 != null)
+                if (clientSpecs != null)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
                     // StartSubItem receives the instance, which lets protobuf-net detect recursion
                     // on the same object while it is writing.
-                    var __token = global::ProtoBuf.ProtoWriter.StartSubItem(__typed_val1, writer);
-                    Write(__typed_val1, writer);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(__token, writer);
+                    var token = global::ProtoBuf.ProtoWriter.StartSubItem(clientSpecs, writer);
+                    Write(clientSpecs, writer);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
-                var __typed_val2 = obj.IssueType;
-                if (__typed_val2 is object && (!(__typed_val2 is string) || (string)(object)__typed_val2 != ""))
+                var issueType = obj.IssueType;
+                if (issueType is object && (!(issueType is string) || (string)(object)issueType != ""))
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val2, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(issueType, writer);
                 }
                 global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
             }
@@ -423,35 +423,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HelpRequest __newObj = new global::Protos.HelpRequest();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HelpRequest created = new global::Protos.HelpRequest();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val = reader.ReadString();
-                                if(__typed_val != null)
-                                    obj.Email = __typed_val;
+                                var email = reader.ReadString();
+                                if(email != null)
+                                    obj.Email = email;
                                 break;
                             }
                         case 2:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HelpRequest __newObj = new global::Protos.HelpRequest();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HelpRequest created = new global::Protos.HelpRequest();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val0 = reader.ReadString();
-                                if(__typed_val0 != null)
-                                    obj.Description = __typed_val0;
+                                var description = reader.ReadString();
+                                if(description != null)
+                                    obj.Description = description;
                                 break;
                             }
                         case 3:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HelpRequest __newObj = new global::Protos.HelpRequest();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HelpRequest created = new global::Protos.HelpRequest();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 // The existing ClientSpecs is passed in, so a repeated field 3
                                 // merges into the same instance instead of replacing it.
@@ -459,35 +459,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                 // StartSubItem limits the nested Read to the sub-item's length.
                                 // EndSubItem then checks that exactly that many bytes were
                                 // consumed.
-                                var __typed_val1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                                var __newObj0 = Read(clientSpecs, reader);
-                                global::ProtoBuf.ProtoReader.EndSubItem(__typed_val1, reader);
+                                var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var readClientSpecs = Read(clientSpecs, reader);
+                                global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                                 // The nested Read always returns an instance, so this branch
                                 // assigns ClientSpecs whenever field 3 is present.
-                                if(__newObj0 != null)
-                                    obj.ClientSpecs = __newObj0;
+                                if(readClientSpecs != null)
+                                    obj.ClientSpecs = readClientSpecs;
                                 break;
                             }
                         case 4:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HelpRequest __newObj = new global::Protos.HelpRequest();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HelpRequest created = new global::Protos.HelpRequest();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val2 = reader.ReadString();
-                                if(__typed_val2 != null)
-                                    obj.IssueType = __typed_val2;
+                                var issueType = reader.ReadString();
+                                if(issueType != null)
+                                    obj.IssueType = issueType;
                                 break;
                             }
                         default:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HelpRequest __newObj = new global::Protos.HelpRequest();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HelpRequest created = new global::Protos.HelpRequest();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 reader.AppendExtensionData(obj);
                                 break;
@@ -496,9 +496,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 } // while
                 if(obj == null)
                 {
-                    global::Protos.HelpRequest __newObj = new global::Protos.HelpRequest();
-                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                    obj = __newObj;
+                    global::Protos.HelpRequest created = new global::Protos.HelpRequest();
+                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    obj = created;
                 }
                 return obj;
             }
@@ -525,9 +525,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HelpResponse __newObj = new global::Protos.HelpResponse();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HelpResponse created = new global::Protos.HelpResponse();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 reader.AppendExtensionData(obj);
                                 break;
@@ -536,9 +536,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 } // while
                 if(obj == null)
                 {
-                    global::Protos.HelpResponse __newObj = new global::Protos.HelpResponse();
-                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                    obj = __newObj;
+                    global::Protos.HelpResponse created = new global::Protos.HelpResponse();
+                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    obj = created;
                 }
                 return obj;
             }
@@ -547,30 +547,30 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
             {
                 if(obj.GetType()!=typeof(global::Protos.HighlightColor))
                     global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.HighlightColor), obj.GetType());
-                var __typed_val = obj.R;
+                var r = obj.R;
                 // A zero channel is omitted. For example, (255, 0, 0) writes field 1 alone, and a
                 // reader gets back zeros for G and B only if the type's defaults are zero.
-                if (__typed_val != 0)
+                if (r != 0)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     // Negative channel values are not rejected. Written as int32 varints, they
                     // take ten bytes each.
-                    global::ProtoBuf.ProtoWriter.WriteInt32(__typed_val, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(r, writer);
                 }
-                var __typed_val0 = obj.G;
-                if (__typed_val0 != 0)
+                var g = obj.G;
+                if (g != 0)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(__typed_val0, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(g, writer);
                 }
-                var __typed_val1 = obj.B;
-                if (__typed_val1 != 0)
+                var b = obj.B;
+                if (b != 0)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(__typed_val1, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(b, writer);
                 }
                 global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
             }
@@ -585,9 +585,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HighlightColor __newObj = new global::Protos.HighlightColor();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HighlightColor created = new global::Protos.HighlightColor();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 obj.R = reader.ReadInt32();
                                 break;
@@ -596,9 +596,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HighlightColor __newObj = new global::Protos.HighlightColor();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HighlightColor created = new global::Protos.HighlightColor();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 obj.G = reader.ReadInt32();
                                 break;
@@ -607,9 +607,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HighlightColor __newObj = new global::Protos.HighlightColor();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HighlightColor created = new global::Protos.HighlightColor();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 obj.B = reader.ReadInt32();
                                 break;
@@ -618,9 +618,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.HighlightColor __newObj = new global::Protos.HighlightColor();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.HighlightColor created = new global::Protos.HighlightColor();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 reader.AppendExtensionData(obj);
                                 break;
@@ -629,9 +629,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 } // while
                 if(obj == null)
                 {
-                    global::Protos.HighlightColor __newObj = new global::Protos.HighlightColor();
-                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                    obj = __newObj;
+                    global::Protos.HighlightColor created = new global::Protos.HighlightColor();
+                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    obj = created;
                 }
                 return obj;
             }
@@ -640,15 +640,15 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
             {
                 if(obj.GetType()!=typeof(global::Protos.IncreaseSquadLevelRequest))
                     global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.IncreaseSquadLevelRequest), obj.GetType());
-                var __typed_val = obj.LevelDelta;
+                var levelDelta = obj.LevelDelta;
                 // The skipped value is 1 rather than 0. A LevelDelta of 1 is absent from the wire,
                 // and readers must therefore default the property to 1. A delta of 0 is written
                 // explicitly.
-                if (__typed_val != 1)
+                if (levelDelta != 1)
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(__typed_val, writer);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(levelDelta, writer);
                 }
                 global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
             }
@@ -663,9 +663,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.IncreaseSquadLevelRequest __newObj = new global::Protos.IncreaseSquadLevelRequest();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.IncreaseSquadLevelRequest created = new global::Protos.IncreaseSquadLevelRequest();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 // When field 1 is absent, this assignment never runs and
                                 // LevelDelta keeps the value set by the constructor. That value
@@ -677,9 +677,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.IncreaseSquadLevelRequest __newObj = new global::Protos.IncreaseSquadLevelRequest();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.IncreaseSquadLevelRequest created = new global::Protos.IncreaseSquadLevelRequest();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 reader.AppendExtensionData(obj);
                                 break;
@@ -688,9 +688,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 } // while
                 if(obj == null)
                 {
-                    global::Protos.IncreaseSquadLevelRequest __newObj = new global::Protos.IncreaseSquadLevelRequest();
-                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                    obj = __newObj;
+                    global::Protos.IncreaseSquadLevelRequest created = new global::Protos.IncreaseSquadLevelRequest();
+                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    obj = created;
                 }
                 return obj;
             }
@@ -736,41 +736,41 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
             {
                 if(obj.GetType()!=typeof(global::Protos.InterstitialAnnouncementContent))
                     global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.InterstitialAnnouncementContent), obj.GetType());
-                var __typed_val = obj.Type;
-                if (__typed_val is object && (!(__typed_val is string) || (string)(object)__typed_val != ""))
+                var type = obj.Type;
+                if (type is object && (!(type is string) || (string)(object)type != ""))
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(type, writer);
                 }
-                var __typed_val0 = obj.Data;
-                if (__typed_val0 is object && (!(__typed_val0 is string) || (string)(object)__typed_val0 != ""))
+                var data = obj.Data;
+                if (data is object && (!(data is string) || (string)(object)data != ""))
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val0, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(data, writer);
                 }
-                var __typed_val1 = obj.ListData;
+                var listData = obj.ListData;
                 // A null list writes nothing, and an empty list also writes nothing. The two
                 // therefore read back the same.
-                if (__typed_val1 is object)
+                if (listData is object)
                 {
                     // Each element gets its own header for field 3, so the list is written
                     // unpacked. Only strings appear here, so packing would not apply anyway.
-                    foreach (var __item in __typed_val1)
+                    foreach (var item in listData)
                     {
                         // Writing a null element reaches WriteString with null, so callers should
                         // keep the list free of nulls.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.ProtoWriter.WriteString(__item, writer);
+                        global::ProtoBuf.ProtoWriter.WriteString(item, writer);
                     }
                 }
-                var __typed_val2 = obj.Modifier;
-                if (__typed_val2 is object && (!(__typed_val2 is string) || (string)(object)__typed_val2 != ""))
+                var modifier = obj.Modifier;
+                if (modifier is object && (!(modifier is string) || (string)(object)modifier != ""))
                 {
                     
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.ProtoWriter.WriteString(__typed_val2, writer);
+                    global::ProtoBuf.ProtoWriter.WriteString(modifier, writer);
                 }
                 global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
             }
@@ -785,35 +785,35 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.InterstitialAnnouncementContent __newObj = new global::Protos.InterstitialAnnouncementContent();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.InterstitialAnnouncementContent created = new global::Protos.InterstitialAnnouncementContent();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val = reader.ReadString();
-                                if(__typed_val != null)
-                                    obj.Type = __typed_val;
+                                var type = reader.ReadString();
+                                if(type != null)
+                                    obj.Type = type;
                                 break;
                             }
                         case 2:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.InterstitialAnnouncementContent __newObj = new global::Protos.InterstitialAnnouncementContent();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.InterstitialAnnouncementContent created = new global::Protos.InterstitialAnnouncementContent();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val0 = reader.ReadString();
-                                if(__typed_val0 != null)
-                                    obj.Data = __typed_val0;
+                                var data = reader.ReadString();
+                                if(data != null)
+                                    obj.Data = data;
                                 break;
                             }
                         case 3:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.InterstitialAnnouncementContent __newObj = new global::Protos.InterstitialAnnouncementContent();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.InterstitialAnnouncementContent created = new global::Protos.InterstitialAnnouncementContent();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 // Elements are appended to any existing list. A merge into a
                                 // populated obj therefore concatenates the lists rather than
@@ -829,34 +829,34 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                                 // The field number is captured so that the loop consumes a
                                 // contiguous run of field 3 entries. A non-adjacent field 3
                                 // reaches this case again and appends to the same list.
-                                var __fieldNumber = reader.FieldNumber;
+                                var fieldNumber = reader.FieldNumber;
                                 do
                                 {
                                     listData.Add(reader.ReadString());
                                 }
-                                while(reader.TryReadFieldHeader(__fieldNumber));
+                                while(reader.TryReadFieldHeader(fieldNumber));
                                 break;
                             }
                         case 4:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.InterstitialAnnouncementContent __newObj = new global::Protos.InterstitialAnnouncementContent();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.InterstitialAnnouncementContent created = new global::Protos.InterstitialAnnouncementContent();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
-                                var __typed_val1 = reader.ReadString();
-                                if(__typed_val1 != null)
-                                    obj.Modifier = __typed_val1;
+                                var modifier = reader.ReadString();
+                                if(modifier != null)
+                                    obj.Modifier = modifier;
                                 break;
                             }
                         default:
                             {
                                 if(obj == null)
                                 {
-                                    global::Protos.InterstitialAnnouncementContent __newObj = new global::Protos.InterstitialAnnouncementContent();
-                                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                                    obj = __newObj;
+                                    global::Protos.InterstitialAnnouncementContent created = new global::Protos.InterstitialAnnouncementContent();
+                                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                                    obj = created;
                                 }
                                 reader.AppendExtensionData(obj);
                                 break;
@@ -865,9 +865,9 @@ public sealed partial class GameSerializer : global::ProtoBuf.Meta.TypeModel
                 } // while
                 if(obj == null)
                 {
-                    global::Protos.InterstitialAnnouncementContent __newObj = new global::Protos.InterstitialAnnouncementContent();
-                    global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader);
-                    obj = __newObj;
+                    global::Protos.InterstitialAnnouncementContent created = new global::Protos.InterstitialAnnouncementContent();
+                    global::ProtoBuf.ProtoReader.NoteObject(created, reader);
+                    obj = created;
                 }
                 return obj;
             }
