@@ -365,23 +365,21 @@ public sealed partial class GameSerializer : TypeModel
                     // NoteObject registers the new object with the reader as soon as it exists.
                     // This is repeated in every case because any field may come first.
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
+                    string titleKey;
                     // A null string result leaves the existing value untouched.
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    if((titleKey = reader.ReadString()) != null)
                     {
-                        valLocal.TitleKey = strLocalTemp;
+                        instance.TitleKey = titleKey;
                     }
                     break;
                 }
                 case 2:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string messageKey;
+                    if((messageKey = reader.ReadString()) != null)
                     {
-                        valLocal.MessageKey = strLocalTemp;
+                        instance.MessageKey = messageKey;
                     }
                     break;
                 }
@@ -403,26 +401,25 @@ public sealed partial class GameSerializer : TypeModel
                 case 4:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    int valTemp = reader.ReadInt32();
+                    int wire = reader.ReadInt32();
                     // This is the inverse of the writer's mapping. An unrecognised wire number
                     // throws instead of storing an undefined enum value.
-                    switch(valTemp)
+                    switch(wire)
                     {
                         case 0:
-                            valLocal.LinkTyped = Protos.InterstitialLinkTyped.Shop;
+                            instance.LinkTyped = Protos.InterstitialLinkTyped.Shop;
                             break;
                         case 1:
-                            valLocal.LinkTyped = Protos.InterstitialLinkTyped.Event;
+                            instance.LinkTyped = Protos.InterstitialLinkTyped.Event;
                             break;
                         case 2:
-                            valLocal.LinkTyped = Protos.InterstitialLinkTyped.NoLink;
+                            instance.LinkTyped = Protos.InterstitialLinkTyped.NoLink;
                             break;
                         case 3:
-                            valLocal.LinkTyped = Protos.InterstitialLinkTyped.LoadingScreen;
+                            instance.LinkTyped = Protos.InterstitialLinkTyped.LoadingScreen;
                             break;
                         default:
-                            reader.ThrowEnumException(typeof(Protos.InterstitialLinkTyped), valTemp);
+                            reader.ThrowEnumException(typeof(Protos.InterstitialLinkTyped), wire);
                             break;
                     }
                     break;
@@ -467,11 +464,10 @@ public sealed partial class GameSerializer : TypeModel
                 case 10:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string id;
+                    if((id = reader.ReadString()) != null)
                     {
-                        valLocal.Id = strLocalTemp;
+                        instance.Id = id;
                     }
                     break;
                 }
@@ -484,44 +480,40 @@ public sealed partial class GameSerializer : TypeModel
                 case 12:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string link;
+                    if((link = reader.ReadString()) != null)
                     {
-                        valLocal.Link = strLocalTemp;
+                        instance.Link = link;
                     }
                     break;
                 }
                 case 13:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string summaryKey;
+                    if((summaryKey = reader.ReadString()) != null)
                     {
-                        valLocal.SummaryKey = strLocalTemp;
+                        instance.SummaryKey = summaryKey;
                     }
                     break;
                 }
                 case 14:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string summaryThumb;
+                    if((summaryThumb = reader.ReadString()) != null)
                     {
-                        valLocal.SummaryThumb = strLocalTemp;
+                        instance.SummaryThumb = summaryThumb;
                     }
                     break;
                 }
                 case 15:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string packId;
+                    if((packId = reader.ReadString()) != null)
                     {
-                        valLocal.PackId = strLocalTemp;
+                        instance.PackId = packId;
                     }
                     break;
                 }
@@ -540,44 +532,40 @@ public sealed partial class GameSerializer : TypeModel
                 case 18:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string loadingScreenTextKey;
+                    if((loadingScreenTextKey = reader.ReadString()) != null)
                     {
-                        valLocal.LoadingScreenTextKey = strLocalTemp;
+                        instance.LoadingScreenTextKey = loadingScreenTextKey;
                     }
                     break;
                 }
                 case 19:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string loadingScreenSubtextKey;
+                    if((loadingScreenSubtextKey = reader.ReadString()) != null)
                     {
-                        valLocal.LoadingScreenSubtextKey = strLocalTemp;
+                        instance.LoadingScreenSubtextKey = loadingScreenSubtextKey;
                     }
                     break;
                 }
                 case 20:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string messageType;
+                    if((messageType = reader.ReadString()) != null)
                     {
-                        valLocal.MessageType = strLocalTemp;
+                        instance.MessageType = messageType;
                     }
                     break;
                 }
                 case 21:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string subtitleKey;
+                    if((subtitleKey = reader.ReadString()) != null)
                     {
-                        valLocal.SubtitleKey = strLocalTemp;
+                        instance.SubtitleKey = subtitleKey;
                     }
                     break;
                 }
@@ -600,11 +588,10 @@ public sealed partial class GameSerializer : TypeModel
                 case 23:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string bulkPackId;
+                    if((bulkPackId = reader.ReadString()) != null)
                     {
-                        valLocal.BulkPackId = strLocalTemp;
+                        instance.BulkPackId = bulkPackId;
                     }
                     break;
                 }
@@ -613,15 +600,14 @@ public sealed partial class GameSerializer : TypeModel
                     // Unlike the list fields, Award is merged. The existing Award is passed to
                     // Read, so fields absent from this sub-message keep their current values.
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    var valTemp = instance.Award;
+                    var existingAward = instance.Award;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    var award = Read(valTemp, reader);
+                    var award = Read(existingAward, reader);
                     ProtoReader.EndSubItem(token, reader);
                     // Award is only replaced when the nested Read returns an object.
                     if(award != null)
                     {
-                        valLocal.Award = award;
+                        instance.Award = award;
                     }
                     break;
                 }
@@ -656,11 +642,10 @@ public sealed partial class GameSerializer : TypeModel
                 case 26:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string urlLink;
+                    if((urlLink = reader.ReadString()) != null)
                     {
-                        valLocal.UrlLink = strLocalTemp;
+                        instance.UrlLink = urlLink;
                     }
                     break;
                 }
@@ -689,22 +674,20 @@ public sealed partial class GameSerializer : TypeModel
                 case 29:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string announcementButtonText;
+                    if((announcementButtonText = reader.ReadString()) != null)
                     {
-                        valLocal.AnnouncementButtonText = strLocalTemp;
+                        instance.AnnouncementButtonText = announcementButtonText;
                     }
                     break;
                 }
                 case 30:
                 {
                     if(instance == null) ProtoReader.NoteObject(instance = new Protos.InterstitialMessage(), reader);
-                    var valLocal = instance;
-                    string strLocalTemp;
-                    if((strLocalTemp = reader.ReadString()) != null)
+                    string announcementFooterText;
+                    if((announcementFooterText = reader.ReadString()) != null)
                     {
-                        valLocal.AnnouncementFooterText = strLocalTemp;
+                        instance.AnnouncementFooterText = announcementFooterText;
                     }
                     break;
                 }
