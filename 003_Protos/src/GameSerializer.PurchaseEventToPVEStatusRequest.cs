@@ -122,12 +122,12 @@ public sealed partial class GameSerializer : TypeModel
         {
             // An empty list writes nothing, so the reader cannot tell an empty list from a null
             // one.
-            foreach (Protos.Rune group in rune)
+            foreach (Protos.Rune item in rune)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                SubItemToken token0 = ProtoWriter.StartSubItem(group, dest);
-                Write(group, dest);
-                ProtoWriter.EndSubItem(token0, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
         
@@ -147,11 +147,11 @@ public sealed partial class GameSerializer : TypeModel
 			{
                 case 1:
                     if(instance==null){instance = new Protos.PurgeRosterResponse();ProtoReader.NoteObject(instance, source);}
-                    SubItemToken token0 = ProtoReader.StartSubItem(source);
+                    SubItemToken token = ProtoReader.StartSubItem(source);
                     // The existing Roster is passed in, so a repeated field 1 merges into it
                     // rather than replacing it.
                     Protos.GetRosterResponse roster = Read(instance.Roster, source);
-                    ProtoReader.EndSubItem(token0, source);
+                    ProtoReader.EndSubItem(token, source);
                     if(roster!=null)instance.Roster = roster;
                     continue;
                 case 2:
@@ -164,16 +164,16 @@ public sealed partial class GameSerializer : TypeModel
                     // The field number is recorded so TryReadFieldHeader consumes only the next
                     // headers with this same number. Consecutive runes are read in one pass, and
                     // any other field falls back to the outer loop.
-                    int _fieldNumber00 = source.FieldNumber;
+                    int runeFieldNumber = source.FieldNumber;
                     do
                     {
-                        SubItemToken token00 = ProtoReader.StartSubItem(source);
+                        SubItemToken itemToken = ProtoReader.StartSubItem(source);
                         // A null is passed so every element starts as a fresh object and nothing
                         // is merged into an earlier one.
                         Protos.Rune item = Read((Protos.Rune)null, source);
-                        ProtoReader.EndSubItem(token00, source);
+                        ProtoReader.EndSubItem(itemToken, source);
                         rune.Add(item);
-                    } while (source.TryReadFieldHeader(_fieldNumber00));
+                    } while (source.TryReadFieldHeader(runeFieldNumber));
                     continue;
 
             }
@@ -215,22 +215,22 @@ public sealed partial class GameSerializer : TypeModel
         List<int> unitRarityPreview = instance.UnitRarityPreview;
         if (unitRarityPreview != null)
         {
-            foreach (int group in unitRarityPreview)
+            foreach (int item in unitRarityPreview)
             {
                 // Repeated ints are written unpacked, with one header per value. For example, [3,
                 // 5] becomes two field-3 entries.
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-                ProtoWriter.WriteInt32(group, dest);
+                ProtoWriter.WriteInt32(item, dest);
             }
         }
 
         List<int> runeRarityPreview = instance.RuneRarityPreview;
         if (runeRarityPreview != null)
         {
-            foreach (int group0 in runeRarityPreview)
+            foreach (int item in runeRarityPreview)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-                ProtoWriter.WriteInt32(group0, dest);
+                ProtoWriter.WriteInt32(item, dest);
             }
         }
         
@@ -249,9 +249,9 @@ public sealed partial class GameSerializer : TypeModel
 			{
                 case 1:
                     if(instance==null){instance = new Protos.PVEAward();ProtoReader.NoteObject(instance, source);}
-                    SubItemToken token00 = ProtoReader.StartSubItem(source);
+                    SubItemToken token = ProtoReader.StartSubItem(source);
                     Protos.InventoryDelta inventoryDelta = Read(instance.InventoryDelta, source);
-                    ProtoReader.EndSubItem(token00, source);
+                    ProtoReader.EndSubItem(token, source);
                     if(inventoryDelta!=null)instance.InventoryDelta = inventoryDelta;
                     continue;
                 case 2:
@@ -270,22 +270,22 @@ public sealed partial class GameSerializer : TypeModel
                     // run of varints, read until the sub-item ends.
                     if (wireType != WireType.String)
                     {
-                        int _fieldNumber10 = source.FieldNumber;
+                        int unitRarityPreviewFieldNumber = source.FieldNumber;
                         do
                         {
                             unitRarityPreview.Add(source.ReadInt32());
-                        } while (source.TryReadFieldHeader(_fieldNumber10));
+                        } while (source.TryReadFieldHeader(unitRarityPreviewFieldNumber));
                     }
                     else
                     {
-                        SubItemToken token10 = ProtoReader.StartSubItem(source);
+                        SubItemToken packedToken = ProtoReader.StartSubItem(source);
                         // HasSubValue returns false at the end of the packed block. An empty block
                         // adds no items.
                         while (ProtoReader.HasSubValue(WireType.Variant, source))
                         {
                             unitRarityPreview.Add(source.ReadInt32());
                         }
-                        ProtoReader.EndSubItem(token10, source);
+                        ProtoReader.EndSubItem(packedToken, source);
                     }
                     continue;
                 case 4:
@@ -298,20 +298,20 @@ public sealed partial class GameSerializer : TypeModel
                     // The same dual layout applies as for field 3, packed or unpacked.
                     if (wireType != WireType.String)
                     {
-                        int _fieldNumber20 = source.FieldNumber;
+                        int runeRarityPreviewFieldNumber = source.FieldNumber;
                         do
                         {
                             runeRarityPreview.Add(source.ReadInt32());
-                        } while (source.TryReadFieldHeader(_fieldNumber20));
+                        } while (source.TryReadFieldHeader(runeRarityPreviewFieldNumber));
                     }
                     else
                     {
-                        SubItemToken token20 = ProtoReader.StartSubItem(source);
+                        SubItemToken packedToken = ProtoReader.StartSubItem(source);
                         while (ProtoReader.HasSubValue(WireType.Variant, source))
                         {
                             runeRarityPreview.Add(source.ReadInt32());
                         }
-                        ProtoReader.EndSubItem(token20, source);
+                        ProtoReader.EndSubItem(packedToken, source);
                     }
                     continue;
 
@@ -353,11 +353,11 @@ public sealed partial class GameSerializer : TypeModel
         List<Protos.Node> node = instance.Node;
         if (node != null)
         {
-            foreach (Protos.Node group in node)
+            foreach (Protos.Node item in node)
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                SubItemToken token = ProtoWriter.StartSubItem(group, dest);
-                Write(group, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
                 ProtoWriter.EndSubItem(token, dest);
             }
         }
@@ -394,14 +394,14 @@ public sealed partial class GameSerializer : TypeModel
                     }
                     // Consecutive field-3 nodes are read in one loop. A node that arrives after
                     // another field still gets appended through a later case hit.
-                    int _fieldNumber30 = source.FieldNumber;
+                    int nodeFieldNumber = source.FieldNumber;
                     do
                     {
-                        SubItemToken token30 = ProtoReader.StartSubItem(source);
+                        SubItemToken itemToken = ProtoReader.StartSubItem(source);
                         Protos.Node item = Read((Protos.Node)null, source);
-                        ProtoReader.EndSubItem(token30, source);
+                        ProtoReader.EndSubItem(itemToken, source);
                         node.Add(item);
-                    } while (source.TryReadFieldHeader(_fieldNumber30));
+                    } while (source.TryReadFieldHeader(nodeFieldNumber));
                     continue;
 
             }
@@ -501,28 +501,27 @@ public sealed partial class GameSerializer : TypeModel
         List<Protos.Unit> unit = instance.Unit;
         if (unit != null)
         {
-            foreach (Protos.Unit group in unit)
+            foreach (Protos.Unit item in unit)
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                SubItemToken token0 = ProtoWriter.StartSubItem(group, dest);
-                Write(group, dest);
-                ProtoWriter.EndSubItem(token0, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
 
         List<Protos.Difficulty> relativeDifficulty = instance.RelativeDifficulty;
         if (relativeDifficulty != null)
         {
-            foreach (Protos.Difficulty group0 in relativeDifficulty)
+            foreach (Protos.Difficulty item in relativeDifficulty)
             {
                 // Each difficulty is written unpacked, one varint per value.
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-                Protos.Difficulty value = group0;
                 #pragma warning disable CS0618, CS0612
                 // The enum is mapped explicitly to its wire numbers: EASY is 0, MEDIUM is 1 and
                 // HARD is 2. Any other value throws instead of writing an unmapped number. These
                 // numbers must stay in step with the switch in Read.
-                switch (value)
+                switch (item)
                 {
                     case Protos.Difficulty.EASY:
                         ProtoWriter.WriteInt32(0, dest); continue;
@@ -531,7 +530,7 @@ public sealed partial class GameSerializer : TypeModel
                     case Protos.Difficulty.HARD:
                         ProtoWriter.WriteInt32(2, dest); continue;
                     default:
-                        ProtoWriter.ThrowEnumException(dest, value); continue;
+                        ProtoWriter.ThrowEnumException(dest, item); continue;
                 }
                 #pragma warning restore
             }
@@ -540,12 +539,12 @@ public sealed partial class GameSerializer : TypeModel
         List<Protos.UnitBattleData> unitBattleData = instance.UnitBattleData;
         if (unitBattleData != null)
         {
-            foreach (Protos.UnitBattleData group1 in unitBattleData)
+            foreach (Protos.UnitBattleData item in unitBattleData)
             {
                 ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-                SubItemToken token2 = ProtoWriter.StartSubItem(group1, dest);
-                Write(group1, dest);
-                ProtoWriter.EndSubItem(token2, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
         
@@ -564,9 +563,9 @@ public sealed partial class GameSerializer : TypeModel
 			{
                 case 2:
                     if(instance==null){instance = new Protos.PVESquadResponse();ProtoReader.NoteObject(instance, source);}
-                    SubItemToken token00 = ProtoReader.StartSubItem(source);
+                    SubItemToken token = ProtoReader.StartSubItem(source);
                     Protos.Squad squad = Read(instance.Squad, source);
-                    ProtoReader.EndSubItem(token00, source);
+                    ProtoReader.EndSubItem(token, source);
                     if(squad!=null)instance.Squad = squad;
                     continue;
                 case 3:
@@ -576,14 +575,14 @@ public sealed partial class GameSerializer : TypeModel
                     {
                         unit = new List<Protos.Unit>();
                     }
-                    int _fieldNumber30 = source.FieldNumber;
+                    int unitFieldNumber = source.FieldNumber;
                     do
                     {
-                        SubItemToken token30 = ProtoReader.StartSubItem(source);
+                        SubItemToken itemToken = ProtoReader.StartSubItem(source);
                         Protos.Unit item = Read((Protos.Unit)null, source);
-                        ProtoReader.EndSubItem(token30, source);
+                        ProtoReader.EndSubItem(itemToken, source);
                         unit.Add(item);
-                    } while (source.TryReadFieldHeader(_fieldNumber30));
+                    } while (source.TryReadFieldHeader(unitFieldNumber));
                     continue;
                 case 4:
                     if(instance==null){instance = new Protos.PVESquadResponse();ProtoReader.NoteObject(instance, source);}
@@ -594,42 +593,42 @@ public sealed partial class GameSerializer : TypeModel
                     }
                     if (wireType != WireType.String)
                     {
-                        int _fieldNumber40 = source.FieldNumber;
+                        int relativeDifficultyFieldNumber = source.FieldNumber;
                         do
                         {
                             #pragma warning disable CS0612, CS0618
-                            int valueToken = source.ReadInt32();
+                            int wire = source.ReadInt32();
                             // This is the reverse of the mapping in Write. An unknown number
                             // throws rather than being kept as an unnamed enum value.
-                            switch (valueToken)
+                            switch (wire)
                             {
                                 case 0: relativeDifficulty.Add(Protos.Difficulty.EASY); break;
                                 case 1: relativeDifficulty.Add(Protos.Difficulty.MEDIUM); break;
                                 case 2: relativeDifficulty.Add(Protos.Difficulty.HARD); break;
-                                default: source.ThrowEnumException(typeof(Protos.Difficulty), valueToken); break;
+                                default: source.ThrowEnumException(typeof(Protos.Difficulty), wire); break;
                             }
                             #pragma warning restore
-                        } while (source.TryReadFieldHeader(_fieldNumber40));
+                        } while (source.TryReadFieldHeader(relativeDifficultyFieldNumber));
                     }
                     else
                     {
-                        SubItemToken token40 = ProtoReader.StartSubItem(source);
+                        SubItemToken packedToken = ProtoReader.StartSubItem(source);
                         while (ProtoReader.HasSubValue(WireType.Variant, source))
                         {
                             #pragma warning disable CS0612, CS0618
-                            int valueToken0 = source.ReadInt32();
+                            int wire = source.ReadInt32();
                             // The packed form uses the same mapping and the same throw on an
                             // unknown number.
-                            switch (valueToken0)
+                            switch (wire)
                             {
                                 case 0: relativeDifficulty.Add(Protos.Difficulty.EASY); break;
                                 case 1: relativeDifficulty.Add(Protos.Difficulty.MEDIUM); break;
                                 case 2: relativeDifficulty.Add(Protos.Difficulty.HARD); break;
-                                default: source.ThrowEnumException(typeof(Protos.Difficulty), valueToken0); break;
+                                default: source.ThrowEnumException(typeof(Protos.Difficulty), wire); break;
                             }
                             #pragma warning restore
                         }
-                        ProtoReader.EndSubItem(token40, source);
+                        ProtoReader.EndSubItem(packedToken, source);
                     }
                     continue;
                 case 5:
@@ -639,14 +638,14 @@ public sealed partial class GameSerializer : TypeModel
                     {
                         unitBattleData = new List<Protos.UnitBattleData>();
                     }
-                    int _fieldNumber50 = source.FieldNumber;
+                    int unitBattleDataFieldNumber = source.FieldNumber;
                     do
                     {
-                        SubItemToken token50 = ProtoReader.StartSubItem(source);
+                        SubItemToken itemToken = ProtoReader.StartSubItem(source);
                         Protos.UnitBattleData item = Read((Protos.UnitBattleData)null, source);
-                        ProtoReader.EndSubItem(token50, source);
+                        ProtoReader.EndSubItem(itemToken, source);
                         unitBattleData.Add(item);
-                    } while (source.TryReadFieldHeader(_fieldNumber50));
+                    } while (source.TryReadFieldHeader(unitBattleDataFieldNumber));
                     continue;
 
             }
@@ -671,11 +670,11 @@ public sealed partial class GameSerializer : TypeModel
         List<Protos.MapStatus> mapStatus = instance.MapStatus;
         if (mapStatus != null)
         {
-            foreach (Protos.MapStatus group in mapStatus)
+            foreach (Protos.MapStatus item in mapStatus)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                SubItemToken token = ProtoWriter.StartSubItem(group, dest);
-                Write(group, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+                Write(item, dest);
                 ProtoWriter.EndSubItem(token, dest);
             }
         }
@@ -708,14 +707,14 @@ public sealed partial class GameSerializer : TypeModel
                     {
                         mapStatus = new List<Protos.MapStatus>();
                     }
-                    int _fieldNumber00 = source.FieldNumber;
+                    int mapStatusFieldNumber = source.FieldNumber;
                     do
                     {
-                        SubItemToken token00 = ProtoReader.StartSubItem(source);
+                        SubItemToken itemToken = ProtoReader.StartSubItem(source);
                         Protos.MapStatus item = Read((Protos.MapStatus)null, source);
-                        ProtoReader.EndSubItem(token00, source);
+                        ProtoReader.EndSubItem(itemToken, source);
                         mapStatus.Add(item);
-                    } while (source.TryReadFieldHeader(_fieldNumber00));
+                    } while (source.TryReadFieldHeader(mapStatusFieldNumber));
                     continue;
                 case 2:
                     if(instance==null){instance = new Protos.PVEStatus();ProtoReader.NoteObject(instance, source);}
