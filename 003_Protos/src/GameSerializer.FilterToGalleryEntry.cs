@@ -136,11 +136,10 @@ public sealed partial class GameSerializer : TypeModel {
         // and so does an empty one; the reader cannot tell the two apart.
         var ally = instance.Ally;
         if(ally != null) {
-            var items = ally;
-            int i = 0, count = items.Count;
+            int i = 0, count = ally.Count;
             while(i < count) {
                 global::Protos.Ally subValue;
-                subValue = items[i++];
+                subValue = ally[i++];
                 // The field number and wire type written here must match what the Read side
                 // expects for field 1. Changing one side alone breaks decoding.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
@@ -249,11 +248,10 @@ public sealed partial class GameSerializer : TypeModel {
         if(instance.GetType() != typeof(global::Protos.FortifyData)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyData), instance.GetType());
         var rarityLevelBonus = instance.RarityLevelBonus;
         if(rarityLevelBonus != null) {
-            var items = rarityLevelBonus;
-            int i = 0, count = items.Count;
+            int i = 0, count = rarityLevelBonus.Count;
             while(i < count) {
                 global::Protos.FortifyDataRarity subValue;
-                subValue = items[i++];
+                subValue = rarityLevelBonus[i++];
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
                 var t = ProtoBuf.ProtoWriter.StartSubItem(subValue, dest);
                 Write(subValue, dest);
@@ -321,11 +319,10 @@ public sealed partial class GameSerializer : TypeModel {
         if(instance.GetType() != typeof(global::Protos.FortifyDataRarity)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyDataRarity), instance.GetType());
         var tierLevelBonus = instance.TierLevelBonus;
         if(tierLevelBonus != null) {
-            var items = tierLevelBonus;
-            int i = 0, count = items.Count;
+            int i = 0, count = tierLevelBonus.Count;
             while(i < count) {
                 float subValue;
-                subValue = items[i++];
+                subValue = tierLevelBonus[i++];
                 // Each tier bonus is written with its own Fixed32 header (unpacked). The reader
                 // above accepts this form as well as the packed one, so the two stay compatible
                 // either way.
@@ -511,11 +508,10 @@ public sealed partial class GameSerializer : TypeModel {
         if(instance.GetType() != typeof(global::Protos.FortifyUnitRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyUnitRequest), instance.GetType());
         var slot = instance.Slot;
         if(slot != null) {
-            var items = slot;
-            int i = 0, count = items.Count;
+            int i = 0, count = slot.Count;
             while(i < count) {
                 global::Protos.FortifySlotInput subValue;
-                subValue = items[i++];
+                subValue = slot[i++];
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
                 var t = ProtoBuf.ProtoWriter.StartSubItem(subValue, dest);
                 Write(subValue, dest);
@@ -585,11 +581,10 @@ public sealed partial class GameSerializer : TypeModel {
         if(instance.GetType() != typeof(global::Protos.FortifyUnitResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.FortifyUnitResponse), instance.GetType());
         var fortifySlot = instance.FortifySlot;
         if(fortifySlot != null) {
-            var items = fortifySlot;
-            int i = 0, count = items.Count;
+            int i = 0, count = fortifySlot.Count;
             while(i < count) {
                 global::Protos.FortifySlot subValue;
-                subValue = items[i++];
+                subValue = fortifySlot[i++];
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
                 var t = ProtoBuf.ProtoWriter.StartSubItem(subValue, dest);
                 Write(subValue, dest);
@@ -656,11 +651,10 @@ public sealed partial class GameSerializer : TypeModel {
         if(instance.GetType() != typeof(global::Protos.Gallery)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Protos.Gallery), instance.GetType());
         var galleryEntry = instance.GalleryEntry;
         if(galleryEntry != null) {
-            var items = galleryEntry;
-            int i = 0, count = items.Count;
+            int i = 0, count = galleryEntry.Count;
             while(i < count) {
                 global::Protos.GalleryEntry subValue;
-                subValue = items[i++];
+                subValue = galleryEntry[i++];
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
                 var t = ProtoBuf.ProtoWriter.StartSubItem(subValue, dest);
                 Write(subValue, dest);
