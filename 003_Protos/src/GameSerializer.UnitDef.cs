@@ -175,16 +175,16 @@ ProtoWriter.WriteBoolean(obtainable,dest);
 }
 // Each element is written as its own field 24 entry, so the order of the list is the order on the
 // wire. An empty list writes nothing, which is the same as a null list.
-System.Collections.Generic.List<string> Specialty = obj.Specialty;
-if(Specialty != null)
+System.Collections.Generic.List<string> specialties = obj.Specialty;
+if(specialties != null)
 {
 int i = 0;
 // The count is taken once before the loop, so the loop writes exactly the elements that were
 // present when it started.
-int count = Specialty.Count;
+int count = specialties.Count;
 while(i < count)
 {
-string item = Specialty[i];
+string item = specialties[i];
 {
 ProtoWriter.WriteFieldHeader(24,WireType.String,dest);
 ProtoWriter.WriteString(item,dest);
@@ -192,14 +192,14 @@ i++;
 }
 }
 }
-System.Collections.Generic.List<string> Group = obj.Group;
-if(Group != null)
+System.Collections.Generic.List<string> groups = obj.Group;
+if(groups != null)
 {
 int j = 0;
-int count2 = Group.Count;
+int count2 = groups.Count;
 while(j < count2)
 {
-string item = Group[j];
+string item = groups[j];
 {
 ProtoWriter.WriteFieldHeader(25,WireType.String,dest);
 ProtoWriter.WriteString(item,dest);
@@ -329,14 +329,14 @@ else
 ProtoWriter.WriteFieldHeader(44,WireType.String,dest);
 ProtoWriter.WriteString(evoUpgradeId,dest);
 }
-System.Collections.Generic.List<string> Tag = obj.Tag;
-if(Tag != null)
+System.Collections.Generic.List<string> tags = obj.Tag;
+if(tags != null)
 {
 int k = 0;
-int count3 = Tag.Count;
+int count3 = tags.Count;
 while(k < count3)
 {
-string item = Tag[k];
+string item = tags[k];
 {
 ProtoWriter.WriteFieldHeader(45,WireType.String,dest);
 ProtoWriter.WriteString(item,dest);
