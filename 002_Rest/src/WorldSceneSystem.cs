@@ -134,12 +134,7 @@ public class WorldSceneSystem : MonoBehaviour, ILoggable, IInitializable, ILifec
         _resourceCache.GetResources(WorldSceneSystem.RESOURCES_TO_LOAD, ResourcesLoaded, null, (error, extraPayload) =>
 			{
 				this.LogError("Couldn't load world scene system resources: " + error);
-				InstanceInitializedCallback callback = _initializedCallback;
-				_initializedCallback = null;
-				if (callback != null)
-				{
-					callback(this);
-				}
+				InvokeInitializedCallbackOnce();
 			}, null, false, true);
     }
 
@@ -240,6 +235,15 @@ public class WorldSceneSystem : MonoBehaviour, ILoggable, IInitializable, ILifec
 
         // Runs even when some resources failed, so users of the lists must allow for missing
         // entries.
+        InvokeInitializedCallbackOnce();
+    }
+
+    /// <summary>
+    /// Calls the initialized callback and forgets it, so a load failure and the end of loading
+    /// never both call it.
+    /// </summary>
+    private void InvokeInitializedCallbackOnce()
+    {
         InstanceInitializedCallback initializedCallback = _initializedCallback;
         _initializedCallback = null;
         if (initializedCallback != null)
