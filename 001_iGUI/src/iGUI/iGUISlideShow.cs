@@ -242,9 +242,6 @@ namespace iGUI
             }
             if (lastEnabledLocal && !enabled)
             {
-                StopCoroutine("enableImage");
-                StopCoroutine("waitImage");
-                StopCoroutine("disableImage");
                 StopAllCoroutines();
             }
             if (!lastEnabledLocal && enabled)
