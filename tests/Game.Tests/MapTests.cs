@@ -189,26 +189,7 @@ public class MapTests : IDisposable
 		Assert.True(StartGame());
 		int gold = Domain.Player.CurrencyOnHand(GOLD);
 		int gems = Domain.Player.CurrencyOnHand(GEMS);
-		UIC.ShowView<PVEHubPopupView>();
-		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
-		EngineHost.RunFor(1f);
-		Tap("NexusEvent_unlockEventButton");
-		Tap("ConfirmButtonYes");
-		Tap("NexusEvent_enter");
-		Tap("NexusMap_enter");
-
-		for (int node = 1; node <= 3; node++)
-		{
-			Tap("EnterButton");
-			Tap("FightButton");
-			Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
-			Tap("ContinueButton");
-			if (node == 1)
-			{
-				Tap("SocialInviteFriendsPopup_CloseButton");
-			}
-			Tap("pveContinueButton");
-		}
+		EnterTheNexusMapAndWinItsFirstNodes(3);
 
 		Assert.True(EngineHost.RunUntil(() => Find("ReturnToPVEHubButton") != null, MAX_SECONDS));
 		Assert.NotNull(Find("ReplayMapButton"));
@@ -245,25 +226,7 @@ public class MapTests : IDisposable
 	[Fact]
 	public void RetreatingFromTheNexusMapAfterALostBattleTearsTheBattleDown()
 	{
-		UIC.ShowView<PVEHubPopupView>();
-		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
-		EngineHost.RunFor(1f);
-		Tap("NexusEvent_unlockEventButton");
-		Tap("ConfirmButtonYes");
-		Tap("NexusEvent_enter");
-		Tap("NexusMap_enter");
-		for (int node = 1; node <= 2; node++)
-		{
-			Tap("EnterButton");
-			Tap("FightButton");
-			Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
-			Tap("ContinueButton");
-			if (node == 1)
-			{
-				Tap("SocialInviteFriendsPopup_CloseButton");
-			}
-			Tap("pveContinueButton");
-		}
+		EnterTheNexusMapAndWinItsFirstNodes(2);
 		Tap("EnterButton");
 		Tap("FightButton");
 		Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
@@ -276,6 +239,33 @@ public class MapTests : IDisposable
 
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
 		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(BattleReplayCoreCoroutineSurrogate)));
+	}
+
+	/// <summary>
+	/// From the PVE hub, unlocks and enters the Nexus map and wins its first nodes, each up to the
+	/// results' continue button.
+	/// </summary>
+	private static void EnterTheNexusMapAndWinItsFirstNodes(int nodes)
+	{
+		UIC.ShowView<PVEHubPopupView>();
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<PVEHubPopupView>(), MAX_SECONDS));
+		EngineHost.RunFor(1f);
+		Tap("NexusEvent_unlockEventButton");
+		Tap("ConfirmButtonYes");
+		Tap("NexusEvent_enter");
+		Tap("NexusMap_enter");
+		for (int node = 1; node <= nodes; node++)
+		{
+			Tap("EnterButton");
+			Tap("FightButton");
+			Assert.True(EngineHost.RunUntil(() => Find("TapToContinueLabel") != null, MAX_SECONDS));
+			Tap("ContinueButton");
+			if (node == 1)
+			{
+				Tap("SocialInviteFriendsPopup_CloseButton");
+			}
+			Tap("pveContinueButton");
+		}
 	}
 
 	/// <summary>
