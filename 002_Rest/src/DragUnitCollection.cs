@@ -334,7 +334,8 @@ public class DragUnitCollection : ILoggable, IPaginatedCollection
 	
 	/// <summary>
 	/// Returns the button of the first shown unit that passes the tutorial filters and is not in
-	/// use, or null. A rarity of 0 matches any rarity. The shown unit must already have a portrait.
+	/// use, or null. A rarity of 0 matches any rarity. A unit off the current page has no portrait
+	/// and is passed over.
 	/// </summary>
 	public iGUIElement GetUnitButtonForFtue (int rarity, int rarityChild, DragArrowStartItemTypes type, ConsumeUnitType consumeUnitType)
 	{
@@ -370,7 +371,7 @@ public class DragUnitCollection : ILoggable, IPaginatedCollection
 			if (ob.isInUse) {
 				qualified = false;
 			}
-			if (qualified) {
+			if (qualified && ob.Elements != null) {
 				if (!ob.Elements.InSquadImage.enabled || unit == null) {
 					unit = ob.Elements.UnitButton;
 					break;
