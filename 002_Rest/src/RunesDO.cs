@@ -75,9 +75,8 @@ public class RunesDO : DomainObject
 
         if(activeRunes.Count > 0)
         {
-            // Sorts by descending ExpireTime, so the first element is the rune that expires
-            // latest.
-            activeRunes.Sort((x, y) => y.ExpireTime.CompareTo(x.ExpireTime));
+            // Sorts by ascending ExpireTime, so the first element is the rune that expires next.
+            activeRunes.Sort((x, y) => x.ExpireTime.CompareTo(y.ExpireTime));
             return activeRunes[0];
         }
 
