@@ -66,8 +66,8 @@ namespace Rest
             }
             builder.Append(_host);
             builder.Append(_path);
-            // Parameters are appended in dictionary order as key=value joined by '&', with no URL
-            // escaping.
+            // Parameters are appended in dictionary order as key=value joined by '&'; only the
+            // values' non-ASCII characters are escaped.
             if (_params.Count > 0)
             {
                 builder.Append('?');
@@ -85,10 +85,15 @@ namespace Rest
         }
         private string convertUnicodeToUTF8(string unicodeString)
         {
-            // Non-ASCII characters become '?' per byte after ASCII decoding, so a two-byte UTF-8
-            // character gives "??".
+            // ASCII characters stay as they are; each byte of a non-ASCII character's UTF-8 form is
+            // percent-encoded, so an e with an acute accent gives "%C3%A9".
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(unicodeString);
-            return Encoding.ASCII.GetString(bytes);
+            StringBuilder utf8 = new StringBuilder();
+            foreach (byte b in bytes)
+            {
+                utf8.Append(b < 0x80 ? ((char)b).ToString() : "%" + b.ToString("X2"));
+            }
+            return utf8.ToString();
         }
 	}
 }
