@@ -123,7 +123,7 @@ public class MapResourceHandle : ResourceHandle
 		Renderer[] renderers = go.GetComponents<Renderer>();
 		foreach (Renderer renderer in renderers)
 		{
-			foreach (Material material in renderer.materials)
+			foreach (Material material in renderer.sharedMaterials)
 			{
 				if (material != null && material.HasProperty("_MainTex") && material.mainTexture != null)
 				{
@@ -216,14 +216,8 @@ public class MapResourceHandle : ResourceHandle
 		MeshFilter[] meshFilters = go.GetComponents<MeshFilter>();
 		foreach (MeshFilter meshFilter in meshFilters)
 		{
-			// Reading mesh on a filter with only a shared mesh makes Unity create a runtime copy,
-			// so both branches can count the same vertices.
-			if (meshFilter.mesh != null)
-			{
-				// Mesh asset created at runtime.
-				totalBytes += (uint)(meshFilter.mesh.vertexCount * VertexSizeBytes);
-			}
-			
+			// Only the shared mesh is read: reading mesh on a filter with only a shared mesh makes
+			// Unity create a runtime copy of it.
 			if (meshFilter.sharedMesh != null)
 			{
 				// Mesh asset imported with the game object.

@@ -87,7 +87,7 @@ public class PrefabResourceHandle : ResourceHandle
 
 		foreach(Renderer r in renderers)
 		{
-			foreach(Material m in r.materials)
+			foreach(Material m in r.sharedMaterials)
 			{
 				if(m == null || !m.HasProperty("_MainTex") || m.mainTexture == null) continue;
 
@@ -140,10 +140,8 @@ public class PrefabResourceHandle : ResourceHandle
 			
 			_alreadyEstimatedObjects.Add(mf);
 
-			// Both the instance mesh and the shared mesh are added, each at 12 bytes per vertex.
-			if(mf.mesh != null)
-				memSize = (uint)(memSize + (mf.mesh.vertexCount * VertexSizeBytes));
-		
+			// The shared mesh is counted at 12 bytes per vertex. Reading mesh would give the
+			// prefab its own copy of it.
 			if(mf.sharedMesh != null)
 				memSize = (uint)(memSize + (mf.sharedMesh.vertexCount * VertexSizeBytes));
 		}
