@@ -264,9 +264,10 @@ public class StoreItemsDO : DomainObject, ILoggable
 	}
 	
 	/// <summary>
-	/// A min or max of 0 disables that check. Map bounds compare the map step first and fall back
-	/// to the node step only on the same map. A map id that cannot be found is logged and the check
-	/// is skipped, so the item still passes.
+	/// A level or spend bound of 0 disables that check. Map bounds compare the map step first and
+	/// fall back to the node step only on the same map; node steps count from 0, the map's first
+	/// node, and an empty map id disables the map bound. A map id that cannot be found is logged
+	/// and the check is skipped, so the item still passes.
 	/// </summary>
 	public bool DoesPlayerPassItemFilters(StoreItemDO storeItem)
 	{
