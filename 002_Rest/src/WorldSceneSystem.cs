@@ -368,7 +368,16 @@ public class WorldSceneSystem : MonoBehaviour, ILoggable, IInitializable, ILifec
 
         _resourceCache.GetResource(prefabName, SceneLoaded,
                                                null, 
-                                              (resError, payload) => { this.LogError("LoadScene() - Error loading scene"); }, 
+                                              (resError, payload) =>
+                                              {
+                                                  this.LogError("LoadScene() - Error loading scene");
+                                                  // The waiting caller goes on without a scene, so CurrentScene stays null.
+                                                  if (_completeCallback != null)
+                                                  {
+                                                      _completeCallback();
+                                                      _completeCallback = null;
+                                                  }
+                                              }, 
                                                null, true);
     }
 

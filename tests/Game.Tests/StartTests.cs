@@ -13,7 +13,7 @@ public class StartTests : IDisposable
 	private const float MAX_SECONDS = 120f;
 
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly GameServer _server;
+	private GameServer _server;
 
 	public StartTests()
 	{
@@ -45,6 +45,16 @@ public class StartTests : IDisposable
 		}
 		Assert.True(UIC.IsVisible<MainScreenView>());
 		Assert.Null(UIC.GetView<LoadingScreenView>(true, false));
+	}
+
+	[Fact]
+	public void AMainScreenSceneThatFailsToLoadStillLeadsToTheMainScreen()
+	{
+		TestGame.Stop(_server, _dataPath);
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"Config\": [", "\"Config\": [ { \"Key\": \"clientMainScreenScene\", \"Value\": \"env.no_such_scene_pre\" },"));
+
+		Assert.True(TestGame.StartGame());
+		Assert.Null(Injector.Instance.Get<WorldSceneSystem>().CurrentScene);
 	}
 
 	[Fact]
