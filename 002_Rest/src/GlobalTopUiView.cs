@@ -478,8 +478,7 @@ public class GlobalTopUiView : GlobalView
 		if (this._areTopUiButtonsEnabled)
 		{
 			// When popups are open, an open LeaderboardPopupView is closed as a toggle. Otherwise
-			// every popup is cleared and PVPEventInfoPopupView is shown before the mode-specific
-			// view below opens.
+			// every popup is cleared before the mode-specific view below opens.
 			if (UIC.ArePopupsVisible())
 			{
 				LeaderboardPopupView view = UIC.GetView<LeaderboardPopupView>(true);
@@ -490,7 +489,6 @@ public class GlobalTopUiView : GlobalView
 					return;
 				}
 				UIC.DestroyAllPopups();
-				UIC.ShowView<PVPEventInfoPopupView>(null, true, null, BusyOverlay.BusyOverlayMode.disabled);
 			}
 			AudioPoolSystem.Instance.PlayUIHomeSound();
 			FTUEManager.Instance.HideAllScreens();

@@ -20,7 +20,7 @@ public class LeaderboardTests : IDisposable
 	private const int GEMS = (int)CurrencyEnum.Gems;
 
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "leaderboard-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly GameServer _server;
+	private GameServer _server;
 
 	public LeaderboardTests()
 	{
@@ -107,6 +107,25 @@ public class LeaderboardTests : IDisposable
 		Assert.Equal(1, _server.Calls("MatchMakingRpc/initiateRevenge"));
 		Assert.Equal("Rival", Element("OpponentNameLabel").label.text);
 		Assert.Null(Find("NextButton"));
+	}
+
+	/// <summary>
+	/// With the PVP event ended in a copy of the game data, the top bar shows the trophies; tapped
+	/// over the ally popup, they swap it for the leaderboard alone.
+	/// </summary>
+	[Fact]
+	public void TheTrophiesTappedOverAnotherPopupOpenOnlyTheLeaderboard()
+	{
+		TestGame.Stop(_server, _dataPath);
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"EndTime\": 4102444800, \"MaxBanners\": 0,", "\"EndTime\": 1000, \"MaxBanners\": 0,"));
+		Assert.True(StartGame());
+		Tap("BuiAllyButtonElement");
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<AllyPopupView>(), MAX_SECONDS));
+
+		Tap("TrophiesButton");
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<LeaderboardPopupView>(), MAX_SECONDS));
+		Assert.Single(UIC.Views(ViewType.Popup));
 	}
 
 	/// <summary>
