@@ -52,8 +52,7 @@ public class FortifySlotDO : DomainObject, ILoggable
             return unitDef;
         }
         var childUnitDef = FindChildUnitDef();
-        // FindChildUnitDef can return null when the ID is unknown, and this line would then throw.
-        if (childUnitDef.PromoteGroup != unitDef.PromoteGroup)
+        if (childUnitDef == null || childUnitDef.PromoteGroup != unitDef.PromoteGroup)
         {
             return unitDef;
         }

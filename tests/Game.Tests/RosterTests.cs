@@ -16,7 +16,7 @@ public class RosterTests : IDisposable
 	private const float MAX_SECONDS = 120f;
 
 	private readonly string _dataPath = Path.Combine(Path.GetTempPath(), "roster-tests-" + Guid.NewGuid().ToString("N"));
-	private readonly GameServer _server;
+	private GameServer _server;
 
 	public RosterTests()
 	{
@@ -176,6 +176,19 @@ public class RosterTests : IDisposable
 		Assert.False(parent.FortifyTable.HasAnyFortifySlotsWithChildren);
 		Assert.Equal(100, parent.Health);
 		Assert.Equal(80, domain.Player.CurrencyOnHand((int)CurrencyEnum.Gems));
+	}
+
+	[Fact]
+	public void AHeroPutIntoASlotWhoseChildIsNotInTheDefinitionsShowsTheSlotsGain()
+	{
+		TestGame.Stop(_server, _dataPath);
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"Id\": \"unit-a\",", "\"Id\": \"unit-a\", \"FortifySlot\": [ { \"Index\": 0, \"UnitDefId\": \"999\" } ],"));
+		Assert.True(StartGame());
+		Open<EditFormationScreenView>("BuiHeroesButtonElement");
+		Open<FortifyScreenView>("FortifyButton");
+		TapUnit("unit-a");
+		TapUnit("unit-d");
+		Assert.Equal("100 (+10)", Text("FortifyScreen_ParentHealthLabel"));
 	}
 
 	[Fact]
