@@ -25,10 +25,12 @@ public class PackOpeningScreenState : ScreenState<PackOpeningScreenView>
 
         Domain domain = Injector.Instance.Get<Domain>();
         
-        // Given units open with no runes and no repurchase option, and the state is entered with
-        // no transition data of its own.
+        // Given units open with no runes, gear or tomes and no repurchase option, and the state is
+        // entered with no transition data of its own.
         domain.PackContents.CanPurchaseAgain = false;
         domain.PackContents.Runes = new List<RuneDO>();
+        domain.PackContents.Gear = new List<GearDO>();
+        domain.PackContents.TomeCount = 0;
         domain.PackContents.Units = units;
 
         // Cleared before adding so data from an earlier opening does not carry over.

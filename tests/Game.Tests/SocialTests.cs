@@ -132,6 +132,30 @@ public class SocialTests : IDisposable
 	}
 
 	/// <summary>
+	/// The ally code's hero opens without the gear of a gear pack bought before it.
+	/// </summary>
+	[Fact]
+	public void TheAllyCodeIncentiveHeroOpensWithoutTheGearOfAnEarlierGearPack()
+	{
+		Tap("BuiStoreButtonElement");
+		Tap("CategoryButton", 3);
+		Tap("PackButton", 2);
+		Tap("DismissGearDetailsButton");
+		Tap("DoneNextButton");
+		Tap("CloseButton");
+		Tap("BuiAllyButtonElement");
+		Tap("AllyPopup_AddAlliesButton");
+		Tap("AllyPopup_AddAlliesMoreInviteOptionsButton");
+		TapAndType("AllyPopup_EnterAllyCodeBox", "987654321");
+		Tap("AllyPopup_RedeemAllyCodeButton");
+		Tap("AddAllyIncentivePopup_OkButton");
+		Tap("SkipButton");
+		Assert.True(EngineHost.RunUntil(() => Find("nextButton") != null, 30f));
+		EngineHost.RunFor(1);
+		Assert.Null(Find("GearImage"));
+	}
+
+	/// <summary>
 	/// The first ally code pays its award (a hero) through the incentive popup, whose claim shows
 	/// it in the pack opening and comes back to the ally popup; the request shows the name of the
 	/// code's player, the same code again is told as sent, and a code of nobody as not found.
