@@ -98,15 +98,13 @@ public abstract class NewsFeedBaseSmartElements : Elements, ILoggable
 		{
 			return;
 		}
-		newsFeedItemShowing = true;
-		// The guard is set before the expiry check, so an expired gem promo blocks further taps
-		// until the next Initialize.
 		if (_eventTimeCategory == EventTimeCategory.Expired)
 		{
 			AudioPoolSystem.Instance.PlayUIErrorSound();
 			this.Log("User selected event that was expired: " + _interstitial.Id);
 			return;
 		}
+		newsFeedItemShowing = true;
 		OpenStoreGems(element);
 	}
 	protected void OnAnnouncement(iGUIElement element)

@@ -125,4 +125,26 @@ public class NewsAndGalleryTests : IDisposable
 		Tap("GalleryPopup_SubcategoryRightButton");
 		Assert.NotEqual(faction, Text("GalleryPopup_SubcategoryLabel"));
 	}
+
+	/// <summary>
+	/// With every news item expired in a copy of the game data, the expired gem promo heads the feed;
+	/// its button only plays the error sound, and another item still opens its interstitial.
+	/// </summary>
+	[Fact]
+	public void AnExpiredGemPromoLeavesTheOtherNewsItemsTappable()
+	{
+		TestGame.Stop(_server, _dataPath);
+		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"InterstitialMessages\": [", "\"InterstitialMessages\": [ { \"Id\": \"gems-1\", \"TitleKey\": \"GEMS_TITLE\", "
+			+ "\"SummaryKey\": \"GEMS_SUMMARY\", \"SummaryThumb\": \"tex.Test_Interstitial\", \"TextureKey\": [ \"tex.Test_Interstitial\" ], \"InterstitialType\": [ 1 ] },")
+			.Replace("\"SummaryKey\"", "\"ExpireTime\": 1, \"SummaryKey\""));
+		Assert.True(StartGame());
+		Tap("NewsFeedButtonElement");
+		Assert.Equal("GEMS_TITLE", Text("FeaturedNews_MessageTitle"));
+		Tap("FeaturedNews_Button");
+
+		// The third item, the loss offer: the stand-in's layout puts the close button over the second.
+		Tap("NewsFeed_BackgroundButton", 3);
+
+		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<InterstitialPopupView>(), 10f));
+	}
 }
