@@ -100,10 +100,9 @@ public class MessageManager : ILoggable, ILifecycleAware
 
     public MessageView ShowErrorMessage(string title, string message, System.Action callback = null, bool hideWindowOnClick = true, bool hideMainButton = false)
     {
-        // This overload always passes true as isErrorMessage and never forwards hideWindowOnClick,
-        // so that argument has no effect; the button label is left empty so ShowMessage falls back
-        // to the localized OK text.
-        return ShowMessage(title, message, callback, string.Empty, true, hideMainButton);
+        // This overload always passes true as isErrorMessage; the button label is left empty so
+        // ShowMessage falls back to the localized OK text.
+        return ShowMessage(title, message, callback, string.Empty, true, hideMainButton, hideWindowOnClick);
     }
 
     public MessageView ShowErrorMessage(string title, string message, string button, System.Action callback = null, bool isErrorMessage = false, bool hideMainButton = false)
@@ -111,7 +110,7 @@ public class MessageManager : ILoggable, ILifecycleAware
         return ShowMessage(title, message, callback, button, isErrorMessage, hideMainButton);
     }
 
-    public MessageView ShowMessage( string title, string message, System.Action callback = null, string dismissLocString = "", bool isErrorMessage = false, bool hideMainButton = false)
+    public MessageView ShowMessage( string title, string message, System.Action callback = null, string dismissLocString = "", bool isErrorMessage = false, bool hideMainButton = false, bool hideWindowOnClick = true)
     {
 		// The setup delegate only runs its body when the view was created; on failure the view is
 		// not configured and the callback is never wired.
@@ -127,7 +126,7 @@ public class MessageManager : ILoggable, ILifecycleAware
 				}
 
 				bool doHideMainButton = hideMainButton;
-				((MessageView)view).MM_SetupMessage( title, message, dismissLocString, callback, isErrorMessage, true, doHideMainButton );
+				((MessageView)view).MM_SetupMessage( title, message, dismissLocString, callback, isErrorMessage, hideWindowOnClick, doHideMainButton );
 			}
 
 		}, BusyOverlay.BusyOverlayMode.darkenedScreen);
@@ -420,7 +419,7 @@ public class MessageManager : ILoggable, ILifecycleAware
             return null;
         _showingImportantPopup = true;
         // Binds to the first ShowErrorMessage overload: no title, the store opens when the button
-        // is used, and false lands in hideWindowOnClick, which that overload does not forward.
+        // is used, and false in hideWindowOnClick keeps the notice open.
         return ShowErrorMessage(null, _localizationManager.Localize(ERROR_NEW_CLIENT_AVAILABLE), NativeStore.Open, false);
     }
 
