@@ -371,12 +371,9 @@ public class WorldSceneSystem : MonoBehaviour, ILoggable, IInitializable, ILifec
                                               (resError, payload) =>
                                               {
                                                   this.LogError("LoadScene() - Error loading scene");
-                                                  // The waiting caller goes on without a scene, so CurrentScene stays null.
-                                                  if (_completeCallback != null)
-                                                  {
-                                                      _completeCallback();
-                                                      _completeCallback = null;
-                                                  }
+                                                  // The waiting caller goes on without a scene, so
+                                                  // CurrentScene stays null.
+                                                  RunCompleteCallback();
                                               }, 
                                                null, true);
     }
@@ -414,6 +411,14 @@ public class WorldSceneSystem : MonoBehaviour, ILoggable, IInitializable, ILifec
             }
         }
 
+        RunCompleteCallback();
+    }
+
+    /// <summary>
+    /// Runs the pending complete callback of a load that has ended, loaded or not.
+    /// </summary>
+    private void RunCompleteCallback()
+    {
         if (_completeCallback != null)
         {
             _completeCallback();
