@@ -117,7 +117,7 @@ public class LeaderboardTests : IDisposable
 	public void TheTrophiesTappedOverAnotherPopupOpenOnlyTheLeaderboard()
 	{
 		TestGame.Stop(_server, _dataPath);
-		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"EndTime\": 4102444800, \"MaxBanners\": 0,", "\"EndTime\": 1000, \"MaxBanners\": 0,"));
+		_server = TestGame.StartServer(_dataPath, EndThePvpEvent);
 		Assert.True(StartGame());
 		Tap("BuiAllyButtonElement");
 		Assert.True(EngineHost.RunUntil(() => UIC.IsVisible<AllyPopupView>(), MAX_SECONDS));

@@ -208,7 +208,7 @@ public class MapTests : IDisposable
 	public void WithNoPvpEventRunningThePvpHubOpensAndLeadsToTheProvingGrounds()
 	{
 		TestGame.Stop(_server, _dataPath);
-		_server = TestGame.StartServer(_dataPath, data => data.Replace("\"EndTime\": 4102444800, \"MaxBanners\": 0,", "\"EndTime\": 1000, \"MaxBanners\": 0,"));
+		_server = TestGame.StartServer(_dataPath, EndThePvpEvent);
 		Assert.True(StartGame());
 		Assert.Null(Domain.GameEvents.CurrentActiveEvent);
 

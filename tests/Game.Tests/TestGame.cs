@@ -48,6 +48,14 @@ public static class TestGame
 	}
 
 	/// <summary>
+	/// The change to the game data that ends its PVP event long ago, so that no event is running.
+	/// </summary>
+	public static string EndThePvpEvent(string data)
+	{
+		return data.Replace("\"EndTime\": 4102444800, \"MaxBanners\": 0,", "\"EndTime\": 1000, \"MaxBanners\": 0,");
+	}
+
+	/// <summary>
 	/// Loads the first scene, as the player starts the game, and runs frames until its main screen
 	/// shows. The last test's injector stays until the start makes a new one, which the game is then
 	/// run by.
